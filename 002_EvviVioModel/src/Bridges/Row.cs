@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvviVio.Instruments;
+
+namespace EvviVio.Model.Bridges
+{
+    public class Row
+    {
+        private OrderedDictionary<string, object> dictionary;
+
+        public List<RowColumn> Columns { get; set; }
+        public int Order { get; set; }
+
+        /// <summary>
+        /// Columns must be non-null. An unknown column name yields order 0, so the value lands
+        /// under column 0.
+        /// </summary>
+        public void SetColumnValue(string column, object value, List<Column> columns)
+        {
+            int columnOrder = columns.Where(c => c.Name == column).Select(c => c.Order).FirstOrDefault();
+            RowColumn row = Columns.Where(c => c.Column == columnOrder).FirstOrDefault();
+
+            if (row is null)
+            {
+                Columns.Add(new Bridges.RowColumn { Column = columnOrder, Value = value });
+            }
+            else
+            {
+                // Removing and then re-adding moves the updated entry to the end of Columns.
+                Columns.Remove(row);
+                row.Value = value;
+                Columns.Add(row);
+            }
+        }
+    }
+}

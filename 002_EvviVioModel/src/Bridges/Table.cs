@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace EvviVio.Model.Bridges
+{
+    public class Table
+    {
+        public string Name { get; set; }
+        /// <summary>
+        /// RowColumn.Column in each row refers to an Order value in Columns.
+        /// </summary>
+        public List<Row> Rows
+        {
+            get; set;
+        }
+        public int CurrentPage { get; set; }
+        public int TotalPages { get; set; }
+
+        public List<Column> Columns { get; set; }
+    }
+}

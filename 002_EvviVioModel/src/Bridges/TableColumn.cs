@@ -1,0 +1,73 @@
+using System.Runtime.CompilerServices;
+
+namespace EvviVio.Model.Bridges {
+  /// <summary>
+  /// Describes one database table column: name, type, size, precision, scale, nullability,
+  /// identity, primary key and default value.
+  /// </summary>
+  public class TableColumn {
+    #region attributes
+    string name;
+    string type;
+    int length;
+    int precision;
+    int scale;
+    bool nullable;
+    bool identity;
+    bool primaryKey;
+    string defaultValue;
+    #endregion
+    #region schema
+    public string Name {
+      // NoInlining keeps each setter a real method call that the JIT never inlines into its
+      // callers.
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public string Type {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public int Length {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public int Precision {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public int Scale {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public bool Nullable {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public bool Identity {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public bool PrimaryKey {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    public string DefaultValue {
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      set {
+      }
+    }
+    #endregion
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public TableColumn() {
+    }
+  }
+}

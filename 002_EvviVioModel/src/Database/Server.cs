@@ -1,0 +1,25 @@
+using SQLite;
+using EvviVio.Enumeration;
+
+namespace EvviVio.Model.Database
+{
+    /// <summary>
+    /// One saved connection per row. SQLite-net assigns Id on insert, and Type is stored as a plain
+    /// int.
+    /// </summary>
+    public class Server
+    {
+        [PrimaryKey, AutoIncrement]
+        public int Id { get; set; }
+        public int Type { get; set; }
+        public string Name { get; set; }
+        public string ServerName { get; set; }
+        public int Port { get; set; }
+        public string Database { get; set; }
+        public bool Ssl { get; set; }
+        public string User { get; set; }
+        public string Password { get; set; }
+        public bool WinAuth { get; set; }
+        public string Domain { get; set; }
+    }
+}

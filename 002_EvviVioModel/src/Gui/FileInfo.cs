@@ -1,0 +1,18 @@
+namespace EvviVio.Model.Gui
+{
+    /// <summary>
+    /// Within this namespace, this name hides System.IO.FileInfo, so code that also imports
+    /// System.IO must qualify it.
+    /// </summary>
+    public class FileInfo
+    {
+        /// <summary>
+        /// Parent links build a tree, and a node whose Parent was never set stays null.
+        /// </summary>
+        private string _Name; private string _FullName; private FileInfo _Parent; private bool _IsDirectory;
+        public string Name { set => _Name = value; }
+        public string FullName { set => _FullName = value; }
+        public FileInfo Parent { set => _Parent = value; }
+        public bool IsDirectory { set => _IsDirectory = value; }
+    }
+}

@@ -1,0 +1,94 @@
+using System;
+
+using EvviVio.Enumeration;
+using EvviVio.Instruments;
+
+namespace EvviVio.Model.Screens
+{
+    /// <summary>
+    /// Adds the bridge settings to a screen definition. All members are set-only, like the base
+    /// class.
+    /// </summary>
+    public class BridgeScreenData : ScreenData
+	{
+		private string _BridgeType;
+        private string _BridgeMethod;
+        private string _DetermineBridgeParameters;
+        private string _TitleField;
+        private string _BridgeEntity;
+        /// <summary>
+        /// Each element names one field. An empty array and null are stored as given, with no check
+        /// here.
+        /// </summary>
+        private string[] _KeyFields;
+        /// <summary>
+        /// This is the generic OrderedDictionary from EvviVio.Instruments, not the non-generic
+        /// one in System.Collections.Specialized.
+        /// </summary>
+        private OrderedDictionary<string, string> _BridgeParameters;
+        private string _DetermineChildScreen;
+        private string _SelectMethod;
+        private string _ToolbarMethod;
+        /// <summary>
+        /// Runs the empty base constructor, so every base field keeps its default (null or false)
+        /// until set.
+        /// </summary>
+        public BridgeScreenData() : base() { }
+        public string BridgeType { set => _BridgeType = value; }
+        public string BridgeMethod { set => _BridgeMethod = value; }
+        public string DetermineBridgeParameters { set => _DetermineBridgeParameters = value; }
+        public string TitleField { set => _TitleField = value; }
+        public string BridgeEntity { set => _BridgeEntity = value; }
+        public string[] KeyFields { set => _KeyFields = value; }
+        public OrderedDictionary<string, string> BridgeParameters { set => _BridgeParameters = value; }
+        public string DetermineChildScreen { set => _DetermineChildScreen = value; }
+        public string SelectMethod { set => _SelectMethod = value; }
+        public string ToolbarMethod { set => _ToolbarMethod = value; }
+    }
+
+	/// <summary>
+	/// Describes one screen. Every property is set-only and stores its value without checks;
+	/// anything never set stays null or false.
+	/// </summary>
+	public class ScreenData
+    {
+        private string _Application;
+        private string _Screen;
+        private string _Title;
+        private string _ChildScreen;
+        /// <summary>
+        /// These hold Type objects rather than instances, so creating the controller, row views and
+        /// screens happens elsewhere.
+        /// </summary>
+        private Type _DataController;
+        private Type _RowView;
+        private Type _AlternateRowView;
+        private Type _MainScreen;
+        private bool _ContentIsMenu;
+        private string _Id;
+        private string _Image;
+        /// <summary>
+        /// Kept apart from _ChildScreen. Setting one never changes the other.
+        /// </summary>
+        private string[] _ChildScreens;
+        private Type _DetailScreen;
+        private ButtonType[] _ButtonsType;
+        private bool _Disclosure;
+        public ScreenData() { }
+        public string Application { set => _Application = value; }
+        public string Screen { set => _Screen = value; }
+        public string Title { set => _Title = value; }
+        public string ChildScreen { set => _ChildScreen = value; }
+        public Type DataController { set => _DataController = value; }
+        public Type RowView { set => _RowView = value; }
+        public Type AlternateRowView { set => _AlternateRowView = value; }
+        public Type MainScreen { set => _MainScreen = value; }
+        public bool ContentIsMenu { set => _ContentIsMenu = value; }
+        public string Id { set => _Id = value; }
+        public string Image { set => _Image = value; }
+        public string[] ChildScreens { set => _ChildScreens = value; }
+        public Type DetailScreen { set => _DetailScreen = value; }
+        public ButtonType[] ButtonsType { set => _ButtonsType = value; }
+        public bool Disclosure { set => _Disclosure = value; }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace BrideDex.Aura.Instruments
+{
+    /// <summary>
+    /// Every comparison is handed to the supplied Comparison&lt;T&gt;, so ordering and tie handling
+    /// come entirely from that delegate.
+    /// </summary>
+    public class Comparer2<T> : Comparer<T>
+    {
+        private readonly System.Comparison<T> compareFunction;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Comparer2(System.Comparison<T> comparison)
+        {
+            if (comparison is null)
+            {
+                return;
+            }
+
+            this.compareFunction = comparison;
+        }
+
+        public override int Compare(T x, T y)
+        {
+            return compareFunction(x, y);
+        }
+    }
+}

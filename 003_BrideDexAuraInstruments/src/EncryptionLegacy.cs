@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+namespace BrideDex.Aura.Instruments
+{
+    /// <summary>
+    /// There are no fields, so every instance carries no state.
+    /// </summary>
+    public class EncryptionLegacy
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EncryptionLegacy() { }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+using System.Security.Permissions;
+
+namespace BrideDex.Aura.Instruments
+{/// <summary>
+ /// Manage paths
+ /// </summary>
+    public static class Paths
+    {
+        /// <summary>
+        /// Static readonly, so it can be assigned only in the static constructor.
+        /// </summary>
+        private static readonly string Database;
+
+        private static string connectionString;
+
+        /// <summary>
+        /// Runs once, before the first access to any static member. The getter-only properties
+        /// below can be set only here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static Paths() { }
+
+        /// <summary>
+        /// Write-only. The stored value is readable only inside this class.
+        /// </summary>
+        public static string ConnectionString
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { connectionString = value; }
+        }
+
+        public static string BridgeExeConfigFile { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string BridgeExeFile { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string CurrentDirectory { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string FolderSecurity { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string DataSourceFile { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string LogDir { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+
+        public static string LogFile { [MethodImpl(MethodImplOptions.NoInlining)]
+        get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System; using System.Runtime.Serialization; using System.IO; using System.Xml; using System.Runtime.CompilerServices;
+
+namespace BrideDex.Aura.Instruments
+{
+    /// <summary>
+    /// There are no fields, so every instance carries no state.
+    /// </summary>
+    public class Serialization
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Serialization() { }
+    }
+}

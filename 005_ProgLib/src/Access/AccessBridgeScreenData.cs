@@ -1,0 +1,21 @@
+using ProgLib.Model;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Database;
+using EvviVio.Model.Screens;
+using EvviVio.Model.Structures;
+using System.Runtime.CompilerServices;
+
+namespace ProgLib.Access
+{
+	/// <summary>
+	/// Bridge screen data for the Access screens, with a parameterless constructor.
+	/// </summary>
+	public class AccessBridgeScreenData : BridgeScreenData
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public AccessBridgeScreenData()
+		{
+            
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using ProgLib.Controllers.Data;
+using Response = ProgLib.Model.BridgeResponse;
+using System.Net.Http;
+using Newtonsoft.Json;
+using System;
+using EvviVio.Model.Details;
+using ProgLib.Generic;
+using EvviVio.Enumeration;
+using System.Runtime.CompilerServices;
+using ProgLib.Controllers.Screen;
+using ProgLib.Model;
+
+namespace ProgLib.Access
+{
+    /// <summary>
+    /// Access backend for queries. It overrides ExecuteQuery, which does nothing in
+    /// QueryDataController; the result arrives through the handler.
+    /// </summary>
+    public class AccessQueryDataController : QueryDataController
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ExecuteQuery(Query query, Action<Response> handler)
+        {
+            
+        }
+    }
+}

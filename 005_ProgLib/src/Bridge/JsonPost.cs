@@ -1,0 +1,37 @@
+using System.Net.Http.Headers;
+using System.Xml.Serialization;
+using Newtonsoft.Json;
+using EvviVio.Model.JSon;
+using ProgLib.Model;
+using System.Net.Http;
+
+namespace ProgLib.Bridge
+{
+	public static partial class JsonPost
+	{
+		/// <summary>
+		/// Fire-and-forget POST that callers cannot await. A non-success status is ignored and its
+		/// body is never read.
+		/// </summary>
+		public async static void ExecuteAsync (string url, BridgeRequest bridgeRequest)
+		{
+			BridgeResponse resp = new BridgeResponse ();
+			HttpClient client = new HttpClient ();
+
+			client.DefaultRequestHeaders.Accept.Add (
+				new MediaTypeWithQualityHeaderValue ("application/json"));
+
+			// The client and the response are disposed once the body has been handled.
+			using (client)
+			using (HttpResponseMessage response = await client.PostAsync(url, bridgeRequest.Request)) {
+				if (response.IsSuccessStatusCode) {
+					var jsonString = await response.Content.ReadAsStringAsync();
+					var s = JsonConvert.DeserializeObject<ResponseCompile>(jsonString);
+					resp.Single = s.ToSingle ();
+
+					SetMatrix (resp, s);
+				}
+			}
+		}
+	}
+}

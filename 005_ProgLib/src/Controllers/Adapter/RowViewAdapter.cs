@@ -1,0 +1,54 @@
+using System;
+using CoreGraphics;
+using ProgLib.Controllers.Screen;
+using UIKit;
+
+namespace ProgLib.Controllers.Adapter
+{
+	/// <summary>
+	/// Base for the grid adapters; holds its screen weakly so the adapter does not keep it alive.
+	/// </summary>
+	public abstract class RowViewAdapter
+	{
+		private readonly WeakReference<GridScreenController> gridScreenControllerWeakReference;
+
+		protected RowViewAdapter(GridScreenController  gridScreenController)
+		{
+			gridScreenControllerWeakReference = new WeakReference<GridScreenController>(gridScreenController);
+		}
+
+		public GridScreenController GridScreenController
+		{
+			get
+			{
+				GridScreenController gridScreen;
+				gridScreenControllerWeakReference.TryGetTarget(out gridScreen);
+				return gridScreen;
+			}
+		}
+
+		/// <summary>
+		/// Needs the screen controller still alive; otherwise this dereferences null.
+		/// </summary>
+		public int Count => GridScreenController.Count;
+
+		public abstract void CreateView(UIView view, int position);
+
+		public virtual void CreateHeaderView(UIView view)
+		{
+		}
+
+		public abstract UICollectionViewLayout Layout { get; }
+
+		/// <summary>
+		/// One item per page unless a subclass overrides it.
+		/// </summary>
+		public virtual int PageSize => 1;
+
+		protected CGSize CellSize { get; set; }
+
+		public virtual void Clear()
+		{
+		}
+    }
+}

@@ -1,0 +1,6 @@
+namespace ProgLib.Controllers.Adapter
+{
+	public partial class SelectListAdapter : ListAdapter
+	{
+	}
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+
+using Foundation;
+
+using ProgLib.Controllers.Screen;
+using ProgLib.Generic;
+using ProgLib.Model;
+
+using EvviVio.Database;
+using EvviVio.Enumeration;
+using EvviVio.Instruments;
+using EvviVio.Messages;
+using EvviVio.Model;
+
+using CoreGraphics;
+
+using UIKit;
+using ProgLib.Controllers.Detail;
+using EvviVio.Interfaces;
+using EvviVio.Domain;
+using ProgLib.Controls;
+using System.Reflection;
+using ProgLib.Extensions;
+using System.Security.Cryptography;
+using ThemeColor = EvviVio.Model.Database.ThemeColor;
+
+namespace ProgLib.Controllers.Data
+{
+	/// <summary>
+	/// Table of theme colours from one colour dictionary. Colors is shared across instances.
+	/// </summary>
+	public class ColorDataController : TableDataController
+	{
+        /// <summary>
+        /// Static, so it remembers the last dictionary loaded by any instance.
+        /// </summary>
+        static string sharedColorDictionary;
+        string colorDictionary;
+
+        public string ColorDictionary
+        { set { colorDictionary = value; } }
+
+        /// <summary>
+        /// One column headed "Color", width 1, bound to Description.
+        /// </summary>
+        public override List<string> ColumnHeaders
+        {
+            get
+            {
+                return new List<string> { "Color" };
+            }
+        }
+
+        public override List<int> ColumnWidths
+        {
+            get {
+                return new List<int> { 1 };
+            }
+        }
+
+        public override List<string> ColumnNames
+        {
+            get {
+                return new List<string> { "Description" };
+            }
+        }
+
+        /// <summary>
+        /// Replaces Colors with a single red entry.
+        /// </summary>
+        public static void InitColors()
+        {
+            Colors = new BindingList<DbRecord>
+            {
+                new ThemeColor
+                {
+                    ColorDictionary = "Color",
+                    ColorKey = "1",
+                    Description = "Red Color",
+                    Metadata="DarkMagenta",
+                    OrdinalPosition=1,
+                    TableName= "Color",
+                    Value="FFFF0000"
+                }
+            };
+        }
+
+        #region Comment 
+        #endregion
+        [Foreign(ignore =true)]
+       public override void LoadData(Model.Parent parent)
+        {
+            base.LoadData(parent);
+            // The parent's Details string names the dictionary to show. It is null if Details is
+            // not a string.
+            ColorDictionary = parent.Details as string;
+            LoadData();
+            TableView.SetEditing(false, false);
+        }
+
+        async void LoadColorDictionary()
+        {
+            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorsDataController.ColorDictionartyLocator);
+            if (!string.IsNullOrEmpty(sharedColorDictionary))
+            {
+                if (sharedColorDictionary == colorDictionary)
+                {
+                    Colors.Clear();
+                }
+            }
+            sharedColorDictionary = colorDictionary;
+
+            Colors.Clear();
+            // Throws KeyNotFoundException if colorDictionary is not a key in the deserialized set.
+            foreach (KeyValuePair<string, ThemeColor> pair in colorDic[colorDictionary])
+            {
+                Colors.Add(pair.Value);
+            }
+
+            #region Colors linq extension method
+            // Sorts by OrdinalPosition and writes the items back one by one, so the same bound
+            // list is kept. Positions 3, 1, 2 become 1, 2, 3.
+            var copyColors = Colors.OrderBy(e => { return (int)Util.Convert<int>(e.GetProperty("OrdinalPosition")); }).ToList();
+
+            for (int j = 0; j < copyColors.Count; j++)
+            {
+                Colors[j] = copyColors[j];
+            }
+            #endregion
+
+            // DatabaseName follows the dictionary just loaded.
+            DatabaseName = colorDictionary;
+		}
+
+		public void LoadColorDictionary(string database)
+		{
+			DatabaseName = database;
+		}
+
+		public override void DatabaseTouched(ProgLib.Controls.ToolbarButton button)
+		{
+			base.DatabaseTouched (button);
+
+            // The base handler runs before the colours are reloaded.
+            LoadColorDictionary();
+		}
+
+		public override void ApplyTouched()
+		{
+			Dispose();
+		}
+
+		public override void AddTouched()
+		{
+			PushScreenEvent.Send(new ColorDetailScreenController(new Color()));
+		}
+
+		public override void EditTouched()
+		{
+
+            // RowIndexPath must be a valid index into Colors.
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[RowIndexPath] as Color));
+			TableView.SetEditing(false, false);				
+		}
+
+		public override void DeleteTouched()
+		{
+			// The table is reloaded after removal so rows match Colors.
+			Colors.RemoveAt(RowIndexPath);
+			TableView.ReloadData();
+			TableView.SetEditing(false, false);
+
+		}
+
+		public override void AddRow()
+		{
+            // New rows belong to the dictionary currently shown.
+            Colors.Add(new ThemeColor() { ColorDictionary = colorDictionary });
+			TableView.ReloadData();
+			TableView.SetEditing(false, false);
+		}
+
+        public override void TapOnDisclosure(int index)
+        {
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[index] as Color));
+            IsColorSelected = false;
+        }
+
+    }
+}

@@ -1,0 +1,41 @@
+using EvviVio;
+using EvviVio.Enumeration;
+using EvviVio.Messages;
+using EvviVio.Model;
+using ProgLib.Controllers.Navigation;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
+using ProgLib.Extensions;
+using ProgLib.Tools;
+using SmartFormat;
+using Generic;
+using EvviVio.Model.Bridges;
+using ProgLib.Model;
+using CoreGraphics;
+
+namespace ProgLib.Controllers.Data
+{	
+	public class RemoteFileBrowserDataController : TableDataController
+	{
+		public RemoteFileBrowserScreenController RemoteFileBrowserScreenController { get { return ScreenController as RemoteFileBrowserScreenController; } }
+		public override void TapOnDisclosure(int index)
+		{
+			if (CheckBuyOrSelect())
+				return;
+
+			base.TapOnDisclosure(index);
+		}
+
+		/// <summary>
+		/// This is left empty so that Home neither closes this screen nor clears LoadedParent, as
+		/// the base version does.
+		/// </summary>
+		public override void HomeTouched()
+		{			
+		}
+
+		public RemoteFileBrowserDataController()
+		{			
+		} 
+	}
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using UIKit;
+using ProgLib.Generic;
+using System.Runtime.CompilerServices;
+using ProgLib.Controllers.Screen;
+using ProgLib.Model;
+
+namespace ProgLib.Controllers.Detail
+{
+	/// <summary>
+	/// Contract for screens with text inputs. CustomInputViews maps a string key to the view Type
+	/// to create for that input.
+	/// </summary>
+	public interface ITextInput
+	{
+		List<UIView> TextFields { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        void ShowRow(int row);
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        void Save();
+        EvviVio.Instruments.OrderedDictionary<string, System.Type> CustomInputViews { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

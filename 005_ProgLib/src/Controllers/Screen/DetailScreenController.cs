@@ -1,0 +1,442 @@
+using System;
+using System.CodeDom.Compiler;
+using Foundation;
+using UIKit;
+using CoreGraphics;
+using ProgLib.Controllers.Detail;
+using ProgLib.Controllers.Data;
+using EvviVio.Instruments;
+using EvviVio.Model.Gui;
+using EvviVio.Enumeration;
+using EvviVio.Constants;
+using EvviVio.Messages;
+using EvviVio.Extensions;
+using ProgLib.Interfaces;
+using System.Collections.Generic;
+using ProgLib.Controls;
+using ProgLib.Controls.TableView;
+using EvviVio.Model.Screens;
+using CoreAnimation;
+
+namespace ProgLib.Controllers.Screen
+{
+    [Register("DetailScreenController")]
+    public class DetailScreenController : OrientationScreenController, ITextInput
+    {
+
+        [Outlet]
+        [GeneratedCode("iOS Designer", "1.0")]
+        private UITableView tableView
+        {
+            get;
+            set;
+        }
+
+        private readonly WeakReference<GridScreenController> gridScreenControllerWeakReference;
+
+        private NSObject hideObserver;
+        private NSObject showObserver;
+
+        private DetailScreenDelegate detailScreenDelegate;
+        private DetailScreenDataSource screenDataSource;
+        private KeyBoardNagivator keyboardNavigator;
+
+        private Boolean screenPopped;
+
+        private Boolean showNavBar;
+        private Boolean saveButton;
+        private Boolean cancelButton;
+        private Boolean homeButton;
+        private Boolean selectOrder;
+
+        private String detailTitle;
+        private Object data;
+
+        private List<EntryField> entryfields;
+
+        private ButtonType[] toolbarButtonsType;
+
+        private DetailToolbarDelegate toolbardelegate;
+
+        public DetailScreenController(GridScreenController callingScreenController, String nibName) : base(nibName, null)
+        {
+            this.gridScreenControllerWeakReference = new WeakReference<GridScreenController>(callingScreenController);
+            this.Parent = callingScreenController.Parent;
+        }
+
+        public Boolean ShowNavBar
+        {
+            set { this.showNavBar = value; }
+        }
+        public Boolean SaveButton
+        {
+            set { this.saveButton = value; }
+        }
+        public Boolean CancelButton
+        {
+            set { this.cancelButton = value; }
+        }
+        public Boolean HomeButton
+        {
+            set { this.homeButton = value; }
+        }
+        public Boolean SelectOrder
+        {
+            set { this.selectOrder = value; }
+        }
+
+        public DetailScreenDataSource ScreenDataSource
+        {
+            get
+            {
+                return screenDataSource;
+            }
+
+            private set
+            {
+                screenDataSource = value;
+            }
+        }
+
+        public override void BeforeViewDidLoad()
+        {
+            base.BeforeViewDidLoad();
+            this.InitTableView();
+            this.ShowNavBar = false;
+            this.screenPopped = false;
+            SetNeedsStatusBarAppearanceUpdate();
+            this.screenDataSource = new DetailScreenDataSource(this);
+            this.keyboardNavigator = new KeyBoardNagivator(this, this.saveButton);
+        }
+
+        public override void AfterViewDidLoad()
+        {
+            CreateToolbar();
+            base.AfterViewDidLoad();
+            this.AddObservers();
+            this.SetTitle();
+            this.tableView.ReloadData();
+            this.detailScreenDelegate = new DetailScreenDelegate(this);
+            this.detailScreenDelegate.DetailScreenController = this;
+            this.tableView.Delegate = this.detailScreenDelegate;
+            this.SetGestures();
+        }
+
+        public override void ViewDidLayoutSubviews()
+        {
+            base.ViewDidLayoutSubviews();
+            this.ShowHideNavBar(!IOSConstants.NavBar.Hidden);
+            if (!IOSConstants.Toolbar.Hidden)
+            {
+                this.ShowHideToolbar();
+            }
+            else
+            {
+                this.MainView.Frame = this.MainView.Superview.Frame;
+            }
+            this.View.Layer.RemoveAllAnimations();
+        }
+
+        public override void AfterViewWillAppear()
+        {
+            this.ShowNavBar = false;
+            base.AfterViewWillAppear();
+            RefreshDisplayHandler(null, null);
+            EvviVio.Messages.Message.Instance.HideProgressIndicator();
+        }
+
+        public void ShowHideNavBar(Boolean showNavBar)
+        {
+            this.ShowNavBar = showNavBar;
+
+            var window = UIApplication.SharedApplication.KeyWindow;
+            if (window == null)
+            {
+                return;
+            }
+            var rootViewController = window.RootViewController;
+            if (rootViewController == null)
+            {
+                return;
+            }
+
+            var rootviewcontroller = window.RootViewController as UINavigationController;
+            if (rootviewcontroller == null || rootviewcontroller.VisibleViewController != this)
+            {
+                return;
+            }
+
+            rootviewcontroller.SetNavigationBarHidden(!this.showNavBar, true);
+        }
+
+        private void InitTableView()
+        {
+            var header = new DetailScreenTableViewHeader("DetailScreenTableViewHeader", null);
+            this.tableView.TableHeaderView = header;
+            this.tableView.RegisterNibForCellReuse(DetailScreenCell.Nib, DetailScreenCell.Key);
+            this.tableView.ContentInset = new UIEdgeInsets(0, 0, 30, 0);
+            this.tableView.ContentOffset = new CoreGraphics.CGPoint(0, -30);
+            this.tableView.KeyboardWillHide(this.KeyboardWillHide);
+            this.tableView.KeyboardWillShow(this.KeyboardWillShow);
+        }
+
+        public override void AddObservers()
+        {
+        }
+
+        public override void RemoveObservers()
+        {
+        }
+
+        private void KeyboardWillHide(NSNotification notification)
+        {
+            UIView.Animate(0.3, 0, UIViewAnimationOptions.CurveEaseInOut, () =>
+            {
+                this.TableView.Frame = new CGRect(this.TableView.Frame.X, (nfloat)IOSConstants.MainView.MainViewHeight, this.TableView.Frame.Width, (nfloat)IOSConstants.MainView.MainViewHeight);
+                this.TableView.Alpha = 0;
+
+            }, null);
+        }
+
+        public DetailToolbarDelegate ToolbarDelegate
+        {
+            set { this.toolbardelegate = value; }
+        }
+
+        private void SetNavigationItems()
+        {
+            var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
+            var currentVC = appdlg.CurrentScreenController as BaseScreenController;
+            this.NavigationController.RighBarButtonTapped = () =>
+            {
+                currentVC.ToolbarDelegate.SetSaveNavigation();
+            };
+            this.NavigationController.LeftBarButtonTapped = () =>
+            {
+                currentVC.ToolbarDelegate.SetCancelNavigation();
+            };
+        }
+
+        public override void AfterViewWillDisappear()
+        {
+            this.RemoveObservers();
+
+            this.TableView.Layer.RemoveAllAnimations();
+            UIView.AnimationsEnabled = false;
+            this.TableView.RemoveFromSuperview();
+            this.tableView = null;
+            UIView.AnimationsEnabled = true;
+        }
+
+        private void KeyboardWillShow(NSNotification notification)
+        {
+            var keyboardframe = ((NSValue)notification.UserInfo.ObjectForKey(UIKeyboard.FrameEndUserInfoKey)).CGRectValue;
+            nfloat keyboardheight = 0;
+            if (this.keyboardNavigator.TextInputDelegate.InputAccessoryView != null)
+            {
+                keyboardheight = keyboardframe.Height + this.keyboardNavigator.TextInputDelegate.InputAccessoryView.AlignmentRectInsets.Top;
+            }
+            UIView.Animate(0.3, 0, UIViewAnimationOptions.CurveEaseInOut, () =>
+            {
+                this.tableView.Alpha = (nfloat)IOSConstants.TableView.AlphaMax;
+                this.tableView.Frame = new CGRect(this.tableView.Frame.X, (nfloat)IOSConstants.ToolBar.ToolbarHeight, this.tableView.Frame.Width, this.View.Frame.Bottom - keyboardheight - (nfloat)IOSConstants.ToolBar.ToolbarHeight);
+            }, null);
+        }
+
+        [Export("NavigateCurrentField")]
+        private void NavigateCurrentField()
+        {
+            this.keyboardNavigator.NavigateCurrentField();
+        }
+
+        public UITableView TableView
+        {
+            get { return this.tableView; }
+        }
+
+        public List<UIView> TextFields
+        {
+            get
+            {
+                return this.DetailScreenCells().ToTextFields();
+            }
+        }
+
+        public OrderedDictionary<string, Type> CustomInputViews
+        {
+            get
+            {
+                return this.DetailScreenCells().MapKeyToCellType();
+            }
+        }
+
+
+
+        public void AfterSave(int newSelectedRow)
+        {
+            Action action = () =>
+            {
+                if (this == null || this.TableView == null || this.TableView.RowsInSection(0) == 0) // If there is no UITableView, this is meaningless. If row is 0, InvalidOperationException happen.
+                {
+                    return;
+                }
+                if (this.IsContinuousInput)
+                {
+                    this.LoadData(((BaseDataController)this.gridScreenControllerWeakReference.GetTarget().DataController).NewData());
+                }
+                else
+                {
+                    this.PopScreen();
+                }
+                this.InvokeOnMainThread(() => this.ShowOrderedRow(newSelectedRow));
+
+            };
+            ExecutePostSaveProcess(action);
+        }
+
+
+        public virtual void SetTitle()
+        {
+            this.Title = this.detailTitle;
+        }
+
+        public void ShowRow(int row)
+        {
+            this.DetailScreenCells().UnFocusAll();
+            if (row == this.TextFields.Count - 1)
+            {
+                this.ButtonSave.Enabled = true;
+            }
+
+            var indexPath = NSIndexPath.FromRowSection(row, 0);
+            this.InvokeOnMainThread(() =>
+            {
+                this.TableView.ScrollToRow(indexPath, UITableViewScrollPosition.Top, true);
+                this.TableView.SelectRow(indexPath, false, UITableViewScrollPosition.None);
+            });
+        }
+
+
+        public void ShowHideToolbar()
+        {
+            var toolbar = this.CreateToolbar();
+
+            foreach (var cell in this.tableView.VisibleCells)
+            {
+                if (((DetailScreenCell)cell).DetailDataItem.Key.Name == "footer")
+                {
+
+                    toolbar.BarTintColor = this.View.BackgroundColor;
+                    break;
+                }
+            }
+            this.ShowHideNavBar(this.showNavBar);
+            if (!string.IsNullOrEmpty(IOSConstants.Toolbar.Align))
+            {
+                return;
+            }
+            var hideToolbar = this.DetailDataItems().MapToBool(d => d.HideToolbar).Contains(true);
+            if (hideToolbar)
+            {
+                this.MainView.Frame = this.View.Bounds;
+            }
+        }
+
+        public override void PopScreen(string screen = null)
+        {
+            if (this.screenPopped)
+            {
+                return;
+            }
+            this.screenPopped = true;
+            this.keyboardNavigator = null;
+            base.PopScreen(screen);
+        }
+
+        void ReleaseDesignerOutlets()
+        {
+            if (tableView != null)
+            {
+                tableView.Dispose();
+                tableView = null;
+            }
+        }
+
+
+
+        #region IDataController implementation
+
+        public GridScreenController ParentGridScreenController
+        {
+            get
+            {
+                GridScreenController gridScreenController;
+                if (!this.gridScreenControllerWeakReference.TryGetTarget(out gridScreenController))
+                {
+                    throw new WeakReferenceException(this.gridScreenControllerWeakReference);
+                }
+                return gridScreenController;
+            }
+        }
+
+        public String DetailTitle
+        {
+            set { this.detailTitle = value; }
+        }
+
+        public Object Data
+        {
+            get { return this.data; }
+            private set { this.data = value; }
+        }
+
+        public List<EntryField> EntryFields
+        {
+            set { this.entryfields = value; }
+        }
+
+        public ButtonType[] ToolbarButtonsType
+        {
+            get { return this.toolbarButtonsType; }
+            set { this.toolbarButtonsType = value; }
+        }
+
+
+        public virtual void LoadData(object data)
+        {
+            this.DataController = new BaseDataController(this);
+            this.screenDataSource.Delegate = this.DataController;
+            this.Data = data;
+            this.DataController.LoadData(data);
+            this.screenDataSource.Items = this.DataController.DetailScreenDataItems;
+
+            this.TableView.ReloadData();
+            this.SetItemHide();
+        }
+
+        public virtual void Save()
+        {
+        }
+
+        public void CompleteAfterSave(Int32 newSelectedRow)
+        {
+            this.CreateResponseData(item =>
+            {
+                ((GridScreenController)this.ParentGridScreenController).CompleteAfterSave(item);
+                this.AfterSave(newSelectedRow);
+            });
+        }
+
+        private void RefreshDisplayHandler(object sender, System.EventArgs args)
+        {
+            this.RefreshDisplay();
+        }
+
+        private void RefreshDisplayRequestedHandler(object sender, System.EventArgs args)
+        {
+            this.RefreshDisplay();
+        }
+
+        #endregion
+    }
+}

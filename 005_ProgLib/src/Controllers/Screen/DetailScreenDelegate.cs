@@ -1,0 +1,309 @@
+using System;
+using System.Linq;
+using Foundation;
+using ProgLib.Dialogs;
+using ProgLib.Extensions;
+using ProgLib.Generic;
+using ProgLib.Utility;
+using UIKit;
+using EvviVio.CsvData;
+using EvviVio.DataFileUtility;
+using EvviVio.Domain;
+using EvviVio.Model.Gui;
+using EvviVio.Utility;
+
+namespace ProgLib.Controllers.Screen
+{
+	/// <summary>
+	/// Table delegate for the detail form that edits the tapped field according to its component
+	/// type; holds its screen weakly.
+	/// </summary>
+	public class DetailScreenDelegate : UITableViewDelegate
+	{
+		private readonly WeakReference<DetailScreenController> detailScreenControllerWeakReference;
+
+		public DetailScreenDelegate(DetailScreenController callingScreenController)
+		{
+			detailScreenControllerWeakReference = new WeakReference<DetailScreenController>(callingScreenController);
+		}
+
+		public DetailScreenController CallingScreenController
+		{
+			get
+			{
+				DetailScreenController detailScreenController;
+				detailScreenControllerWeakReference.TryGetTarget(out detailScreenController);
+				return detailScreenController;
+			}
+		}
+     
+		public override void RowSelected(UITableView tableView, NSIndexPath indexPath)
+		{
+            var row = indexPath.Row;
+            // The row number is used directly as the ModelData index, with everything in section
+            // 0.
+            var field = CallingScreenController.Content.ModelData[row];
+            // The first subview of the cell's content view is taken to be the value label.
+            var label = tableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
+
+			// Only editable fields and memo fields react; every other tap is just deselected.
+			if (field.Editable.ToInt() == 1 || field.Properties.CoreComponent == CoreComponent.Memo)
+			{
+                //make app focus on value
+                foreach (var item in tableView.VisibleCells)
+                {
+                    var labelName = item.ContentView.Subviews[0] as UILabel;
+                    var fieldName = labelName.Tag;
+
+                    if(fieldName != 0)
+                    {
+                        item.BackgroundColor = UIColor.Clear;
+                    }
+                }
+
+                tableView.CellAt(NSIndexPath.Create(0, row)).BackgroundColor = ColorHelper.GetColor("gainsboro");
+
+                if (field.Properties.CoreComponent == CoreComponent.Combo)
+				{
+					// Combos with a list source go through the screen's parent table logic; the
+					// rest open a popup menu.
+					if (ModifierUtility.HasListSource(field))
+					{
+						ShowList(row);
+					}
+					else
+					{
+						ShowListMenu(row);
+					}
+				}
+                else if(field.Properties.CoreComponent == CoreComponent.CheckBox)
+                {
+                    // Toggles between "1" and "0"; any value other than "1" becomes "1". The label
+                    // and field always change, but the controller is updated only while it is
+                    // alive.
+                    if (field.Value == "1")
+                    {
+                        label.Text = "0";
+                        field.Value = "0";
+                        detailScreenControllerWeakReference.TryGetTarget(out DetailScreenController dController);
+                        if (dController != null)
+                        {
+                            dController.Set(field.ModelField, field.Value);
+                        }
+                    }
+                    else
+                    {
+                        label.Text = "1";
+                        field.Value = "1";
+                        detailScreenControllerWeakReference.TryGetTarget(out DetailScreenController dController);
+                        if (dController != null)
+                        {
+                            dController.Set(field.ModelField, field.Value);
+                        }
+                    }
+                }
+				else if (field.Properties.CoreComponent == CoreComponent.ColorPicker)
+				{
+					// Only fields whose name contains "Color" open the picker.
+					if (field.Name.Contains("Color"))
+					{
+						ShowColorPicker(row);
+					}
+				}
+				else if (field.Properties.CoreComponent == CoreComponent.Memo)
+				{
+					// Memo fields get at least 3 rows.
+					if (field.Properties.Rows.ToInt() < 3)
+					{
+						field.Properties.Rows = 3;
+					}
+				}
+			}
+			// Always deselected so the same row can be tapped again.
+			tableView.DeselectRow(indexPath, false);
+		}
+
+		public override void RowDeselected(UITableView tableView, NSIndexPath indexPath)
+		{
+		}
+
+		public void ShowList(int row)
+        {
+            var field = CallingScreenController.Content.ModelData[row];
+            CallingScreenController.parentTableLogic(this, field.Value, field.ModelField, field.Value);
+            // Both the screen data and the table are reloaded so the new value shows.
+            CallingScreenController.ReloadData();
+            CallingScreenController.TableView.ReloadData();
+        }
+
+        public void ShowListMenu(int row)
+		{
+			
+			var field = CallingScreenController.Content.ModelData[row];
+            
+            var label = CallingScreenController.TableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
+            var menu = ModifierUtility
+				.GetPopupMenu(field.Properties.Menu)
+				.Select(menuItem => menuItem.Label)
+				.ToList();
+
+            // menu[0] is both the title and the first button, so the menu needs at least one item.
+            var popupMenu = new PopupScreenController()
+            {
+                Title = menu[0],
+                HeaderHeight = iOSHelper.GetLabelHeight(menu[0], UIFont.SystemFontOfSize(13), 32, false),
+                Buttons = menu,
+				TapAction = (index, menus) =>
+				{
+
+					// The choice is written to the label, the field, the controller and ModelData.
+					label.Text = menus[index];
+					field.Value = menus[index];
+					CallingScreenController.Set(field.ModelField, field.Value);
+					SetValue(field.ModelField, menus[index]);
+
+                    // A change of "Type" reapplies the GUI resources on every screen of the
+                    // detail.
+                    if (field.ModelField == "Type")
+                    {
+                        CallingScreenController.Detail.Screens.ForEach(
+                            scr => scr.ApplyGui(CallingScreenController.Detail.FormName,
+                                                ApplicationHelper.ApplicationResource.GetResource(Resources.CommonFor, scr.Tag), false));
+                    }
+
+					CallingScreenController.DismissViewController(true, null);
+				}
+			};
+			CallingScreenController.PresentViewController(popupMenu, true, null);
+		}
+
+        public void ShowColorPicker(int row)
+		{
+            var popupMenu = new PopupScreenController()
+            {
+				Title = ApplicationHelper.TextHelper.Format(1785),
+                Buttons = new string[]
+                {
+                    ApplicationHelper.TextHelper.Format(1786),
+                    ApplicationHelper.TextHelper.Format(1762)
+                },
+                TapAction = (index, menus) =>
+                 {
+                     // The first button opens the text prompt and the second the colour selector;
+                     // the popup closes either way.
+                     if (index == 0)
+                     {
+                         ShowLargeText(row);
+                     }
+                     else
+                     {
+                         ShowColorSelector(row);
+                     }
+					 CallingScreenController.DismissViewController(true, null);
+                 }
+            };
+            CallingScreenController.PresentViewController(popupMenu, true, null);
+        }
+
+		public void ShowColorSelector(int row)
+		{
+        }
+
+		/// <summary>
+		/// Shows the large text.
+		/// </summary>
+		/// <param name="row">The row.</param>
+		private void ShowLargeText(int row)
+		{
+			var field = CallingScreenController.Content.ModelData[row];
+			var label = CallingScreenController.TableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
+
+            var alert = UIAlertController.Create(field.ModelField, String.Empty, UIAlertControllerStyle.Alert);
+			var textView = new UITextView();
+
+            if (field.ModelField.Contains("Color"))
+			{
+				// Colour fields show the decoded label text with a leading "#".
+				textView.Text = "#" + Crypto.Decode(ApplicationHelper.DecoderText, label.Text.Trim());
+			}
+			else
+			{
+				textView.Text = label.Text.Trim();
+			}
+
+            if(field.Properties.CoreComponent == CoreComponent.Text)
+			{
+				textView.KeyboardType = UIKeyboardType.Default;
+			}
+            else
+			{
+				textView.KeyboardType = UIKeyboardType.NumbersAndPunctuation;
+			}
+            // Handle the text change here.
+			textView.Changed += (sender, arg) =>
+			{
+				var tv = (UITextView)sender;
+
+				if (field.ModelField.Contains("Color"))
+				{
+					// The colour is applied only when the text is 7 characters, the "#" plus six;
+					// names containing "Text" set the text colour, the rest the background. Parse
+					// errors are logged so typing can go on.
+					if (tv.Text.Length == 7)
+					{
+						try
+                        {
+                            if (field.ModelField.Contains("Text"))
+                            {
+                                label.TextColor = EvviVio.Utility.Crypto.Hex(tv.Text).ToColor();
+                            }
+                            else
+                            {
+                                label.BackgroundColor = EvviVio.Utility.Crypto.Hex(tv.Text).ToColor();
+                            }
+						}
+						catch (Exception ex)
+						{
+							Console.WriteLine("DetailScreenDelegate.ShowLargeText() " + ex.Message);
+						}
+					}
+				}
+				// The field value follows every keystroke, before OK is pressed.
+				field.Value = tv.Text;
+			};
+            // Measured with the font in use before the switch to 22 points; Y is twice the label's
+            // Y minus 30.
+            var resizeFrame = ApplicationHelper.TextHelper.GetTextSize(textView.Text, textView.Font.FontName, (nfloat)textView.Font.PointSize);
+			textView.Frame = new CoreGraphics.CGRect(30, label.Frame.Y * 2 - 30, resizeFrame.Width, resizeFrame.Height);
+			textView.Font = UIFont.SystemFontOfSize(22);
+
+			// The subview is added, the action set up and the alert shown on the main thread.
+			InvokeOnMainThread(() =>
+            {
+                alert.View.AddSubview(textView);
+
+                alert.AddAction(UIAlertAction.Create(ApplicationHelper.TextHelper.Format(4),
+                                                     UIAlertActionStyle.Default, obj =>
+                                                     {
+                                                         label.Text = textView.Text;
+                                                         if (field.Properties.CoreComponent == CoreComponent.Text)
+                                                         {
+                                                             SetValue(field.ModelField, textView.Text);
+                                                         }
+                                                         else
+                                                         {
+                                                             SetValue(field.ModelField, textView.Text);
+                                                         }
+                                                     }));
+
+				this.CallingScreenController.PresentViewController(alert, true, null);
+			});
+		}
+
+        private void SetValue(string modelField, object value)
+		{
+            // First throws if no field has this name; only the first match is updated.
+            CallingScreenController.Content.ModelData.Where(clmn => clmn.ModelField == modelField).First().Value = value.ToString(); ;
+		}
+	}
+}

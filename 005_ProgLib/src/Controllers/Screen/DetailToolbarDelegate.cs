@@ -1,0 +1,71 @@
+using System;
+using ProgLib.Services;
+using ProgLib.Generic;
+using ProgLib.Controls;
+
+namespace ProgLib.Controllers.Screen
+{
+
+    /// <summary>
+    /// Toolbar actions for the detail screen, which is held weakly.
+    /// </summary>
+    public class DetailToolbarDelegate : ToolbarDelegate
+    {
+        private readonly WeakReference<DetailScreenController> detailScreenControllerWeakReference;
+        public DetailScreenController DetailScreenController
+        {
+            get
+            {
+                DetailScreenController detailScreenController;
+                return detailScreenControllerWeakReference.TryGetTarget(out detailScreenController) ? detailScreenController : null;
+            }
+        }
+
+        public DetailToolbarDelegate(DetailScreenController detailScreenController)
+        {
+            detailScreenControllerWeakReference = new WeakReference<DetailScreenController>(detailScreenController);
+        }
+
+        public override void save(ToolbarButton button)
+        {
+            // Add mode does nothing here. In any other mode, the calling grid's collection view is
+            // refreshed.
+            if (DetailScreenController.EditingMode == EditingMode.Add)
+            {
+            }
+            else
+                DetailScreenController.CallingScreenController.GridView.RefreshCollectionView();
+        }
+
+        public override void home(ToolbarButton button)
+        {
+            DetailScreenController.Home();
+        }
+
+        public override void checkin(ToolbarButton button)
+        {
+                              
+        }
+
+        #region OnSaveSucceeded
+        private void OnSaveSucceeded()
+        {
+            Mgr.Alert(true, "保存成功");
+            // If the calling screen is gone, only the alert is shown.
+            var screen = DetailScreenController.CallingScreenController;
+            if (screen == null) return;
+           
+            //Must do - otherwise when we use the collection view we do not get updated.
+            screen.GridView.Refresh();
+        }
+        #endregion
+
+        #region OnSaveFailed
+        private void OnSaveFailed()
+        {
+            // A failed save only shows an alert; the grid is left unchanged.
+            Mgr.Alert(false, "保存失败");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,617 @@
+using System;
+using System.Collections.Generic;
+using Foundation;
+using Syncfusion.SfBusyIndicator.iOS;
+using UIKit;
+using EvviVio.Database;
+using EvviVio.Enumeration;
+using EvviVio.Interfaces;
+using EvviVio.Model.Gui;
+using ProgLib.AppSync;
+using ProgLib.Controllers.Adapter;
+using ProgLib.Controllers.View;
+using ProgLib.Enumeration;
+using ProgLib.Services;
+using ProgLib.Generic;
+using SmartFormat;
+using ProgLib.Store;
+using EvviVio.Domain;
+using EvviVio.Instruments;
+using CoreGraphics;
+using BrideDex.Process;
+using ProgLib.Controls.Chart;
+using ProgLib.Query;
+using ProgLib.Controllers.Screen;
+using ProgLib.Actions;
+using ProgLib.Core;
+using ProgLib.Actions.Sync;
+using ProgLib.Controls.HorizontalPicker;
+
+
+namespace ProgLib.Controllers.Screen
+{
+    public abstract partial class GridScreenController : BaseScreenController
+    {
+        private GridView gridView;
+        /// <summary>
+        /// Set by the first RefreshView call. After that, RefreshView no longer rebuilds or
+        /// refreshes the grid.
+        /// </summary>
+        private bool refreshViewCalled;
+        private HorizontalPickerView pagePicker;
+        private RowViewAdapter rowViewAdapter;
+
+        #region Abstract Properties
+        /// <summary>
+        /// Base for screens that list records in a paged, searchable grid. Subclasses supply the
+        /// pager label, the constraint used when there is no pager, the search bar and the main
+        /// view.
+        /// </summary>
+        public abstract UILabel LabelPager { get; }
+        public abstract NSLayoutConstraint LabelWidthConstraint { get; }
+        public abstract UISearchBar SearchBar { get; }
+        public abstract UIView MainView { get; }
+        #endregion
+
+        #region Protected Methods/Constructor
+        protected GridScreenController(string nibName, NSBundle bundle) : base(nibName, bundle) { }
+
+        #endregion
+
+        #region Public Methods/Constructor
+
+        #region InitState
+        /// <summary>
+        /// Order matters here. The grid is created first so SetupPager can read GridView.Pager, and
+        /// LoadData runs last so ViewData lands on the grid just built.
+        /// </summary>
+        public override void InitState()
+        {
+            CreateGrid();
+            base.InitState();
+
+            SetupPager();
+
+            LoadData();
+        }
+        #endregion
+
+        #region AfterViewWillAppear
+        public override void AfterViewWillAppear()
+        {
+            base.AfterViewWillAppear();
+        }
+
+        #endregion
+
+
+        #region GridView
+        public GridView GridView => gridView;
+        #endregion
+
+        #region SetupPager
+        private void SetupPager()
+        {
+            // With no pager, the label is hidden and LabelWidthConstraint is turned on. With a
+            // pager, the constraint is turned off and the label is shown.
+            if (GridView.Pager == null)
+            {
+                LabelPager.Hidden = true;
+                LabelWidthConstraint.Active = true;
+                return;
+            }
+
+            LabelWidthConstraint.Active = false;
+            LabelPager.Hidden = false;
+
+            pagePicker = new HorizontalPickerView(LabelPager);
+            // The picker view becomes the input view, so becoming first responder shows the picker
+            // instead of a keyboard.
+            pagePicker.InputView = pagePicker.HoriztonalPickerView;
+            pagePicker.Tag = -1000;
+            // Closes the picker when the device rotates.
+            NSNotificationCenter.DefaultCenter.AddObserver(UIDevice.OrientationDidChangeNotification, delegate
+            {
+                pagePicker.HideKeyboard(true);
+            });
+
+            LabelPager.Text = "加载中...";
+
+            LabelPager.UserInteractionEnabled = true;
+            // A single tap resets the picker to its first entry before opening it.
+            UITapGestureRecognizer tap = new(() =>
+            {
+                pagePicker.SetValue(0);
+                pagePicker.BecomeFirstResponder();
+            })
+            {
+                NumberOfTapsRequired = 1
+            };
+            LabelPager.AddGestureRecognizer(tap);
+        }
+
+        /// <summary>
+        /// Needs a pager, because pagePicker is only created by SetupPager when GridView.Pager is
+        /// set. Reloads the picker so it follows the new text.
+        /// </summary>
+        public void SetPagerText(string pagerText)
+        {
+            LabelPager.Text = pagerText;
+            pagePicker.HoriztonalPickerView.Reload();
+        }
+        #endregion
+
+        #region SetupSearchBar
+        public void SetupSearchBar()
+        {
+            SearchBar.Delegate = new GridScreenSearchDelegate(this);
+        }
+        #endregion
+
+        #region BeforeViewWillTransitionToSize
+        public override void BeforeViewWillTransitionToSize(CGSize toSize, IUIViewControllerTransitionCoordinator coordinator) {
+            base.BeforeViewWillTransitionToSize(toSize, coordinator);
+
+            // Busy indicator insets are updated during the animation. The grid refresh and the
+            // search run only once the transition completes.
+            coordinator.AnimateAlongsideTransition(UpdateBusyIndicatorInsetsLeftToRight, RefreshAfterTransition);
+        }
+        #endregion
+
+        #region ShowDetail
+        /// <summary>
+        /// In push mode the detail goes onto the navigation stack and the method stops there.
+        /// Otherwise it opens as a 600x400 popover.
+        /// </summary>
+        public void ShowDetail(object data, bool push = false)
+        {
+            var detailController = DetailScreenController.Construct();
+            detailController.CallingScreenController = this;
+            detailController.Data = data;
+            detailController.ScreenMode = ScreenMode.Detail;
+
+            if (push)
+            {
+                NavigationController.PushViewController(detailController, true);
+                return;
+            }
+
+            detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
+            UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
+            ppc.Delegate = new ProgLibPopoverPresentationControllerDelegate(this, detailController);
+            if(detailController is not null)
+            {
+                detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+                detailController.Title = "编辑记录"; 
+            }
+            ppc.SourceView = View;
+            // The popover anchor is a zero-size rect at the view centre; a 1024x768 view anchors
+            // at (512, 384).
+            ppc.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
+            PresentViewController(detailController, true, null);
+        }
+
+        /// <summary>
+        /// detailType must derive from DetailScreenController and have a public parameterless
+        /// constructor. The created instance is only used to call Construct, and its result is the
+        /// controller shown.
+        /// </summary>
+        public void ShowDetail(object data, Type detailType, bool push = false)
+        {
+            DetailScreenController detailController = Activator.CreateInstance(detailType) as DetailScreenController;
+            detailController = (DetailScreenController)detailController.Construct() ;
+            detailController.CallingScreenController = this;
+            detailController.Data = data;
+            detailController.ScreenMode = ScreenMode.Detail;
+
+            if (push)
+            {
+                NavigationController.PushViewController(detailController, true);
+                return;
+            }
+
+            detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
+            UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
+            ppc.Delegate = new ProgLibPopoverPresentationControllerDelegate(this, detailController);
+
+            detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+
+            ppc.SourceView = View;
+            ppc.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
+            PresentViewController(detailController, true, null);
+        }
+        #endregion ShowDetail
+
+        #region ShowColumnSelection
+        /// <summary>
+        /// The dialog lists the model's dynamic columns as unselected and the grid's current
+        /// columns as selected. onSave receives the chosen column names.
+        /// </summary>
+        public void ShowColumnSelection(Action<List<string>> onSave)
+        {
+            ColumnService columnService = Mgr.Get<ColumnService>();
+            ColumnArrangementScreenController columnArrangementScreenController = ColumnArrangementScreenController.Construct();
+
+            columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
+            columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
+            columnArrangementScreenController.OnSave = onSave;
+
+            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
+            PresentViewController(columnArrangementScreenController, true, null);
+        }
+        #endregion
+
+        #region ChangeRowView
+        /// <summary>
+        /// Always rebuilds the grid. swapRowView picks a new row adapter from the Rows button;
+        /// reloadData wires a fresh delegate and data source to the new collection view and reloads
+        /// it.
+        /// </summary>
+        public void ChangeRowView(bool swapRowView = true, bool reloadData = true)
+        {
+            CreateGrid();
+
+            if (swapRowView) SwitchRowView();
+
+            if(reloadData)
+            {
+                CollectionView = GridView.CollectionView;
+                if (CollectionView != null)
+                {
+                    CollectionView.Delegate = new GridScreenDelegate(this);
+                    CollectionView.DataSource = new GridScreenDataSource();
+                }
+                CollectionView.ReloadData();
+            }
+        }
+        #endregion
+
+        #region CreateGrid
+        /// <summary>
+        /// gridView is replaced on every call, so references to the old grid or its collection view
+        /// go stale. This is why CollectionView is reassigned at the end.
+        /// </summary>
+        private void CreateGrid()
+        {
+            gridView = _Style.GetGrid(this);
+            Field[]? columns = ColumnService.GetColumns(Model);
+
+            gridView.WindowModel = WindowModel;
+            gridView.RowViewAdapter = rowViewAdapter;
+            gridView.Columns = columns;
+
+            gridView.SetTemplates();
+            if (rowViewAdapter is not null)
+            {
+                // The Rows button Tag holds the adapter's DefaultRows (see RowView). It sets both
+                // the grid's row count and the count given to the pager.
+                gridView.Rows = Convert.ToInt32(Button<IStatementButton>(ButtonType.Rows).Tag);
+                gridView.CreateDynamicView();
+                gridView.Pager = new Pager(Convert.ToInt32(Button<IStatementButton>(ButtonType.Rows).Tag), GridView.ViewData);
+            }
+            gridView.BuildArrangement();
+           
+
+           CollectionView = gridView.CollectionView;
+        }
+        #endregion
+
+        #region ShowPreferences
+        internal void ShowPreferences()
+        {
+        }
+        #endregion
+
+        #region RefreshGrid
+        public void RefreshGrid()
+        {
+            // Only acts when hosted in a multi-tab screen. If the selected tab's main controller
+            // is not a grid, this screen becomes its only controller and the first tab is
+            // selected; otherwise nothing happens.
+            if (PreviousNavigationController is MultiTabScreenController multiTabScreenController)
+            {
+                TabScreenController currentTabScreenController = multiTabScreenController.SelectedTabScreenController;
+                if (currentTabScreenController.Main is not GridScreenController)
+                {
+                    currentTabScreenController.Main = this;
+                    currentTabScreenController.ViewControllers = new UIViewController[] { this };
+                    multiTabScreenController.SelectedViewController = multiTabScreenController.ViewControllers[0];
+                }
+                return;
+            }
+        }
+        #endregion
+
+        #region ApplyTheme
+        public override void ApplyTheme()
+        {
+            // The grid is rebuilt and the row view swapped before the base theme is applied.
+            ChangeRowView();
+
+            base.ApplyTheme();
+        }
+
+        #endregion
+
+        #region tapOnDisclosure
+        public override void tapOnDisclosure(int index)
+        {
+            ShowDetail(GridView.ItemAt<object>(index));
+        }
+
+        #endregion
+
+        #region DisplayPageNumber
+        /// <summary>
+        /// Works out up to five page numbers to show around the current page. Unused slots stay
+        /// zero.
+        /// </summary>
+        private void DisplayPageNumber()
+        {
+            Pager pager = GridView.Pager;
+            int currentPageNumber = pager.Page;
+            double totalRecords = GridView.ViewData.Count;
+            double totalPagesDouble = totalRecords / pager.PageSize;
+            // Truncation drops a partial last page: 95 records at 10 per page give 9 pages. No
+            // records give 0, which is raised to 1 below.
+            double totalPages = (double)decimal.Truncate((decimal)totalPagesDouble);
+            const int displayRows = 5;
+
+            var pageNumbers = new double[displayRows];
+
+            if (totalPages <= 0)
+            {
+                totalPages = 1;
+            }
+
+            // With four pages or fewer, they are listed from 1.
+            if (totalPages <= 4)
+            {
+                for (int i = 1; i <= totalPages; i++)
+                {
+                    pageNumbers[i - 1] = i;
+                }
+            }
+            else if (currentPageNumber <= 4)
+            {
+                // On pages 1 to 4 with more than four pages in total, pages 1 to 5 are shown.
+                for (int i = 1; i <= 5; i++)
+                {
+                    pageNumbers[i - 1] = i;
+                }
+            }
+            else if (currentPageNumber > totalPages - displayRows + 1)
+            {
+                // Near the end, the last five pages are shown: page 8 of 9 gives pages 5 to 9.
+                int pageNo = 0;
+                for (var i = (int)totalPages - displayRows + 1; i <= totalPages; i++)
+                {
+                    pageNumbers[pageNo] = i;
+                    pageNo++;
+                }
+            }
+            else
+            {
+                // Otherwise the current page is centred: page 7 of 20 gives pages 5 to 9.
+                int pageNo = 0;
+                for (int i = currentPageNumber - 2; i <= currentPageNumber + 2; i++)
+                {
+                    pageNumbers[pageNo] = i;
+                    pageNo++;
+                }
+            }
+        }
+
+        #endregion
+
+        #region RowView
+        public RowViewAdapter RowView
+        {
+            set
+            {
+                // Stores the adapter and writes its DefaultRows into the Rows button Tag, which
+                // CreateGrid reads.
+                rowViewAdapter = value;
+                GetButton(ButtonType.Rows).Tag = rowViewAdapter.DefaultRows;
+            }
+        }
+        #endregion
+
+        #region LoadData
+        public virtual void LoadData()
+        {
+            LocalLoadData();
+        }
+        #endregion
+
+        #region RefreshView
+        public void RefreshView()
+        {
+            // Only the first call rebuilds and refreshes; the flag is set either way.
+            if (!refreshViewCalled)
+            {
+                GridView.BuildArrangement();
+                GridView.Refresh();
+            }
+            
+            refreshViewCalled = true;
+        }
+        #endregion
+
+        #region LocalLoadData
+        public void LocalLoadData()
+        {
+            // Loads rows from the model using the window's statement, then recomputes the page
+            // numbers.
+            GridView.ViewData=Model.Get(WindowModel.Statement);
+            DisplayPageNumber();
+            AfterLoad();
+        }
+        #endregion
+
+        #region ShowQueryStudio
+        public void ShowQueryStudio()
+        {
+            // push is fixed to false, so the query screen always opens as a 600x400 form sheet.
+            const bool push = false;
+            var queryScreenController = (QueryScreenController) Button<IStatementButton>(ButtonType.Query).Push;
+            queryScreenController.WindowModel = WindowModel;
+            if (push)
+                NavigationController.PushViewController(queryScreenController, true);
+            else
+            {
+                queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+                queryScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
+                queryScreenController.PreferredContentSize = new CGSize(600,400);
+                queryScreenController.View.AccessibilityValue = Button<IStatementButton>(ButtonType.Query).Caption;
+                PresentViewController(queryScreenController, true, null);
+                SetNeedsStatusBarAppearanceUpdate();
+            }
+        }
+
+        public void ShowQueryStudio(string statement)
+        {
+            // Presents the query screen with the given statement, with its actions and filters
+            // hidden.
+            var queryScreenController = (QueryScreenController)Button<IStatementButton>(ButtonType.Query).Push;
+
+            queryScreenController.ViewController = this;
+            queryScreenController.WindowModel = WindowModel;
+            queryScreenController.WindowModel.Statement = statement;
+            queryScreenController.HideActions = true;
+            queryScreenController.HideFilters = true;
+            queryScreenController.HideFilters = true;
+            queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+            PresentViewController(queryScreenController, true, null);
+        }
+        #endregion
+
+        #region ShowChart
+        public void ShowChart()
+        {
+            // push is fixed to true, so the chart is always pushed onto the navigation stack with
+            // the grid's current data.
+            bool push = true;
+
+            var chartScreenController = (ChartScreenController)Button<IStatementButton>(ButtonType.Chart).Push;
+            chartScreenController.ChartData = GridView.ViewData;
+            chartScreenController.WindowModel = WindowModel;
+            if (push)
+                NavigationController.PushViewController(chartScreenController, true);
+            else
+            {
+                chartScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+                chartScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
+                chartScreenController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+                chartScreenController.View.AccessibilityValue = Button<IStatementButton>(ButtonType.Chart).Caption;
+                PresentViewController(chartScreenController, true, null);
+                  
+            }
+        }
+        #endregion
+
+
+
+        #region AfterLoad
+        public void AfterLoad()
+        {
+
+        }
+        #endregion
+
+        #region SetTitle
+
+        public override void SetTitle()
+        {
+            // Form screens keep their own title.
+            if (!IsFormScreen)
+                base.SetTitle();
+        }
+        #endregion
+
+        #endregion
+
+        #region Private Methods
+
+        #region SwitchRowView
+        /// <summary>
+        /// A recognised Rows button AccessibilityValue is copied onto this controller; any other
+        /// value leaves the previous one in place. The row adapter is then looked up by that name.
+        /// </summary>
+        private void SwitchRowView(bool swapRowView = true)
+        {
+            UIButton button = GetButton(ButtonType.Rows);
+            switch (button.AccessibilityValue)
+            {
+                case "Standard":
+                    AccessibilityValue = "Standard";
+                    break;
+                case "Mobile":
+                    AccessibilityValue = "Mobile";
+                    break;
+                case "Mobile Two":
+                    AccessibilityValue = "Mobile Two";
+                    break;
+                case "Stacked":
+                    AccessibilityValue = "Stacked";
+                    break;
+                case "Tiles":
+                    AccessibilityValue = "Tiles";
+                    break;
+                case "Effective Dated":
+                    AccessibilityValue = "Effective Dated";
+                    break;
+                case "Mobile Notes":
+                    AccessibilityValue = "Mobile Notes";
+                    break;
+            }
+            RowView = ProgLib.Store.RowView.GetRowView(AccessibilityValue, this);
+            rowViewAdapter.WindowModel = WindowModel;
+        }
+
+        #endregion
+
+        #region ShowRowDetail
+        public void ShowRowDetail()
+        {
+            // Only an IModel selection opens the detail. Nothing happens for null or any other
+            // type.
+            var data = GridView.SelectedItem<object>();
+
+            if (data == null || !(data is IModel)) return;
+            ShowDetail(data);
+        }
+        #endregion ShowRowDetail
+        #region UpdateBusyIndicatorInsetsLeftToRight
+
+        private void UpdateBusyIndicatorInsetsLeftToRight(IUIViewControllerTransitionCoordinatorContext obj)
+        {
+            // Called inside the transition animation block.
+            SfBusyIndicator activityIndicator = Mgr.Get<SfBusyIndicator>();
+            activityIndicator.UpdateInsetsForLeftToRightOrientation();
+        }
+        #endregion
+
+        #region UpdateBusyIndicatorInsetsRightToLeft
+
+        private void UpdateBusyIndicatorInsetsRightToLeft()
+        {
+            SfBusyIndicator activityIndicator = Mgr.Get<SfBusyIndicator>();
+            activityIndicator.UpdateInsetsForRightToLeftOrientation();
+        }
+        #endregion
+
+        #region RefreshAfterTransition
+
+        private void RefreshAfterTransition(IUIViewControllerTransitionCoordinatorContext obj)
+        {
+            // Runs after the size transition completes. It re-hosts the grid in its tab if needed,
+            // then runs Search with empty text.
+            RefreshGrid();
+            Search("", false);
+        }
+        #endregion RefreshAfterTransition
+
+        #endregion
+    }
+}

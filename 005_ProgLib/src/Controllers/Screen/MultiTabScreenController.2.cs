@@ -1,0 +1,24 @@
+using System;
+using UIKit;
+using CoreGraphics;
+using ProgLib.Controls;
+using EvviVio.Enumeration;
+using Generic;
+using Foundation;
+using ProgLib.Controllers.Detail;
+namespace ProgLib.Controllers.Screen
+{
+	/// <summary>
+	/// Binds the tab screen to a concrete tab type, reported through ContentType.
+	/// </summary>
+	public class MultiTabScreenController<T> : MultiTabScreenController where T : TabScreenController
+	{
+
+		public override Type ContentType {
+			get {
+				return typeof (T);
+			}
+		}
+	}
+
+}

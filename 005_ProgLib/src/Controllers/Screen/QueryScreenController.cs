@@ -1,0 +1,406 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Foundation;
+using ProgLib.Controllers.Detail;
+using ProgLib.Enumerations;
+using ProgLib.Extensions;
+using ProgLib.Model;
+using UIKit;
+using EvviVio.Enumeration;
+using EvviVio.Extension;
+using EvviVio.Instruments;
+using EvviVio.Interfaces;
+
+namespace ProgLib.Controllers.Screen
+{
+    [Register("QueryScreenController")]
+    public class QueryScreenController : TabScreenController, ITextInput
+    {
+        private object response;
+        private List<UIView> textFields = new List<UIView>();
+        private KeyBoardNagivator keyboardNavigator;
+
+        #region | Overrides |
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void PrepareRun()
+        {
+            ProgressActivity.ShowProgressDialog();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void CompleteRun(bool hasData)
+        {
+            ProgressActivity.HideProgressDialog();
+
+            if (hasData)
+            {
+                Task task = Session["Task"].Value<Task>();
+                task.Visit();
+            }
+        }
+
+        public string QueryText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                txtQuery.BeginInvokeOnMainThread(() =>
+                {
+                    txtQuery.Text = value;
+
+                    if (value.LengthStripped() > 0)
+                        ShowRow(value.NumberOfLines() - 1);
+                });
+            }
+        }
+
+        public string ResultText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                txtResult.BeginInvokeOnMainThread(() => 
+                {
+                    txtResult.Text = value;
+
+                    if (value.LengthStripped() > 0)
+                        ShowRow(value.NumberOfLines() - 1);
+
+                    bottomBarView.Hidden = false;
+                    buttonRun.Hidden = true;
+                    buttonTable.Hidden = NonQuery;
+                });
+            }
+        }
+
+        public bool NonQuery
+        {
+            get => switchNonQuery.On;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (!value)
+                    return;
+
+                labelNonQuery.Hidden = value;
+                switchNonQuery.Hidden = true;
+                buttonTable.Hidden = value;
+                buttonBack.Hidden = true;
+                labelResult.Hidden = value;
+                resultLeadingConstraint.Active = false;
+                resultTextLeadingConstraint.Active = false;
+                queryTextLeadingConstraint.Constant = -NavigationController.NavigationBar.Frame.Width;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ApplyTheme()
+        {
+            base.ApplyTheme();
+
+            NavigationController.NavigationBar.TitleTextAttributes = new UIStringAttributes()
+            {
+                ForegroundColor = Theme.FontColor,
+                Font = UIFont.FromName(Font.Regular, Font.LargeSize)
+            };
+
+            txtQuery.Layer.BorderColor = Theme.LightGray.CGColor;
+            txtQuery.Layer.BorderWidth = 1;
+            txtResult.Layer.BorderColor = Theme.LightGray.CGColor;
+            txtResult.Layer.BorderWidth = 1;
+
+            buttonRun.BackgroundColor = Theme.BackgroundColor;
+            buttonTable.BackgroundColor = Theme.BackgroundColor;
+            buttonBack.BackgroundColor = Theme.BackgroundColor;
+        }
+
+        public List<UIView> TextFields
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => textFields;
+        }
+
+        public OrderedDictionary<string, Type> CustomInputViews
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => FieldMetadata.Current.CustomInputViews;
+        }
+        #endregion
+
+        #region | Lifecycle |
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void AfterViewDidLoad()
+        {
+            base.AfterViewDidLoad();
+
+            textFields = new List<UIView>();
+
+            base.ViewWillAppear(false);
+
+            bottomBarView.Hidden = true;
+            buttonRun.Hidden = false;
+            buttonTable.Hidden = true;
+
+            queryTextLeadingConstraint.Constant = -NavigationController.NavigationBar.Frame.Width;
+
+            Title = Strings.Query;
+
+            txtQuery.Changed += (sender, args) => UpdateKeyboardOverlayTitle();
+
+            labelNonQuery.Text = "  " + Strings.NonQueryOperation + "  ";
+            labelResult.Text = "  " + Strings.Result + "  ";
+
+            buttonRun.SetTitle(Strings.Run, UIControlState.Normal);
+            buttonTable.SetTitle(Strings.Table, UIControlState.Normal);
+
+            buttonRun.TouchUpInside += ButtonRun_Click;
+            buttonBack.TouchUpInside += ButtonBack_Click;
+            buttonTable.TouchUpInside += ButtonTable_Click;
+
+            keyboardNavigator = KeyboardOverlayConstructor.NewKeyboardNavigator(View);
+            keyboardNavigator.ShowChar = true;
+            keyboardNavigator.TextInput = this;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ShowRow(int row)
+        {
+            txtQuery.GoToRow(row);
+            txtResult.GoToRow(row);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save()
+        {
+            BridgeSession.SetQueryStudioSession(txtQuery.Text);
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ViewDidLayoutSubviews()
+        {
+            if (keyboardNavigator != null)
+                keyboardNavigator.Frame = new CoreGraphics.CGRect(View.Frame.X, View.Frame.Bottom - 50, View.Frame.Width, 50);
+
+            base.ViewDidLayoutSubviews();
+        }
+        #endregion
+
+        #region | Designer |
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UIView bottomBarView { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UIButton buttonBack { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UIButton buttonRun { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UIButton buttonTable { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UILabel labelNonQuery { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UILabel labelResult { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.NSLayoutConstraint queryTextLeadingConstraint { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.NSLayoutConstraint resultLeadingConstraint { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.NSLayoutConstraint resultTextLeadingConstraint { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UISwitch switchNonQuery { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UIView topBarView { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UITextView txtQuery { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [Foundation.Outlet]
+        [System.CodeDom.Compiler.GeneratedCode("iOS Designer", "1.0")]
+        UIKit.UITextView txtResult { [MethodImpl(MethodImplOptions.NoInlining)] set; get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ReleaseDesignerOutlets()
+        {
+            if (bottomBarView != null)
+            {
+                bottomBarView.Dispose();
+                bottomBarView = null;
+            }
+
+            if (buttonBack != null)
+            {
+                buttonBack.Dispose();
+                buttonBack = null;
+            }
+
+            if (buttonRun != null)
+            {
+                buttonRun.Dispose();
+                buttonRun = null;
+            }
+
+            if (buttonTable != null)
+            {
+                buttonTable.Dispose();
+                buttonTable = null;
+            }
+
+            if (labelNonQuery != null)
+            {
+                labelNonQuery.Dispose();
+                labelNonQuery = null;
+            }
+
+            if (labelResult != null)
+            {
+                labelResult.Dispose();
+                labelResult = null;
+            }
+
+            if (queryTextLeadingConstraint != null)
+            {
+                queryTextLeadingConstraint.Dispose();
+                queryTextLeadingConstraint = null;
+            }
+
+            if (resultLeadingConstraint != null)
+            {
+                resultLeadingConstraint.Dispose();
+                resultLeadingConstraint = null;
+            }
+
+            if (resultTextLeadingConstraint != null)
+            {
+                resultTextLeadingConstraint.Dispose();
+                resultTextLeadingConstraint = null;
+            }
+
+            if (switchNonQuery != null)
+            {
+                switchNonQuery.Dispose();
+                switchNonQuery = null;
+            }
+
+            if (topBarView != null)
+            {
+                topBarView.Dispose();
+                topBarView = null;
+            }
+
+            if (txtQuery != null)
+            {
+                txtQuery.Dispose();
+                txtQuery = null;
+            }
+
+            if (txtResult != null)
+            {
+                txtResult.Dispose();
+                txtResult = null;
+            }
+        }
+        #endregion
+
+        #region | Event Handlers |
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ButtonRun_Click(object sender, EventArgs e)
+        {
+            hideOverlay();
+
+            var operation = txtQuery.Text;
+
+            txtResult.Text = string.Empty;
+
+            if (operation.LengthStripped() == 0)
+            {
+                DialogActivity.ShowParameterNullMessage(0);
+                return;
+            }
+
+            Steers steers = null;
+
+            if (!FieldMetadata.Current.HasCustomFileSettings)
+                steers = new Steers(FileUsage.Input);
+
+            Save();
+
+            if (NonQuery)
+                new NonQueryDispatchOperation(operation, steers).Run((bridgeResponse, methodName) => DispatchResponse(bridgeResponse));
+            else
+                new QueryDispatchOperation(DataView.New(), DataTableMetadataExtractor.New(), operation, steers)
+                    .Run((bridgeResponse, methodName) => DispatchResponse(bridgeResponse));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ButtonBack_Click(object sender, EventArgs e)
+        {
+            bottomBarView.Hidden = true;
+            NonQuery = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ButtonClear_Click(object sender, EventArgs e)
+        {
+            txtResult.Text = string.Empty;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ButtonTable_Click(object sender, EventArgs e)
+        {
+            var xml = response as string;
+
+            if (xml.LengthStripped() > 0)
+                NavigationController.PushViewController(TabularDataScreenController.New(xml), true);
+        }
+        #endregion
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void DispatchResponse(BridgeResponse bridgeResponse)
+        {
+            response = bridgeResponse.Data;
+
+            switch (bridgeResponse.Discriminator)
+            {
+                case BridgeResponseDiscriminator.Status:
+                    var result = (int)bridgeResponse.Data;
+                    ResultText = "RESULT: " + (result < 0 ? "FAILURE" : "SUCCESS");
+                    break;
+                case BridgeResponseDiscriminator.XmlOfList:
+                    ResultText = "Success";
+
+                    txtResult.Font = UIFont.BoldSystemFontOfSize(10);
+                    txtResult.TextColor = Theme.Green;
+                    break;
+                case BridgeResponseDiscriminator.Text:
+                    ResultText = bridgeResponse.Data.ToString();
+                    txtResult.TextColor = Theme.FontColor;
+                    break;
+                case BridgeResponseDiscriminator.Error:
+                    NavigationController.PushViewController(new ErrorScreenController(bridgeResponse.Data.ToString(), true), true);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using EvviVio.Model.Details;
+using EvviVio.Model.Gui;
+using EvviVio.Enumeration;
+using ProgLib.Controllers.Screen;
+using ProgLib.Generic;
+using ProgLib.Database.DB2;
+using Foundation;
+using UIKit;
+using ProgLib.Controllers.Gui;
+using Newtonsoft.Json.Linq;
+using ProgLib.Helpers;
+using ProgLib.Controllers.View;
+using ProgLib.Controls.Buttons;
+using EvviVio.Exceptions;
+using EvviVio.Model.Screens;
+using System.Runtime.CompilerServices;
+using ProgLib.Session;
+using EvviVio.Helpers;
+using System.Linq;
+using EvviVio.Model.Database;
+using EvviVio.Messages.Object.Reply;
+using EvviVio.Messages;
+using EvviVio.Database.Manager;
+using ProgLib.Controllers.Data;
+using ProgLib.Model;
+using EvviVio.Bridge;
+using EvviVio.Additional.Service;
+using EvviVio.Business;
+using ProgLib.Bridge;
+using EvviVio.PackageObject;
+
+namespace ProgLib.DB2
+{
+	/// <summary>
+	/// Detail screen that opens the selected parent's table through the DB2 bridge data controller.
+	/// </summary>
+	public class DB2DetailScreenController : DetailScreenController
+	{
+		/// <summary>
+		/// Expects a DB2BridgeDataController with a selected parent. The screen name and group type
+		/// are taken from that parent before loading.
+		/// </summary>
+		public override void LoadData( object data )
+		{
+			var dataController = TableDataController as DB2BridgeDataController;
+			var parent = dataController.SelectedParentItem;
+			screenName = parent.DisplayName;
+			var parentType = parent.Method.ToGroupType();
+
+			// Loading starts only after the internet check passes, and runs under a progress
+			// overlay.
+			InternetHelper.Instance.CheckForInternetConnection(
+				() =>
+				{
+					ProgressHelper.Proccess(
+						Utilities.UILocalize("Table.OpeningTable"),
+						async () =>
+					{
+						await dataController.ExecuteBridgeMethodAsync()
+							.ContinueOnAnyThread(t =>
+								{
+									if (t.IsFaulted)
+										PlatformClient.Instance.ShowAlert(t.Exception.Message);
+									ProgressHelper.Close();
+
+									// A null result leaves the table as it was.
+									if (t.Result is null) return;
+
+									dataController.SetResponse(t.Result, parent, CommandType.Select);
+									// Bridge type and title change after the reload, and only when
+									// the response carries a result object.
+									ReloadTable(() =>
+									{
+										if (t.Result.ResultObject != null)
+										{
+											dataController.SetBridgeType();
+											SetNavigationTitle(parentType);
+										} 
+									});
+								});
+					});
+				});
+
+
+			return;
+		}
+
+
+	}
+}

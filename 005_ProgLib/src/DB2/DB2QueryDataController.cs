@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using EvviVio.Bridge;
+using EvviVio.Enumeration;
+using EvviVio.Exceptions;
+using EvviVio.Helpers;
+using EvviVio.Model.Details;
+using EvviVio.Model.Gui;
+using EvviVio.PackageObject;
+using ProgLib.Controllers.Screen;
+using ProgLib.Database.DB2;
+using ProgLib.Database.POP3;
+using ProgLib.Database.SMTP;
+using ProgLib.Database.SQLServer;
+using ProgLib.Experiment.Upload;
+using ProgLib.Generic;
+using ProgLib.Helpers;
+using ProgLib.Interfaces;
+using ProgLib.Model.Interfaces;
+using ProgLib.Session;
+using ProgLib.Model;
+using ProgLib.Bridge;
+using EvviVio.Model.Serialize;
+using ProgLib.Experiment.Serialize;
+using EvviVio.Messages.Object.Reply;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Gui;
+using EvviVio.Business;
+using EvviVio.Additional.Service;
+
+namespace ProgLib.DB2
+{
+	public class DB2QueryDataController : QueryDataController
+	{
+		/// <summary>
+		/// Builds the script response locally instead of sending a request. Columns are a blank
+		/// header and "Method", and the row list starts empty.
+		/// </summary>
+		public override void ExecuteQuery( Query query, Action<BridgeResponse> handler )
+		{
+			var resultColumns = new List<BArray> { new BArray { "", "Method" } };
+			var resultRows = new List<BArray>();
+
+			var genericMethodPosition = new Command(query, 0, null, resultColumns, resultRows, tableType: CurrentTableMode);
+			var allbridgemethods = genericMethodPosition.ToAllMethods(ActionType.Query);
+
+			// The result dictionary marks this as a Script operation on body rows.
+			var bdict = new BDictionary();
+			bdict[Constants.OperationType] = CommandType.Script.ToString();
+			bdict[Constants.AreaType] = AreaType.Rows.ToString();
+			bdict[Constants.LocationType] = LocationType.Body.ToString();
+
+
+			// With a handler the response is delivered at once. Without one, the methods and
+			// dictionary are stored on the controller.
+			if (handler != null)
+			{
+				var responsemessage = new ResponseMessage { AllBridgeMethods = allbridgemethods, ResultDictionary = bdict };
+
+				handler?.Invoke(new BridgeResponse(responsemessage, new BridgeRequest(new BridgeName(ActionType.Query))));
+			}
+			else
+			{
+				AllBridgeMethods = allbridgemethods;
+				ResultDictionary = bdict;
+			}
+		}
+	}
+}

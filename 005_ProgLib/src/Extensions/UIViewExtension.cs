@@ -1,0 +1,25 @@
+using System.Runtime.CompilerServices;
+using UIKit;
+
+namespace ProgLib.Extensions
+{
+	public static class UIViewExtension
+	{
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void FillParent(this UIView subView)
+		{
+			// Precondition: the view must already have a superview; otherwise parent is null and
+			// the next anchor call throws.
+			UIView parent = subView.Superview;
+			// Without this, autoresizing-mask constraints would conflict with the four edge
+			// constraints.
+			subView.TranslatesAutoresizingMaskIntoConstraints = false;
+			subView.TopAnchor.ConstraintEqualTo(parent.TopAnchor).Active = true;
+			subView.LeftAnchor.ConstraintEqualTo(parent.LeftAnchor).Active = true;
+			subView.RightAnchor.ConstraintEqualTo(parent.RightAnchor).Active = true;
+			subView.BottomAnchor.ConstraintEqualTo(parent.BottomAnchor).Active = true;
+		}
+
+	}
+}

@@ -1,0 +1,21 @@
+using Newtonsoft.Json.Linq;
+using EvviVio.Enumeration;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Database;
+using EvviVio.Model.Screens;
+using EvviVio.Model.Structures;
+using EvviVio.Model.Styles;
+using System.Runtime.CompilerServices;
+
+namespace ProgLib.Generic
+{
+	public static class BridgeScreenFactory
+	{
+		/// <summary>
+		/// Service class and method names kept as plain strings. Their spelling is not checked at
+		/// compile time.
+		/// </summary>
+		public const string ClassFileBrowser = "BackOffice.Service.FileManager";
+		public const string MethodGetDirectoryContents = "GetDirectoryCotents";	
+    }
+}

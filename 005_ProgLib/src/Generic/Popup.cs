@@ -1,0 +1,25 @@
+using System;
+using ProgLib.Controllers.Screen;
+
+namespace ProgLib.Generic
+{
+	/// <summary>
+	/// Holds its screen controller weakly. ScreenController returns null once that controller is
+	/// gone.
+	/// </summary>
+	public abstract class Popup
+	{
+		readonly WeakReference<BaseScreenController> screenControlleWeakReference;
+        
+
+		protected Popup(BaseScreenController screenController)
+		{
+			screenControlleWeakReference = new WeakReference<BaseScreenController>(screenController);
+		}
+
+		public BaseScreenController ScreenController
+			=> screenControlleWeakReference.TryGetTarget(out var target) ? target : null;
+        
+		public abstract void DismissPopup();
+	}
+}

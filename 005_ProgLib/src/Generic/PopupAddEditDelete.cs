@@ -1,0 +1,35 @@
+using EvviVio.Model.Gui;
+using ProgLib.Generic;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using UIKit;
+
+namespace ProgLib.Generic
+{
+	public class PopupAddEditDelete : PopupMenu
+	{
+		public PopupAddEditDelete(BaseScreenController screenController)
+			: base(screenController)
+		{ }
+
+		/// <summary>
+		/// Add leaves the popup open, while Edit and Delete dismiss it after acting on the row.
+		/// </summary>
+		void item_Action(PopupItem popupitem)
+		{ 
+			ScreenController.ContentViewController.AddRow();
+		}
+
+		void itemEdit_Action(PopupItem popupitem)
+		{
+			ScreenController.ContentViewController.EditRow();
+			DismissPopup();
+		}
+
+		void itemDel_Action(PopupItem popupitem)
+		{ 
+			ScreenController.ContentViewController.DeleteRow();
+			DismissPopup();
+		}
+	}
+}

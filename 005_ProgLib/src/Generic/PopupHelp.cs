@@ -1,0 +1,72 @@
+using EvviVio.Model.Gui;
+using EvviVio.Model.Serialize;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls.Buttons;
+using EvviVio.Helpers;
+using ProgLib.Controls;
+
+using UIKit;
+namespace ProgLib.Generic
+{
+	/// <summary>
+	/// Help menu. Each handler first clears the burger controller's actions, so the screen
+	/// controller is expected to be a BurgerScreenController.
+	/// </summary>
+	public class PopupHelp : PopupMenu
+	{
+		public PopupHelp(BaseScreenController screenController)
+			: base(screenController)
+		{ }
+
+		/// <summary>
+		/// The title is a translation key and is resolved before the web screen is added.
+		/// </summary>
+		void OpenWebView(string url, string title)
+		{
+			var webScreenController = new WebScreenController(url)
+			{
+				Title = TranslationHelper.GetString(title),
+			};
+
+			ScreenController.Add(webScreenController);
+		}
+
+		void OpenQuickStart()
+			=> OpenWebView(MetaSingleton.Instance.Server.UrlQuickstart, "Help.QuickStart");
+
+		void OpenUserGuide()
+			=> OpenWebView(MetaSingleton.Instance.Server.UrlUserGuide, "Help.UserGuide");
+
+		void item_Action(PopupItem popupitem)
+		{
+			var burgerController = ScreenController as BurgerScreenController;
+			burgerController.ClearActions();
+
+			// Menu keys are compared untranslated. Any unknown key just closes the popup.
+			switch (popupitem.Menu)
+			{
+				case "QuickStart": OpenQuickStart();
+					break;
+				case "UserGuide": OpenUserGuide();
+					break;
+				case "Youtube": OpenUserGuide();
+					break;
+				default: DismissPopup();
+					break;
+			}
+		}
+		void itemYoutube_Action(PopupItem popupitem)
+		{
+			var burgerController = ScreenController as BurgerScreenController;
+			burgerController.ClearActions();
+
+			switch (popupitem.Menu)
+			{
+				case "QuickStart":
+				case "UserGuide":
+				default: DismissPopup();
+					break;
+			}
+		}
+	}
+} 

@@ -1,0 +1,61 @@
+using EvviVio.Model.Gui;
+using EvviVio.Exceptions;
+using EvviVio.Helpers;
+using ProgLib.Generic.Helpers;
+using ProgLib.Generic;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Session;
+using ProgLib.Model;
+using UIKit;
+using ProgLib.Controls;
+
+namespace ProgLib.Generic
+{
+	public class PopupSettings : PopupMenu
+	{ 
+		public PopupSettings(BaseScreenController screenController)
+			: base(screenController)
+		{
+			AddPopupItem("\ue606", "Button-Settings_32x32.png", (popupitem) =>
+			{
+				TransitionHelper.TransitionToScreenController(screenController, MetaSingleton.Instance.ViewFactory.ConfigurationScreenController, UIViewAnimationOptions.TransitionCrossDissolve);
+			});
+
+
+			var dataController = new ServerDataController();
+			// Login and Logout share this one data controller.
+			AddPopupItem("Login", null, (popupitem) =>
+			{
+				dataController.SetLayout();
+				// The progress overlay is closed on the main thread first. A fault then shows its
+				// message as an alert.
+				ProgressHelper.Proccess(Utilities.UILocalize("Menu.Login"),
+										async () => await dataController.GetTokenAsync()
+										.ContinueOnMainThread(_ =>
+										{
+											ProgressHelper.Close();
+										})
+										.ContinueOnAnyThread(t =>
+							{
+								if (t.IsFaulted)
+									PlatformClient.Instance.ShowAlert(t.Exception.Message);
+								else t.Wait();
+							})
+				);
+			});
+			AddPopupItem("Logout", null, (popupitem) =>
+			{
+				dataController.SetLayout();
+				MetaSingleton.Instance.ViewFactory.BurgerScreenController.ClearActions();
+                var layoutMigrationController = MetaSingleton.Instance.ViewFactory.LayoutMigrationController;
+				// A read-only layout counts as already logged out, so an alert is shown instead.
+				// SetLayout runs before and after in both cases.
+				if (layoutMigrationController.IsReadOnly)
+					PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Login.alreadyLoggedOut"));
+				else layoutMigrationController.ProcessLogOut();
+				dataController.SetLayout();
+			});
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using EvviVio.Additional.Service;
+using EvviVio.Model.Database;
+using EvviVio.Model.Details;
+using EvviVio.Model.Gui;
+using EvviVio.Enumeration;
+using EvviVio.Business;
+using EvviVio.Helpers;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controllers.Data;
+using ProgLib.Generic;
+using ProgLib.Helpers;
+using ProgLib.Session;
+using ProgLib.Controls;
+using UIKit;
+
+namespace ProgLib.Generic
+{
+	public class PopupTable : PopupMenu
+	{
+		public GridScreenController GridScreenController => ScreenController as GridScreenController;
+
+		public PopupTable(BaseScreenController screenController)
+			: base(screenController)
+		{ }
+
+		/// <summary>
+		/// A disabled item shows the create-definition alert as an action sheet and stops. Only an
+		/// enabled item reconstructs the table.
+		/// </summary>
+		void GotoTable(PopupItem popupItem)
+		{
+			if (popupItem.IsEnabled is false)
+			{
+                var textSM = Utilities.UILocalize("CreateTable.CreateDefinition");
+				PlatformClient.Instance.ShowAlert(textSM, UIAlertControllerStyle.ActionSheet);
+				return;
+			}
+
+            ScreenController.ContentViewController.ReconstructTouched();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using ProgLib.Model;
+
+namespace ProgLib.Interfaces
+{
+    /// <summary>
+    /// Receives the request when a bridge call starts and the response when it completes.
+    /// </summary>
+    public interface IBridgeCaller
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void RequestStarted(BridgeRequest bridgeRequest);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void RequestCompleted(BridgeResponse bridgeResponse);
+	}
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.CompilerServices;
+using ProgLib.Controllers.Data;
+using EvviVio.Model.Screens;
+
+namespace ProgLib.Model
+{
+    /// <summary>
+    /// Context handed to LoadData. Screen data and data object are held strongly; the controller
+    /// and the parent link are held weakly.
+    /// </summary>
+    public class Parent
+    {
+        WeakReference<Parent> parentParent;
+        WeakReference<BaseDataController> baseDataController;
+
+        ScreenData screenData;
+        object dataObject;
+
+        public ScreenData Screen
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                screenData = value;
+            }
+        }
+
+        public object Data
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                dataObject = value;
+            }
+
+        }
+
+        public BaseDataController DataController
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // Weak, so this object does not keep the data controller alive; a null value is
+                // wrapped as a weak reference to null.
+                baseDataController = new WeakReference<BaseDataController>(value);
+            }
+        }
+
+        public Parent ParentParent
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // Weak, so a child does not keep its parent alive.
+                parentParent = new WeakReference<Parent>(value);
+            }
+        }
+    }
+}

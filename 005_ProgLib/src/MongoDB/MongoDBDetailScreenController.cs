@@ -1,0 +1,19 @@
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Enumeration;
+using ProgLib.Instruments;
+using ProgLib.Model;
+using static ProgLib.Enumeration.Constants;
+
+namespace ProgLib.MongoDB
+{
+    /// <summary>
+    /// Detail screen controller for MongoDB, used where a DetailScreenController is expected.
+    /// </summary>
+    public class MongoDBDetailScreenController : DetailScreenController
+    {
+        public override void LoadData(object data)
+        {
+        }
+    }
+}

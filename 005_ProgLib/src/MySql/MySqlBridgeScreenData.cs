@@ -1,0 +1,11 @@
+using EvviVio.Model.Screens;
+
+namespace ProgLib.MySql
+{
+    /// <summary>
+    /// Screen data for the MySQL bridge, used where a BridgeScreenData is expected.
+    /// </summary>
+    public class MySqlBridgeScreenData : BridgeScreenData
+    {
+    }
+}

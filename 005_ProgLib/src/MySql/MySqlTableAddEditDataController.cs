@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using ProgLib.Controllers.Data;
+using ProgLib.Enumeration;
+using ProgLib.Model;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Database;
+using EvviVio.Model.Screens;
+using EvviVio.Model.Table;
+using EvviVio.Model.Views;
+
+namespace ProgLib.MySql
+{
+    /// <summary>
+    /// Builds the MySQL add/edit table screen from the database_columns rows: one name field and
+    /// one type drop-down per column.
+    /// </summary>
+    public class MySqlTableAddEditDataController : TableDataController
+    {
+        public MySqlTableAddEditScreenController TableAddEditScreenController { get; }
+        List<string> dataTypes;
+        public override void LoadData(Parent parent)
+        {
+            // Built only once and then reused; every DropDown's Choices points to this same list
+            // instance.
+            if(dataTypes == null)
+            {
+                dataTypes = new List<string>
+                {
+                    Constants.COLUMN_VAR_CHAR,
+                    Constants.COLUMN_TEXT,
+                    Constants.COLUMN_INT,
+                    Constants.COLUMN_FLOAT
+                };
+            }
+            // Set before the request goes out, so it already holds while the call is pending.
+            TableAddEditScreenController.AlreadyCrreated = true;
+            SingleRequest request = new SingleRequest("database", "database_columns");
+            BridgeRequest bridgeRequest = new BridgeRequest()
+            {
+                RequestType = RequestType.Single,
+                MethodParameters = new List<object>() { "databases.db" },
+                BridgeType = "mysql",
+                BridgeMethod = "FetchRows",
+                SingleRequest = request
+            };
+            MakeDatabaseCall(bridgeRequest, HandleResult);
+        }
+        public override void EditRow()
+        {
+        }
+
+        public override void AddRow()
+        {
+            
+        }
+        public override void ScriptTouched()
+        {
+        }
+        private void HandleResult(BridgeResponse bridgeResponse)
+        {
+            if (bridgeResponse != null && bridgeResponse.SingleResponse != null)
+            {
+                object resp = bridgeResponse.SingleResponse.Data;
+                // Only a list of dictionaries is handled; any other payload leaves the screen as
+                // it was.
+                if (resp != null && resp is List<Dictionary<string, object>> responses)
+                {
+                    TableScreenData tableScreenData = (TableScreenData)Data;
+                    ButtonGroup buttonGroup = tableScreenData.AddEditButtonGroup;
+                    // Cleared first, so a reload does not append a second copy of the fields.
+                    tableScreenData.AddEditTextFields.Clear();
+                    tableScreenData.AddEditDropDowns.Clear();
+                    buttonGroup.ColumnHeaders = new List<string>
+                    {
+                        Constants.COLUMN_NAME_COLUMN_HEADER,
+                        Constants.COLUMN_TYPE_COLUMN_HEADER
+                    };
+                    TableView tableView = buttonGroup.TableView;
+                    // An empty response list leaves zero rows and empty field lists.
+                    tableView.TableRows = new List<TableRow>();
+                    // Only the first dictionary is read because of the break below; each key is a
+                    // column name and its value the column type.
+                    foreach (Dictionary<string, object> dictionary in responses)
+                    {
+                        foreach (KeyValuePair<string, object> kp in dictionary)
+                        {
+                            // Throws NullReferenceException if a column's type value is null.
+                            string columnType = kp.Value.ToString();
+                            // Fields, drop-downs and rows are added in the same order, so index k
+                            // in each refers to the same column; e.g. {"id": INT, "title":
+                            // VARCHAR} gives two of each.
+                            TextField textField = new TextField()
+                            {
+                                FieldName = "Name",
+                                Text = kp.Key
+                            };
+                            tableScreenData.AddEditTextFields.Add(textField);
+                            DropDown dropDown = new DropDown()
+                            {
+                                Text = columnType,
+                                Choices = dataTypes
+                            };
+                            tableScreenData.AddEditDropDowns.Add(dropDown);
+                            TableRow tableRow = new TableRow();
+                            ColumnHeader columnHeader = buttonGroup.ColumnHeaders[0];
+                            tableRow.ColumnHeaderAndData[columnHeader] = kp.Key;
+
+                            ColumnHeader columnHeader1 = buttonGroup.ColumnHeaders[1];
+                            // The cell holds the DropDown itself, not its text.
+                            tableRow.ColumnHeaderAndData[columnHeader1] = dropDown;
+                            tableView.TableRows.Add(tableRow);
+                        }
+                        break;
+                    }
+                    // Throws if the guid is not registered or its view is not a TableView.
+                    TableView addNewRowView = (TableView)((TableScreenData)Data).GuidWithView[tableScreenData.AddEditButtonGroup.TableViewGuid];
+                    // Shares the same list instance rather than copying it.
+                    addNewRowView.TableRows = tableView.TableRows;
+                    // Set last, once the rows are in place.
+                    TableAddEditScreenController.RequestReload = true;
+                }
+            }
+        }
+    }
+}

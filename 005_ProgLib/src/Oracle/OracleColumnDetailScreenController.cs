@@ -1,0 +1,14 @@
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Extensions;
+using EvviVio.Model.Bridges;
+
+namespace ProgLib.Oracle
+{
+    /// <summary>
+    /// Adds nothing; all behaviour comes from DetailScreenController.
+    /// </summary>
+    public class OracleColumnDetailScreenController : DetailScreenController
+    {
+    }
+}

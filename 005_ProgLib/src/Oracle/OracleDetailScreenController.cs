@@ -1,0 +1,29 @@
+using ProgLib.Builders;
+using ProgLib.Constants;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
+using ProgLib.Extensions;
+using ProgLib.Messages;
+using ProgLib.Instruments;
+using ProgLib.Services;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Details;
+using EvviVio.Enumeration;
+using ProgLib.Delegates;
+using ProgLib.Controllers.Data;
+using ProgLib.Factories;
+using ProgLib.Model;
+
+
+namespace ProgLib.Oracle
+{
+    public class OracleDetailScreenController : DetailScreenController
+    {
+        /// <summary>
+        /// The empty override ignores the passed data, so this screen loads nothing itself.
+        /// </summary>
+        public override void LoadData(object data)
+        {
+        }
+    }
+}

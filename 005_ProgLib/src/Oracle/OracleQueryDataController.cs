@@ -1,0 +1,32 @@
+using System;
+using Foundation;
+using ProgLib.Constants;
+using ProgLib.Controllers.Data;
+using ProgLib.Extensions;
+using ProgLib.Messages;
+using EvviVio.Messages;
+using EvviVio.Model.Details;
+
+namespace ProgLib.Oracle
+{
+    public class OracleQueryDataController : QueryDataController
+    {
+        public override void ExecuteQuery(Query query, Action<ProgLib.Model.BridgeResponse> handler)
+        {
+            DashBoard icry = (DashBoard)QueryScreen.Session.LoadData();
+
+            // No Database is set here. Single quotes in the script are sent as double quotes, e.g.
+            // 'a' becomes "a".
+            Delegate.Message = new RequestMessage
+            {
+                BridgeType = 0,
+                Command = Command.ExecuteQuery,
+                LastEval = tableData.LastEval,
+                Parameters = new System.Collections.Generic.Dictionary<string, string>{
+                  { "properties", icry.SqlServers },
+                  { "query", query.Script.Replace("'","\"") }}};
+
+            Delegate.Apply(handler); 
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using UIKit;
+using EvviVio.Model.Database;
+using ProgLib.Instruments;
+
+namespace ProgLib
+{
+	/// <summary>
+	/// Application delegate that holds the theme, preferences and bridge URLs used by the rest of
+	/// the library.
+	/// </summary>
+	public class ProgLibApplication : UIApplicationDelegate
+	{
+		#region Fields
+
+		private static ProgLibApplication currentApplication;
+		private UIWindow window;
+		private string urlBridge;
+		private string urlBridgeMatrix;
+		private Preferences preferences;
+		private Theme theme;
+
+		#endregion
+
+		#region Properties
+
+		public ProgLibApplication ()
+		{
+			// Each new instance replaces the static reference, so CurrentApplication is the last
+			// one constructed unless it is set explicitly.
+			currentApplication = this;
+		}
+
+		public static ProgLibApplication CurrentApplication {
+			get { return currentApplication; }
+			set { currentApplication = value; }
+		}
+
+		public override UIWindow Window {
+			set { window = value; }
+		}
+
+		public string UrlBridge {
+			set { urlBridge = value; }
+		}
+
+		public string UrlBridgeMatrix {
+			set { urlBridgeMatrix = value; }
+		}
+
+		/// <summary>
+		/// Theme must be assigned before these colour getters are read, because they pass straight
+		/// through without a null check.
+		/// </summary>
+		public UIColor TintColor {
+			get { return theme.TintColor; }
+		}
+
+		public UIColor BarColor {
+			get { return theme.BarColor; }
+		}
+
+		public UIColor ImageColor {
+			get { return theme.ImageColor; }
+		}
+
+		public UIColor TilesColor {
+			get { return theme.TilesColor; }
+		}
+
+		public Preferences Preferences {
+			set { preferences = value; }
+		}
+
+		public Theme Theme {
+			get { return theme; }
+			set { theme = value; }
+		}
+
+		public string PackageName {
+			get {
+				// This default is used when preferences are unset or their PackageName is null or
+				// empty.
+				string packageName = "Wlib.Files.WlibActivity.view";
+
+				if (preferences != null)
+				if (!string.IsNullOrEmpty(preferences.PackageName))
+					packageName = preferences.PackageName;
+
+				return packageName;
+			}
+		}
+
+		#endregion
+
+		#region Methods
+
+		public override void OnResignActivation (UIApplication application)
+		{
+		}
+
+		public override void DidEnterBackground (UIApplication application)
+		{
+		}
+
+		public override void WillEnterForeground (UIApplication application)
+		{
+		}
+
+		public override void OnActivated (UIApplication application)
+		{
+		}
+
+		public override void WillTerminate (UIApplication application)
+		{
+		}
+
+		#endregion
+	}
+}

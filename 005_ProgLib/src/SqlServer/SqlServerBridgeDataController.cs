@@ -1,0 +1,187 @@
+using System;
+using ProgLib.Controllers.Data;
+using ProgLib.Controls;
+using ProgLib.Extensions;
+using ProgLib.Model;
+using EvviVio.Enumeration;
+using ProgLib.Instruments;
+using ProgLib.Controllers.Screen;
+using ProgLib.Factories;
+
+
+namespace ProgLib.SqlServer
+{
+    /// <summary>
+    /// Grid of rows reached through the bridge. Every handler casts ScreenData to
+    /// SqlServerBridgeScreenData, so any other screen data throws InvalidCastException.
+    /// </summary>
+    public class SqlServerBridgeDataController : TableDataController
+    {
+        public override void ScriptTouched()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+
+            Delegate.Apply(response => BridgeUtils.ParseScriptResponse(screen, response));
+        }
+
+        public override void SizeTouched()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+			
+			// The screen's size message replaces the shared request before Apply, so the size
+			// request is what gets sent.
+			Delegate.Message = screen.SizeMessage;
+            Delegate.Apply(bridgeResponse => 
+                new SizeCallbackDelegate(this, bridgeResponse, screen).TableDataController());
+        }
+
+        public override void HelpTouched(ToolbarButton button)
+        {
+			SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+			// Set before the base handler runs: ExecuteScript when Reload is set, otherwise
+			// ExecuteQuery.
+			screen.HelpCommand = screen.Properties.Reload ? Command.ExecuteScript : Command.ExecuteQuery;
+			base.HelpTouched(button);
+        }
+
+        public void ShowAgentAction(ButtonType buttonType)
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+            bool startJob = buttonType == ButtonType.StartAgent;
+
+            // Start sends StartJob and stop sends StopJob. The button then shows the opposite
+            // action.
+            Delegate.Message.Command = startJob ? Command.StartJob : Command.StopJob;
+
+            // The button flips before the bridge replies. Nothing here flips it back when the
+            // reply is not a success.
+            if (startJob)
+                screen.Properties.ButtonType = ButtonType.StopAgent;
+            else
+                screen.Properties.ButtonType = ButtonType.StartAgent;
+
+            screen.Properties.ButtonText = screen.Properties.ButtonType.DisplayName();
+            Pager.Button.Text = screen.Properties.ButtonText;
+
+            Delegate.Apply(bridgeResponse =>
+            {
+                // The success alert checks Message, not Status. Any other reply ends with no
+                // alert.
+                if (bridgeResponse.Message.Equals(Settings.SUCCESS))
+                {
+                    string action = startJob ? Messages.Started : Messages.Stopped;
+                    DialogFactory.CreateAlert().ShowMessage(string.Format(Messages.Completed, action));
+                }
+            }, viewController);
+        }
+
+        public override void AddRow()
+        {
+			SqlServerBridgeScreenData screenData = (SqlServerBridgeScreenData)ScreenData;
+
+			// Caption joins two tab labels with a slash, e.g. "Job" and "Table" give "Job/Table".
+			string caption = $"{Tabs.Job}/{Tabs.Table}";
+			DialogFactory.CreateTableList().ShowList(viewController, caption, screenData.Properties.Server, screenData.Properties.Port, screenData.ServerType);
+        }
+
+        public override void EditRow()
+        {
+            ShowTableAddEditScreen();
+        }
+
+        private void ShowTableAddEditScreen()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+
+            // The name is the first two grid columns joined by a dot, e.g. "dbo" and "Orders" give
+            // "dbo.Orders". A null cell gives an empty part, e.g. ".Orders". SelectedRow must be
+            // valid and there must be at least two columns.
+            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+            string table = $"{col1}.{col2}";
+
+            // The factory sets TableName on the new screen before the push below.
+            new ScreenFactory().GetScreen(typeof(SqlServerTableAddEditScreenController).Name, screen.Theme + "_gridscreen",
+                                          vc => ((SqlServerTableAddEditScreenController)vc).TableName = table);
+
+            BridgeUtils.PushScreenController<SqlServerTableAddEditScreenController>(this.viewController);
+        }
+
+        public override void AddTouched()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+            DynamicDepedency dialog = new DynamicDepedency();
+            // Add checks an empty job name. The editor opens only when the reply Status is
+            // SUCCESS.
+            dialog.Data = new DependecyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
+
+            Delegate.Message.Command = Command.IsJobExist;
+            Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
+            {
+                ["job_name"] = ""
+            };
+
+            var action = new Action<BridgeResponse>(bridgeResponse =>
+            {
+                BridgeUtils.InterceptErrorMessage(bridgeResponse);
+
+                if (bridgeResponse.Status.Equals(Settings.SUCCESS))
+                    ShowTableAddEditScreen();
+            });
+
+            dialog.DynamicDepedencyList(screen.Properties, action, () => { });
+        }
+
+        public override void EditTouched()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+
+            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+			string table = $"{col1}.{col2}";
+
+			DynamicDepedency dialog = new DynamicDepedency();
+			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
+
+            Delegate.Message.Command = Command.IsJobExist;
+            Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
+            {
+                ["job_name"] = table
+            };
+
+            var action = new Action<BridgeResponse>(bridgeResponse =>
+            {
+                BridgeUtils.InterceptErrorMessage(bridgeResponse);
+                // Unlike Add, the editor opens whatever the reply status was.
+                ShowTableAddEditScreen();
+            });
+
+            dialog.DynamicDepedencyList(screen.Properties, action, () => { });
+        }
+
+        public override void DeleteTouched()
+        {
+            SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+
+            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+            string table = $"{col1}.{col2}";
+
+            // The drop runs only from the alert's positive button. The screen reloads after any
+            // drop reply.
+            EventHandler handler = delegate
+            {
+                DynamicDepedency dialog = new DynamicDepedency();
+				dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
+                dialog.DependecyDelegate(screen.Properties, bridgeResponse =>
+                {
+                    BridgeUtils.InterceptErrorMessage(bridgeResponse);
+                    this.RequestScreen(null);
+                }, () => { });
+            };
+
+            DialogFactory.CreateAlert().ShowAlert(Messages.DeleteConnection, table, Theme.ThemeScheme,
+                                                  EventHandlers.Negative, handler);
+        }
+    }
+}

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Foundation;
+using UIKit;
+using CoreGraphics;
+using ProgLib.Bridge;
+using ProgLib.Controllers;
+using ProgLib.Controllers.Generators;
+using ProgLib.Controllers.Screen;
+using ProgLib.Instruments;
+using EvviVio.Enumeration;
+using EvviVio.Model;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Database;
+using EvviVio.Model.Messages;
+using EvviVio.Model.Parameters;
+using EvviVio.Model.Screens;
+using ProgLib.Model;
+using System.CodeDom.Compiler;
+
+namespace ProgLib.SqlServer
+{
+	[Register("SqlServerTableAddEditScreenController")]
+	public partial class SqlServerTableAddEditScreenController : GridScreenController
+	{
+		#region Fields
+
+		/// <summary>
+		/// Stays null until LoadData creates the picker.
+		/// </summary>
+		private UIPickerView schemaPicker;
+
+		private List<string> schemas;
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// This screen has no pager label and no label width constraint, so both return null.
+		/// </summary>
+		public override UILabel LabelPager {
+			get { return null; }
+		}
+
+		public override NSLayoutConstraint LabelWidthConstraint {
+			get { return null; }
+		}
+
+		public override UISearchBar SearchBar {
+			get { return searchBar; }
+		}
+
+		public override UIView MainView {
+			get { return mainView; }
+		}
+
+		public UITextField Table {
+			get { return txtTable; }
+		}
+
+		public string TableName {
+			set { txtTable.Text = value; }
+		}
+
+		public string SchemaName {
+			set { txtSchema.Text = value; }
+		}
+
+		#endregion
+
+		#region Methods
+
+		private void InitSchemaSpinner ()
+		{
+            // Only sets the Go return key on the table field. The schema picker is built in
+            // LoadData.
+            this.txtTable.ReturnKeyType = UIReturnKeyType.Go;
+		}
+
+		public override void ApplyTheme ()
+		{
+			base.ApplyTheme ();
+
+			Theme theme = ProgLibApplication.CurrentApplication.Theme;
+			
+			topView.BackgroundColor = theme.LabelColor;
+			lblTable.TextColor = theme.TintColor;
+			txtTable.TextColor = theme.TintColor;
+			schemaView.BackgroundColor = theme.LabelColor;
+			lblSchema.TextColor = theme.TintColor;
+			txtSchema.TextColor = theme.TintColor;
+
+			searchBar.Layer.BorderColor = theme.BarColor.CGColor;
+			searchBar.Layer.BorderWidth = 2;
+			((UITextField)searchBar.ValueForKey((NSString)"searchField")).TextColor = theme.TintColor;
+
+			NavigationController.NavigationBar.BarTintColor = theme.BarColor;
+			NavigationController.NavigationBar.TintColor = theme.TintColor;
+			NavigationController.NavigationBar.TitleTextAttributes = new UIStringAttributes () { ForegroundColor = theme.TintColor };
+
+			// Every theme application also runs LoadTable2.
+			LoadTable2 ();
+		}
+
+		public List<string> Schemas {
+			set { schemas = value; }
+		}
+
+		public override void LoadData ()
+		{
+			InitSchemaSpinner ();
+
+			// Overwrites any list assigned through Schemas.
+			schemas = new List<string> { "opa1", "opa2" };
+
+			schemaPicker = new UIPickerView ();
+			
+			// Populate list
+			SchemaPickerViewModel model = new SchemaPickerViewModel ();
+			model.Values = schemas;
+			
+			// when value is Selected
+			model.ValueChanged += (object sender, PickerChangedEventArgs e) => {
+				// txtSchema is custom text box defined in .designer.cs file
+				this.txtSchema.Text = e.SelectedValue;
+				
+				// close the picker
+				this.schemaPicker.RemoveFromSuperview ();
+			};
+			
+			// Set the Picker model
+			this.schemaPicker.Model = model;
+			
+			// Setting InputView makes the picker replace the keyboard when txtSchema is edited.
+			this.txtSchema.InputView = schemaPicker;
+			
+			UIToolbar toolbar = new UIToolbar {
+				BarStyle = UIBarStyle.Black,
+				Translucent = true
+			};
+			toolbar.SizeToFit ();
+			
+			// Create a 'done' button for the PickerView
+			UIBarButtonItem doneButton = new UIBarButtonItem ("Done", UIBarButtonItemStyle.Plain, (sender, e) => {
+				this.txtSchema.Text = model.SelectedValue;
+				this.schemaPicker.RemoveFromSuperview ();
+			});
+			
+			toolbar.SetItems (new UIBarButtonItem[]{ doneButton }, true);
+
+			this.txtSchema.InputAccessoryView = toolbar;
+		}
+
+		public override void SetTitle ()
+		{
+		}
+
+		private void LoadSchema ()
+		{
+			// An empty list makes First throw. A single schema is written straight into the field
+			// and LoadTable2 is skipped.
+			if (schemas.Count < 2) {
+				string schema = schemas.First ();
+				this.txtSchema.Text = schema;
+				return;
+			}
+
+			LoadTable2 ();
+		}
+
+		private void TablesLoaded (BridgeResponse bridgeResponse)
+		{
+			// The failure text is shown in an alert and no rows are read.
+			if (!string.IsNullOrEmpty (bridgeResponse.Failure)) {
+				_alertController.Message = bridgeResponse.Failure;
+
+				PresentAlert (_alertController);
+
+				return;
+			}
+
+			// Single takes precedence, and Matrix is read only when Single is null.
+			List<Row> rows = bridgeResponse.Single == null ? bridgeResponse.Matrix.List () : bridgeResponse.Single.List ();
+
+			List<Table>tableses = new List<Table> ();
+			
+			foreach (var item in rows) {
+				var table = new Table ();
+
+				table.Setting (item);
+
+				tableses.Add (table);
+			}
+		}
+
+		#endregion
+	}
+}
