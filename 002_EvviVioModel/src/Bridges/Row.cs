@@ -6,7 +6,7 @@ namespace EvviVio.Model.Bridges
 {
     public class Row
     {
-        private OrderedDictionary<string, object> dictionary;
+        private EvviVio.Instruments.OrderedDictionary<string, object> dictionary;
 
         public List<RowColumn> Columns { get; set; }
         public int Order { get; set; }

@@ -1,0 +1,9 @@
+namespace EvviVio.Enumeration
+{
+    /// <summary>
+    /// The kind of input an entry field shows.
+    /// </summary>
+    public enum EntryFieldType
+    {
+    }
+}

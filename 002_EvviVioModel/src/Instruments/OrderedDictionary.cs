@@ -1,0 +1,9 @@
+namespace EvviVio.Instruments
+{
+    /// <summary>
+    /// A dictionary that keeps its entries in the order they were added.
+    /// </summary>
+    public class OrderedDictionary<TKey, TValue> : System.Collections.Generic.OrderedDictionary<TKey, TValue>
+    {
+    }
+}
