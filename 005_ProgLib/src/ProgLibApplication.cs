@@ -36,10 +36,12 @@ namespace ProgLib
 		}
 
 		public override UIWindow Window {
+			get { return window; }
 			set { window = value; }
 		}
 
 		public string UrlBridge {
+			get { return urlBridge; }
 			set { urlBridge = value; }
 		}
 

@@ -29,5 +29,6 @@ namespace EvviVio.Model.Database
         public string TilesThemeHex { get; set; }
         public bool ButtonBorder { get; set; }
         public bool DisableBridgeServer { get; set; }
+        public string PackageName { get; set; }
     }
 }

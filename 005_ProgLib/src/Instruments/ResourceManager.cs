@@ -1,9 +1,4 @@
 using UIKit;
-using EvviVio.Instruments;
-using EvviVio.Model.Translation;
-using ProgLib.Controllers.Translation;
-using CoreGraphics;
-using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Instruments
 {
@@ -17,6 +12,24 @@ namespace ProgLib.Instruments
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get;
+		}
+
+		/// <summary>
+		/// The host's label size, used by text fields and the navigation title.
+		/// </summary>
+		public static nfloat LabelFontSize
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get { return UIFont.LabelFontSize; }
+		}
+
+		/// <summary>
+		/// The host's small system size, used by labels.
+		/// </summary>
+		public static nfloat SmallFontSize
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get { return UIFont.SmallSystemFontSize; }
 		}
 	}
 }

@@ -1,14 +1,4 @@
-using BrideDex.Bridge.Expression;
 using UIKit;
-using EvviVio.Messages;
-using EvviVio.Model.Gui;
-using EvviVio.Interfaces.Gui;
-using EvviVio.Interfaces;
-using ProgLib.Controllers.Screen;
-using EvviVio.Enumeration;
-using CoreAnimation;
-using CoreGraphics;
-using EvviVio.Instruments;
 
 namespace ProgLib.Instruments
 {
@@ -70,9 +60,12 @@ namespace ProgLib.Instruments
 		UIColor toolbarButtonColor = null;
 		UIColor metroRowSubLabelColor = null;
 
+		UIColor tintColor = null;
+		UIColor barColor = null;
+
         /// <summary>
-        /// The style properties are set-only, so callers can assign a value but cannot read it back
-        /// through the property.
+        /// The style properties are set-only, ImageColor aside, so callers can assign a value but
+        /// cannot read it back through the property.
         /// </summary>
         public UIColor BackColor
         {
@@ -87,6 +80,7 @@ namespace ProgLib.Instruments
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
+                metroRowBackColor = value;
             }
         }
 
@@ -293,8 +287,14 @@ namespace ProgLib.Instruments
         public UIColor ImageColor
         {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+            {
+                return imageColor;
+            }
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
             {
+                imageColor = value;
             }
         }
 
@@ -379,6 +379,37 @@ namespace ProgLib.Instruments
         }
         
         /// <summary>
+        /// The tint and bar colours are the ones LoadStyle gives the bars; the tiles are the metro
+        /// rows, so their colour is MetroRowBackColor.
+        /// </summary>
+        public UIColor TintColor
+        {
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+            {
+                return tintColor;
+            }
+        }
+
+        public UIColor BarColor
+        {
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+            {
+                return barColor;
+            }
+        }
+
+        public UIColor TilesColor
+        {
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+            {
+                return metroRowBackColor;
+            }
+        }
+
+        /// <summary>
         /// TitleColor and LabelColor are get-only auto properties, so only an initializer or a
         /// constructor of Theme can assign them.
         /// </summary>
@@ -401,6 +432,9 @@ namespace ProgLib.Instruments
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void LoadStyle()
         {
+            tintColor = UIColor.White;
+            barColor = new UIColor(red: (float)0.22, green: (float)0.49, blue: (float)0.61, alpha: (float)1);
+
             UIColor.White.SetStatusBarColor();
             UINavigationBar.Appearance.TintColor = UIColor.White;
             // Float components run from 0 to 1, so 0.22, 0.49, 0.61 is about RGB 56, 125, 156 out

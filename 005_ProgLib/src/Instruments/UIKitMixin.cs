@@ -1,8 +1,5 @@
 using Foundation;
 using UIKit;
-using CoreGraphics;
-using ObjCRuntime;
-using EvviVio.Instruments;
 
 namespace ProgLib.Instruments
 {
@@ -23,6 +20,30 @@ namespace ProgLib.Instruments
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void RemoveFromSuperviewAndDispose(this UIView view)
 		{
+		}
+
+		/// <summary>
+		/// The status bar is not public in UIKit, so it is read from the application by key.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void SetStatusBarColor(this UIColor color)
+		{
+			var statusBar = UIApplication.SharedApplication.ValueForKey(new NSString("statusBar")) as UIView;
+
+			if (statusBar != null)
+				statusBar.BackgroundColor = color;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void TitleEx(this UINavigationBar.UINavigationBarAppearance navigationBar, UIColor color, UIFont font)
+		{
+			navigationBar.TitleTextAttributes = new UIStringAttributes { ForegroundColor = color, Font = font };
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void SetTitleColor(this UIBarButtonItem.UIBarButtonItemAppearance barButtonItem, UIColor color, UIControlState forState)
+		{
+			barButtonItem.SetTitleTextAttributes(new UIStringAttributes { ForegroundColor = color }, forState);
 		}
 
 		// Special dispose interface

@@ -1,0 +1,18 @@
+// Stand-in for Foundation.NSString (Xamarin.iOS): a string of the host.
+namespace Foundation
+{
+	public class NSString : NSObject
+	{
+		readonly string value;
+
+		public NSString (string str)
+		{
+			value = str;
+		}
+
+		public override string ToString ()
+		{
+			return value;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for UIKit.UINavigationBar (Xamarin.iOS): the bar over the screens; Appearance holds
+// the defaults set for every navigation bar.
+namespace UIKit
+{
+	public class UINavigationBar : UIView
+	{
+		public static new UINavigationBarAppearance Appearance { get; } = new UINavigationBarAppearance ();
+
+		public class UINavigationBarAppearance : UIViewAppearance
+		{
+			public virtual UIStringAttributes TitleTextAttributes { get; set; }
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for UIKit.UIViewController (Xamarin.iOS): a screen's controller.
+using Foundation;
+
+namespace UIKit
+{
+	public class UIViewController : NSObject
+	{
+	}
+}

@@ -1,0 +1,26 @@
+// Stand-in for UIKit.UIWindow (Xamarin.iOS): a window holds its root controller; made key and
+// visible, it is the application's key window.
+using CoreGraphics;
+
+namespace UIKit
+{
+	public class UIWindow : UIView
+	{
+		public UIWindow (CGRect frame) : base (frame)
+		{
+			Hidden = true;
+		}
+
+		public virtual UIViewController RootViewController { get; set; }
+
+		public virtual bool IsKeyWindow {
+			get { return UIApplication.SharedApplication.KeyWindow == this; }
+		}
+
+		public virtual void MakeKeyAndVisible ()
+		{
+			UIApplication.SharedApplication.KeyWindow = this;
+			Hidden = false;
+		}
+	}
+}
