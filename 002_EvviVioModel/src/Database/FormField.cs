@@ -19,5 +19,12 @@ namespace EvviVio.Model.Database
         public string Type { get; set; }
         public int Length { get; set; }
         public int Precision { get; set; }
+        /// <summary>
+        /// The SQL generators read Name as the column, FieldType as the table the field belongs
+        /// to, and DataType as the column's SQL type.
+        /// </summary>
+        public string Name { get; set; }
+        public string FieldType { get; set; }
+        public string DataType { get; set; }
     }
 }

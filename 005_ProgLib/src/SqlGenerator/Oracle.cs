@@ -60,7 +60,9 @@ namespace ProgLib.SqlGenerator
 
 			string cols = formFields.Select (x => "@".Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);
 
-			return string.Format (query, formFields.First ().FieldType, fieldsNames, cols);
+			// The fields come back into their own parameters: {3} holds the parameters, {4} the
+			// names.
+			return string.Format (query, formFields.First ().FieldType, fieldsNames, cols, cols, fieldsNames);
 		}
 
 		public static string UpdateRecordScript (List<FormField> formFields)
