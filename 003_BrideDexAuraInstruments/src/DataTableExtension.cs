@@ -11,15 +11,15 @@ namespace BrideDex.Aura.Instruments
     public static class DataTableExtension
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddExtendedColumn(this DataColumnCollection columns, string name, Type type, int length, string hide) { }
+        public static void AddExtendedColumn(this DataColumnCollection columns, string name, Type type, int length, string hide) { columns.Add(new ExtendedDataColumn(name, type, length, hide)); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddExtendedColumn(this DataColumnCollection columns, string name, int length, string hide) { }
+        public static void AddExtendedColumn(this DataColumnCollection columns, string name, int length, string hide) { columns.Add(new ExtendedDataColumn(name, length, hide)); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddExtendedColumn(this DataColumnCollection columns, string name, int length) { }
+        public static void AddExtendedColumn(this DataColumnCollection columns, string name, int length) { columns.Add(new ExtendedDataColumn(name, length)); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddExtendedColumn(this DataColumnCollection columns, string name, string hide) { }
+        public static void AddExtendedColumn(this DataColumnCollection columns, string name, string hide) { columns.Add(new ExtendedDataColumn(name, hide)); }
     }
 }

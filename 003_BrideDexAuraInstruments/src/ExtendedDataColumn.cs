@@ -19,29 +19,28 @@ namespace BrideDex.Aura.Instruments
         public ExtendedDataColumn() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, string hide) { }
+        public ExtendedDataColumn(string name, string hide) : base(name) { this.hide = hide; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, Type type, string hide) { }
+        public ExtendedDataColumn(string name, Type type, string hide) : base(name, type) { this.hide = hide; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, int length) { }
+        public ExtendedDataColumn(string name, int length) : base(name) { this.length = length; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, int length, string hide) { }
+        public ExtendedDataColumn(string name, int length, string hide) : this(name, length) { this.hide = hide; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, Type type, int length) { }
+        public ExtendedDataColumn(string name, Type type, int length) : base(name, type) { this.length = length; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ExtendedDataColumn(string name, Type type, int length, string hide) { }
+        public ExtendedDataColumn(string name, Type type, int length, string hide) : this(name, type, length) { this.hide = hide; }
 
-        /// <summary>
-        /// Hide and Length are write-only. Their values can be read only inside this class.
-        /// </summary>
         public string Hide { [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return hide; } [MethodImpl(MethodImplOptions.NoInlining)]
         set { hide = value; } }
         public int Length { [MethodImpl(MethodImplOptions.NoInlining)]
+        get { return length; } [MethodImpl(MethodImplOptions.NoInlining)]
         set { length = value; } }
     }
 }

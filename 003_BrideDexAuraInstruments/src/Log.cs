@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 
 namespace BrideDex.Aura.Instruments
@@ -9,9 +10,14 @@ namespace BrideDex.Aura.Instruments
     public static class Log
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void LogError(string message) { }
+        public static void LogError(string message)
+        {
+            // Each entry is one line, stamped with its time, appended to Paths.LogFile.
+            Directory.CreateDirectory(Paths.LogDir);
+            File.AppendAllText(Paths.LogFile, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {message}{Environment.NewLine}");
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void LogError(Exception ex) { }
+        public static void LogError(Exception ex) { LogError(ex.ToString()); }
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security;
 using System.Security.Permissions;
@@ -20,7 +21,18 @@ namespace BrideDex.Aura.Instruments
         /// below can be set only here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static Paths() { }
+        static Paths()
+        {
+            // Everything sits under the working directory that the program starts in.
+            CurrentDirectory = Directory.GetCurrentDirectory();
+            BridgeExeFile = Path.Combine(CurrentDirectory, Constants.BRDGEEXE);
+            BridgeExeConfigFile = BridgeExeFile + ".config";
+            FolderSecurity = Path.Combine(CurrentDirectory, "Security");
+            Database = Path.Combine(CurrentDirectory, "Database");
+            DataSourceFile = Path.Combine(Database, "DataSource.xml");
+            LogDir = Path.Combine(CurrentDirectory, "Log");
+            LogFile = Path.Combine(LogDir, "Log.txt");
+        }
 
         /// <summary>
         /// Write-only. The stored value is readable only inside this class.

@@ -21,16 +21,25 @@ namespace BrideDex.Aura.Instruments
         /// assigned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ShortGuid(string value) : this() { }
+        public ShortGuid(string value) : this()
+        {
+            // The 22 characters are the guid's base64 with '/' and '+' made URL-safe and the "=="
+            // padding dropped.
+            this.value = value;
+            guid = new Guid(Convert.FromBase64String(value.Replace('_', '/').Replace('-', '+') + "=="));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ShortGuid(Guid guid) : this() { }
+        public ShortGuid(Guid guid) : this()
+        {
+            this.guid = guid;
+            value = Convert.ToBase64String(guid.ToByteArray()).Replace('/', '_').Replace('+', '-').Substring(0, 22);
+        }
 
-        /// <summary>
-        /// Guid and Value are write-only.
-        /// </summary>
         public Guid Guid
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return guid; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { guid = value; }
         }
@@ -38,10 +47,12 @@ namespace BrideDex.Aura.Instruments
         public string Value
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return value; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { this.value = value; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static ShortGuid() { }
+        static ShortGuid() { Empty = new ShortGuid(Guid.Empty); }
     }
 }

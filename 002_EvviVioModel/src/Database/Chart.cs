@@ -6,7 +6,7 @@ namespace EvviVio.Model.Database
     /// Chart record. This class has slots for at most three series, and a slot that is not set
     /// stays null.
     /// </summary>
-    public class Chart
+    public class Chart : FormField
     {
         private int _Id;
         /// <summary>
@@ -23,21 +23,45 @@ namespace EvviVio.Model.Database
         private string _Series2;
         private string _Series3;
         private string _Calculate;
+        private string _Title;
+        private string _Theme;
+        private bool _Lingual;
+        private bool _Double;
+        private float _Radius;
+        private float _Thickness;
+        private float _Gap;
+        private bool _Animation;
+        private bool _Stroke;
+        private float _StrokeSize;
+        private string _StrokeColor;
+        private bool _Reorder;
         /// <summary>
         /// SQLite-net assigns Id on insert, so it stays 0 until the row is saved.
         /// </summary>
         [PrimaryKey, AutoIncrement]
-        public int Id { set => _Id = value; }
-        public int AppType { set => _AppType = value; }
-        public string Name { set => _Name = value; }
-        public string Type { set => _Type = value; }
-        public string Style { set => _Style = value; }
-        public string Table { set => _Table = value; }
-        public string XAxis { set => _XAxis = value; }
-        public string Grouping { set => _Grouping = value; }
-        public string Series1 { set => _Series1 = value; }
-        public string Series2 { set => _Series2 = value; }
-        public string Series3 { set => _Series3 = value; }
-        public string Calculate { set => _Calculate = value; }
+        public override int Id { get => _Id; set => _Id = value; }
+        public int AppType { get => _AppType; set => _AppType = value; }
+        public string Name { get => _Name; set => _Name = value; }
+        public string Type { get => _Type; set => _Type = value; }
+        public string Style { get => _Style; set => _Style = value; }
+        public string Table { get => _Table; set => _Table = value; }
+        public string XAxis { get => _XAxis; set => _XAxis = value; }
+        public string Grouping { get => _Grouping; set => _Grouping = value; }
+        public string Series1 { get => _Series1; set => _Series1 = value; }
+        public string Series2 { get => _Series2; set => _Series2 = value; }
+        public string Series3 { get => _Series3; set => _Series3 = value; }
+        public string Calculate { get => _Calculate; set => _Calculate = value; }
+        public string Title { get => _Title; set => _Title = value; }
+        public string Theme { get => _Theme; set => _Theme = value; }
+        public bool Lingual { get => _Lingual; set => _Lingual = value; }
+        public bool Double { get => _Double; set => _Double = value; }
+        public float Radius { get => _Radius; set => _Radius = value; }
+        public float Thickness { get => _Thickness; set => _Thickness = value; }
+        public float Gap { get => _Gap; set => _Gap = value; }
+        public bool Animation { get => _Animation; set => _Animation = value; }
+        public bool Stroke { get => _Stroke; set => _Stroke = value; }
+        public float StrokeSize { get => _StrokeSize; set => _StrokeSize = value; }
+        public string StrokeColor { get => _StrokeColor; set => _StrokeColor = value; }
+        public bool Reorder { get => _Reorder; set => _Reorder = value; }
     }
 }

@@ -10,7 +10,7 @@ namespace EvviVio.Model.Database
         /// form.
         /// </summary>
         [PrimaryKey, AutoIncrement]
-        public int Id { get; set; }
+        public virtual int Id { get; set; }
         public int IdForm { get; set; }
         public string Column { get; set; }
         public int Order { get; set; }
@@ -19,5 +19,11 @@ namespace EvviVio.Model.Database
         public string Type { get; set; }
         public int Length { get; set; }
         public int Precision { get; set; }
+        public int ServerId { get; set; }
+        public string DisplayName { get; set; }
+        public int FormFieldId { get; set; }
+        public bool CanEdit { get; set; }
+        public string Description { get; set; }
+        public bool IsActive { get; set; }
     }
 }

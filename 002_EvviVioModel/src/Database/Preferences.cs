@@ -3,13 +3,13 @@ using EvviVio.Enumeration;
 
 namespace EvviVio.Model.Database
 {
-    public class Preferences
+    public class Preferences : FormField
     {
         /// <summary>
         /// SQLite-net assigns Id on insert.
         /// </summary>
         [PrimaryKey, AutoIncrement]
-        public int Id { get; set; }
+        public override int Id { get; set; }
         public string BackGround { get; set; }
         public string Theme { get; set; }
         public int Tiles { get; set; }
@@ -29,5 +29,13 @@ namespace EvviVio.Model.Database
         public string TilesThemeHex { get; set; }
         public bool ButtonBorder { get; set; }
         public bool DisableBridgeServer { get; set; }
+        public int? BackgroundColorId { get; set; }
+        public ThemeColor BackgroundColor { get; set; }
+        public int? ItemsColorId { get; set; }
+        public ThemeColor ItemsColor { get; set; }
+        /// <summary>
+        /// Read by ProgLibApplication.PackageName, which falls back to its default when empty.
+        /// </summary>
+        public string PackageName { get; set; }
     }
 }

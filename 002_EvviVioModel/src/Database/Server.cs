@@ -7,10 +7,10 @@ namespace EvviVio.Model.Database
     /// One saved connection per row. SQLite-net assigns Id on insert, and Type is stored as a plain
     /// int.
     /// </summary>
-    public class Server
+    public class Server : FormField
     {
         [PrimaryKey, AutoIncrement]
-        public int Id { get; set; }
+        public override int Id { get; set; }
         public int Type { get; set; }
         public string Name { get; set; }
         public string ServerName { get; set; }
@@ -21,5 +21,11 @@ namespace EvviVio.Model.Database
         public string Password { get; set; }
         public bool WinAuth { get; set; }
         public string Domain { get; set; }
+        public string IP { get; set; }
+        public bool Secure { get; set; }
+        public string Certificate { get; set; }
+        public int PlatformServerId { get; set; }
+        public string UserName { get; set; }
+        public string Destination { get; set; }
     }
 }
