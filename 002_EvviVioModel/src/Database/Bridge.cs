@@ -45,7 +45,7 @@ namespace EvviVio.Model.Database
         public string MarginTemplate { get => _MarginTemplate; set => _MarginTemplate = value; }
         public string OneLineTemplate { get => _OneLineTemplate; set => _OneLineTemplate = value; }
         public string Slides { get => _Slides; set => _Slides = value; }
-        public string Name { get => _Name; set => _Name = value; }
+        public override string Name { get => _Name; set => _Name = value; }
         public int PlatformBridgeId { get => _PlatformBridgeId; set => _PlatformBridgeId = value; }
         public ICollection<ThemeColor> ThemeColors { get => _ThemeColors; set => _ThemeColors = value; }
     }

@@ -41,7 +41,7 @@ namespace EvviVio.Model.Database
         [PrimaryKey, AutoIncrement]
         public override int Id { get => _Id; set => _Id = value; }
         public int AppType { get => _AppType; set => _AppType = value; }
-        public string Name { get => _Name; set => _Name = value; }
+        public override string Name { get => _Name; set => _Name = value; }
         public string Type { get => _Type; set => _Type = value; }
         public string Style { get => _Style; set => _Style = value; }
         public string Table { get => _Table; set => _Table = value; }

@@ -25,5 +25,12 @@ namespace EvviVio.Model.Database
         public bool CanEdit { get; set; }
         public string Description { get; set; }
         public bool IsActive { get; set; }
+        /// <summary>
+        /// The SQL generators read Name as the column, FieldType as the table the field belongs
+        /// to, and DataType as the column's SQL type.
+        /// </summary>
+        public virtual string Name { get; set; }
+        public string FieldType { get; set; }
+        public string DataType { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace EvviVio.Model.Database
         [PrimaryKey, AutoIncrement]
         public override int Id { get; set; }
         public int Type { get; set; }
-        public string Name { get; set; }
+        public override string Name { get; set; }
         public string ServerName { get; set; }
         public int Port { get; set; }
         public string Database { get; set; }

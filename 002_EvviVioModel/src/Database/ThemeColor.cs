@@ -29,7 +29,7 @@ namespace EvviVio.Model.Database
         private string _Image;
         [PrimaryKey, AutoIncrement]
         public override int Id { get => _Id; set => _Id = value; }
-        public string Name { get => _Name; set => _Name = value; }
+        public override string Name { get => _Name; set => _Name = value; }
         public string HexValue { get => _HexValue; set => _HexValue = value; }
         public int R { get => _R; set => _R = value; }
         public int G { get => _G; set => _G = value; }
