@@ -1,6 +1,9 @@
+using System.Linq;
 using UIKit;
 using ProgLib;
 using Foundation;
+using EvviVio.Model;
+using EvviVio.Model.Database;
 using ProgLib.Instruments;
 
 namespace DB2Prog.iOS
@@ -21,11 +24,25 @@ namespace DB2Prog.iOS
     public class AppDelegate : ProgLibApplication
     {
         /// <summary>
-        /// The start: hands the library its theme and shows the window, whose root is the
-        /// navigation controller that every screen is pushed on.
+        /// The start: opens the local database (created when missing), hands the library its
+        /// preferences and theme, and shows the window, whose root is the navigation controller
+        /// that every screen is pushed on.
         /// </summary>
         public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
         {
+            using (var database = new EvviVioContext())
+            {
+                // Preferences are only ever updated, so the first row is stored here when there
+                // is none.
+                var preferences = database.Preferences.FirstOrDefault();
+                if (preferences == null)
+                {
+                    database.Preferences.Add(preferences = new Preferences());
+                    database.SaveChanges();
+                }
+                Preferences = preferences;
+            }
+
             Theme = new Theme();
             Theme.LoadStyle();
 

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using DB2Prog.iOS;
+using EvviVio.Model;
+using UIKit;
+using Xunit;
+
+namespace Program.Tests.Start
+{
+    /// <summary>
+    /// Starts the program from Main, as the host does, with its database in a new temporary
+    /// folder: from the working directory a/b, the database is EvviVio/EvviVio.db two levels up.
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class StartTests : IDisposable
+    {
+        private readonly string previous = Directory.GetCurrentDirectory();
+        private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public StartTests()
+        {
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "a", "b")).FullName);
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(previous);
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            Directory.Delete(root, true);
+        }
+
+        private static AppDelegate Start(Action<EvviVioContext> store)
+        {
+            using (var database = new EvviVioContext())
+            {
+                store(database);
+                database.SaveChanges();
+            }
+            typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+            return (AppDelegate)UIApplication.SharedApplication.Delegate;
+        }
+
+        [Fact]
+        public void StartShowsTheKeyWindowWithTheThemeAndTheStoredPreferences()
+        {
+            var app = Start(database => database.Preferences.Single().PackageName = "stored.package");
+
+            Assert.True(app.Window.IsKeyWindow);
+            Assert.False(app.Window.Hidden);
+            Assert.IsType<UINavigationController>(app.Window.RootViewController);
+            Assert.Same(UIColor.White, app.TintColor);
+            Assert.NotNull(app.BarColor);
+            Assert.NotNull(UINavigationBar.Appearance.TitleTextAttributes);
+            Assert.Equal("stored.package", app.PackageName);
+        }
+
+        [Fact]
+        public void StartStoresAFirstPreferencesRowWhenThereIsNone()
+        {
+            var app = Start(database => database.Preferences.RemoveRange(database.Preferences));
+
+            using (var database = new EvviVioContext())
+                Assert.Equal(1, database.Preferences.Count());
+            Assert.Equal("Wlib.Files.WlibActivity.view", app.PackageName);
+        }
+    }
+}
