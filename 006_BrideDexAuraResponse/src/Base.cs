@@ -20,24 +20,33 @@ namespace BrideDex.Aura.Response {
 		public bool Success
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return success; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ success = value; }
 		}
 
 		[DataMember]
 		public string Message
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return message; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ message = value; }
 		}
 
 		[DataMember]
 		public string Id
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return id; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ id = value; }
 		}
 	}
 }

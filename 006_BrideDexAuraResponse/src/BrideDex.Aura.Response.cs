@@ -19,8 +19,11 @@ namespace BrideDex.Aura.Response {
 		public List<Table> Tables
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return tables; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ tables = value; }
 		}
 	}
 
@@ -34,7 +37,7 @@ namespace BrideDex.Aura.Response {
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ result = value; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,16 +58,22 @@ namespace BrideDex.Aura.Response {
 		public int Order
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return order; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ order = value; }
 		}
 
 		[DataMember]
 		public List<RowColumn> Columns
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return columns; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ columns = value; }
 		}
 	}
 
@@ -80,8 +89,11 @@ namespace BrideDex.Aura.Response {
 		public int Column
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return column; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ column = value; }
 		}
 
 		/// <summary>
@@ -92,8 +104,11 @@ namespace BrideDex.Aura.Response {
 		public object Value
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return this.value; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ this.value = value; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -112,8 +127,11 @@ namespace BrideDex.Aura.Response {
 		public List<object> Rows
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return rows; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ rows = value; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,39 +155,54 @@ namespace BrideDex.Aura.Response {
 		public string Name
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return name; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ name = value; }
 		}
 
 		[DataMember]
 		public List<Column> Columns
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return columns; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ columns = value; }
 		}
 
 		[DataMember]
 		public List<Row> Rows
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return rows; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ rows = value; }
 		}
 		[DataMember]
 		public int CurrentPage
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return currentPage; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ currentPage = value; }
 		}
 
 		[DataMember]
 		public int TotalPages
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return totalPages; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ totalPages = value; }
 		}
 	}
 }

@@ -20,40 +20,55 @@ namespace BrideDex.Aura.Response {
 		public string Name
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return name; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ name = value; }
 		}
 
 		[DataMember]
 		public string Header
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return header; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ header = value; }
 		}
 
 		[DataMember]
 		public int Length
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return length; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ length = value; }
 		}
 
 		[DataMember]
 		public string Type
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return type; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ type = value; }
 		}
 
 		[DataMember]
 		public int Order
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return order; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ order = value; }
 		}
 
 		/// <summary>
@@ -63,8 +78,11 @@ namespace BrideDex.Aura.Response {
 		public string Hide
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{ return hide; }
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
-			{ }
+			{ hide = value; }
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,20 +22,20 @@ namespace BrideDex.Aura.Request {
     #region properties
     // accessors
     [DataMember]
-    public string AndOr { set { andOr = value; } }
+    public string AndOr { get { return andOr; } set { andOr = value; } }
     [DataMember]
-    public string Column { set { column = value; } }
+    public string Column { get { return column; } set { column = value; } }
     [DataMember]
-    public string Header { set { header = value; } }
+    public string Header { get { return header; } set { header = value; } }
     [DataMember]
-    public string Operator { set { _operator = value; } }
+    public string Operator { get { return _operator; } set { _operator = value; } }
     [DataMember]
-    public string SQL { set { sql = value; } }
+    public string SQL { get { return sql; } set { sql = value; } }
     /// <summary>
     /// this.value names the field; plain value would be the setter's parameter.
     /// </summary>
     [DataMember]
-    public string Value { set { this.value = value; } }
+    public string Value { get { return this.value; } set { this.value = value; } }
     #endregion
   }
 }

@@ -15,9 +15,9 @@ namespace BrideDex.Aura.Request {
     #region properties / interface
     // accessors
     [DataMember]
-    public int PageSize { set { pageSize = value; } }
+    public int PageSize { get { return pageSize; } set { pageSize = value; } }
     [DataMember]
-    public List<Table> Tables { set { tables = value; } }
+    public List<Table> Tables { get { return tables; } set { tables = value; } }
     #endregion
   }
 }

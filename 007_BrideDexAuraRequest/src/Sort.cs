@@ -13,11 +13,11 @@ namespace BrideDex.Aura.Request {
     #region properties
     //accessors
     [DataMember]
-    public bool Ascending { set { ascending = value; } }
+    public bool Ascending { get { return ascending; } set { ascending = value; } }
     [DataMember]
-    public string Column { set { column = value; } }
+    public string Column { get { return column; } set { column = value; } }
     [DataMember]
-    public string Header { set { header = value; } }
+    public string Header { get { return header; } set { header = value; } }
     #endregion
   }
 }

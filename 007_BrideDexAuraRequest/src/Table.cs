@@ -22,15 +22,15 @@ namespace BrideDex.Aura.Request {
     #region properties
     // accessors
     [DataMember]
-    public List<Filter> Filters { set { filters = value; } }
+    public List<Filter> Filters { get { return filters; } set { filters = value; } }
     [DataMember]
-    public string Name { set { name = value; } }
+    public string Name { get { return name; } set { name = value; } }
     [DataMember]
-    public int Page { set { page = value; } }
+    public int Page { get { return page; } set { page = value; } }
     [DataMember]
-    public int PageSize { set { pageSize = value; } }
+    public int PageSize { get { return pageSize; } set { pageSize = value; } }
     [DataMember]
-    public List<Sort> Sorts { set { sorts = value; } }
+    public List<Sort> Sorts { get { return sorts; } set { sorts = value; } }
   }
   #endregion
 }

@@ -15,6 +15,7 @@ namespace EvviVio.Model.Database
         private string _User;
         private string _Password;
         private int _TimeOut;
+        private string _Url;
         /// <summary>
         /// SQLite-net fills Id when the row is inserted, so a new record leaves it at 0.
         /// </summary>
@@ -26,5 +27,6 @@ namespace EvviVio.Model.Database
         public string User { set => _User = value; }
         public string Password { set => _Password = value; }
         public int TimeOut { set => _TimeOut = value; }
+        public string Url { get => _Url; set => _Url = value; }
     }
 }

@@ -2,7 +2,6 @@ using ProgLib.Interfaces;
 using System;
 using ProgLib.Model;
 using EvviVio.Model.Database;
-using EvviVio.Model.Messages;
 using BrideDex.Aura.Response;
 using BrideDex.Aura.Request;
 using System.Net.Http;
@@ -66,6 +65,41 @@ namespace ProgLib.Bridge
 			BridgeResponse taskResult = new BridgeResponse(bridgeCaller);
 
 			handler(taskResult);
+		}
+
+		/// <summary>
+		/// Sends the request to the bridge URL of its kind, single or matrix. The response comes
+		/// back to the request's delegate and handler.
+		/// </summary>
+		public static void Execute (BridgeRequest bridgeRequest)
+		{
+			BridgeExecute.ExecuteAsync (bridgeRequest.isUsingSingle () ? urlBridge : urlBridgeMatrix, bridgeRequest);
+		}
+
+		/// <summary>
+		/// Gives a request the token, app token and time-out that every bridge call shares.
+		/// </summary>
+		internal static void SetSession (BrideDex.Aura.Request.Base request)
+		{
+			request.Token = token;
+			request.AppToken = appToken;
+			request.TimeOut = timeOut;
+		}
+
+		internal static void Started (BridgeRequest bridgeRequest)
+		{
+			bridgeRequest.Delegate?.RequestStarted (bridgeRequest);
+		}
+
+		/// <summary>
+		/// Hands the response, or the exception it holds, to the request's delegate and then to
+		/// its handler.
+		/// </summary>
+		internal static void Completed (BridgeRequest bridgeRequest, BridgeResponse bridgeResponse)
+		{
+			bridgeResponse.BridgeRequest = bridgeRequest;
+			bridgeRequest.Delegate?.RequestCompleted (bridgeResponse);
+			bridgeRequest.BridgeResponseHandler?.Invoke (bridgeResponse);
 		}
 
 		#endregion

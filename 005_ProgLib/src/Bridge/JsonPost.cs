@@ -10,8 +10,8 @@ namespace ProgLib.Bridge
 	public static partial class JsonPost
 	{
 		/// <summary>
-		/// Fire-and-forget POST that callers cannot await. A non-success status is ignored and its
-		/// body is never read.
+		/// POST that callers cannot await: the response, or the exception, reaches the request's
+		/// delegate and handler. A non-success status is ignored and its body is never read.
 		/// </summary>
 		public async static void ExecuteAsync (string url, BridgeRequest bridgeRequest)
 		{
@@ -21,17 +21,23 @@ namespace ProgLib.Bridge
 			client.DefaultRequestHeaders.Accept.Add (
 				new MediaTypeWithQualityHeaderValue ("application/json"));
 
+			BridgeCaller.Started (bridgeRequest);
 			// The client and the response are disposed once the body has been handled.
-			using (client)
-			using (HttpResponseMessage response = await client.PostAsync(url, bridgeRequest.Request)) {
-				if (response.IsSuccessStatusCode) {
-					var jsonString = await response.Content.ReadAsStringAsync();
-					var s = JsonConvert.DeserializeObject<ResponseCompile>(jsonString);
-					resp.Single = s.ToSingle ();
+			try {
+				using (client)
+				using (HttpResponseMessage response = await client.PostAsync(url, bridgeRequest.Request)) {
+					if (response.IsSuccessStatusCode) {
+						var jsonString = await response.Content.ReadAsStringAsync();
+						var s = JsonConvert.DeserializeObject<ResponseCompile>(jsonString);
+						resp.Single = s.ToSingle ();
 
-					SetMatrix (resp, s);
+						SetMatrix (resp, s);
+					}
 				}
+			} catch (System.Exception exception) {
+				resp.Exception = exception;
 			}
+			BridgeCaller.Completed (bridgeRequest, resp);
 		}
 	}
 }

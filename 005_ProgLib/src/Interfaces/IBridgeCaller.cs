@@ -13,5 +13,11 @@ namespace ProgLib.Interfaces
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void RequestCompleted(BridgeResponse bridgeResponse);
+
+		/// <summary>
+		/// The screen whose data controller a table bridge request points at the databases in
+		/// memory (BridgeRequest.RequestProperties): the caller itself, bound when it is read.
+		/// </summary>
+		dynamic ScreenController => this;
 	}
 }

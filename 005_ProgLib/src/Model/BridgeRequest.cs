@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using ProgLib.Controllers.Data;
 using ProgLib.Interfaces;
 using ProgLib.Model;
 using ProgLib.Enumeration;
 using EvviVio.Model.Bridges;
 using static ProgLib.Enumeration.Constants;
-using ProgLib.Controllers.Screen;
+using Newtonsoft.Json.Linq;
 
 namespace ProgLib.Model
 {
@@ -115,6 +114,11 @@ namespace ProgLib.Model
         public IBridgeCaller Delegate
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return ddelegate;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 ddelegate = value;
@@ -123,6 +127,11 @@ namespace ProgLib.Model
 
         public Action<BridgeResponse> BridgeResponseHandler
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return bridgeResponseHandler;
+            }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -138,6 +147,67 @@ namespace ProgLib.Model
         {
             this.ddelegate = ddelegate;
             BridgeResponseHandler = bridgeResponseHandler;
+        }
+
+        /// <summary>
+        /// The method parameters, which go out after the request's own parameters.
+        /// </summary>
+        public List<object> Parameters
+        {
+            get
+            {
+                return methodParameters;
+            }
+        }
+
+        public Dictionary<string, object> CurrentDictionary
+        {
+            get
+            {
+                return requestProperties;
+            }
+        }
+
+        /// <summary>
+        /// The request in its BrideDex.Aura form, a Single or, for a matrix request, the Matrix.
+        /// Each read builds a new one.
+        /// </summary>
+        public BrideDex.Aura.Request.Base Request
+        {
+            get
+            {
+                if (!isUsingSingle())
+                    return RequestMatrix;
+                return ToAura<BrideDex.Aura.Request.Single>(singleRequest);
+            }
+        }
+
+        public BrideDex.Aura.Request.Matrix RequestMatrix
+        {
+            get
+            {
+                return ToAura<BrideDex.Aura.Request.Matrix>(matrixRequest);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool isUsingSingle()
+        {
+            return requestType == RequestType.Single;
+        }
+
+        /// <summary>
+        /// Copies the request's Id, parameters and tables, which both forms name alike; BridgeType
+        /// and BridgeMethod name the call, else the request's own Type and Method do.
+        /// </summary>
+        T ToAura<T>(SingleRequest request) where T : BrideDex.Aura.Request.Base
+        {
+            if (request == null)
+                return null;
+            T aura = JToken.FromObject(request).ToObject<T>();
+            aura.Type = bridgeType ?? request.Type;
+            aura.Method = bridgeMethod ?? request.Method;
+            return aura;
         }
     }
 }

@@ -1,0 +1,18 @@
+namespace ProgLib.Enumeration
+{
+	/// <summary>
+	/// Names the app's own code shares; this part holds those of the bridge requests.
+	/// </summary>
+	public partial class Constants
+	{
+		/// <summary>
+		/// A request property under this key marks a request for a table bridge.
+		/// </summary>
+		public const string TABLE_BRIDGE_KEY = "TableBridge";
+
+		/// <summary>
+		/// The in-memory path that a table bridge request gives its caller's data controller.
+		/// </summary>
+		public const string DATABASES_MEMORY_PATH = "Databases";
+	}
+}

@@ -1,0 +1,133 @@
+// Stand-in for the bridge server (evviVio.Bridge, Constants.BRDGEEXE), which can't be had. It answers
+// the requests of ProgLib's request path, BrideDex.Aura requests posted as JSON, from SQLite files
+// (Microsoft.Data.Sqlite), one a database, in a folder given at its start.
+//   single request: Parameters[0] names the database file; the method runs with the others:
+//     FetchRows (database, table)            the table's rows
+//     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
+//   matrix request: Parameters[0] names the database file; for each table its page of rows in its
+//     page size (else the request's), filtered and sorted, its columns and its page count.
+// A failure is answered with Success false and the error's message.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BrideDex.Aura.Response;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Hosting;
+using Newtonsoft.Json;
+using Request = BrideDex.Aura.Request;
+using Single = BrideDex.Aura.Response.Single;
+
+namespace BridgeStandIn
+{
+	public static class BridgeServer
+	{
+		static readonly string[] Operators = { "=", "<>", "!=", "<", "<=", ">", ">=", "LIKE" };
+
+		public static void Main (string[] args)
+		{
+			Start (args).WaitForShutdown ();
+		}
+
+		/// <summary>
+		/// Starts the bridge on --urls (http://127.0.0.1:5080 when not given) with its databases in
+		/// --data (the current folder when not given); app.Urls tells the address it took.
+		/// </summary>
+		public static WebApplication Start (params string[] args)
+		{
+			var builder = WebApplication.CreateBuilder (args);
+			builder.WebHost.UseUrls (builder.Configuration["urls"] ?? "http://127.0.0.1:5080");
+			string folder = builder.Configuration["data"] ?? Directory.GetCurrentDirectory ();
+			var app = builder.Build ();
+			app.MapPost ("/{**path}", async (HttpContext context) => {
+				string body = await new StreamReader (context.Request.Body).ReadToEndAsync ();
+				return Results.Text (JsonConvert.SerializeObject (Answer (folder, JsonConvert.DeserializeObject<Request.Matrix> (body))), "application/json");
+			});
+			app.Start ();
+			return app;
+		}
+
+		static Base Answer (string folder, Request.Matrix request)
+		{
+			try {
+				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
+				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
+				connection.Open ();
+				if (request.Tables != null)
+					return new Matrix { Id = request.Id, Success = true, Tables = request.Tables.Select (t => Page (connection, t, request.PageSize)).ToList () };
+
+				using var command = connection.CreateCommand ();
+				switch (request.Method) {
+				case "FetchRows":
+					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
+					break;
+				case "ExecuteQuery":
+					command.CommandText = request.Parameters[1].ToString ();
+					for (int i = 2; i < request.Parameters.Count; i++)
+						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
+					break;
+				default:
+					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
+				}
+				using var reader = command.ExecuteReader ();
+				var rows = new List<object> ();
+				while (reader.Read ())
+					rows.Add (Enumerable.Range (0, reader.FieldCount).ToDictionary (reader.GetName, i => Value (reader, i)));
+				return new Single { Id = request.Id, Success = true, Rows = rows };
+			} catch (Exception exception) {
+				return new Single { Id = request?.Id, Success = false, Message = exception.Message };
+			}
+		}
+
+		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)
+		{
+			using var command = connection.CreateCommand ();
+			string from = " FROM " + Name (table.Name) + Where (command, table.Filters);
+			command.CommandText = "SELECT COUNT(*)" + from;
+			long count = (long)command.ExecuteScalar ();
+			long size = table.PageSize > 0 ? table.PageSize : pageSize > 0 ? pageSize : Math.Max (count, 1);
+			int page = Math.Max (table.Page, 1);
+			string order = table.Sorts?.Count > 0 ? " ORDER BY " + string.Join (", ", table.Sorts.Select (s => Name (s.Column) + (s.Ascending ? " ASC" : " DESC"))) : "";
+			command.CommandText = "SELECT *" + from + order + " LIMIT @size OFFSET @offset";
+			command.Parameters.AddWithValue ("@size", size);
+			command.Parameters.AddWithValue ("@offset", (page - 1) * size);
+			using var reader = command.ExecuteReader ();
+			var result = new Table { Name = table.Name, CurrentPage = page, TotalPages = (int)((count + size - 1) / size), Rows = new List<Row> () };
+			result.Columns = Enumerable.Range (0, reader.FieldCount).Select (i => new Column { Name = reader.GetName (i), Header = reader.GetName (i), Type = reader.GetDataTypeName (i), Order = i }).ToList ();
+			while (reader.Read ())
+				result.Rows.Add (new Row { Order = (int)((page - 1) * size) + result.Rows.Count + 1, Columns = Enumerable.Range (0, reader.FieldCount).Select (i => new RowColumn { Column = i, Value = Value (reader, i) }).ToList () });
+			return result;
+		}
+
+		/// <summary>
+		/// Each filter joins those before it by its AndOr; its value goes in as a parameter.
+		/// </summary>
+		static string Where (SqliteCommand command, List<Request.Filter> filters)
+		{
+			if (filters == null || filters.Count == 0)
+				return "";
+			return " WHERE " + string.Concat (filters.Select ((f, i) => {
+				string op = f.Operator?.Trim ().ToUpperInvariant ();
+				if (!Operators.Contains (op))
+					throw new NotSupportedException ("The bridge has no filter operator " + f.Operator + ".");
+				command.Parameters.AddWithValue ("@f" + i, (object)f.Value ?? DBNull.Value);
+				string join = i == 0 ? "" : string.Equals (f.AndOr?.Trim (), "OR", StringComparison.OrdinalIgnoreCase) ? " OR " : " AND ";
+				return join + Name (f.Column) + " " + op + " @f" + i;
+			}));
+		}
+
+		static string Name (string name)
+		{
+			return "\"" + name.Replace ("\"", "\"\"") + "\"";
+		}
+
+		static object Value (SqliteDataReader reader, int i)
+		{
+			return reader.IsDBNull (i) ? null : reader.GetValue (i);
+		}
+	}
+}
