@@ -14,7 +14,7 @@ using ProgLib.Interfaces;
 using ProgLib.Model;
 using Xunit;
 
-namespace Program.Tests.Bridge
+namespace Program.Tests.BridgeRequests
 {
     /// <summary>
     /// BridgeCaller's settings are shared, so these tests run apart from all others.
