@@ -48,5 +48,10 @@ namespace EvviVio.Model.Database
         public override string Name { get => _Name; set => _Name = value; }
         public int PlatformBridgeId { get => _PlatformBridgeId; set => _PlatformBridgeId = value; }
         public ICollection<ThemeColor> ThemeColors { get => _ThemeColors; set => _ThemeColors = value; }
+        /// <summary>
+        /// The bridge's address, made of its local IP and port ("https" where Ssl is set); it is
+        /// not stored.
+        /// </summary>
+        public string Url => (_Ssl ? "https" : "http") + "://" + _LocalIP + ":" + _Port + "/";
     }
 }
