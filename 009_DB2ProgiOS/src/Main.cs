@@ -1,6 +1,7 @@
 using System.Linq;
 using UIKit;
 using ProgLib;
+using ProgLib.Bridge;
 using Foundation;
 using EvviVio.Model;
 using EvviVio.Model.Database;
@@ -25,8 +26,8 @@ namespace DB2Prog.iOS
     {
         /// <summary>
         /// The start: opens the local database (created when missing), hands the library its
-        /// preferences and theme, and shows the window, whose root is the navigation controller
-        /// that every screen is pushed on.
+        /// preferences, the bridge's address and the theme, and shows the window, whose root is
+        /// the navigation controller that every screen is pushed on.
         /// </summary>
         public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
         {
@@ -41,6 +42,14 @@ namespace DB2Prog.iOS
                     database.SaveChanges();
                 }
                 Preferences = preferences;
+
+                // Single and matrix requests go to the stored bridge's one address.
+                var bridge = database.Bridges.FirstOrDefault();
+                if (bridge != null)
+                {
+                    BridgeCaller.SetBridgeUrl(bridge);
+                    BridgeCaller.UrlBridgeMatrix = UrlBridgeMatrix = UrlBridge = bridge.Url.Replace("~", string.Empty);
+                }
             }
 
             Theme = new Theme();

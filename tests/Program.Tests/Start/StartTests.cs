@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DB2Prog.iOS;
 using EvviVio.Model;
+using EvviVio.Model.Database;
+using ProgLib.Bridge;
 using UIKit;
 using Xunit;
 
@@ -63,6 +66,18 @@ namespace Program.Tests.Start
             using (var database = new EvviVioContext())
                 Assert.Equal(1, database.Preferences.Count());
             Assert.Equal("Wlib.Files.WlibActivity.view", app.PackageName);
+        }
+
+        [Fact]
+        public void AStoredBridgesAddressReachesBridgeCallerAndTheApplication()
+        {
+            var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = 5080 }));
+
+            // BridgeCaller keeps its addresses to itself, so the test reads them through reflection.
+            string Read(string field) => (string)typeof(BridgeCaller).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Equal("http://127.0.0.1:5080/", Read("urlBridge"));
+            Assert.Equal("http://127.0.0.1:5080/", Read("urlBridgeMatrix"));
+            Assert.Equal("http://127.0.0.1:5080/", app.UrlBridge);
         }
     }
 }
