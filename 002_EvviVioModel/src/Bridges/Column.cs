@@ -11,5 +11,9 @@ namespace EvviVio.Model.Bridges
         /// </summary>
         public int Order { get; set; }
         public string Hide { get; set; }
+        /// <summary>The text shown over the column, its width in points and whether it has a menu.</summary>
+        public string Text { get; set; }
+        public int Width { get; set; }
+        public bool HasMenu { get; set; }
     }
 }

@@ -9,8 +9,8 @@ namespace EvviVio.Model.Details
         private string _QueryText;
         private string _NonQuery;
         private object _Tag;
-        public string QueryText { set => _QueryText = value; }
-        public string NonQuery { set => _NonQuery = value; }
+        public string QueryText { get => _QueryText; set => _QueryText = value; }
+        public string NonQuery { get => _NonQuery; set => _NonQuery = value; }
         public object Tag { set => _Tag = value; }
     }
 }

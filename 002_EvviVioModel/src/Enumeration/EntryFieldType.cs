@@ -5,5 +5,10 @@ namespace EvviVio.Enumeration
     /// </summary>
     public enum EntryFieldType
     {
+        Text,
+        Memo,
+        CheckBox,
+        Combo,
+        ColorPicker
     }
 }

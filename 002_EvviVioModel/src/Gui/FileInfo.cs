@@ -10,7 +10,9 @@ namespace EvviVio.Model.Gui
         /// Parent links build a tree, and a node whose Parent was never set stays null.
         /// </summary>
         private string _Name; private string _FullName; private FileInfo _Parent; private bool _IsDirectory;
-        public string Name { set => _Name = value; }
+        public string Name { get => _Name; set => _Name = value; }
+        /// <summary>The folder the file is in.</summary>
+        public string Path { get; set; }
         public string FullName { set => _FullName = value; }
         public FileInfo Parent { set => _Parent = value; }
         public bool IsDirectory { set => _IsDirectory = value; }

@@ -70,25 +70,39 @@ namespace EvviVio.Model.Screens
         /// <summary>
         /// Kept apart from _ChildScreen. Setting one never changes the other.
         /// </summary>
-        private string[] _ChildScreens;
+        private System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<ButtonType, string>> _ChildScreens;
         private Type _DetailScreen;
         private ButtonType[] _ButtonsType;
         private bool _Disclosure;
         public ScreenData() { }
         public string Application { set => _Application = value; }
         public string Screen { set => _Screen = value; }
-        public string Title { set => _Title = value; }
+        public string Title { get => _Title; set => _Title = value; }
         public string ChildScreen { set => _ChildScreen = value; }
-        public Type DataController { set => _DataController = value; }
-        public Type RowView { set => _RowView = value; }
-        public Type AlternateRowView { set => _AlternateRowView = value; }
+        public Type DataController { get => _DataController; set => _DataController = value; }
+        public Type RowView { get => _RowView; set => _RowView = value; }
+        public Type AlternateRowView { get => _AlternateRowView; set => _AlternateRowView = value; }
         public Type MainScreen { set => _MainScreen = value; }
         public bool ContentIsMenu { set => _ContentIsMenu = value; }
         public string Id { set => _Id = value; }
         public string Image { set => _Image = value; }
-        public string[] ChildScreens { set => _ChildScreens = value; }
-        public Type DetailScreen { set => _DetailScreen = value; }
-        public ButtonType[] ButtonsType { set => _ButtonsType = value; }
+        /// <summary>
+        /// The screen shown after a button: the button and "Screen.Action" (see ShowNextScreen).
+        /// </summary>
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<ButtonType, string>> ChildScreens { get => _ChildScreens; set => _ChildScreens = value; }
+        public Type DetailScreen { get => _DetailScreen; set => _DetailScreen = value; }
+        public ButtonType[] ButtonsType { get => _ButtonsType; set => _ButtonsType = value; }
         public bool Disclosure { set => _Disclosure = value; }
+        public ScreenProperties ScreenProperties { get; set; }
+    }
+
+    /// <summary>
+    /// How a screen's toolbar closes it: its default navigation ("none" for none) and whether it
+    /// shows a home button.
+    /// </summary>
+    public class ScreenProperties
+    {
+        public string DefaultNavigation { get; set; }
+        public bool HomeButton { get; set; }
     }
 }

@@ -321,7 +321,7 @@ namespace ProgLib.Controls.HorizontalPicker
             contentView.SetContentOffset(new CGPoint(viewSize * index, 0), animated);
             IHorizontalPickerViewDelegate pickerDelegate = null;
             weakDelegate?.TryGetTarget(out pickerDelegate);
-            pickerDelegate?.IndexChanged(this, index);
+            pickerDelegate?.DidSelectItem(this, index);
             DetermineCurrentItem();
         }
 
@@ -333,7 +333,7 @@ namespace ProgLib.Controls.HorizontalPicker
             // Item count comes from the source and is 0 when there is none or it is gone.
             IHorizontalPickerViewDataSource dataSource = null;
             weakDataSource?.TryGetTarget(out dataSource);
-            itemCount = (int)(dataSource?.CountOfItems(this) ?? 0);
+            itemCount = (int)(dataSource?.NumberOfItems(this) ?? 0);
             // Both pools are cleared and shown labels detached, so every label is rebuilt from the
             // current source and font.
             recycledViews?.Clear();
@@ -354,11 +354,11 @@ namespace ProgLib.Controls.HorizontalPicker
         /// <param name="index">Index.</param>
         private void ConfigureView(UILabel label, int index)
         {
-            // Title and colour come from the source; with no source both are null.
+            // The title comes from the source, and is null with no source; the colour is ItemColor.
             IHorizontalPickerViewDataSource dataSource = null;
             weakDataSource?.TryGetTarget(out dataSource);
             label.Font = itemFont;
-            label.TextColor = dataSource?.ColorForItem(this, index);
+            label.TextColor = itemColor;
             label.Text = dataSource?.TitleForItem(this, index);
         }
 
