@@ -10,9 +10,9 @@ namespace EvviVio.Model.Gui
         /// Parent links build a tree, and a node whose Parent was never set stays null.
         /// </summary>
         private string _Name; private string _FullName; private FileInfo _Parent; private bool _IsDirectory;
-        public string Name { set => _Name = value; }
-        public string FullName { set => _FullName = value; }
+        public string Name { get => _Name; set => _Name = value; }
+        public string FullName { get => _FullName; set => _FullName = value; }
         public FileInfo Parent { set => _Parent = value; }
-        public bool IsDirectory { set => _IsDirectory = value; }
+        public bool IsDirectory { get => _IsDirectory; set => _IsDirectory = value; }
     }
 }

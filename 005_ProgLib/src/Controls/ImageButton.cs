@@ -1,3 +1,6 @@
+using System;
+using System.Net;
+using EvviVio.Instruments;
 using UIKit;
 using Foundation;
 using System.Runtime.CompilerServices;
@@ -12,10 +15,28 @@ namespace ProgLib.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void SetButtonImage(string image, string folder = "Metro")
         {
-			
+			SetImage(UIImage.FromBundle(folder + "/" + image), UIControlState.Normal);
         }
 
-        public object Data { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        /// <summary>
+        /// As ImageView.Data: the value's text is the image's address, and the downloaded image
+        /// becomes the button's; a failed download leaves it as it is.
+        /// </summary>
+        public object Data
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                WebClient webClient = new WebClient();
+                webClient.DownloadDataCompleted += (s, e) =>
+                {
+                    webClient.Dispose();
+                    if (e.Error == null && !e.Cancelled)
+                        ThreadingUtils.SafeInvokeOnMainThread(arg => SetImage(UIImage.LoadFromData(NSData.FromArray(e.Result)), UIControlState.Normal), this);
+                };
+                webClient.DownloadDataAsync(new Uri(value.ToString()));
+            }
+        }
         
     }
 }

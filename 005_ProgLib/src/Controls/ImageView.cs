@@ -54,7 +54,8 @@ namespace ProgLib.Controls
         }
         private void BeforeSetImage()
         {
-            
+            // Images are tinted in the theme's image colour.
+            this.TintColor = ProgLibApplication.CurrentApplication.ImageColor;
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Newtonsoft.Json;
 using System.IO;
 using EvviVio.Instruments;
@@ -13,6 +15,19 @@ namespace ProgLib.Instruments
         /// place.
         /// </summary>
         static readonly string[] ReservedFiles = { ".folder", "setup.txt" };
+
+        /// <summary>
+        /// The home folder is the working directory that the app starts in; the log is Log.txt in
+        /// its Log folder.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static FileManager()
+        {
+            string home = Directory.GetCurrentDirectory();
+            HomeDirectory = new EvviVio.Model.Gui.FileInfo { Name = Path.GetFileName(home), FullName = home, IsDirectory = true };
+            LogDirectory = new EvviVio.Model.Gui.FileInfo { Name = "Log", FullName = Path.Combine(home, "Log"), Parent = HomeDirectory, IsDirectory = true };
+            LogFile = new EvviVio.Model.Gui.FileInfo { Name = "Log.txt", FullName = Path.Combine(LogDirectory.FullName, "Log.txt"), Parent = LogDirectory };
+        }
 
         /// <summary>
         /// These get-only static properties can be assigned only by an initializer or the static
@@ -43,19 +58,25 @@ namespace ProgLib.Instruments
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void DeleteFile(EvviVio.Model.Gui.FileInfo fileInfo)
         {
-
+            // The reserved files stay; a folder goes with all it holds.
+            if (ReservedFiles.Contains(fileInfo.Name))
+                return;
+            if (fileInfo.IsDirectory)
+                Directory.Delete(fileInfo.FullName, true);
+            else
+                File.Delete(fileInfo.FullName);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteToTextFile(EvviVio.Model.Gui.FileInfo fileInfo, string content)
         {
-
+            File.WriteAllText(fileInfo.FullName, content);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteToByteFile(EvviVio.Model.Gui.FileInfo fileInfo, byte[] content)
         {
-
+            File.WriteAllBytes(fileInfo.FullName, content);
         }
 
         /// <summary>
@@ -65,7 +86,9 @@ namespace ProgLib.Instruments
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void LogMessage(string message)
         {
-
+            // Each entry is one line, stamped with its time, appended to the log file.
+            Directory.CreateDirectory(LogDirectory.FullName);
+            File.AppendAllText(LogFile.FullName, $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {message}{Environment.NewLine}");
         }
     }
 }

@@ -62,7 +62,7 @@ namespace ProgLib.Instruments
 				UIAlertAction cancelAction = UIAlertAction.Create(cancelText, UIAlertActionStyle.Cancel, obj => { invoker?.Dispose(); invoker = null; });
 				cancelAction.ApplyTheme();
 				UIAlertAction okAction = UIAlertAction.Create(okText, UIAlertActionStyle.Default, obj => { successAction(); invoker?.Dispose(); invoker = null; });
-				cancelAction.ApplyTheme();
+				okAction.ApplyTheme();
 				alertController.AddAction(cancelAction);
 				alertController.AddAction(okAction);
 				UIApplication.SharedApplication.Windows[0].RootViewController.ApplyTheme();
@@ -83,6 +83,7 @@ namespace ProgLib.Instruments
                 // Joins with commas and no spaces, so "a" and "b" give "a,b". An empty list gives
                 // an empty string, and a null list throws ArgumentNullException.
                 string message = string.Join(",", messages);
+                ShowMessage(message, error);
         }
     }
 }

@@ -1,4 +1,5 @@
 using UIKit;
+using EvviVio.Messages;
 
 namespace ProgLib.Instruments
 {
@@ -30,6 +31,27 @@ namespace ProgLib.Instruments
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get { return UIFont.SmallSystemFontSize; }
+		}
+
+		/// <summary>
+		/// The alerts' titles and button, in the language of EvviVio.Messages.
+		/// </summary>
+		public static string ErrorString
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get { return Resources.error; }
+		}
+
+		public static string MessageString
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get { return Resources.information; }
+		}
+
+		public static string OkButtonText
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get { return Resources.ok; }
 		}
 	}
 }

@@ -10,16 +10,24 @@ namespace ProgLib.Instruments
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void DisposeEx(this UIView view)
         {
+			// The children go first, then the view itself, after its own special dispose.
+			view.RemoveAndDisposeChildSubViews();
+			(view as ISpecialDisposable)?.SpecialDispose();
+			view.Dispose();
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void RemoveAndDisposeChildSubViews(this UIView view)
 		{
+			foreach (UIView subView in view.Subviews)
+				subView.RemoveFromSuperviewAndDispose();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void RemoveFromSuperviewAndDispose(this UIView view)
 		{
+			view.RemoveFromSuperview();
+			view.DisposeEx();
 		}
 
 		/// <summary>
@@ -44,6 +52,25 @@ namespace ProgLib.Instruments
 		public static void SetTitleColor(this UIBarButtonItem.UIBarButtonItemAppearance barButtonItem, UIColor color, UIControlState forState)
 		{
 			barButtonItem.SetTitleTextAttributes(new UIStringAttributes { ForegroundColor = color }, forState);
+		}
+
+		/// <summary>
+		/// The controller's view, and so the alerts that it presents, take the theme's bar colour as
+		/// their tint.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void ApplyTheme(this UIViewController viewController)
+		{
+			viewController.View.TintColor = ProgLibApplication.CurrentApplication.BarColor;
+		}
+
+		/// <summary>
+		/// An alert's button has no public colour, so its title colour is set by key.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public static void ApplyTheme(this UIAlertAction alertAction)
+		{
+			alertAction.SetValueForKey(ProgLibApplication.CurrentApplication.BarColor, new NSString("titleTextColor"));
 		}
 
 		// Special dispose interface

@@ -33,5 +33,36 @@ namespace Foundation
 			}
 			throw new InvalidOperationException ("This class is not key value coding-compliant for the key " + key + ".");
 		}
+
+		/// <summary>
+		/// Runs the action on the main thread and waits for it: the stand-in's caller is on the
+		/// main thread.
+		/// </summary>
+		public void InvokeOnMainThread (Action action)
+		{
+			action ();
+		}
+
+		/// <summary>
+		/// Key-value coding: sets the field named by the key (or "_" + key), public or not, on this
+		/// object's class or a base class.
+		/// </summary>
+		public virtual void SetValueForKey (NSObject value, NSString key)
+		{
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly;
+			for (Type type = GetType (); type != null; type = type.BaseType) {
+				FieldInfo field = type.GetField (key.ToString (), flags) ?? type.GetField ("_" + key, flags);
+				if (field != null) {
+					field.SetValue (this, value);
+					return;
+				}
+			}
+			throw new InvalidOperationException ("This class is not key value coding-compliant for the key " + key + ".");
+		}
+
+		/// <summary>Releases the native object, of which the stand-in has none.</summary>
+		public void Dispose ()
+		{
+		}
 	}
 }

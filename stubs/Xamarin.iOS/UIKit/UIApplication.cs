@@ -42,5 +42,10 @@ namespace UIKit
 			while (MainQueue.TryDequeue (out Action action))
 				action ();
 		}
+
+		/// <summary>The app's windows: the stand-in shows one, its key window.</summary>
+		public UIWindow[] Windows {
+			get { return KeyWindow == null ? new UIWindow[0] : new[] { KeyWindow }; }
+		}
 	}
 }

@@ -17,5 +17,12 @@ namespace UIKit
 				titleColors[forState] = color;
 			}
 		}
+
+		readonly Dictionary<UIControlState, UIImage> images = new Dictionary<UIControlState, UIImage> ();
+
+		public virtual void SetImage (UIImage image, UIControlState forState)
+		{
+			images[forState] = image;
+		}
 	}
 }

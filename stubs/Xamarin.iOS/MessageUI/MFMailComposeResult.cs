@@ -1,0 +1,11 @@
+// Stand-in for MessageUI.MFMailComposeResult (Xamarin.iOS): how the mail composer ended.
+namespace MessageUI
+{
+	public enum MFMailComposeResult : long
+	{
+		Cancelled = 0,
+		Saved = 1,
+		Sent = 2,
+		Failed = 3
+	}
+}
