@@ -13,8 +13,8 @@ namespace EvviVio.Model.Gui
         public string Name { get => _Name; set => _Name = value; }
         /// <summary>The folder the file is in.</summary>
         public string Path { get; set; }
-        public string FullName { set => _FullName = value; }
+        public string FullName { get => _FullName; set => _FullName = value; }
         public FileInfo Parent { set => _Parent = value; }
-        public bool IsDirectory { set => _IsDirectory = value; }
+        public bool IsDirectory { get => _IsDirectory; set => _IsDirectory = value; }
     }
 }
