@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace EvviVio.Model.Bridges
 {
-    public class Table
+    public class Table : EvviVio.Interfaces.IModel
     {
         public string Name { get; set; }
         /// <summary>

@@ -34,5 +34,8 @@ namespace EvviVio.Model.Gui
         public Action<object> CancelAction { set => _CancelAction = value; }
         public string PlaceHolder { set => _PlaceHolder = value; }
         public bool Selected { set => _Selected = value; }
+        /// <summary>The field's value as text, and whether it can be edited.</summary>
+        public string Value { get; set; }
+        public bool Editable { get; set; }
     }
 }

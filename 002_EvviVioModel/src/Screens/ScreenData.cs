@@ -41,7 +41,7 @@ namespace EvviVio.Model.Screens
         public string BridgeEntity { set => _BridgeEntity = value; }
         public string[] KeyFields { set => _KeyFields = value; }
         public OrderedDictionary<string, string> BridgeParameters { set => _BridgeParameters = value; }
-        public string DetermineChildScreen { set => _DetermineChildScreen = value; }
+        public string DetermineChildScreen { get => _DetermineChildScreen; set => _DetermineChildScreen = value; }
         public string SelectMethod { set => _SelectMethod = value; }
         public string ToolbarMethod { set => _ToolbarMethod = value; }
     }
@@ -94,6 +94,16 @@ namespace EvviVio.Model.Screens
         public ButtonType[] ButtonsType { get => _ButtonsType; set => _ButtonsType = value; }
         public bool Disclosure { set => _Disclosure = value; }
         public ScreenProperties ScreenProperties { get; set; }
+        /// <summary>
+        /// What the screen's set allows: new rows, edits (with the form's fields and whether each
+        /// can be edited), whether it changed since it was read, and a search among its own rows.
+        /// </summary>
+        public bool Addable { get; set; }
+        public bool Editable { get; set; }
+        public bool IsChanged { get; set; }
+        public bool LocalDataSource { get; set; }
+        public System.Collections.Generic.List<EvviVio.Model.Gui.EntryField> FormDefinition { get; set; } = new System.Collections.Generic.List<EvviVio.Model.Gui.EntryField>();
+        public bool IsFormFieldEditable(EvviVio.Model.Gui.EntryField field) => field.Editable;
     }
 
     /// <summary>

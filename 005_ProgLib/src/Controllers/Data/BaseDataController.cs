@@ -3,19 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using EvviVio.Enumeration;
-using EvviVio.Model.Attribute;
 using ProgLib.Controls;
 using ProgLib.Interfaces;
 using ProgLib.Model;
-using EvviVio.Messages;
-using EvviVio.Model;
-using EvviVio.Services;
-using ProgLib.Tools;
-using SmartFormat;
-using Generic;
-using ProgLib.Screens;
 using EvviVio.Model.Bridges;
-using ProgLib.Infrastructure;
 using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Controllers.Data
@@ -27,6 +18,15 @@ namespace ProgLib.Controllers.Data
 	    /// getter returns null once it is collected or was never set.
 	    /// </summary>
 	    WeakReference<BaseScreenController> screenControllerReference = null;
+
+        public BaseDataController()
+        {
+        }
+
+        public BaseDataController(BaseScreenController screenController)
+        {
+            ScreenController = screenController;
+        }
 
         public BaseScreenController ScreenController
         {
@@ -51,7 +51,7 @@ namespace ProgLib.Controllers.Data
         public List<Filter> Filters { set; private get; }
         public List<Sort> Sorts { set; private get; }
         public bool QueryChanged { set; private get; }
-        public List<object> SearchRows { set; private get; }
+        public List<object> SearchRows { set; get; }
 
 		public IList Rows
 		{
@@ -66,13 +66,14 @@ namespace ProgLib.Controllers.Data
         {
             set
             {
+                SearchRows = value?.Cast<object>().ToList();
             }
         }
  
 		public object ExtraData { set; private get; }
 						
 		public MatrixResponse MatrixResponse { get; private set; }
-        public bool SearchActive { private get; set; }
+        public bool SearchActive { get; set; }
         public string SearchText { private get; set; }
         public SingleResponse SingleResponse { get; private set; }
 
@@ -176,7 +177,7 @@ namespace ProgLib.Controllers.Data
         /// match, and an empty SearchText matches every named row. SearchText must be non-null when
         /// this is called.
         /// </summary>
-        void SetSearchRows()
+        protected void SetSearchRows()
         {
             var text = SearchText.ToLower();
             var sr = new List<object>();
@@ -189,7 +190,7 @@ namespace ProgLib.Controllers.Data
                 }
                 else
                 {
-                    if ((item as NamedModel)?.Name?.ToLower()?.StartsWith(text) ?? false)
+                    if ((item as EvviVio.Model.Database.FormField)?.Name?.ToLower()?.StartsWith(text) ?? false)
                         sr.Add(item);
                 }
             }
@@ -222,26 +223,32 @@ namespace ProgLib.Controllers.Data
 
 		public void delete(ToolbarButton button)
 		{
+			DeleteTouched();
 		}
 
 		public void refresh(ToolbarButton button)
 		{
+			RefreshTouched();
 		}
 
 		public void search(ToolbarButton button)
 		{
+			SearchTouched(button);
 		}
 
 		public void query(ToolbarButton button)
 		{
+			QueryTouched();
 		}
 
 		public void script(ToolbarButton button)
 		{
+			ScriptTouched();
 		}
 
 		public void mail(ToolbarButton button)
 		{
+			MailTouched();
 		}
 
 		/// <summary>
@@ -258,7 +265,7 @@ namespace ProgLib.Controllers.Data
         /// </summary>
         public virtual void HomeTouched()
         {
-            ScreenController.Close();
+            ScreenController.PopScreen();
             LoadedParent = null;
         }
 
@@ -388,10 +395,12 @@ namespace ProgLib.Controllers.Data
 
 		public void add(ToolbarButton button)
 		{
+			AddTouched();
 		}
 
 		public void edit(ToolbarButton button)
 		{
+			EditTouched();
 		}
 
 		public void apply(ToolbarButton button)

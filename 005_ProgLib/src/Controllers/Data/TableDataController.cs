@@ -1,8 +1,7 @@
-using System;using System.Collections;using System.IO;using System.Linq;
-using ProgLib.Constants;using EvviVio.Constants;
-using ProgLib.Controllers.Navigation;using EvviVio.Controllers.Request.Platform;using EvviVio.Controllers.Request;using EvviVio.Controllers.Response;
-using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Controls.Popovers;using ProgLib.Instruments;using ProgLib.Mediator;using ProgLib.Model;
-using EvviVio.Enumeration;using EvviVio.Enumerations;using EvviVio.Exceptions;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Bridges.Tables;using EvviVio.Model.Database;using EvviVio.Security;using EvviVio.Utils;
+using System;using System.Collections;using System.Collections.Generic;using System.IO;using System.Linq;
+using ProgLib.Constants;
+using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
+using EvviVio.Enumeration;using EvviVio.Model.Bridges;
 using ProgLib.Controls;
 
 namespace ProgLib.Controllers.Data;
@@ -21,91 +20,115 @@ public class TableDataController : BaseDataController,
     public static void GoToHome(BaseScreenController screenController)
     {if (screenController == null)
             return;
-        screenController.Back();}
+        screenController.PopScreen();}
     public override void MailTouched()
-    {UIController.ShowExportTableMenu(this);}
+    {MailSender.SendMail(GridScreenController.Title, string.Empty, GridScreenController);}
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);
-        UIController.ShowSettingsMenu(button.Button, ((GridScreenController)button.ScreenController).SettingsHandler);}
+        GridScreenController.ShowPreferences();}
     public override void DetailTouched()
-    {UIController.ShowRowDetail();}
+    {GridScreenController.ShowRowDetail();}
     public override void HomeTouched()
     {GoToHome(ScreenController);}
     public override void SearchTouched(ToolbarButton button)
     {
         // Only sets with a local data source get the search field focused; every other set gets a
         // warning and nothing else.
-        if (((GridScreenController)button.ScreenController).Viewing.LocalDataSource)
+        if (GridScreenController.Screen?.LocalDataSource ?? false)
         {
-            button.ScreenController.ViewController.ControlViewController.DataPickerController.SearchField.BecomeFirstResponder();
+            GridScreenController.SearchBar.BecomeFirstResponder();
             return;}
-        UIController.ShowNotification(AppConstants.SEARCHING_THIS_SET_NOT_SUPPORTED,
-            AppConstants.TEMPORARILY_SEARCHING_WITH_LOCAL_OPTIONS_UNAVAILABLE, NotificationType.Warning);}
+        MessageHelper.ShowMessage(new List<string> { AppConstants.SEARCHING_THIS_SET_NOT_SUPPORTED,
+            AppConstants.TEMPORARILY_SEARCHING_WITH_LOCAL_OPTIONS_UNAVAILABLE });}
     public override void QueryTouched()
-    {UIController.ShowParameterEntry();}
+    {GridScreenController.ShowQueryStudio();}
     public override void StoreTouched()
-    {if (((GridScreenController)ScreenController).Viewing.Viewing.Editable)
-        {UIController.ShowStoreMenu(this);
-            return;}
-        UIController.ShowAlert(AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET);}
+    {if (GridScreenController.Screen?.Editable ?? false)
+            return;
+        MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET });}
+    /// <summary>
+    /// Asks before the selected row leaves the set; the grid then shows the rows left.
+    /// </summary>
     public override void DeleteTouched()
-    {UIController.ShowRowDeleteMenu();}
+    {var row = GridScreenController.GridView.SelectedItem<object>();
+        if (row == null)
+            return;
+        MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, EvviVio.Messages.Resources.deleteRecord, ResourceManager.OkButtonText, EvviVio.Messages.Resources.cancel, () =>
+        {Rows.Remove(row);
+            GridScreenController.LoadData();});}
     public override void AddTouched()
-    {if (((GridScreenController)ScreenController).Viewing.Viewing.Addable)
+    {if (GridScreenController.Screen?.Addable ?? false)
         {AddRow();
             return;}
-        UIController.ShowAlert(AppConstants.TABLE_SET_NOT_ADDABLE, AppConstants.TABLE_SET_NOT_ADDABLE_DETAILED);}
+        MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_ADDABLE, AppConstants.TABLE_SET_NOT_ADDABLE_DETAILED });}
     /// <summary>
     /// Addable is checked again here because this public virtual method can be called without going
     /// through AddTouched, and subclasses may replace it.
     /// </summary>
     public virtual void AddRow()
-    {if (((GridScreenController)ScreenController).Viewing.Viewing.Addable)
-            BrideDexLib.Mediator.MediatorFactory.AddRow();
+    {if (GridScreenController.Screen?.Addable ?? false)
+            GridScreenController.ShowDetail(NewData());
         else
-            UIController.ShowAlert(AppConstants.TABLE_SET_NOT_ADDABLE, AppConstants.TABLE_SET_NOT_ADDABLE_DETAILED);}
+            MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_ADDABLE, AppConstants.TABLE_SET_NOT_ADDABLE_DETAILED });}
+    /// <summary>
+    /// A set's rows are searched here, by name (SetSearchRows); the grid shows what matches.
+    /// </summary>
     public override void Search(string searchText)
-    {LoadData(((GridScreenController)ScreenController).Viewing.Viewing);}
+    {SearchActive = true;
+        SearchText = searchText;
+        SetSearchRows();}
     public override void ClearSearch()
-    {ScreenController.ViewController.ControlViewController.DataPickerController.SearchField.Text = "";
-        LoadData(((GridScreenController)ScreenController).Viewing.Viewing);}
+    {GridScreenController.SearchBar.Text = "";
+        base.ClearSearch();
+        GridScreenController.LoadData();}
     public override void EditTouched()
-    {if (((GridScreenController)ScreenController).Viewing.Viewing.Editable)
+    {if (GridScreenController.Screen?.Editable ?? false)
         {EditRow();
             return;}
-        UIController.ShowAlert(AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET);}
+        MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET });}
     public virtual void EditRow()
     {
             // Editing needs at least one editable form field; an empty FormDefinition makes Any
             // false, so the alert shows.
-            var editable = System.Linq.Enumerable.Any(((GridScreenController)ScreenController).Viewing.Viewing.FormDefinition, (item) =>
-            ((GridScreenController)ScreenController).Viewing.Viewing.IsFormFieldEditable(item));
+            var editable = System.Linq.Enumerable.Any(GridScreenController.Screen.FormDefinition, (item) =>
+            GridScreenController.Screen.IsFormFieldEditable(item));
             if (editable)
-                BrideDexLib.Mediator.MediatorFactory.EditRow();
+                GridScreenController.ShowRowDetail();
             else
-                UIController.ShowAlert(AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.TABLE_SET_NOT_EDITABLE_DETAILED);}
+                MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.TABLE_SET_NOT_EDITABLE_DETAILED });}
     public override void RefreshTouched()
-    {UIController.Refresh();}
+    {GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
-    {UIController.ShowRowDetailDisplay(index);}
-    public override void ExpandcollapseTouched()
-    {((GridScreenController)ScreenController).ExpandCollapse();}
+    {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
     /// <summary>
     /// A changed set forces a refresh of all caches before loading, whatever the parent type.
     /// </summary>
     public override void LoadData(Parent parent)
-    {if (((GridScreenController)ScreenController).Viewing.Viewing.IsChanged)
-            
-            UIController.RefreshAllCaches();
-        if (parent is Table)
-        {LoadDataTable((Table) parent);
+    {if (GridScreenController.Screen?.IsChanged ?? false)
+            base.LoadData(parent);
+        if (parent?.Data is Table table)
+        {Table = table;
+            Rows = table.Rows;
             return;}
-        // Only Table and ParentCell parents are supported; anything else goes back one screen
-        // first and then reports the parent's source name as an error.
-        if (parent is ParentCell)
-            LoadDataParentCell((ParentCell) parent);
-        else
-        {GoToHome(ScreenController);
-            UIController.ShowNotification(AppConstants.UNDEFINED_PARENT_FOR_GRID_SCREEN, AppConstants.THE_GRID_SCREEN_CANNOT_BE_USED_WITH + parent.SourceName() + ", " + AppConstants.A_TABLE_IS_REQUIRED, NotificationType.Error);}}
+        // Only Table parents are supported; anything else goes back one screen first and then
+        // reports the parent's source name as an error.
+        GoToHome(ScreenController);
+        MessageHelper.ShowMessage(new List<string> { AppConstants.UNDEFINED_PARENT_FOR_GRID_SCREEN, AppConstants.THE_GRID_SCREEN_CANNOT_BE_USED_WITH + parent?.Data?.GetType().Name + ", " + AppConstants.A_TABLE_IS_REQUIRED }, true);}
+    #region Pager
+    /// <summary>
+    /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.
+    /// </summary>
+    public int NumberOfItems(HorizontalPickerView pickerView)
+    {var pager = GridScreenController.GridView.Pager;
+        return pager == null ? 0 : (GridScreenController.Count + pager.PageSize - 1) / pager.PageSize;}
+    public string TitleForItem(HorizontalPickerView pickerView, int item)
+    {return (item + 1).ToString();}
+    public void DidSelectItem(HorizontalPickerView pickerView, int item)
+    {var pager = GridScreenController.GridView.Pager;
+        if (pager == null || pager.Page == item + 1)
+            return;
+        pager.Page = item + 1;
+        GridScreenController.LoadData();}
+    #endregion
 }

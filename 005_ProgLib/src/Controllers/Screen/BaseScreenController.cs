@@ -5,20 +5,15 @@ using Foundation;
 using UIKit;
 using ProgLib.Model;
 using EvviVio.Messages;
-using EvviVio.Model.Model.Gui;
-using EvviVio.Interfaces.Screen;
 using ProgLib.Controllers.Detail;
-using EvviVio.Interfaces.Data;
 using ProgLib.Controllers.Data;
-using ObjCRuntime;
-using EvviVio.Extensions;
 using EvviVio.Model.Screens;
 using EvviVio.Model.Gui;
 using ProgLib.Interfaces;
 using ProgLib.Controls;
 using System.Linq;
-using static EvviVio.Database.Constants;
 using EvviVio.Enumeration;
+using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -58,15 +53,26 @@ namespace ProgLib.Controllers.Screen
             // all screens share the root navigation controller's bar.
             this.showNavBar = false;
             SetNeedsStatusBarAppearanceUpdate();
+
+            // The screen starts its parts: its data controller, state, title and toolbar.
+            if (this.DataController == null)
+                this.CreateDataController();
+            this.DataController.ScreenController = this;
+            this.InitProperties();
+            this.InitState();
+            this.SetTitle();
+            this.CreateToolbar();
+            this.Toolbar.ShowToolBar(this.DataController, this, this.Screen?.ButtonsType ?? new ButtonType[0]);
+            this.ShowHideToolbar();
         }
 
         public override void AfterViewWillAppear()
         {
             base.AfterViewWillAppear();
-            var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
+            var appdlg = (ProgLibApplication)UIApplication.SharedApplication.Delegate;
 
             var rootviewcontroller = appdlg.Window.RootViewController as UINavigationController;
-            rootviewcontroller.SetNavigationBarHidden(!this.showNavBar, true);
+            rootviewcontroller?.SetNavigationBarHidden(!this.showNavBar, true);
         }
 
         public virtual void InitState(){
@@ -74,27 +80,27 @@ namespace ProgLib.Controllers.Screen
 
         public void CreateToolbar()
         {
-            this.Toolbar = new Toolbar("ToolbarScreenController", null, null);
+            this.Toolbar = new Toolbar();
         }
 
         public void ShowHideNavBar (Boolean showNavBar)
         {
             this.showNavBar = showNavBar;
-            var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
+            var appdlg = (ProgLibApplication)UIApplication.SharedApplication.Delegate;
             var rootviewcontroller = appdlg.Window.RootViewController as UINavigationController;
-            rootviewcontroller.SetNavigationBarHidden(!this.showNavBar, true);
+            rootviewcontroller?.SetNavigationBarHidden(!this.showNavBar, true);
         }
 
         public void ShowHideToolbar()
         {
             // Hidden only when DefaultNavigation is "none" and HomeButton is explicitly false. A
             // null ScreenProperties makes both tests false, so the toolbar shows.
-            this.toolbar.Hidden = this.Screen?.Screen?.ScreenProperties?.DefaultNavigation == "none" && this.Screen?.Screen?.ScreenProperties?.HomeButton == false;
-            this.toolbar.ConfigureHomeButtonType(this.Screen?.Screen?.ScreenProperties?.DefaultNavigation);
-            this.toolbar.HomeButton = this.Screen?.Screen?.ScreenProperties?.HomeButton == true;
+            this.toolbar.Hidden = this.Screen?.ScreenProperties?.DefaultNavigation == "none" && this.Screen?.ScreenProperties?.HomeButton == false;
+            this.toolbar.ConfigureHomeButtonType(this.Screen?.ScreenProperties?.DefaultNavigation);
+            this.toolbar.HomeButton = this.Screen?.ScreenProperties?.HomeButton == true;
             // Runs after ConfigureHomeButtonType so that a home button with no default navigation
             // ends up as Close.
-            if(this.toolbar.HomeButton == true && string.IsNullOrEmpty(this.Screen?.Screen?.ScreenProperties?.DefaultNavigation))
+            if(this.toolbar.HomeButton == true && string.IsNullOrEmpty(this.Screen?.ScreenProperties?.DefaultNavigation))
             {
                 this.toolbar.HomeButtonType = ButtonType.Close;
             }
@@ -102,7 +108,7 @@ namespace ProgLib.Controllers.Screen
 
         public virtual void ApplyTheme()
         {
-            this.ApplyColorsToControllerAndDescendants(this.View);
+            this.View.ApplyTheme();
         }
 
         public virtual Type DefaultScreenController { get { return typeof(BaseScreenController); } }
@@ -160,7 +166,7 @@ namespace ProgLib.Controllers.Screen
         #region IBridgeCaller implementation
         public virtual void tapOnDisclosure(int index)
         {
-            WMTrace.Trace(WMTraceLevel.Info, "BASESCREENCONTROLLER-tapOnDisclosure", null, "Disclosure is tapped");
+            FileManager.LogMessage("BASESCREENCONTROLLER-tapOnDisclosure: Disclosure is tapped");
         }
 
         public void ShowNextScreen (Boolean ignoreDetermineChildScreen = false)
@@ -214,7 +220,7 @@ namespace ProgLib.Controllers.Screen
                                 // is not defined.
                                 if (screenname.Equals(new KeyValuePair<String, AppScreenItem>()))
                                 {
-                                    WMTrace.Trace(WMTraceLevel.Error, "BASESCREENCONTROLLER", new NullReferenceException(xf[0]), "Screen not defined." + xf[0]);
+                                    FileManager.LogMessage("BASESCREENCONTROLLER: Screen not defined." + xf[0]);
                                     continue;
                                 }
 
@@ -223,16 +229,16 @@ namespace ProgLib.Controllers.Screen
                                 BaseScreenController screencontroller;
                                 screen = this.LoadScreen(screenname.Key);
                                 //Check is resolved screen is base type
-                                if (screen.GetType().GetTypeInfo().BaseType != typeof(BaseScreenController))
+                                if (!(screen is BaseScreenController))
                                 {
-                                    WMTrace.Trace(WMTraceLevel.Error, "BASESCREENCONTROLLER", new InvalidCastException(), "Resolved screen is not base type." + screen.GetType().Name);
+                                    FileManager.LogMessage("BASESCREENCONTROLLER: Resolved screen is not base type." + screen.GetType().Name);
                                     continue;
                                 }
                                 screencontroller = screen as BaseScreenController;
                                 this.SetData(screencontroller, item);
 
                                 //Set the navigation
-                                var appdelegate = (AppDelegate)UIApplication.SharedApplication.Delegate;
+                                var appdelegate = (ProgLibApplication)UIApplication.SharedApplication.Delegate;
                                 var uinavigationcontroller = (appdelegate.Window.RootViewController as UINavigationController);
                                 uinavigationcontroller.PushViewController(screencontroller, true);
 
@@ -246,13 +252,12 @@ namespace ProgLib.Controllers.Screen
 
                 // Reached when no child screen matched: resolve ItemGridScreenController, mark it
                 // as back navigation and pop this screen.
-                var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
                 UIViewController screenresolved;
                 screenresolved = this.LoadScreen("ItemGridScreenController");
                 
-                if (screenresolved.GetType().GetTypeInfo().BaseType != typeof(BaseScreenController))
+                if (!(screenresolved is GridScreenController))
                 {
-                    WMTrace.Trace(WMTraceLevel.Error, "BASESCREENCONTROLLER", new InvalidCastException(), "Resolved screen is not base type." + screenresolved.GetType().Name);
+                    FileManager.LogMessage("BASESCREENCONTROLLER: Resolved screen is not base type." + screenresolved.GetType().Name);
                     return;
                 }
                 
@@ -266,7 +271,7 @@ namespace ProgLib.Controllers.Screen
 
                 ((GridScreenController)screencontrollerresolved).isBackNavigation = true;
                 this.PopScreen();
-                WMTrace.Trace(WMTraceLevel.Info, "BASESCREENCONTROLLER", null, "Decision to use;" + screenresolved);
+                FileManager.LogMessage("BASESCREENCONTROLLER: Decision to use;" + screenresolved);
                 // Cleared so the next call does not reuse the previous button's match.
                 this.LastClickedButtonType = ButtonType.Undefined;
             }
@@ -287,7 +292,10 @@ namespace ProgLib.Controllers.Screen
             /// </summary>
             public void CreateDataController()
             {
-                this.DataController = new BaseDataController(this);
+                // The screen's definition names its data controller's type; without one it gets
+                // the base controller.
+                this.DataController = this.Screen?.DataController == null ? new BaseDataController(this)
+                    : (BaseDataController)Activator.CreateInstance(this.Screen.DataController);
             }
 
             public virtual void InitProperties()
@@ -306,19 +314,66 @@ namespace ProgLib.Controllers.Screen
 
             public void RequestStarted(BridgeRequest bridgeRequest)
             {
-            // The indicator starts only when the shared message instance is a MessageManager;
-            // otherwise the call does nothing.
-            var indicator = EvviVio.Messages.Message.Instance as ProgLib.Messages.MessageManager;
-            indicator?.StartProgressIndicator();
+            // The screen's busy indicator shows until the response is in.
+            InvokeOnMainThread(ProgressActivity.ShowProgressDialog);
             }
 
             public void RequestCompleted(BridgeResponse bridgeResponse)
             {
-            var indicator = EvviVio.Messages.Message.Instance as ProgLib.Messages.MessageManager;
-            indicator?.StopProgressIndicator();
+            InvokeOnMainThread(ProgressActivity.HideProgressDialog);
             }
             #endregion
 
+            #region Screens
 
+            /// <summary>
+            /// The screens the app knows: a screen controller's name, the type it is made of and
+            /// the screen names it shows.
+            /// </summary>
+            public static Dictionary<String, AppScreenItem> AppScreen { get; } = new Dictionary<String, AppScreenItem>
+            {
+                { "ItemGridScreenController", new AppScreenItem(typeof(MainGridScreenController), "Grid", "Item") },
+                { "DetailScreenController", new AppScreenItem(typeof(DetailScreenController), "Detail") },
+                { "QueryStudioScreenController", new AppScreenItem(typeof(QueryStudioScreenController), "Query") },
+            };
+
+            /// <summary>
+            /// A new controller of the screen registered under the given name.
+            /// </summary>
+            public UIViewController LoadScreen(String screenName)
+            {
+                return (UIViewController)Activator.CreateInstance(AppScreen[screenName].ScreenController);
+            }
+
+            /// <summary>
+            /// Hands the child screen its context: this screen's definition, its selected row, its
+            /// data controller and its own parent.
+            /// </summary>
+            public void SetData(BaseScreenController screenController, KeyValuePair<ButtonType, String> item)
+            {
+                screenController.Parent = new Parent
+                {
+                    Screen = this.Screen,
+                    Data = (this as GridScreenController)?.GridView?.SelectedItem<object>(),
+                    DataController = this.DataController,
+                    ParentParent = this.Parent
+                };
+            }
+
+            public virtual String DetermineChildScreen(BaseScreenController screenController)
+            {
+                return (this.Screen as BridgeScreenData)?.DetermineChildScreen;
+            }
+
+            /// <summary>
+            /// The inner button of this screen's toolbar button of the given type; null when the
+            /// toolbar has none.
+            /// </summary>
+            public UIButton GetButton(ButtonType buttonType)
+            {
+                return this.Toolbar?.Buttons.FirstOrDefault(b => b.ButtonType == buttonType)?.Button;
+            }
+
+            #endregion
         }
     }

@@ -1,31 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Foundation;
-using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
-using EvviVio.Database;
 using EvviVio.Enumeration;
 using EvviVio.Interfaces;
-using EvviVio.Model.Gui;
-using ProgLib.AppSync;
+using EvviVio.Model.Bridges;
 using ProgLib.Controllers.Adapter;
+using ProgLib.Controllers.Data;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using ProgLib.Services;
-using ProgLib.Generic;
-using SmartFormat;
-using ProgLib.Store;
-using EvviVio.Domain;
-using EvviVio.Instruments;
 using CoreGraphics;
-using BrideDex.Process;
-using ProgLib.Controls.Chart;
-using ProgLib.Query;
-using ProgLib.Controllers.Screen;
-using ProgLib.Actions;
-using ProgLib.Core;
-using ProgLib.Actions.Sync;
 using ProgLib.Controls.HorizontalPicker;
+using ProgLib.Enumeration;
 
 
 namespace ProgLib.Controllers.Screen
@@ -67,7 +53,8 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void InitState()
         {
-            CreateGrid();
+            ChangeRowView();
+            SetupSearchBar();
             base.InitState();
 
             SetupPager();
@@ -87,6 +74,17 @@ namespace ProgLib.Controllers.Screen
 
         #region GridView
         public GridView GridView => gridView;
+
+        public UICollectionView CollectionView { get; private set; }
+
+        /// <summary>The number of rows the grid shows.</summary>
+        public int Count => GridView?.ViewData?.Count ?? 0;
+
+        /// <summary>Set on the grid that a screen goes back to.</summary>
+        public bool isBackNavigation;
+
+        /// <summary>Form screens keep their own title.</summary>
+        public virtual bool IsFormScreen => false;
         #endregion
 
         #region SetupPager
@@ -104,15 +102,15 @@ namespace ProgLib.Controllers.Screen
             LabelWidthConstraint.Active = false;
             LabelPager.Hidden = false;
 
-            pagePicker = new HorizontalPickerView(LabelPager);
-            // The picker view becomes the input view, so becoming first responder shows the picker
-            // instead of a keyboard.
-            pagePicker.InputView = pagePicker.HoriztonalPickerView;
+            pagePicker = new HorizontalPickerView(LabelPager.Frame);
+            // The data controller lists the pages and shows the one picked.
+            pagePicker.DataSource = DataController as IHorizontalPickerViewDataSource;
+            pagePicker.Delegate = DataController as IHorizontalPickerViewDelegate;
             pagePicker.Tag = -1000;
             // Closes the picker when the device rotates.
             NSNotificationCenter.DefaultCenter.AddObserver(UIDevice.OrientationDidChangeNotification, delegate
             {
-                pagePicker.HideKeyboard(true);
+                pagePicker.ResignFirstResponder();
             });
 
             LabelPager.Text = "加载中...";
@@ -121,7 +119,7 @@ namespace ProgLib.Controllers.Screen
             // A single tap resets the picker to its first entry before opening it.
             UITapGestureRecognizer tap = new(() =>
             {
-                pagePicker.SetValue(0);
+                pagePicker.SelectItemAtIndex(0, false);
                 pagePicker.BecomeFirstResponder();
             })
             {
@@ -137,7 +135,7 @@ namespace ProgLib.Controllers.Screen
         public void SetPagerText(string pagerText)
         {
             LabelPager.Text = pagerText;
-            pagePicker.HoriztonalPickerView.Reload();
+            pagePicker.ReloadData();
         }
         #endregion
 
@@ -165,7 +163,7 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public void ShowDetail(object data, bool push = false)
         {
-            var detailController = DetailScreenController.Construct();
+            var detailController = DetailScreenController.Construct(this);
             detailController.CallingScreenController = this;
             detailController.Data = data;
             detailController.ScreenMode = ScreenMode.Detail;
@@ -178,7 +176,6 @@ namespace ProgLib.Controllers.Screen
 
             detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
             UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
-            ppc.Delegate = new ProgLibPopoverPresentationControllerDelegate(this, detailController);
             if(detailController is not null)
             {
                 detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
@@ -199,7 +196,6 @@ namespace ProgLib.Controllers.Screen
         public void ShowDetail(object data, Type detailType, bool push = false)
         {
             DetailScreenController detailController = Activator.CreateInstance(detailType) as DetailScreenController;
-            detailController = (DetailScreenController)detailController.Construct() ;
             detailController.CallingScreenController = this;
             detailController.Data = data;
             detailController.ScreenMode = ScreenMode.Detail;
@@ -212,8 +208,6 @@ namespace ProgLib.Controllers.Screen
 
             detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
             UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
-            ppc.Delegate = new ProgLibPopoverPresentationControllerDelegate(this, detailController);
-
             detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
 
             ppc.SourceView = View;
@@ -221,25 +215,6 @@ namespace ProgLib.Controllers.Screen
             PresentViewController(detailController, true, null);
         }
         #endregion ShowDetail
-
-        #region ShowColumnSelection
-        /// <summary>
-        /// The dialog lists the model's dynamic columns as unselected and the grid's current
-        /// columns as selected. onSave receives the chosen column names.
-        /// </summary>
-        public void ShowColumnSelection(Action<List<string>> onSave)
-        {
-            ColumnService columnService = Mgr.Get<ColumnService>();
-            ColumnArrangementScreenController columnArrangementScreenController = ColumnArrangementScreenController.Construct();
-
-            columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
-            columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
-            columnArrangementScreenController.OnSave = onSave;
-
-            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
-            PresentViewController(columnArrangementScreenController, true, null);
-        }
-        #endregion
 
         #region ChangeRowView
         /// <summary>
@@ -249,9 +224,10 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public void ChangeRowView(bool swapRowView = true, bool reloadData = true)
         {
-            CreateGrid();
-
+            // The Rows choice picks the row adapter before the grid is built with it.
             if (swapRowView) SwitchRowView();
+
+            CreateGrid();
 
             if(reloadData)
             {
@@ -273,10 +249,11 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         private void CreateGrid()
         {
-            gridView = _Style.GetGrid(this);
-            Field[]? columns = ColumnService.GetColumns(Model);
+            gridView?.RemoveFromSuperview();
+            gridView = new GridView(this);
+            MainView.AddSubview(gridView);
+            List<Column> columns = DataController.Columns;
 
-            gridView.WindowModel = WindowModel;
             gridView.RowViewAdapter = rowViewAdapter;
             gridView.Columns = columns;
 
@@ -285,9 +262,9 @@ namespace ProgLib.Controllers.Screen
             {
                 // The Rows button Tag holds the adapter's DefaultRows (see RowView). It sets both
                 // the grid's row count and the count given to the pager.
-                gridView.Rows = Convert.ToInt32(Button<IStatementButton>(ButtonType.Rows).Tag);
+                gridView.Rows = Convert.ToInt32(GetButton(ButtonType.Rows).Tag);
                 gridView.CreateDynamicView();
-                gridView.Pager = new Pager(Convert.ToInt32(Button<IStatementButton>(ButtonType.Rows).Tag), GridView.ViewData);
+                gridView.Pager = new Pager(Convert.ToInt32(GetButton(ButtonType.Rows).Tag), GridView.ViewData);
             }
             gridView.BuildArrangement();
            
@@ -299,26 +276,16 @@ namespace ProgLib.Controllers.Screen
         #region ShowPreferences
         internal void ShowPreferences()
         {
+            // The app's preferences open as a detail.
+            ShowDetail(ProgLibApplication.CurrentApplication.Preferences);
         }
         #endregion
 
         #region RefreshGrid
         public void RefreshGrid()
         {
-            // Only acts when hosted in a multi-tab screen. If the selected tab's main controller
-            // is not a grid, this screen becomes its only controller and the first tab is
-            // selected; otherwise nothing happens.
-            if (PreviousNavigationController is MultiTabScreenController multiTabScreenController)
-            {
-                TabScreenController currentTabScreenController = multiTabScreenController.SelectedTabScreenController;
-                if (currentTabScreenController.Main is not GridScreenController)
-                {
-                    currentTabScreenController.Main = this;
-                    currentTabScreenController.ViewControllers = new UIViewController[] { this };
-                    multiTabScreenController.SelectedViewController = multiTabScreenController.ViewControllers[0];
-                }
-                return;
-            }
+            // The grid shows its rows again after the screen changed size.
+            GridView.Refresh();
         }
         #endregion
 
@@ -336,7 +303,7 @@ namespace ProgLib.Controllers.Screen
         #region tapOnDisclosure
         public override void tapOnDisclosure(int index)
         {
-            ShowDetail(GridView.ItemAt<object>(index));
+            DataController.TapOnDisclosure(index);
         }
 
         #endregion
@@ -400,6 +367,8 @@ namespace ProgLib.Controllers.Screen
                     pageNo++;
                 }
             }
+
+            SetPagerText(string.Join(" ", pageNumbers.Where(p => p > 0)));
         }
 
         #endregion
@@ -412,7 +381,7 @@ namespace ProgLib.Controllers.Screen
                 // Stores the adapter and writes its DefaultRows into the Rows button Tag, which
                 // CreateGrid reads.
                 rowViewAdapter = value;
-                GetButton(ButtonType.Rows).Tag = rowViewAdapter.DefaultRows;
+                GetButton(ButtonType.Rows).Tag = rowViewAdapter.PageSize;
             }
         }
         #endregion
@@ -443,7 +412,7 @@ namespace ProgLib.Controllers.Screen
         {
             // Loads rows from the model using the window's statement, then recomputes the page
             // numbers.
-            GridView.ViewData=Model.Get(WindowModel.Statement);
+            GridView.ViewData=DataController.Rows;
             DisplayPageNumber();
             AfterLoad();
         }
@@ -454,8 +423,7 @@ namespace ProgLib.Controllers.Screen
         {
             // push is fixed to false, so the query screen always opens as a 600x400 form sheet.
             const bool push = false;
-            var queryScreenController = (QueryScreenController) Button<IStatementButton>(ButtonType.Query).Push;
-            queryScreenController.WindowModel = WindowModel;
+            var queryScreenController = new QueryScreenController();
             if (push)
                 NavigationController.PushViewController(queryScreenController, true);
             else
@@ -463,49 +431,9 @@ namespace ProgLib.Controllers.Screen
                 queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
                 queryScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
                 queryScreenController.PreferredContentSize = new CGSize(600,400);
-                queryScreenController.View.AccessibilityValue = Button<IStatementButton>(ButtonType.Query).Caption;
+                queryScreenController.View.AccessibilityValue = GetButton(ButtonType.Query)?.AccessibilityValue;
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
-            }
-        }
-
-        public void ShowQueryStudio(string statement)
-        {
-            // Presents the query screen with the given statement, with its actions and filters
-            // hidden.
-            var queryScreenController = (QueryScreenController)Button<IStatementButton>(ButtonType.Query).Push;
-
-            queryScreenController.ViewController = this;
-            queryScreenController.WindowModel = WindowModel;
-            queryScreenController.WindowModel.Statement = statement;
-            queryScreenController.HideActions = true;
-            queryScreenController.HideFilters = true;
-            queryScreenController.HideFilters = true;
-            queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
-            PresentViewController(queryScreenController, true, null);
-        }
-        #endregion
-
-        #region ShowChart
-        public void ShowChart()
-        {
-            // push is fixed to true, so the chart is always pushed onto the navigation stack with
-            // the grid's current data.
-            bool push = true;
-
-            var chartScreenController = (ChartScreenController)Button<IStatementButton>(ButtonType.Chart).Push;
-            chartScreenController.ChartData = GridView.ViewData;
-            chartScreenController.WindowModel = WindowModel;
-            if (push)
-                NavigationController.PushViewController(chartScreenController, true);
-            else
-            {
-                chartScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
-                chartScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
-                chartScreenController.PreferredContentSize = new CGSize(600.0f, 400.0f);
-                chartScreenController.View.AccessibilityValue = Button<IStatementButton>(ButtonType.Chart).Caption;
-                PresentViewController(chartScreenController, true, null);
-                  
             }
         }
         #endregion
@@ -515,7 +443,7 @@ namespace ProgLib.Controllers.Screen
         #region AfterLoad
         public void AfterLoad()
         {
-
+            CollectionView.ReloadData();
         }
         #endregion
 
@@ -566,7 +494,6 @@ namespace ProgLib.Controllers.Screen
                     break;
             }
             RowView = ProgLib.Store.RowView.GetRowView(AccessibilityValue, this);
-            rowViewAdapter.WindowModel = WindowModel;
         }
 
         #endregion
@@ -587,8 +514,6 @@ namespace ProgLib.Controllers.Screen
         private void UpdateBusyIndicatorInsetsLeftToRight(IUIViewControllerTransitionCoordinatorContext obj)
         {
             // Called inside the transition animation block.
-            SfBusyIndicator activityIndicator = Mgr.Get<SfBusyIndicator>();
-            activityIndicator.UpdateInsetsForLeftToRightOrientation();
         }
         #endregion
 
@@ -596,8 +521,7 @@ namespace ProgLib.Controllers.Screen
 
         private void UpdateBusyIndicatorInsetsRightToLeft()
         {
-            SfBusyIndicator activityIndicator = Mgr.Get<SfBusyIndicator>();
-            activityIndicator.UpdateInsetsForRightToLeftOrientation();
+
         }
         #endregion
 
@@ -608,7 +532,7 @@ namespace ProgLib.Controllers.Screen
             // Runs after the size transition completes. It re-hosts the grid in its tab if needed,
             // then runs Search with empty text.
             RefreshGrid();
-            Search("", false);
+            DataController.ClearSearch();
         }
         #endregion RefreshAfterTransition
 

@@ -1,0 +1,19 @@
+namespace ProgLib.Constants
+{
+    /// <summary>
+    /// The texts a grid's data controller shows when a set refuses what is asked of it.
+    /// </summary>
+    public static class AppConstants
+    {
+        public const string TABLE_SET_NOT_ADDABLE = "Rows cannot be added to this set";
+        public const string TABLE_SET_NOT_ADDABLE_DETAILED = "This set does not take new rows.";
+        public const string TABLE_SET_NOT_EDITABLE = "This set cannot be edited";
+        public const string TABLE_SET_NOT_EDITABLE_DETAILED = "None of this set's form fields can be edited.";
+        public const string YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET = "You cannot save changes that you make to this set.";
+        public const string SEARCHING_THIS_SET_NOT_SUPPORTED = "Searching this set is not supported";
+        public const string TEMPORARILY_SEARCHING_WITH_LOCAL_OPTIONS_UNAVAILABLE = "Searching with local options is unavailable for now.";
+        public const string UNDEFINED_PARENT_FOR_GRID_SCREEN = "Undefined parent for the grid screen";
+        public const string THE_GRID_SCREEN_CANNOT_BE_USED_WITH = "The grid screen cannot be used with ";
+        public const string A_TABLE_IS_REQUIRED = "a table is required";
+    }
+}
