@@ -50,5 +50,17 @@ namespace ProgLib.Controllers.Adapter
 		public virtual void Clear()
 		{
 		}
+
+		/// <summary>
+		/// A row's text in a column: the data controller's format for the column where it has one,
+		/// else the row's property of the column's name.
+		/// </summary>
+		protected string ValueOf(object row, EvviVio.Model.Bridges.Column column)
+		{
+			var formats = GridScreenController.DataController.FormatColumns;
+			if (formats != null && formats.TryGetValue(column.Name, out var format))
+				return format(row);
+			return row?.GetType().GetProperty(column.Name)?.GetValue(row)?.ToString();
+		}
     }
 }

@@ -1,6 +1,11 @@
+using ProgLib.Controllers.Screen;
+
 namespace ProgLib.Controllers.Adapter
 {
 	public partial class SelectListAdapter : ListAdapter
 	{
+		public SelectListAdapter(GridScreenController gridScreenController) : base(gridScreenController)
+		{
+		}
 	}
 }

@@ -1,30 +1,31 @@
 using Foundation;
 using UIKit;
-using ProgLib.Controllers.Adapter;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using EvviVio.Instruments;
-using CoreGraphics;
-using Syncfusion.SfBusyIndicator.iOS;
-using EvviVio.Model.Gui;
-using ProgLib.AppSync;
-using ProgLib.Attributes;
-using EvviVio.Domain;
-using ProgLib.Elements;
-using ProgLib.Query;
-using SmartFormat;
-using ProgLib.Core.ETL;
-using ProgLib.Generic;
-using System.Net.NetworkInformation;
 
 namespace ProgLib.Controllers.Screen
 {
     /// <summary>
-    /// Set as the data source by ChangeRowView. It adds nothing beyond a base constructor.
+    /// Set as the data source by ChangeRowView: a cell for each row of the grid's page, laid out
+    /// by the grid's row adapter.
     /// </summary>
     public class GridScreenDataSource : UICollectionViewDataSource
     {
 
         public GridScreenDataSource() : base() {    }
+
+        public override nint GetItemsCount(UICollectionView collectionView, nint section)
+        {
+            return ((GridView)collectionView).PageRows.Count;
+        }
+
+        public override UICollectionViewCell GetCell(UICollectionView collectionView, NSIndexPath indexPath)
+        {
+            var gridView = (GridView)collectionView;
+            var cell = (UICollectionViewCell)collectionView.DequeueReusableCell(GridView.CellKey, indexPath);
+            foreach (var view in cell.ContentView.Subviews)
+                view.RemoveFromSuperview();
+            gridView.RowViewAdapter.CreateView(cell.ContentView, (int)indexPath.Row);
+            return cell;
+        }
     }
 }

@@ -3,6 +3,7 @@ using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
 using ProgLib.Enumeration;
+using EvviVio.Interfaces;
 
 namespace ProgLib.Controllers.Screen
 {

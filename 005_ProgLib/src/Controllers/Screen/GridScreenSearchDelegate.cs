@@ -1,10 +1,6 @@
 using System;
 using UIKit;
 using EvviVio.Enumeration;
-using ProgLib.Generic;
-using ProgLib.Services;
-using ProgLib.Core.Services;
-using ProgLib.Domain;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -31,9 +27,7 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void CancelButtonClicked(UISearchBar searchBar)
         {
-            // The screen is found from the search bar's controller chain, not through the weak
-            // reference, and must be a GridScreenController.
-            GridScreenController gridScreenController = (GridScreenController)searchBar.SuperMainController();
+            GridScreenController gridScreenController = GridScreenController;
             gridScreenController.GridView.SearchText = "";
             gridScreenController.GridView.CollectionView.ReloadData();
             searchBar.Text = "";
@@ -48,7 +42,7 @@ namespace ProgLib.Controllers.Screen
             // responder are ignored.
             if (searchBar.IsFirstResponder)
             {
-                GridScreenController gridScreenController = (GridScreenController)searchBar.SuperMainController();
+                GridScreenController gridScreenController = GridScreenController;
                 gridScreenController.GridView.SearchText = searchText;
                 gridScreenController.GridView.Search();
             }

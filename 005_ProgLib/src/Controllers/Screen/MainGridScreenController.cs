@@ -32,6 +32,10 @@ namespace ProgLib.Controllers.Screen
         [GeneratedCode ("iOS Designer", "1.0")]
         UIView topView { get; set; }
 
+        public MainGridScreenController() : base("MainGridScreenController", null)
+        {
+        }
+
         public override UILabel LabelPager
         {
             get
@@ -66,7 +70,7 @@ namespace ProgLib.Controllers.Screen
 
         public override void ApplyTheme()
         {
-            this.RemoveBackground();
+            this.View.BackgroundColor = UIColor.Clear;
         }
 
         public override void ViewDidLayoutSubviews()
