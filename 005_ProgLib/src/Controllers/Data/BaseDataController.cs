@@ -142,13 +142,14 @@ namespace ProgLib.Controllers.Data
 
         public virtual void Search(string searchText)
         {
-            ScreenController.ProgressHud.StatusText = "Searching...";
+            ScreenController.ShowProgressDialog();
 
             SearchActive = true;
             SearchText = searchText;
             // An empty SearchType.Equal request with LastEditDate at MinValue asks the server for
             // matching rows regardless of edit date.
             var data = ServerService(new SearchRequest { RequestHeader = DataInfo, SearchType = SearchTypeEnum.Equal, SearchString = searchText, LastEditDate = DateTime.MinValue });
+            ScreenController.HideProgressDialog();
 
             switch ((ResponseCode?)data?.Header?.ResponseCode)
             {

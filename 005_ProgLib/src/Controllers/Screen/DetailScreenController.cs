@@ -1,5 +1,6 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Linq;
 using Foundation;
 using UIKit;
 using CoreGraphics;
@@ -14,14 +15,14 @@ using EvviVio.Extensions;
 using ProgLib.Interfaces;
 using System.Collections.Generic;
 using ProgLib.Controls;
-using ProgLib.Controls.TableView;
+using ProgLib.Controllers.View;
+using ProgLib.Enumeration;
 using EvviVio.Model.Screens;
-using CoreAnimation;
 
 namespace ProgLib.Controllers.Screen
 {
     [Register("DetailScreenController")]
-    public class DetailScreenController : OrientationScreenController, ITextInput
+    public class DetailScreenController : BaseScreenController, ITextInput
     {
 
         [Outlet]
@@ -32,7 +33,7 @@ namespace ProgLib.Controllers.Screen
             set;
         }
 
-        private readonly WeakReference<GridScreenController> gridScreenControllerWeakReference;
+        private WeakReference<GridScreenController> gridScreenControllerWeakReference;
 
         private NSObject hideObserver;
         private NSObject showObserver;
@@ -64,7 +65,19 @@ namespace ProgLib.Controllers.Screen
             this.Parent = callingScreenController.Parent;
         }
 
-        public Boolean ShowNavBar
+        public DetailScreenController() : base("DetailScreenController", null)
+        {
+        }
+
+        /// <summary>
+        /// A detail screen for a row of the given grid.
+        /// </summary>
+        public static DetailScreenController Construct(GridScreenController callingScreenController)
+        {
+            return new DetailScreenController(callingScreenController, "DetailScreenController");
+        }
+
+        public new Boolean ShowNavBar
         {
             set { this.showNavBar = value; }
         }
@@ -113,13 +126,14 @@ namespace ProgLib.Controllers.Screen
         {
             CreateToolbar();
             base.AfterViewDidLoad();
+            // The detail's toolbar buttons go to its toolbar delegate.
+            this.Toolbar.ToolbarDelegate = this.toolbardelegate = new DetailToolbarDelegate(this);
             this.AddObservers();
             this.SetTitle();
-            this.tableView.ReloadData();
+            this.tableView.DataSource = this.screenDataSource;
             this.detailScreenDelegate = new DetailScreenDelegate(this);
-            this.detailScreenDelegate.DetailScreenController = this;
             this.tableView.Delegate = this.detailScreenDelegate;
-            this.SetGestures();
+            this.LoadData(this.Data);
         }
 
         public override void ViewDidLayoutSubviews()
@@ -142,10 +156,10 @@ namespace ProgLib.Controllers.Screen
             this.ShowNavBar = false;
             base.AfterViewWillAppear();
             RefreshDisplayHandler(null, null);
-            EvviVio.Messages.Message.Instance.HideProgressIndicator();
+            this.HideProgressDialog();
         }
 
-        public void ShowHideNavBar(Boolean showNavBar)
+        public new void ShowHideNavBar(Boolean showNavBar)
         {
             this.ShowNavBar = showNavBar;
 
@@ -171,15 +185,17 @@ namespace ProgLib.Controllers.Screen
 
         private void InitTableView()
         {
-            var header = new DetailScreenTableViewHeader("DetailScreenTableViewHeader", null);
-            this.tableView.TableHeaderView = header;
-            this.tableView.RegisterNibForCellReuse(DetailScreenCell.Nib, DetailScreenCell.Key);
+            this.tableView.TableHeaderView = new UIView();
+            this.tableView.RegisterClassForCellReuse(typeof(DetailScreenCell), DetailScreenCell.Key);
             this.tableView.ContentInset = new UIEdgeInsets(0, 0, 30, 0);
             this.tableView.ContentOffset = new CoreGraphics.CGPoint(0, -30);
             this.tableView.KeyboardWillHide(this.KeyboardWillHide);
             this.tableView.KeyboardWillShow(this.KeyboardWillShow);
         }
 
+        /// <summary>
+        /// The keyboard observers are added with the table view (InitTableView).
+        /// </summary>
         public override void AddObservers()
         {
         }
@@ -201,20 +217,6 @@ namespace ProgLib.Controllers.Screen
         public DetailToolbarDelegate ToolbarDelegate
         {
             set { this.toolbardelegate = value; }
-        }
-
-        private void SetNavigationItems()
-        {
-            var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
-            var currentVC = appdlg.CurrentScreenController as BaseScreenController;
-            this.NavigationController.RighBarButtonTapped = () =>
-            {
-                currentVC.ToolbarDelegate.SetSaveNavigation();
-            };
-            this.NavigationController.LeftBarButtonTapped = () =>
-            {
-                currentVC.ToolbarDelegate.SetCancelNavigation();
-            };
         }
 
         public override void AfterViewWillDisappear()
@@ -262,7 +264,7 @@ namespace ProgLib.Controllers.Screen
             }
         }
 
-        public OrderedDictionary<string, Type> CustomInputViews
+        public EvviVio.Instruments.OrderedDictionary<string, Type> CustomInputViews
         {
             get
             {
@@ -282,20 +284,20 @@ namespace ProgLib.Controllers.Screen
                 }
                 if (this.IsContinuousInput)
                 {
-                    this.LoadData(((BaseDataController)this.gridScreenControllerWeakReference.GetTarget().DataController).NewData());
+                    this.LoadData(this.ParentGridScreenController.DataController.NewData());
                 }
                 else
                 {
                     this.PopScreen();
                 }
-                this.InvokeOnMainThread(() => this.ShowOrderedRow(newSelectedRow));
+                this.InvokeOnMainThread(() => this.ShowRow(newSelectedRow));
 
             };
-            ExecutePostSaveProcess(action);
+            this.InvokeOnMainThread(action);
         }
 
 
-        public virtual void SetTitle()
+        public override void SetTitle()
         {
             this.Title = this.detailTitle;
         }
@@ -305,7 +307,7 @@ namespace ProgLib.Controllers.Screen
             this.DetailScreenCells().UnFocusAll();
             if (row == this.TextFields.Count - 1)
             {
-                this.ButtonSave.Enabled = true;
+                this.GetButton(ButtonType.Save)?.Enabled = true;
             }
 
             var indexPath = NSIndexPath.FromRowSection(row, 0);
@@ -317,25 +319,14 @@ namespace ProgLib.Controllers.Screen
         }
 
 
-        public void ShowHideToolbar()
+        public new void ShowHideToolbar()
         {
-            var toolbar = this.CreateToolbar();
-
-            foreach (var cell in this.tableView.VisibleCells)
-            {
-                if (((DetailScreenCell)cell).DetailDataItem.Key.Name == "footer")
-                {
-
-                    toolbar.BarTintColor = this.View.BackgroundColor;
-                    break;
-                }
-            }
             this.ShowHideNavBar(this.showNavBar);
             if (!string.IsNullOrEmpty(IOSConstants.Toolbar.Align))
             {
                 return;
             }
-            var hideToolbar = this.DetailDataItems().MapToBool(d => d.HideToolbar).Contains(true);
+            var hideToolbar = this.EntryFields.Any(d => d.HideToolbar);
             if (hideToolbar)
             {
                 this.MainView.Frame = this.View.Bounds;
@@ -350,6 +341,12 @@ namespace ProgLib.Controllers.Screen
             }
             this.screenPopped = true;
             this.keyboardNavigator = null;
+            // A detail shown as a popover is dismissed; a pushed one is popped.
+            if (this.PresentingViewController != null)
+            {
+                this.DismissViewController(true, null);
+                return;
+            }
             base.PopScreen(screen);
         }
 
@@ -379,6 +376,23 @@ namespace ProgLib.Controllers.Screen
             }
         }
 
+        public GridScreenController CallingScreenController
+        {
+            get { return this.ParentGridScreenController; }
+            set { this.gridScreenControllerWeakReference = new WeakReference<GridScreenController>(value); }
+        }
+
+        public ScreenMode ScreenMode { get; set; }
+
+        public bool IsViewMode => this.ScreenMode == ScreenMode.Detail;
+
+        public bool IsAddMode => this.ScreenMode == ScreenMode.Add;
+
+        /// <summary>After a save the detail stays open for the next new row.</summary>
+        public bool IsContinuousInput { get; set; }
+
+        public UIView MainView => this.TableView;
+
         public String DetailTitle
         {
             set { this.detailTitle = value; }
@@ -387,11 +401,12 @@ namespace ProgLib.Controllers.Screen
         public Object Data
         {
             get { return this.data; }
-            private set { this.data = value; }
+            set { this.data = value; }
         }
 
         public List<EntryField> EntryFields
         {
+            get { return this.entryfields; }
             set { this.entryfields = value; }
         }
 
@@ -405,17 +420,38 @@ namespace ProgLib.Controllers.Screen
         public virtual void LoadData(object data)
         {
             this.DataController = new BaseDataController(this);
-            this.screenDataSource.Delegate = this.DataController;
             this.Data = data;
             this.DataController.LoadData(data);
-            this.screenDataSource.Items = this.DataController.DetailScreenDataItems;
+            this.screenDataSource.EntryFields = this.EntryFields = this.DataController.DetailScreenDataItems;
 
             this.TableView.ReloadData();
-            this.SetItemHide();
         }
 
+        /// <summary>
+        /// Hands the edited values back to the calling grid.
+        /// </summary>
         public virtual void Save()
         {
+            this.CompleteAfterSave(0);
+        }
+
+        /// <summary>
+        /// Writes the entry fields' values into the row and gives the row.
+        /// </summary>
+        private void CreateResponseData(Action<object> responseAction)
+        {
+            foreach (var field in this.EntryFields)
+            {
+                var property = this.Data.GetType().GetProperty(field.ModelField);
+                if (property != null && property.CanWrite)
+                    property.SetValue(this.Data, Convert.ChangeType(field.Value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
+            }
+            responseAction(this.Data);
+        }
+
+        private void RefreshDisplay()
+        {
+            this.TableView?.ReloadData();
         }
 
         public void CompleteAfterSave(Int32 newSelectedRow)
