@@ -25,11 +25,11 @@ namespace EvviVio.Model.Gui
         private Action<object> _CancelAction;
         private string _PlaceHolder;
         private bool _Selected;
-        public string Header { set => _Header = value; }
-        public string ModelField { set => _ModelField = value; }
-        public EntryFieldType EntryFieldType { set => _EntryFieldType = value; }
-        public List<object> SelectList { set => _SelectList = value; }
-        public Func<object, string> SelectFormat { set => _SelectFormat = value; }
+        public string Header { get => _Header; set => _Header = value; }
+        public string ModelField { get => _ModelField; set => _ModelField = value; }
+        public EntryFieldType EntryFieldType { get => _EntryFieldType; set => _EntryFieldType = value; }
+        public List<object> SelectList { get => _SelectList; set => _SelectList = value; }
+        public Func<object, string> SelectFormat { get => _SelectFormat; set => _SelectFormat = value; }
         public Action<object> SelectAction { set => _SelectAction = value; }
         public Action<object> CancelAction { set => _CancelAction = value; }
         public string PlaceHolder { set => _PlaceHolder = value; }
@@ -37,5 +37,12 @@ namespace EvviVio.Model.Gui
         /// <summary>The field's value as text, and whether it can be edited.</summary>
         public string Value { get; set; }
         public bool Editable { get; set; }
+        /// <summary>
+        /// The field's place among the form's fields, the rows a memo shows, and whether the form
+        /// shows without its toolbar.
+        /// </summary>
+        public int TopPos { get; set; }
+        public int Rows { get; set; }
+        public bool HideToolbar { get; set; }
     }
 }

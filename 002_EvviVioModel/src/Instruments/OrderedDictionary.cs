@@ -5,5 +5,7 @@ namespace EvviVio.Instruments
     /// </summary>
     public class OrderedDictionary<TKey, TValue> : System.Collections.Generic.OrderedDictionary<TKey, TValue>
     {
+        /// <summary>The keys in their order, each at its index.</summary>
+        public new System.Collections.Generic.IList<TKey> Keys => base.Keys;
     }
 }

@@ -19,6 +19,7 @@ namespace ProgLib.Model
 
         public ScreenData Screen
         {
+            get => screenData;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -28,6 +29,7 @@ namespace ProgLib.Model
 
         public object Data
         {
+            get => dataObject;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -38,6 +40,7 @@ namespace ProgLib.Model
 
         public BaseDataController DataController
         {
+            get => baseDataController != null && baseDataController.TryGetTarget(out var controller) ? controller : null;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -49,6 +52,7 @@ namespace ProgLib.Model
 
         public Parent ParentParent
         {
+            get => parentParent != null && parentParent.TryGetTarget(out var parent) ? parent : null;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -1,10 +1,12 @@
+using System;
 using System.Runtime.CompilerServices;
 using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Model
 {
     /// <summary>
-    /// Tab entry with title, key and its tab screen controller; the properties are write-only.
+    /// Tab entry with title, key and its tab screen controller, and the tab's button, kind, place
+    /// and the type its screen is made of.
     /// </summary>
     public class TabPage
     {
@@ -12,8 +14,12 @@ namespace ProgLib.Model
         string title, key;
         TabScreenController tabScreenController;
 
+        /// <summary>
+        /// Until it is renamed, a tab is called what its button says.
+        /// </summary>
         public string Title
         {
+            get => title ?? TabButton?.Title;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -23,6 +29,7 @@ namespace ProgLib.Model
 
         public string Key
         {
+            get => key;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -33,6 +40,7 @@ namespace ProgLib.Model
 
         public TabScreenController TabScreenController
         {
+            get => tabScreenController;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -40,5 +48,24 @@ namespace ProgLib.Model
             }
 
         }
+
+        public TabScreenController ScreenController
+        {
+            get => TabScreenController;
+            set => TabScreenController = value;
+        }
+
+        public string Caption1 => Title;
+
+        public string UniqueId => Key;
+
+        public TabButton TabButton { get; set; }
+
+        public string TabPageType { get; set; }
+
+        /// <summary>The tab's place among the tabs.</summary>
+        public int Index { get; set; }
+
+        public Type ScreenControllerType { get; set; }
     }
 }

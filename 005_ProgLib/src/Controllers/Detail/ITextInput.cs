@@ -19,5 +19,9 @@ namespace ProgLib.Controllers.Detail
 		[MethodImpl(MethodImplOptions.NoInlining)]
         void Save();
         EvviVio.Instruments.OrderedDictionary<string, System.Type> CustomInputViews { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        /// <summary>Whether an existing row is shown or a new one entered, and the view over the keyboard.</summary>
+        bool IsViewMode { get; }
+        bool IsAddMode { get; }
+        UIView InputAccessoryView { get; }
     }
 }

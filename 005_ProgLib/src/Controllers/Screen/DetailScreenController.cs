@@ -393,6 +393,9 @@ namespace ProgLib.Controllers.Screen
 
         public UIView MainView => this.TableView;
 
+        /// <summary>The moved field's place among the text fields, as "3/12".</summary>
+        public String TitleSuffix { get; set; }
+
         public String DetailTitle
         {
             set { this.detailTitle = value; }
@@ -425,6 +428,7 @@ namespace ProgLib.Controllers.Screen
             this.screenDataSource.EntryFields = this.EntryFields = this.DataController.DetailScreenDataItems;
 
             this.TableView.ReloadData();
+            this.keyboardNavigator?.SetTextFields();
         }
 
         /// <summary>

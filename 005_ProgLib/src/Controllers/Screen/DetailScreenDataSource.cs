@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Foundation;
 using UIKit;
-using EvviVio.Interfaces;
 using EvviVio.Model.Gui;
-using ProgLib.AppSync;
 using ProgLib.Controls;
-using ProgLib.Events;
-using ProgLib.Generic;
+using ProgLib.Controllers.View;
 using EvviVio.Instruments;
 using CoreGraphics;
 using System;
@@ -31,13 +28,46 @@ namespace ProgLib.Controllers.Screen
             detailScreenControllerWeakReference = new(callingScreenController);
         }
 
+        public override nint RowsInSection(UITableView tableView, nint section)
+        {
+            return EntryFields?.Count ?? 0;
+        }
+
+        /// <summary>
+        /// A field's cell: its header, its value's label first in the content view, then the input
+        /// of its kind: a text field for text, a text view for a memo; a check box, combo or colour
+        /// is changed by a tap on its row (DetailScreenDelegate).
+        /// </summary>
+        public override UITableViewCell GetCell(UITableView tableView, NSIndexPath indexPath)
+        {
+            var field = EntryFields[(int)indexPath.Row];
+            var cell = (DetailScreenCell)tableView.DequeueReusableCell(DetailScreenCell.Key, indexPath);
+            cell.EntryField = field;
+            field.TopPos = (int)indexPath.Row;
+            cell.TextLabel.Text = field.Header;
+            cell.ContentView.AddSubview(new UILabel { Text = field.Value, Tag = indexPath.Row + 1 });
+            if (field.EntryFieldType == EntryFieldType.Text)
+            {
+                var textField = new TextField { Text = field.Value, Enabled = field.Editable };
+                textField.EditingChanged += (sender, e) => field.Value = textField.Text;
+                cell.ContentView.AddSubview(textField);
+            }
+            else if (field.EntryFieldType == EntryFieldType.Memo)
+            {
+                var textView = new UITextView { Text = field.Value, Editable = field.Editable };
+                textView.Changed += (sender, e) => field.Value = textView.Text;
+                cell.ContentView.AddSubview(textView);
+            }
+            return cell;
+        }
+
         #endregion
         #region Public Methods/Constructor
         public Dictionary<int, List<int>> SectionFields { set => sectionFields = value; }
-        public List<EntryField> EntryFields { get; }
-        public List<UIView> EntryFieldViews { get; }
-        public UITableView TableView { get; }
-        public List<UITextField> TextFields { get; }
+        public List<EntryField> EntryFields { get; set; }
+        public List<UIView> EntryFieldViews => CallingScreenController.DetailScreenCells().Select(c => (UIView)c).ToList();
+        public UITableView TableView => CallingScreenController.TableView;
+        public List<UIView> TextFields => CallingScreenController.TextFields;
 
         public DetailScreenController CallingScreenController
         {
@@ -54,6 +84,8 @@ namespace ProgLib.Controllers.Screen
             // TopPos must therefore equal its position in EntryFields.
             List<EntryField> fieldsUp = EntryFields.OrderByDescending(a => a.TopPos).Where(a => a.TopPos > destinationIndexPath.Row).ToList();
             List<EntryField> fieldsDown = EntryFields.OrderBy(a => a.TopPos).Where(a => a.TopPos <= destinationIndexPath.Row).ToList();
+            var EntryFieldViews = this.EntryFieldViews;
+            var TextFields = this.TextFields;
 
             EntryField sourceItem = EntryFields[(int)sourceIndexPath.Row];
 
@@ -64,7 +96,7 @@ namespace ProgLib.Controllers.Screen
                 foreach (EntryField field in fieldsDown)
                 {
                     EntryFields[field.TopPos - 1] = EntryFields[field.TopPos];
-                    EntryFields[field.TopPos - 1].RowControl.Tag = field.TopPos - 1;
+                    EntryFields[field.TopPos - 1].TopPos = field.TopPos - 1;
                     EntryFieldViews[field.TopPos - 1] = EntryFieldViews[field.TopPos];
                 }
             }
@@ -73,17 +105,17 @@ namespace ProgLib.Controllers.Screen
                 foreach (EntryField field in fieldsUp)
                 {
                     EntryFields[field.TopPos + 1] = EntryFields[field.TopPos];
-                    EntryFields[field.TopPos + 1].RowControl.Tag = field.TopPos + 1;
+                    EntryFields[field.TopPos + 1].TopPos = field.TopPos + 1;
                     EntryFieldViews[field.TopPos + 1] = EntryFieldViews[field.TopPos];
                 }
             }
 
             // The moved field lands at the destination, with its Tag set to that row.
             EntryFields[(int)destinationIndexPath.Row] = sourceItem;
-            EntryFields[(int)destinationIndexPath.Row].RowControl.Tag = destinationIndexPath.Row;
+            EntryFields[(int)destinationIndexPath.Row].TopPos = destinationIndexPath.Row;
             // Shows the position over the text field count: row 3 with 12 text fields gives
             // "3/12".
-            CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].RowControl.Tag.ToString() + "/" + TextFields.Count;
+            CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].TopPos.ToString() + "/" + TextFields.Count;
 
             // Views and text fields are swapped between the source and destination rows rather
             // than shifted.
@@ -91,24 +123,9 @@ namespace ProgLib.Controllers.Screen
             EntryFieldViews[(int)destinationIndexPath.Row] = EntryFieldViews[(int)sourceIndexPath.Row];
             EntryFieldViews[(int)sourceIndexPath.Row] = v;
 
-            UITextField t = TextFields[(int)destinationIndexPath.Row];
+            UIView t = TextFields[(int)destinationIndexPath.Row];
             TextFields[(int)destinationIndexPath.Row] = TextFields[(int)sourceIndexPath.Row];
             TextFields[(int)sourceIndexPath.Row] = t;
-        }
-
-        private void SetValue(string modelField, object value)
-        {
-            // Only Detail-part fields that have a model are searched. First throws if none has the
-            // given model field.
-            List<EntryField> passwordFields = EntryFields.Where((EntryField x) => x.Model != null).Where((EntryField x) => x.Part == "Detail").ToList();
-            EntryField sourceField = passwordFields.Where((EntryField x) => x.ModelField == modelField).First();
-            // The value goes to the toggle field's entry, not to the source field. Without a
-            // toggle, nothing is written.
-            if (sourceField.ToggleField != null)
-            {
-                Field toggleField = sourceField.ToggleField;
-                passwordFields.Where((EntryField x) => x.ModelField == toggleField.Name).First().Value = value;
-            }
         }
         #endregion
     }

@@ -1,7 +1,8 @@
 using System;
-using ProgLib.Services;
 using ProgLib.Generic;
 using ProgLib.Controls;
+using ProgLib.Enumeration;
+using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -28,9 +29,10 @@ namespace ProgLib.Controllers.Screen
 
         public override void save(ToolbarButton button)
         {
-            // Add mode does nothing here. In any other mode, the calling grid's collection view is
-            // refreshed.
-            if (DetailScreenController.EditingMode == EditingMode.Add)
+            // The edited values go back to the calling grid. Add mode does nothing more here. In any
+            // other mode, the calling grid's collection view is refreshed.
+            DetailScreenController.Save();
+            if (DetailScreenController.ScreenMode == ScreenMode.Add)
             {
             }
             else
@@ -39,7 +41,7 @@ namespace ProgLib.Controllers.Screen
 
         public override void home(ToolbarButton button)
         {
-            DetailScreenController.Home();
+            DetailScreenController.PopScreen();
         }
 
         public override void checkin(ToolbarButton button)
@@ -50,7 +52,7 @@ namespace ProgLib.Controllers.Screen
         #region OnSaveSucceeded
         private void OnSaveSucceeded()
         {
-            Mgr.Alert(true, "保存成功");
+            MessageHelper.ShowMessage("保存成功");
             // If the calling screen is gone, only the alert is shown.
             var screen = DetailScreenController.CallingScreenController;
             if (screen == null) return;
@@ -64,7 +66,7 @@ namespace ProgLib.Controllers.Screen
         private void OnSaveFailed()
         {
             // A failed save only shows an alert; the grid is left unchanged.
-            Mgr.Alert(false, "保存失败");
+            MessageHelper.ShowMessage("保存失败", true);
         }
         #endregion
     }

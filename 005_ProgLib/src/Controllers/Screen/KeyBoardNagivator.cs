@@ -3,9 +3,8 @@ using UIKit;
 using ProgLib.Controls;
 using System.Collections.Generic;
 using EvviVio.Instruments;
-using EvviVio.Extensions;
+using EvviVio.Enumeration;
 using ProgLib.Controllers.Detail;
-using static ProgLib.Controllers.Screen.DetailScreenController;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -40,8 +39,21 @@ namespace ProgLib.Controllers.Screen
             this.ShowRow(0);
 		}
 
+        /// <summary>
+        /// Gives each text field of the screen the navigator's bar over its keyboard and makes the
+        /// field that begins editing the current one.
+        /// </summary>
+        public void SetTextFields()
+        {
+            var textFields = this.TextFields;
+            for (int i = 0; i < textFields.Count; i++)
+                if (textFields[i] is ProgLib.Controls.TextField)
+                    this.SetTextFieldProperties(textFields[i], i);
+        }
+
         private void SetTextFieldProperties(UIView view, int count)
         {
+            ((ProgLib.Controls.TextField)view).InputAccessoryView = this.topbar;
             ((ProgLib.Controls.TextField)view).ShouldBeginEditing = textField =>
             {
                 this.currentField = textField;
@@ -92,27 +104,27 @@ namespace ProgLib.Controllers.Screen
             // Rebuilt on every navigation. The closures find their own buttons at slots 0, 2 and
             // 4, so the order with the flexible spaces in between must stay.
             this.topbar.Items = new UIBarButtonItem[] {
-                new UIBarButtonItem(new ToolbarButton(ToolbarButtonType.Previous, ()=>{
-                    this.NaviagatePrevious(this.topbar.Items[0].CustomView as ToolbarButton);
+                new ToolbarButton(null, (b)=>{
+                    this.NaviagatePrevious(this.topbar.Items[0] as ToolbarButton);
                     // After moving, currentField is taken from whichever field became first
                     // responder.
                     SetCurrentField();
-                })){},
+                }, ButtonType.Previous),
 				new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace),
-				new UIBarButtonItem(new ToolbarButton(ToolbarButtonType.Next, ()=>{
-					this.NavigateNext(this.topbar.Items[2].CustomView as ToolbarButton);
+				new ToolbarButton(null, (b)=>{
+					this.NavigateNext(this.topbar.Items[2] as ToolbarButton);
                     SetCurrentField();
 
-				})){},
+				}, ButtonType.Next),
 				new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace),
-				new UIBarButtonItem(new ToolbarButton(ToolbarButtonType.Done,()=>{
-					this.Done(this.topbar.Items[4].CustomView as ToolbarButton);
-				}))
+				new ToolbarButton(null, (b)=>{
+					this.Done(this.topbar.Items[4] as ToolbarButton);
+				}, ButtonType.Done)
 			};
 
             this.topbar.UpdateConstraints();
             if(button!=null)
-            button.UpdateConstraints();
+            button.CustomView.UpdateConstraints();
     	}
 
         private void SetCurrentField()
@@ -209,10 +221,7 @@ namespace ProgLib.Controllers.Screen
             // saveButton; the keyboard is dismissed either way.
             if (this.saveButton)
             {
-                var appdlg = (AppDelegate)UIApplication.SharedApplication.Delegate;
-                var currentVC = appdlg.CurrentScreenController as BaseScreenController;
                 this.TextInputDelegate.Save();
-                currentVC.ToolbarDelegate.SetSaveNavigation();
             }
             this.currentField?.ResignFirstResponder();
         }
