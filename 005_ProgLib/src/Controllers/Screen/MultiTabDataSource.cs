@@ -5,7 +5,7 @@ using ProgLib.Controllers.View;
 using ProgLib.Enumeration;
 using ProgLib.Generic;
 using EvviVio.Instruments;
-using ProgLib.CoreX;
+using ProgLib.Model;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -30,5 +30,31 @@ namespace ProgLib.Controllers.Screen
         }
 
         private readonly WeakReference<MultiTabScreenController> multiTabScreenControllerWeakReference;
+
+        public bool DisplayAddButton { get; set; }
+
+        public bool StickFirstTab { get; set; }
+
+        /// <summary>No more tabs of a kind than this, when it is above 0.</summary>
+        public int? MaximumTabPageCount { get; set; }
+
+        /// <summary>Marks the tab's item as the selected one.</summary>
+        public void Selected(UICollectionView collectionView, TabPage tabPage)
+        {
+            if (tabPage != null)
+                collectionView.SelectItem(NSIndexPath.FromItemSection(tabPage.Index, 0), false, UICollectionViewScrollPosition.None);
+        }
+
+        public override nint GetItemsCount(UICollectionView collectionView, nint section)
+        {
+            return MultiTabScreenController.TabPages.Count;
+        }
+
+        public override UICollectionViewCell GetCell(UICollectionView collectionView, NSIndexPath indexPath)
+        {
+            var cell = (TabPageCollectionViewCell)collectionView.DequeueReusableCell(TabPageCollectionViewCell.Key, indexPath);
+            cell.SetPropeties(MultiTabScreenController, MultiTabScreenController.TabPages[(int)indexPath.Row], (int)indexPath.Row);
+            return cell;
+        }
     }
 }

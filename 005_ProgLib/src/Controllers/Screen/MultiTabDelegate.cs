@@ -6,7 +6,6 @@ using ProgLib.Enumeration;
 using ProgLib.Generic;
 using System;
 using System.Linq;
-using ProgLib.CoreX;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -26,20 +25,12 @@ namespace ProgLib.Controllers.Screen
         // page selected
         public override void ItemSelected(UICollectionView collectionView, NSIndexPath indexPath)
         {
-            // Taps are dropped while IgnoreClick is set.
-            if (MultiTabScreenController.IgnoreClick)
-                return;
-            
-            MultiTabCellView cell = (MultiTabCellView)collectionView.CellForItem(indexPath);
+            TabPageCollectionViewCell cell = (TabPageCollectionViewCell)collectionView.CellForItem(indexPath);
 
             if (cell.Selected)
             {
-                // Searches the tabs of every router for the first one whose Title matches the cell
-                // text. A duplicate title always resolves to the first match, and no match throws.
-                TabScreenController tabScreenSelected = MultiTabScreenController.TabRouters.Select(tabRouter => tabRouter.Tabs).SelectMany(tabScreenController => tabScreenController)
-                    .First(tabScreenController => tabScreenController.Title == cell.Text);
-
-                MultiTabScreenController.PresentTabContentController(tabScreenSelected);
+                // The tab whose cell was tapped becomes the active one.
+                MultiTabScreenController.SelectTab(MultiTabScreenController.TabPages[(int)indexPath.Row]);
             }
         }
 

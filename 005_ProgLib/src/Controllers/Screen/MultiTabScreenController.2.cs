@@ -3,7 +3,6 @@ using UIKit;
 using CoreGraphics;
 using ProgLib.Controls;
 using EvviVio.Enumeration;
-using Generic;
 using Foundation;
 using ProgLib.Controllers.Detail;
 namespace ProgLib.Controllers.Screen
@@ -11,7 +10,7 @@ namespace ProgLib.Controllers.Screen
 	/// <summary>
 	/// Binds the tab screen to a concrete tab type, reported through ContentType.
 	/// </summary>
-	public class MultiTabScreenController<T> : MultiTabScreenController where T : TabScreenController
+	public partial class MultiTabScreenController<T> : MultiTabScreenController where T : TabScreenController
 	{
 
 		public override Type ContentType {

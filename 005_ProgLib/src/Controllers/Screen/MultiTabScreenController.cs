@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
 using ProgLib.Controllers.Detail;
+using ProgLib.Controllers.View;
 using ProgLib.Enumerations;
 using ProgLib.Extensions;
 using ProgLib.Model;
@@ -13,12 +14,13 @@ using UIKit;
 namespace ProgLib.Controllers.Screen
 {
     [Register("MultiTabScreenController")]
-    public class MultiTabScreenController : BaseScreenController
+    public partial class MultiTabScreenController : BaseScreenController
     {
         #region | Constructors |
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MultiTabScreenController()
+        public MultiTabScreenController() : base("MultiTabScreenController", null)
         {
+            TabPages = new List<TabPage>();
         }
         #endregion
 
@@ -105,8 +107,10 @@ namespace ProgLib.Controllers.Screen
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetupTab()
         {
-            multiTabDataSource = new MultiTabDataSource{ DisplayAddButton = DisplayAddButton, StickFirstTab = StickFirstTab };
-            multiTabDelegate = new MultiTabDelegate();
+            multiTabDataSource = new MultiTabDataSource(this){ DisplayAddButton = DisplayAddButton, StickFirstTab = StickFirstTab };
+            multiTabDelegate = new MultiTabDelegate(this);
+            tabView.RegisterNibForCell(TabPageCollectionViewCell.Nib, TabPageCollectionViewCell.Key);
+            buttonAddTab.TouchUpInside += (sender, e) => AddTab();
             tabView.DataSource = multiTabDataSource;
             tabView.Delegate = multiTabDelegate;
             if (TabPages != null)
@@ -159,7 +163,8 @@ namespace ProgLib.Controllers.Screen
             var tabPage = new TabPage
             {
                 TabButton = new TabButton(Theme),
-                TabPageType = ContentType.Name
+                TabPageType = ContentType.Name,
+                ScreenControllerType = ContentType
             };
             tabPage.TabButton.Title = title ?? $"{Strings.New} {ContentType.Name}";
             tabPage.TabButton.Click += (sender, e) => SelectTab(tabPage);
@@ -172,7 +177,10 @@ namespace ProgLib.Controllers.Screen
                 RefreshTab();
                 multiTabDataSource.Selected(tabView, activeTab);
                 if (activeTab != null)
-                    contentView.AddSubviewUsingConstraints(activeTab.ScreenController.View);
+                {
+                    contentView.AddSubview(activeTab.ScreenController.View);
+                    activeTab.ScreenController.View.FillParent();
+                }
                 multiTabDataSource.Selected(tabView, ActiveTab);
                 RefreshTitle();
             };
@@ -193,14 +201,20 @@ namespace ProgLib.Controllers.Screen
         public void RefreshTab()
         {
             RemoveCurrentPage();
+            for (int i = 0; i < TabPages.Count; i++)
+                TabPages[i].Index = i;
             tabView.ReloadData();
 
             tabView.SelectItem(NSIndexPath.Create(0, ActiveTab?.Index ?? -1), false, UICollectionViewScrollPosition.None);
             tabView.ScrollToItem(NSIndexPath.Create(0, 0), UICollectionViewScrollPosition.Bottom, true);
             if (ActiveTab == null) return;
             if (ActiveTab.ScreenController == null)
-                ActiveTab.ScreenController = (BaseScreenController)Activator.CreateInstance(ActiveTab.ScreenControllerType);
-            contentView.AddSubviewUsingConstraints(ActiveTab.ScreenController.View);
+            {
+                ActiveTab.ScreenController = (TabScreenController)Activator.CreateInstance(ActiveTab.ScreenControllerType);
+                ActiveTab.ScreenController.MultiTabScreenController = this;
+            }
+            contentView.AddSubview(ActiveTab.ScreenController.View);
+            ActiveTab.ScreenController.View.FillParent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -10,9 +10,9 @@ namespace ProgLib.Controllers.Screen
         public TabScreenController(string nibName) : base(nibName, null) {    }
 
         /// <summary>
-        /// Write-only; the parent multi-tab screen is held weakly.
+        /// The parent multi-tab screen, held weakly; null once it is gone.
         /// </summary>
-        public MultiTabScreenController MultiTabScreenController { set => multiTabScreenControlleWeakReference = new(value); }
+        public MultiTabScreenController MultiTabScreenController { get => multiTabScreenControlleWeakReference != null && multiTabScreenControlleWeakReference.TryGetTarget(out var screen) ? screen : null; set => multiTabScreenControlleWeakReference = new(value); }
 
         private System.WeakReference<MultiTabScreenController> multiTabScreenControlleWeakReference;
     }

@@ -53,9 +53,9 @@ namespace ProgLib.Controllers.View
 		}
 
 		// Closes the TabPage
-		private async void CloseTabPage()
+		private void CloseTabPage()
 		{
-			await screenController.CloseRow(row, tabPageId);
+			screenController.RemoveTab(screenController.TabPages[row]);
 		}
 
 		// Makes this UICollectionViewCell the highlighted one
