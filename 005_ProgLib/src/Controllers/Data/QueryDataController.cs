@@ -1,65 +1,70 @@
 using System;
-using UIKit;
-using Foundation;
+using System.Collections.Generic;
+using System.IO;
 using EvviVio.Model.Details;
-using ProgLib.Generic;
-using EvviVio.Enumeration;
+using EvviVio.Model.Bridges;
 using BridgeResponse = ProgLib.Model.BridgeResponse;
-using EvviVio.Model.Gui;
+using FileInfo = EvviVio.Model.Gui.FileInfo;
 using System.Runtime.CompilerServices;
+using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
-using ProgLib.Interfaces;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Data
 {
 	/// <summary>
 	/// Base controller for query screens. ExecuteQuery is the hook that backend subclasses
-	/// override; here it does nothing.
+	/// override; here it runs the text on the bridge.
 	/// </summary>
 	public class QueryDataController : BaseDataController
 	{
+		public QueryDataController()
+		{
+		}
+
+		public QueryDataController(BaseScreenController screenController) : base(screenController)
+		{
+		}
+
 		/// <summary>
 		/// Both lookups use as-casts, so they are null when the owner is of another type.
 		/// </summary>
-		public MultiTabScreenController MultiTabScreenController => this.Controller
-			.Controller as MultiTabScreenController;
+		public MultiTabScreenController MultiTabScreenController => (this.ScreenController as TabScreenController)?
+			.MultiTabScreenController;
 
-		public QueryScreenController QueryScreenController => this.Controller as QueryScreenController;
+		public QueryScreenController QueryScreenController => this.ScreenController as QueryScreenController;
 		
+		/// <summary>
+		/// Sends the query's text (or its non-query's) to the bridge, for the database the query
+		/// screen's session names; the screen is told when it starts and ends, and the handler gets
+		/// the response.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void ExecuteQuery(Query query, Action<BridgeResponse> handler)
 		{
-			
+			BridgeCaller.Execute(new BridgeRequest
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = "ExecuteQuery",
+				MethodParameters = new List<object> { this.QueryScreenController?.Session[BridgeSession.Key.DatabaseName.ToString()]?.ToString(), query.QueryText ?? query.NonQuery },
+				SingleRequest = new SingleRequest { Id = "1" },
+				Delegate = this.ScreenController,
+				BridgeResponseHandler = handler
+			});
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void SaveTouched()
 		{
-			// The query is saved under the name and path held by the filter controller's binder
-			// before the owning controller is told.
-			this.Save(new FileInfo
-			{
-				Name = this.QueryScreenController.filterController.DataBinder.Name,
-				Path = this.QueryScreenController.filterController.DataBinder.Path
-			});
-            this.Controller.SaveTouched();
+			// The query is saved under the file the user names.
+			this.QueryScreenController.ShowFileBrowser(FileBrowserType.Save, this.QueryScreenController.Title, this.Save);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void OpenTouched()
 		{
-			// With unsaved changes and an active control, the change is raised again and nothing
-			// is opened; the screen stays as it is.
-			if (this.Controller.HasLocalChange && this.QueryScreenController.HasActiveControl)
-			{
-			    this.Controller.OnLocalChange();
-			    return;
-			}
-		    // DetailData must be a FileInfo or the cast throws. Open runs before the screen
-		    // closes.
-		    this.Open((FileInfo)this.Controller.DetailData);
-		    this.QueryScreenController.Close();
+		    // The file the user picks is opened into the query screen.
+		    this.QueryScreenController.ShowFileBrowser(FileBrowserType.Open, null, this.Open);
         }
 
 		#region Utilities
@@ -67,13 +72,13 @@ namespace ProgLib.Controllers.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Save(FileInfo fileInfo)
 		{
-			
+			File.WriteAllText(Path.Combine(fileInfo.Path ?? string.Empty, fileInfo.Name), this.QueryScreenController.QueryText);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Open(FileInfo fileInfo)
 		{
-			
+			this.QueryScreenController.QueryText = File.ReadAllText(Path.Combine(fileInfo.Path ?? string.Empty, fileInfo.Name));
 		}
 		
 		#endregion
@@ -88,7 +93,7 @@ namespace ProgLib.Controllers.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void HomeTouched()
 		{
-			this.QueryScreenController.ToogleFilter();
+			this.QueryScreenController.PopScreen();
 		}
 		
 		#endregion	

@@ -8,9 +8,12 @@ using ProgLib.Extensions;
 using ProgLib.Model;
 using UIKit;
 using EvviVio.Enumeration;
-using EvviVio.Extension;
 using EvviVio.Instruments;
 using EvviVio.Interfaces;
+using EvviVio.Messages;
+using EvviVio.Model.Details;
+using ProgLib.Controllers.Data;
+using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -20,6 +23,11 @@ namespace ProgLib.Controllers.Screen
         private object response;
         private List<UIView> textFields = new List<UIView>();
         private KeyBoardNagivator keyboardNavigator;
+
+        public QueryScreenController() : base("QueryScreenController")
+        {
+            DataController = new QueryDataController(this);
+        }
 
         #region | Overrides |
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,6 +50,7 @@ namespace ProgLib.Controllers.Screen
 
         public string QueryText
         {
+            get => txtQuery.Text;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -124,7 +133,7 @@ namespace ProgLib.Controllers.Screen
         public OrderedDictionary<string, Type> CustomInputViews
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => FieldMetadata.Current.CustomInputViews;
+            get => new OrderedDictionary<string, Type>();
         }
         #endregion
 
@@ -142,11 +151,9 @@ namespace ProgLib.Controllers.Screen
             buttonRun.Hidden = false;
             buttonTable.Hidden = true;
 
-            queryTextLeadingConstraint.Constant = -NavigationController.NavigationBar.Frame.Width;
+            queryTextLeadingConstraint.Constant = -(NavigationController?.NavigationBar.Frame.Width ?? 0);
 
             Title = Strings.Query;
-
-            txtQuery.Changed += (sender, args) => UpdateKeyboardOverlayTitle();
 
             labelNonQuery.Text = "  " + Strings.NonQueryOperation + "  ";
             labelResult.Text = "  " + Strings.Result + "  ";
@@ -158,9 +165,7 @@ namespace ProgLib.Controllers.Screen
             buttonBack.TouchUpInside += ButtonBack_Click;
             buttonTable.TouchUpInside += ButtonTable_Click;
 
-            keyboardNavigator = KeyboardOverlayConstructor.NewKeyboardNavigator(View);
-            keyboardNavigator.ShowChar = true;
-            keyboardNavigator.TextInput = this;
+            keyboardNavigator = new KeyBoardNagivator(this, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -173,16 +178,13 @@ namespace ProgLib.Controllers.Screen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save()
         {
-            BridgeSession.SetQueryStudioSession(txtQuery.Text);
+            Session[BridgeSession.Key.QueryText.ToString()] = txtQuery.Text;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDidLayoutSubviews()
         {
-            if (keyboardNavigator != null)
-                keyboardNavigator.Frame = new CoreGraphics.CGRect(View.Frame.X, View.Frame.Bottom - 50, View.Frame.Width, 50);
-
             base.ViewDidLayoutSubviews();
         }
         #endregion
@@ -327,7 +329,7 @@ namespace ProgLib.Controllers.Screen
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ButtonRun_Click(object sender, EventArgs e)
         {
-            hideOverlay();
+            txtQuery.ResignFirstResponder();
 
             var operation = txtQuery.Text;
 
@@ -335,22 +337,14 @@ namespace ProgLib.Controllers.Screen
 
             if (operation.LengthStripped() == 0)
             {
-                DialogActivity.ShowParameterNullMessage(0);
+                MessageHelper.ShowMessage(Resources.invalidQuery);
                 return;
             }
 
-            Steers steers = null;
-
-            if (!FieldMetadata.Current.HasCustomFileSettings)
-                steers = new Steers(FileUsage.Input);
-
             Save();
 
-            if (NonQuery)
-                new NonQueryDispatchOperation(operation, steers).Run((bridgeResponse, methodName) => DispatchResponse(bridgeResponse));
-            else
-                new QueryDispatchOperation(DataView.New(), DataTableMetadataExtractor.New(), operation, steers)
-                    .Run((bridgeResponse, methodName) => DispatchResponse(bridgeResponse));
+            // The text runs as a non-query or a query, through the tab's data controller.
+            ((QueryDataController)DataController).ExecuteQuery(NonQuery ? new Query { NonQuery = operation } : new Query { QueryText = operation }, DispatchResponse);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -398,7 +392,7 @@ namespace ProgLib.Controllers.Screen
                     txtResult.TextColor = Theme.FontColor;
                     break;
                 case BridgeResponseDiscriminator.Error:
-                    NavigationController.PushViewController(new ErrorScreenController(bridgeResponse.Data.ToString(), true), true);
+                    MessageHelper.ShowMessage(bridgeResponse.Data.ToString(), true);
                     break;
             }
         }
