@@ -416,6 +416,12 @@ namespace EvviVio.Messages {
             }
         }
         
+        public static string fetching {
+            get {
+                return ResourceManager.GetString("fetching", resourceCulture);
+            }
+        }
+        
         public static string file {
             get {
                 return ResourceManager.GetString("file", resourceCulture);

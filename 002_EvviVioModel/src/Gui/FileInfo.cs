@@ -1,3 +1,5 @@
+using System;
+
 namespace EvviVio.Model.Gui
 {
     /// <summary>
@@ -14,5 +16,20 @@ namespace EvviVio.Model.Gui
         public string FullName { get => _FullName; set => _FullName = value; }
         public FileInfo Parent { set => _Parent = value; }
         public bool IsDirectory { get => _IsDirectory; set => _IsDirectory = value; }
+
+        /// <summary>
+        /// A file to be created: its name without the extension, its kind and extension, and what
+        /// writes it once its name is settled.
+        /// </summary>
+        private string _FileName; private ExportFileType _FileType; private string _Extension; private Action _Delegate;
+        public string FileName { get => _FileName; set => _FileName = value; }
+        public ExportFileType FileType { get => _FileType; set => _FileType = value; }
+        public string Extension { get => _Extension; set => _Extension = value; }
+        public Action Delegate { get => _Delegate; set => _Delegate = value; }
+
+        public enum ExportFileType
+        {
+            Pdf
+        }
     }
 }

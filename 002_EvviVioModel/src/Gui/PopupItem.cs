@@ -1,4 +1,5 @@
 using System;
+using EvviVio.Enumeration;
 namespace EvviVio.Model.Gui
 {
     public class PopupItem
@@ -9,8 +10,15 @@ namespace EvviVio.Model.Gui
         /// The handler receives the item that was chosen, so one handler can serve several items.
         /// </summary>
         private Action<PopupItem> _CallBack;
-        public string Menu { set => _Menu = value; }
+        /// <summary>
+        /// An item is shown unless it is hidden; a separator is a line between items.
+        /// </summary>
+        private MenuType _MenuType;
+        private bool _Visible = true;
+        public string Menu { get => _Menu; set => _Menu = value; }
         public string Image { set => _Image = value; }
-        public Action<PopupItem> CallBack { set => _CallBack = value; }
+        public Action<PopupItem> CallBack { get => _CallBack; set => _CallBack = value; }
+        public MenuType MenuType { get => _MenuType; set => _MenuType = value; }
+        public bool Visible { get => _Visible; set => _Visible = value; }
     }
 }

@@ -5,5 +5,12 @@ namespace EvviVio.Instruments
     /// </summary>
     public class OrderedDictionary<TKey, TValue> : System.Collections.Generic.OrderedDictionary<TKey, TValue>
     {
+        /// <summary>
+        /// The value under the key, or the type's default when there is none.
+        /// </summary>
+        public TValue GetByKey(TKey key)
+        {
+            return TryGetValue(key, out TValue value) ? value : default;
+        }
     }
 }

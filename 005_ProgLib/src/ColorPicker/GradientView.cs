@@ -38,20 +38,42 @@ namespace ProgLib.ColorPicker
 		public GradientView(CGRect frame) 
 			: base(frame)
 		{
-			
+			BackgroundColor = UIColor.Clear;
 		}
 
 		#endregion
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// The gradient runs from the left edge to the right, the first colour at the left.
+		/// </summary>
 		public override void Draw(CGRect rect)
 		{
-			
+			if (gradient == null)
+				return;
+			UIGraphics.GetCurrentContext().DrawLinearGradient(gradient,
+				new CGPoint(rect.X, rect.Y + rect.Height / 2),
+				new CGPoint(rect.X + rect.Width, rect.Y + rect.Height / 2),
+				CGGradientDrawingOptions.None);
 		}
 
+		/// <summary>
+		/// The colours, evenly spread from left to right.
+		/// </summary>
 		public List<UIColor> Colors { [MethodImpl(MethodImplOptions.NoInlining)]set
 		{
-			
+			colors = value;
+			var components = new nfloat[colors.Count * ColorComponentCount];
+			for (int i = 0; i < colors.Count; i++)
+			{
+				var color = colors[i].CGColor.Components;
+				components[i * ColorComponentCount + ColorComponentRedIndex] = color[ColorComponentRedIndex];
+				components[i * ColorComponentCount + ColorComponentGreenIndex] = color[ColorComponentGreenIndex];
+				components[i * ColorComponentCount + ColorComponentBlueIndex] = color[ColorComponentBlueIndex];
+				components[i * ColorComponentCount + ColorComponentCount - 1] = ColorComponentAlphaValue;
+			}
+			gradient = new CGGradient(CGColorSpace.CreateDeviceRGB(), components, null);
+			SetNeedsDisplay();
 		}}
 	}
 }

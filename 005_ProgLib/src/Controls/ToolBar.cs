@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UIKit;
 
 using EvviVio.Instruments;
-using EvviVio.Interfaces;
 using EvviVio.Enumeration;
 
 namespace ProgLib.Controls
@@ -19,13 +18,13 @@ namespace ProgLib.Controls
         /// <summary>
         /// Static maps shared by all toolbars and rebuilt on every ShowToolBar call.
         /// </summary>
-        private static OrderedDictionary<ButtonType, string> images;
+        private static EvviVio.Instruments.OrderedDictionary<ButtonType, string> images;
         private static Dictionary<ButtonType, string> callBacks;
         private WeakReference<IToolbarAction> toolbarDeleagte;
 
         private static void InitImages()
         {
-            images = new OrderedDictionary<ButtonType, string>();
+            images = new EvviVio.Instruments.OrderedDictionary<ButtonType, string>();
             // Only Back and Refresh get image entries here.
             images.Add(ButtonType.Back, ApplicationHelper.TextHelper.GetByIndex(ButtonType.Back.ToInt()));
             images.Add(ButtonType.Refresh, ApplicationHelper.TextHelper.GetByIndex(ButtonType.Refresh.ToInt()));
@@ -43,8 +42,9 @@ namespace ProgLib.Controls
             InitImages();
             InitCallbacks();
             UIBarButtonItem previousBarButton = null;
-            // Goes from last to first. SetRightBarButtonItems replaces the whole set on each pass,
-            // so what is left shown is the set from the final pass.
+            var barButtons = new List<UIBarButtonItem>();
+            // Goes from last to first. Each pass adds its button and spacer to those of the passes
+            // before, and SetRightBarButtonItems shows them all.
             for (int i = buttonsType.Length - 1; i >= 0; i--)
             {
                 var button = buttonsType[i];
@@ -80,16 +80,9 @@ namespace ProgLib.Controls
                         buttonSpace.Width = 4;
                     }
 
-                    if (previousBarButton != null)
-                    {
-                        viewController.NavigationItem.SetRightBarButtonItems(
-                            new UIBarButtonItem[] { previousBarButton, viewButton, buttonSpace }, false);
-                    }
-                    else
-                    {
-                        viewController.NavigationItem.SetRightBarButtonItems(
-                            new UIBarButtonItem[] { viewButton, buttonSpace }, false);
-                    }
+                    barButtons.Add(viewButton);
+                    barButtons.Add(buttonSpace);
+                    viewController.NavigationItem.SetRightBarButtonItems(barButtons.ToArray(), false);
 
                     previousBarButton = viewButton;
             }
@@ -112,28 +105,23 @@ namespace ProgLib.Controls
         private static void InitCallbacks()
         {
             // nameof keeps these names in step with the interface when its members are renamed.
+            // Each button reaches the handler of its kind; a type with no entry reaches none.
             callBacks = new Dictionary<ButtonType, string>();
-            callBacks.Add(ButtonType.Back, nameof(IToolbarAction.OnBackButtonPressed));
-            callBacks.Add(ButtonType.Send, nameof(IToolbarAction.OnSendPressed));
-            callBacks.Add(ButtonType.Refresh, nameof(IToolbarAction.OnRefreshPressed));
-            callBacks.Add(ButtonType.Help, nameof(IToolbarAction.OnHelpPressed));
-            callBacks.Add(ButtonType.Add, nameof(IToolbarAction.OnAddPressed));
-            callBacks.Add(ButtonType.Save, nameof(IToolbarAction.OnSavePressed));
-            callBacks.Add(ButtonType.PrintPreview, nameof(IToolbarAction.OnPrintPreviewPressed));
-            callBacks.Add(ButtonType.Print, nameof(IToolbarAction.OnPrintPressed));
-            callBacks.Add(ButtonType.PageLayout, nameof(IToolbarAction.OnPageLayoutPressed));
-            callBacks.Add(ButtonType.PageSetup, nameof(IToolbarAction.OnPageSetupPressed));
-            callBacks.Add(ButtonType.ShowGraph, nameof(IToolbarAction.OnShowGraphPressed));
-            callBacks.Add(ButtonType.TouchOn, nameof(IToolbarAction.OnTouchPressed));
-            callBacks.Add(ButtonType.ToggleView, nameof(IToolbarAction.OnToggleViewPressed));
-            callBacks.Add(ButtonType.SignIn, nameof(IToolbarAction.OnSignInPressed));
-            callBacks.Add(ButtonType.Settings, nameof(IToolbarAction.OnSettingsPressed));
-            callBacks.Add(ButtonType.UserManual, nameof(IToolbarAction.OnUserManualPressed));
-            callBacks.Add(ButtonType.Edit, nameof(IToolbarAction.OnEditPressed));
-            callBacks.Add(ButtonType.Series, nameof(IToolbarAction.OnSeriesPressed));
-            callBacks.Add(ButtonType.Approve, nameof(IToolbarAction.OnApprovePressed));
-            callBacks.Add(ButtonType.Cancel, nameof(IToolbarAction.OnCancelPressed));
-            callBacks.Add(ButtonType.Preview, nameof(IToolbarAction.OnPreviewPressed));
+            callBacks.Add(ButtonType.Back, nameof(IToolbarAction.home));
+            callBacks.Add(ButtonType.HomeButton, nameof(IToolbarAction.home));
+            callBacks.Add(ButtonType.Send, nameof(IToolbarAction.mail));
+            callBacks.Add(ButtonType.Refresh, nameof(IToolbarAction.refresh));
+            callBacks.Add(ButtonType.Help, nameof(IToolbarAction.help));
+            callBacks.Add(ButtonType.UserManual, nameof(IToolbarAction.help));
+            callBacks.Add(ButtonType.Add, nameof(IToolbarAction.add));
+            callBacks.Add(ButtonType.Save, nameof(IToolbarAction.save));
+            callBacks.Add(ButtonType.SaveButton, nameof(IToolbarAction.save));
+            callBacks.Add(ButtonType.ShowGraph, nameof(IToolbarAction.chart));
+            callBacks.Add(ButtonType.Settings, nameof(IToolbarAction.settings));
+            callBacks.Add(ButtonType.Edit, nameof(IToolbarAction.edit));
+            callBacks.Add(ButtonType.Approve, nameof(IToolbarAction.apply));
+            callBacks.Add(ButtonType.Cancel, nameof(IToolbarAction.undo));
+            callBacks.Add(ButtonType.Preview, nameof(IToolbarAction.detail));
            
         }
 
@@ -157,11 +145,11 @@ namespace ProgLib.Controls
                 return;
             }
             var type = toolbarAction.GetType();
-            // Looks up a public method on the runtime type and calls it with no arguments, so
-            // handlers must be public and take no parameters; overloads with the same name make
-            // GetMethod throw.
+            // Looks up a public method on the runtime type and calls it with the button, so
+            // handlers must be public and take the ToolbarButton; overloads with the same name
+            // make GetMethod throw.
             var method = type.GetMethod(methodName);
-            method?.Invoke(toolbarAction, null);
+            method?.Invoke(toolbarAction, new object[] { button });
         }
     }
 }

@@ -21,5 +21,16 @@ namespace ProgLib.Extensions
 			subView.BottomAnchor.ConstraintEqualTo(parent.BottomAnchor).Active = true;
 		}
 
+		/// <summary>
+		/// A scroll view added to the view, the view's size.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static UIScrollView AddScrollView(this UIView view)
+		{
+			var scrollView = new UIScrollView(view.Bounds);
+			view.AddSubview(scrollView);
+			return scrollView;
+		}
+
 	}
 }

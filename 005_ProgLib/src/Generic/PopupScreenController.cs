@@ -4,7 +4,6 @@ using Foundation;
 
 using UIKit;
 
-using EvviVio.Helpers;
 using EvviVio.Enumeration;
 
 using ProgLib.Controllers.View;
@@ -19,7 +18,7 @@ namespace ProgLib.Generic
 	/// </summary>
 	public class PopupScreenController : OrientationScreenController
 	{
-		private UIWindow window;
+		private PopupWindow window;
 
 		private UIView parentView;
 		private UIView contentView;
@@ -54,8 +53,27 @@ namespace ProgLib.Generic
 		public Action<PopupScreenController> OnClose { set { OnCloseAction = value; } }
 
 		public bool DisableAutoClose { set { disableAutoClose = value; } }
+
+		/// <summary>
+		/// The window the popup is shown in, made on first use with the popup as its root; a touch
+		/// on its overlay is an overlay tap.
+		/// </summary>
+		public PopupWindow PopWindow
+		{
+			get
+			{
+				if (window == null)
+				{
+					window = new PopupWindow(UIScreen.MainScreen.Bounds) { RootViewController = this };
+					window.OverlayTouched += TouchView_OverlayTouched;
+				}
+				return window;
+			}
+		}
+
 		public override void AfterViewDidLoad()
 		{
+			SetupView();
 		}
 	 
 		/// <summary>
@@ -69,6 +87,22 @@ namespace ProgLib.Generic
 			CreateViewRect(contentSize);
 
 			PreferredContentSize = contentView.Frame.Size;
+		}
+
+		/// <summary>
+		/// The content view is the content size, at the origin. With a border it is a bordered view
+		/// that holds the content controller's view; without, the content view stands for its size.
+		/// </summary>
+		void CreateViewRect(CGSize contentSize)
+		{
+			contentView = new UIView(new CGRect(CGPoint.Empty, contentSize));
+			viewController.View.Frame = contentView.Bounds;
+			if (isWithBorder)
+			{
+				contentView.Layer.BorderColor = UIColor.LightGray.CGColor;
+				contentView.Layer.BorderWidth = 1;
+				contentView.AddSubview(viewController.View);
+			}
 		}
 
 		public void DismissPopover()
@@ -167,11 +201,16 @@ namespace ProgLib.Generic
 			PresentColorsPopOver(fromPoint);
 		}
         
-		void BestPositionFromView(UIView v)
+		void PresentColorsPopOver(CGPoint fromPoint)
 		{
 			var margin = 10;
 			var maxWidth = direction == PopupArrowType.Left || direction == PopupArrowType.Right ? contentView.Frame.Width + margin : 0;
-			PopWindow.PresentColorsPopOver(v.Frame.Location, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
+			PopWindow.PresentColorsPopOver(fromPoint, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
+		}
+
+		void BestPositionFromView(UIView v)
+		{
+			PresentColorsPopOver(v.Frame.Location);
 			v.Layer.ZPosition = 1000;
 		}
         

@@ -1,21 +1,15 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using UIKit;
-using EvviVio.Business;
-using EvviVio.Bridge;
 using EvviVio.Enumeration;
-using EvviVio.Exceptions;
-using EvviVio.Helpers;
 using EvviVio.Model.Database;
 using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using ProgLib.Behavior;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Interfaces;
-using ProgLib.Session;
 
 namespace ProgLib.Generic
 {

@@ -1,8 +1,10 @@
 using Foundation;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UIKit;
-using ProgLib.Controllers.View;
-using ProgLib.Helpers;
+using EvviVio.Enumeration;
+using EvviVio.Model.Gui;
 
 namespace ProgLib.Generic
 {
@@ -23,6 +25,29 @@ namespace ProgLib.Generic
 		}
 
 		/// <summary>
+		/// The menu's visible items, separators among them.
+		/// </summary>
+		List<PopupItem> Items => VerticalMenuScreenController.PopupItems.Where(p => p.Visible).ToList();
+
+		public override nint GetItemsCount(UICollectionView collectionView, nint section)
+			=> Items.Count;
+
+		/// <summary>
+		/// A separator's cell is a line; an item's shows its text and runs its callback when chosen.
+		/// </summary>
+		public override UICollectionViewCell GetCell(UICollectionView collectionView, NSIndexPath indexPath)
+		{
+			var item = Items[(int)indexPath.Item];
+			if (item.MenuType == MenuType.Separator)
+				return collectionView.DequeueReusableCell(SeparatorCell.Key, indexPath);
+
+			var cell = (MenuCollectionViewCell)collectionView.DequeueReusableCell(MenuCollectionViewCell.Key, indexPath);
+			cell.PopupItem = item;
+			cell.Action = item.CallBack;
+			return cell;
+		}
+
+		/// <summary>
 		/// The menu is dismissed first, then the presenting popover, and only then does the item's
 		/// action run.
 		/// </summary>
@@ -30,7 +55,7 @@ namespace ProgLib.Generic
 		{
 			var cell = collectionView.CellForItem(indexPath);
 
-			if (cell is MenuItemView menuItemView && menuItemView.Action != null)
+			if (cell is MenuCollectionViewCell menuItemView && menuItemView.Action != null)
 			{
 				VerticalMenuScreenController.DismissViewController(true, () =>
 				{

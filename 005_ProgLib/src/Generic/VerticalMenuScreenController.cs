@@ -22,6 +22,11 @@ namespace ProgLib.Generic
 		public CGSize MaxItemSize { get; private set; }
 		public CGSize MenuSize { get; private set; }
 
+		/// <summary>
+		/// The size of the menu's items and text; the normal one unless it is set.
+		/// </summary>
+		public MenuStyle CurrentStyle { get; set; }
+
 		VerticalMenuDataSource dataSource;
 		protected readonly List<PopupItem> popupItems;
 

@@ -15,5 +15,24 @@ namespace CoreGraphics
 		public nfloat Y { get; set; }
 		public nfloat Width { get; set; }
 		public nfloat Height { get; set; }
+
+		public static readonly CGRect Empty;
+
+		public CGRect (CGPoint location, CGSize size) : this (location.X, location.Y, size.Width, size.Height)
+		{
+		}
+
+		public CGPoint Location {
+			get { return new CGPoint (X, Y); }
+		}
+
+		public CGSize Size {
+			get { return new CGSize (Width, Height); }
+		}
+
+		public bool Contains (CGPoint point)
+		{
+			return point.X >= X && point.X < X + Width && point.Y >= Y && point.Y < Y + Height;
+		}
 	}
 }

@@ -20,5 +20,10 @@ namespace UIKit
 		{
 			return new NSLayoutConstraint (this, anchor);
 		}
+
+		public virtual NSLayoutConstraint ConstraintEqualTo (NSLayoutAnchor<AnchorType> anchor, nfloat constant)
+		{
+			return new NSLayoutConstraint (this, anchor) { Constant = constant };
+		}
 	}
 }

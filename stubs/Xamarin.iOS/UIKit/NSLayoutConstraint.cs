@@ -17,5 +17,9 @@ namespace UIKit
 		public virtual NSObject SecondAnchor { get; }
 
 		public virtual bool Active { get; set; }
+
+		public virtual nfloat Constant { get; set; }
+
+		public virtual nfloat Multiplier { get; internal set; } = 1;
 	}
 }

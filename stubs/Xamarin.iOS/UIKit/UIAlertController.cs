@@ -13,8 +13,6 @@ namespace UIKit
 			return new UIAlertController { Title = title, Message = message, PreferredStyle = preferredStyle };
 		}
 
-		public virtual string Title { get; set; }
-
 		public virtual string Message { get; set; }
 
 		public virtual UIAlertControllerStyle PreferredStyle { get; private set; }

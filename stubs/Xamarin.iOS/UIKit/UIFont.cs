@@ -28,5 +28,10 @@ namespace UIKit
 		{
 			return new UIFont (".SFUI-Semibold", size);
 		}
+
+		public static UIFont SystemFontOfSize (nfloat size)
+		{
+			return new UIFont (".SFUI-Regular", size);
+		}
 	}
 }

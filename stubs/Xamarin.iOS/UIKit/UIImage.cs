@@ -1,4 +1,6 @@
-// Stand-in for UIKit.UIImage (Xamarin.iOS): an image; nothing is drawn.
+// Stand-in for UIKit.UIImage (Xamarin.iOS): an image, of a size; nothing is drawn. A file's or
+// bundle's image is a blank one.
+using CoreGraphics;
 using Foundation;
 
 namespace UIKit
@@ -14,6 +16,17 @@ namespace UIKit
 		public static UIImage LoadFromData (NSData data)
 		{
 			return new UIImage ();
+		}
+
+		public static UIImage FromFile (string filename)
+		{
+			return new UIImage ();
+		}
+
+		public virtual CGSize Size { get; internal set; }
+
+		public virtual void Draw (CGRect rect)
+		{
 		}
 	}
 }

@@ -1,5 +1,7 @@
-// Stand-in for UIKit.UILabel (Xamarin.iOS): a text on screen; Appearance holds the defaults set
-// for every label.
+// Stand-in for UIKit.UILabel (Xamarin.iOS): a text on screen, its colour and alignment;
+// Appearance holds the defaults set for every label.
+using CoreGraphics;
+
 namespace UIKit
 {
 	public class UILabel : UIView
@@ -12,5 +14,19 @@ namespace UIKit
 
 			public virtual UIColor TextColor { get; set; }
 		}
+
+		public UILabel ()
+		{
+		}
+
+		public UILabel (CGRect frame) : base (frame)
+		{
+		}
+
+		public virtual string Text { get; set; }
+
+		public virtual UIColor TextColor { get; set; }
+
+		public virtual UITextAlignment TextAlignment { get; set; }
 	}
 }

@@ -10,5 +10,7 @@ namespace UIKit
 		{
 			public virtual UIStringAttributes TitleTextAttributes { get; set; }
 		}
+
+		public virtual bool Translucent { get; set; } = true;
 	}
 }

@@ -1,12 +1,14 @@
 // Stand-in for UIKit.UIView (Xamarin.iOS): a view holds its frame, colour and visibility;
 // nothing is drawn. Appearance holds the defaults set for every view.
+using System;
 using System.Collections.Generic;
+using CoreAnimation;
 using CoreGraphics;
 using Foundation;
 
 namespace UIKit
 {
-	public class UIView : NSObject
+	public class UIView : UIResponder
 	{
 		public UIView ()
 		{
@@ -71,6 +73,76 @@ namespace UIKit
 		{
 			Superview?.subviews.Remove (this);
 			Superview = null;
+		}
+
+		/// <summary>The view's own coordinates: its frame's size at the origin.</summary>
+		public virtual CGRect Bounds {
+			get { return new CGRect (0, 0, Frame.Width, Frame.Height); }
+			set { Frame = new CGRect (Frame.X, Frame.Y, value.Width, value.Height); }
+		}
+
+		public virtual CALayer Layer { get; } = new CALayer ();
+
+		public virtual nfloat Alpha { get; set; } = 1;
+
+		public virtual bool ClipsToBounds { get; set; }
+
+		public virtual CGAffineTransform Transform { get; set; } = CGAffineTransform.MakeIdentity ();
+
+		public virtual nint Tag { get; set; }
+
+		public virtual UIEdgeInsets LayoutMargins { get; set; }
+
+		public NSLayoutXAxisAnchor LeadingAnchor {
+			get { return new NSLayoutXAxisAnchor (this, "Leading"); }
+		}
+
+		public NSLayoutXAxisAnchor CenterXAnchor {
+			get { return new NSLayoutXAxisAnchor (this, "CenterX"); }
+		}
+
+		public NSLayoutYAxisAnchor CenterYAnchor {
+			get { return new NSLayoutYAxisAnchor (this, "CenterY"); }
+		}
+
+		public NSLayoutDimension WidthAnchor {
+			get { return new NSLayoutDimension (this, "Width"); }
+		}
+
+		public NSLayoutDimension HeightAnchor {
+			get { return new NSLayoutDimension (this, "Height"); }
+		}
+
+		/// <summary>The size that fits the view: with nothing laid out, its own.</summary>
+		public virtual CGSize SizeThatFits (CGSize size)
+		{
+			return Frame.Size;
+		}
+
+		/// <summary>The view is to be drawn again; the stand-in draws nothing.</summary>
+		public virtual void SetNeedsDisplay ()
+		{
+		}
+
+		public virtual void Draw (CGRect rect)
+		{
+		}
+
+		/// <summary>The changes are made at once, as at the end of the animation.</summary>
+		public static void Animate (double duration, Action animation)
+		{
+			animation ();
+		}
+
+		/// <summary>
+		/// A point of the view in its window's coordinates (direction 1), or a point of the window
+		/// in the view's (direction -1): the frames' origins up the superviews.
+		/// </summary>
+		internal static CGPoint ToWindow (UIView view, CGPoint point, int direction)
+		{
+			for (UIView v = view; v != null; v = v.Superview)
+				point = new CGPoint (point.X + direction * v.Frame.X, point.Y + direction * v.Frame.Y);
+			return point;
 		}
 	}
 }

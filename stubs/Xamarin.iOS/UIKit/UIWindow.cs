@@ -1,5 +1,6 @@
-// Stand-in for UIKit.UIWindow (Xamarin.iOS): a window holds its root controller; made key and
-// visible, it is the application's key window.
+// Stand-in for UIKit.UIWindow (Xamarin.iOS): a window holds its root controller and its level;
+// made key and visible, it is the application's key window, and a root that was not on screen
+// appears.
 using CoreGraphics;
 
 namespace UIKit
@@ -20,7 +21,11 @@ namespace UIKit
 		public virtual void MakeKeyAndVisible ()
 		{
 			UIApplication.SharedApplication.KeyWindow = this;
+			if (Hidden)
+				RootViewController?.Appear (false);
 			Hidden = false;
 		}
+
+		public virtual nfloat WindowLevel { get; set; } = UIWindowLevel.Normal;
 	}
 }

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
 using ProgLib.Enumerations;
+using ProgLib.Extensions;
 using ProgLib.Generic;
 using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
@@ -27,7 +28,7 @@ namespace ProgLib.Controllers.Screen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected OrientationScreenController(string nibName, NSBundle bundle)
+        protected OrientationScreenController(string nibName, NSBundle bundle) : base(nibName, bundle)
         {
         }
         #endregion
@@ -74,6 +75,25 @@ namespace ProgLib.Controllers.Screen
             private set => _Orientation = value;
         }
 
+        /// <summary>
+        /// Raised once the view has loaded and the load hooks have run.
+        /// </summary>
+        public event EventHandler Load;
+
+        /// <summary>
+        /// Raised when the orientation has changed.
+        /// </summary>
+        public event EventHandler DidRotate;
+
+        /// <summary>
+        /// The height of the navigation bar over the screen; 0 off a navigation stack.
+        /// </summary>
+        public nfloat NavigationBarHeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => NavigationController?.NavigationBar.Frame.Height ?? 0;
+        }
+
         private PopupScreenController _PopupScreenController;
 
         public PopupScreenController PopupScreenController
@@ -89,6 +109,7 @@ namespace ProgLib.Controllers.Screen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDidLoad()
         {
+            BeforeViewDidLoad();
             base.ViewDidLoad();
 
             // The frame starts at the view bounds. ViewDidLayoutSubviews later resizes it to the
@@ -107,6 +128,8 @@ namespace ProgLib.Controllers.Screen
             // Added once the base view has loaded, so views added afterwards sit above the
             // indicator.
             View.AddSubview(hud);
+            AfterViewDidLoad();
+            Load?.Invoke(this, EventArgs.Empty);
         }
         #endregion
 
@@ -283,6 +306,7 @@ namespace ProgLib.Controllers.Screen
             if (Orientation == Orientation && Orientation != UIDeviceOrientation.Unknown)
                 return;
             Orientation = Orientation != UIDeviceOrientation.Portrait ? UIDeviceOrientation.Portrait : UIDeviceOrientation.LandscapeRight;
+            DidRotate?.Invoke(this, EventArgs.Empty);
         }
 
         #region | Event - ViewWillTransitionToSize |
@@ -314,22 +338,19 @@ namespace ProgLib.Controllers.Screen
         #endregion
 
         /// <summary>
-        /// Each call replaces the stored PopupScreenController. The initializer values are assigned
-        /// after the PopupScreenController constructor has run.
+        /// Each call replaces the stored PopupScreenController, and presents it from the view
+        /// when one is given, else from the point.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowPopupScreenController(UIViewController viewController, CGSize contentSize, PopupArrowType arrowType, UIView fromView, CGPoint fromPoint, bool withBorder, bool doneButton, bool disableAutoClose = false)
-            => PopupScreenController = new PopupScreenController(this)
+        {
+            PopupScreenController = new PopupScreenController(viewController, contentSize, withBorder, doneButton)
             {
-                ContentViewController = viewController,
-                PopoverContentSize = contentSize,
-                PopoverArrowType = arrowType,
-                FromView = fromView,
-                FromPoint = fromPoint,
-                WithBorder = withBorder,
-                DoneButton = doneButton,
+                Direction = arrowType,
                 DisableAutoClose = disableAutoClose
             };
+            PopupScreenController.PresentPopoverFromPoint(fromView?.Frame.Location ?? fromPoint);
+        }
 
         /// <summary>
         /// The factory result becomes the current PopupScreenController, replacing any earlier one.

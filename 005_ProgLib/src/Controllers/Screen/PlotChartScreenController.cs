@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using CoreGraphics;
 using Foundation;
-using ProgLib.Controllers.Abstract;
-using ProgLib.Controllers.Data;
+using BrideDex.MacrosLib;
+using ProgLib.Controls;
+using ProgLib.Enumeration;
+using ProgLib.Enumerations;
 using ProgLib.Extensions;
 using ProgLib.Generic;
 using ProgLib.Model;
+using ProgLib.Utility;
 using Syncfusion.SfChart.iOS;
 using UIKit;
 using EvviVio.Database;
@@ -15,10 +18,9 @@ using EvviVio.Enumeration;
 using EvviVio.Messages;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Chart;
-using EvviVio.Translate;
 using Chart = EvviVio.Model.Database.Chart;
 using ChartData = EvviVio.Model.Chart.ChartData;
-using SFChartCategoryAxis = Syncfusion.SfChart.iOS.SFCategoryAxis;
+using FileInfo = EvviVio.Model.Gui.FileInfo;
 
 
 namespace ProgLib.Controllers.Screen
@@ -38,10 +40,28 @@ namespace ProgLib.Controllers.Screen
 
         #region Private
 
+        /// <summary>
+        /// The chart's series, one for each of its three slots: each binds to the values of its
+        /// slot in the chart's data, is plotted when the chart names a column for it, and is shown
+        /// under that column's header (its name when the columns have no header for it).
+        /// </summary>
+        private List<ChartAxis> Axes()
+        {
+            return new[] { chart.Series1, chart.Series2, chart.Series3 }
+                .Select((name, i) => new ChartAxis
+                {
+                    Path = $"Series{i + 1}",
+                    ShortName = columns?.FirstOrDefault(c => c.Name == name)?.Header ?? name,
+                    Selected = !string.IsNullOrEmpty(name),
+                    Color = UIColor.White
+                })
+                .ToList();
+        }
+
         private void CreateChart<T>(SFChart sfChart) where T : SFXyDataSeries, new()
         {
             var xPath = chart.XAxis;
-            var yPath = chart.Axes.First(c => c.Selected).Path;
+            var yPath = Axes().First(c => c.Selected).Path;
             var label = Axes().First(c => c.Selected).ShortName;
             AddSeries(xPath, yPath, label);
 
@@ -60,7 +80,7 @@ namespace ProgLib.Controllers.Screen
         private void CreateCircularChart<T>(SFChart sfChart) where T : SFCircularSeries, new()
         {
             var xPath = chart.XAxis;
-            var yPath = chart.Axes.First(c => c.Selected).Path;
+            var yPath = Axes().First(c => c.Selected).Path;
             var label = Axes().First(c => c.Selected).ShortName;
             AddSeries(xPath, yPath, label);
 
@@ -79,7 +99,7 @@ namespace ProgLib.Controllers.Screen
         private void CreateTriangularChart<T>(SFChart sfChart) where T : SFTriangularSeries, new()
         {
             var xPath = chart.XAxis;
-            var yPath = chart.Axes.First(c => c.Selected).Path;
+            var yPath = Axes().First(c => c.Selected).Path;
             var label = Axes().First(c => c.Selected).ShortName;
             AddSeries(xPath, yPath, label);
 
@@ -104,6 +124,17 @@ namespace ProgLib.Controllers.Screen
 
         #region Properties
 
+        /// <summary>
+        /// The insets and tint of the back button on the navigation bar.
+        /// </summary>
+        UIEdgeInsets NavigationEdgeInsets => new UIEdgeInsets(0, 0, 0, 0);
+
+        UIColor IndicatorColor => iOSHelper.NavigationBarText;
+
+        /// <summary>
+        /// The file the chart is saved as: named after the chart, until its place is chosen.
+        /// </summary>
+        public FileInfo ExportFileInfo => new FileInfo { FileName = chart?.Name };
 
         #endregion
         #region Variables
@@ -117,7 +148,7 @@ namespace ProgLib.Controllers.Screen
         readonly List<Column> columns;
         PlotChartToolbarDelegate chartToolbarDelegate;
         ButtonType[] toolbarButtonsType;
-        SFChart sfChart;
+        SFChart sfChart = new SFChart();
         UIView contentTransformView;
         NSLayoutConstraint leadingConstraint;
 
@@ -171,7 +202,7 @@ namespace ProgLib.Controllers.Screen
             {
                 #region MANUAL CODING
 
-                var chartType = new Func<string, int>(s => Constants.StringToReference(chart?.ChartType, s));
+                var chartType = new Func<string, int>(s => Constants.StringToReference(chart?.Type, s));
                 
                 ToolbarButtonsType = new[]
                 {
@@ -184,7 +215,7 @@ namespace ProgLib.Controllers.Screen
                 NavigationController.NavigationItem.SetLeftBarButtonItem(IOS_14_2_Security.BarButton(NavigationEdgeInsets,
                     UIImage.FromFile(ProgEventsLogger.ResourcesPath() + "/" + ButtonColorsState.NightLuck + "/BackToForm.png"), IndicatorColor, "", UIBarButtonItemStyle.Plain, (s, e) => Dispose()), false);
 
-                SetTitle(chart?.Description);
+                Title = chart?.Description;
 
                 if (chartType(ChartNames.Column) > 0 || chartType(ChartNames.Line) > 0 || chartType(ChartNames.Area) > 0 ||
                     chartType(ChartNames.Bar) > 0 || chartType(ChartNames.StackedColumn) > 0)
@@ -252,14 +283,11 @@ namespace ProgLib.Controllers.Screen
                     }
                 }
 
-                View.BackgroundColor = NativeUITableViewController.BackgroundColor;
-                sfChart.BackgroundColor = NativeUITableViewController.BackgroundColor;
+                View.BackgroundColor = Theme.BackgroundColor;
+                sfChart.BackgroundColor = Theme.BackgroundColor;
                 sfChart.Delegate = new DidSelectChartDelegator(this);
                 sfChart.SetNeedsDisplay();
-                Toolbar.ExportImg = ButtonColorsState.CreateInvertRotatedImageFromFile("Export");
-                Toolbar.ProgButtons = toolbarButtonsType.Select(p => new[] {ButtonType.ExportButton}).First();
-                Toolbar.Buttons = toolbarButtonsType;
-                Toolbar.SetButtonsEnable(true);
+                new Toolbar().ShowToolBar(chartToolbarDelegate, this, toolbarButtonsType);
 
                 #endregion
 
@@ -306,7 +334,7 @@ namespace ProgLib.Controllers.Screen
                 #endregion
 
                 scrollView.TranslatesAutoresizingMaskIntoConstraints = false;
-                scrollView.BackgroundColor = chart.AllAxes[0].Color;
+                scrollView.BackgroundColor = Axes()[0].Color;
                 scrollView.HeightAnchor.ConstraintEqualTo(mainView.HeightAnchor).Active = true;
                 scrollView.AlwaysBounceHorizontal = true;
                 
@@ -314,7 +342,7 @@ namespace ProgLib.Controllers.Screen
                 contentTransformView = new UIView {BackgroundColor = UIColor.Clear, Frame = new CGRect(-Constants.ScreenSize.Width * .5,0,Constants.ScreenSize.Width,Constants.ScreenSize.Height*.7)};
                 contentView.AddSubview(contentTransformView);
                 contentTransformView.TranslatesAutoresizingMaskIntoConstraints = false;
-                sfChart = new SFChart();
+                sfChart ??= new SFChart();
                 sfChart.TranslatesAutoresizingMaskIntoConstraints = false;
                 sfChart.BackgroundColor = UIColor.Clear;
                 contentTransformView.SizeThatFits(contentView.Frame.Size);
@@ -332,6 +360,18 @@ namespace ProgLib.Controllers.Screen
             {
                 Util.LogException(this, ex);
             }
+        }
+
+        /// <summary>
+        /// The chart as an image of its size.
+        /// </summary>
+        public UIImage ExportChart()
+        {
+            UIGraphics.BeginImageContext(sfChart.Frame.Size);
+            sfChart.Layer.RenderInContext(UIGraphics.GetCurrentContext());
+            var image = UIGraphics.GetImageFromCurrentImageContext();
+            UIGraphics.EndImageContext();
+            return image;
         }
 
         ///<summary>

@@ -1,5 +1,4 @@
 using System;
-using ProgLib.Controllers.Abstract;
 using ProgLib.Generic;
 using EvviVio.Instruments;
 using EvviVio.Messages;

@@ -8,6 +8,7 @@ using ProgLib.Generic;
 using EvviVio.Enumeration;
 using EvviVio.Messages;
 using ProgLib.Controls;
+using ProgLib.Enumeration;
 using ProgLib.Model;
 using ProgLib.Controllers.Info;
 using EvviVio.Database;
@@ -42,7 +43,17 @@ namespace ProgLib.Controllers.Screen
         #endregion
 
         #region PROPERTIES
+        /// <summary>
+        /// The space between the target and the keyboard under it.
+        /// </summary>
+        nfloat Inset => 10;
 
+        /// <summary>
+        /// A key's background and title while it is touched: the blue of the bars, with white.
+        /// </summary>
+        UIColor BtnColorSelected => new UIColor(red: (float)0.22, green: (float)0.49, blue: (float)0.61, alpha: (float)1);
+
+        UIColor BtnTextColorSelected => UIColor.White;
 
         #endregion
         [Foreign(kind = "#HEADER")]

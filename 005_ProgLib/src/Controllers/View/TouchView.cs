@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using CoreGraphics;
+using Foundation;
 using ProgLib.Utility;
 using UIKit;
 
@@ -74,6 +76,19 @@ namespace ProgLib.Controllers.View
         public Action TouchInside
         {
             set => touchInside = value;
+        }
+
+        /// <summary>
+        /// A touch that ends on the panel, or another view on this one, is inside; any other is
+        /// outside.
+        /// </summary>
+        public override void TouchesEnded(NSSet touches, UIEvent evt)
+        {
+            var touch = (UITouch)touches.AnyObject;
+            if (Subviews.Any(view => view.Frame.Contains(touch.LocationInView(this))))
+                touchInside?.Invoke();
+            else
+                touchOutSide?.Invoke();
         }
     }
 }

@@ -1,0 +1,13 @@
+namespace EvviVio.Messages
+{
+    /// <summary>
+    /// The messages that the app's parts post to one another through MessageToPost.
+    /// </summary>
+    public enum ProgMessages
+    {
+        /// <summary>A file is to be created; the message carries its FileInfo.</summary>
+        CreateFile,
+        /// <summary>The screen's home action: the test run is to be started.</summary>
+        ExecuteTest
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for UIKit.UIBarButtonSystemItem (Xamarin.iOS): the host's own bar buttons.
+namespace UIKit
+{
+	public enum UIBarButtonSystemItem : long
+	{
+		Done = 0,
+		Cancel = 1,
+		Save = 3,
+		FixedSpace = 6
+	}
+}

@@ -1,0 +1,50 @@
+// Stand-in for UIKit.UICollectionView (Xamarin.iOS): a view of cells that its data source gives.
+// Nothing is laid out, so every item counts as on screen: CellForItem gives the item's cell,
+// asked of the data source once and kept until the data is reloaded.
+using System;
+using System.Collections.Generic;
+using CoreGraphics;
+using Foundation;
+
+namespace UIKit
+{
+	public class UICollectionView : UIScrollView
+	{
+		readonly Dictionary<string, Type> cellClasses = new Dictionary<string, Type> ();
+		readonly Dictionary<(nint, nint), UICollectionViewCell> cells = new Dictionary<(nint, nint), UICollectionViewCell> ();
+
+		public UICollectionView (CGRect frame, UICollectionViewLayout layout) : base (frame)
+		{
+			CollectionViewLayout = layout;
+		}
+
+		public virtual UICollectionViewLayout CollectionViewLayout { get; set; }
+
+		public virtual IUICollectionViewDataSource DataSource { get; set; }
+
+		public virtual IUICollectionViewDelegate Delegate { get; set; }
+
+		public virtual void RegisterClassForCell (Type cellType, string reuseIdentifier)
+		{
+			cellClasses[reuseIdentifier] = cellType;
+		}
+
+		/// <summary>A new cell of the class registered under the identifier.</summary>
+		public virtual UICollectionViewCell DequeueReusableCell (string reuseIdentifier, NSIndexPath indexPath)
+		{
+			return (UICollectionViewCell)Activator.CreateInstance (cellClasses[reuseIdentifier], CGRect.Empty);
+		}
+
+		public virtual UICollectionViewCell CellForItem (NSIndexPath indexPath)
+		{
+			var key = (indexPath.Section, indexPath.Item);
+			if (!cells.TryGetValue (key, out UICollectionViewCell cell) && DataSource is UICollectionViewSource source
+				&& indexPath.Item < source.GetItemsCount (this, indexPath.Section)) {
+				cell = source.GetCell (this, indexPath);
+				cells[key] = cell;
+				AddSubview (cell);
+			}
+			return cell;
+		}
+	}
+}

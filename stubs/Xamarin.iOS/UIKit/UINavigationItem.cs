@@ -1,0 +1,23 @@
+// Stand-in for UIKit.UINavigationItem (Xamarin.iOS): what a screen shows on the navigation bar:
+// its left and right buttons.
+using Foundation;
+
+namespace UIKit
+{
+	public class UINavigationItem : NSObject
+	{
+		public virtual UIBarButtonItem LeftBarButtonItem { get; set; }
+
+		public virtual UIBarButtonItem[] RightBarButtonItems { get; set; }
+
+		public virtual void SetLeftBarButtonItem (UIBarButtonItem item, bool animated)
+		{
+			LeftBarButtonItem = item;
+		}
+
+		public virtual void SetRightBarButtonItems (UIBarButtonItem[] items, bool animated)
+		{
+			RightBarButtonItems = items;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for UIKit.UIPopoverPresentationController (Xamarin.iOS): the popover a controller is
+// presented in.
+using Foundation;
+
+namespace UIKit
+{
+	public class UIPopoverPresentationController : NSObject
+	{
+		internal UIPopoverPresentationController (UIViewController presentedViewController)
+		{
+			PresentedViewController = presentedViewController;
+		}
+
+		public virtual UIViewController PresentedViewController { get; }
+	}
+}

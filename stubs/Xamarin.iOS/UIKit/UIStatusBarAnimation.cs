@@ -1,0 +1,8 @@
+// Stand-in for UIKit.UIStatusBarAnimation (Xamarin.iOS): how the status bar changes.
+namespace UIKit
+{
+	public enum UIStatusBarAnimation : long
+	{
+		None
+	}
+}
