@@ -3,7 +3,6 @@ namespace UIKit
 {
 	public enum UIBarButtonSystemItem : long
 	{
-		Done = 0,
 		Cancel = 1,
 		Save = 3,
 		FixedSpace = 6
