@@ -7,5 +7,13 @@ namespace EvviVio.Instruments
     {
         /// <summary>The keys in their order, each at its index.</summary>
         public new System.Collections.Generic.IList<TKey> Keys => base.Keys;
+
+        /// <summary>
+        /// The value under the key, or the type's default when there is none.
+        /// </summary>
+        public TValue GetByKey(TKey key)
+        {
+            return TryGetValue(key, out TValue value) ? value : default;
+        }
     }
 }

@@ -1,0 +1,10 @@
+// Stand-in for UIKit.UIBarButtonSystemItem (Xamarin.iOS): the host's own bar buttons.
+namespace UIKit
+{
+	public enum UIBarButtonSystemItem : long
+	{
+		Cancel = 1,
+		Save = 3,
+		FixedSpace = 6
+	}
+}
