@@ -1,4 +1,4 @@
-namespace ProgLib.Constants
+namespace ProgLib.Enumeration
 {
     /// <summary>
     /// The texts a grid's data controller shows when a set refuses what is asked of it.
