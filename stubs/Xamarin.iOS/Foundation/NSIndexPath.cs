@@ -18,5 +18,21 @@ namespace Foundation
 		public virtual nint Item { get; }
 
 		public virtual nint Section { get; }
+
+		/// <summary>A table view's row: the item.</summary>
+		public virtual nint Row {
+			get { return Item; }
+		}
+
+		public static NSIndexPath FromRowSection (nint row, nint section)
+		{
+			return new NSIndexPath (row, section);
+		}
+
+		/// <summary>The indexes from the section down: (section, row).</summary>
+		public static NSIndexPath Create (params nint[] indexes)
+		{
+			return new NSIndexPath (indexes[1], indexes[0]);
+		}
 	}
 }

@@ -10,5 +10,8 @@ namespace Foundation
 		}
 
 		public virtual NSString Name { get; }
+
+		/// <summary>What the notification tells, by key.</summary>
+		public virtual NSDictionary UserInfo { get; internal set; }
 	}
 }

@@ -14,5 +14,10 @@ namespace Foundation
 		{
 			return value;
 		}
+
+		public static implicit operator string (NSString str)
+		{
+			return str?.ToString ();
+		}
 	}
 }

@@ -4,5 +4,7 @@ namespace UIKit
 {
 	public interface IUIViewControllerTransitionCoordinator
 	{
+		/// <summary>Runs the animation with the change, and the completion after it.</summary>
+		bool AnimateAlongsideTransition (System.Action<IUIViewControllerTransitionCoordinatorContext> animate, System.Action<IUIViewControllerTransitionCoordinatorContext> completion);
 	}
 }

@@ -5,6 +5,7 @@ namespace UIKit
 	{
 		Cancel = 1,
 		Save = 3,
+		FlexibleSpace = 5,
 		FixedSpace = 6
 	}
 }

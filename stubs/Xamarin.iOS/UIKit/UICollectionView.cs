@@ -32,6 +32,8 @@ namespace UIKit
 		/// <summary>A new cell of the class registered under the identifier.</summary>
 		public virtual UICollectionViewCell DequeueReusableCell (string reuseIdentifier, NSIndexPath indexPath)
 		{
+			if (cellNibs.TryGetValue (reuseIdentifier, out UINib nib))
+				return (UICollectionViewCell)nib.Instantiate (null, null)[0];
 			return (UICollectionViewCell)Activator.CreateInstance (cellClasses[reuseIdentifier], CGRect.Empty);
 		}
 
@@ -45,6 +47,47 @@ namespace UIKit
 				AddSubview (cell);
 			}
 			return cell;
+		}
+
+		readonly List<NSIndexPath> selectedItems = new List<NSIndexPath> ();
+		readonly Dictionary<string, UINib> cellNibs = new Dictionary<string, UINib> ();
+
+		/// <summary>The cells are asked of the data source again.</summary>
+		public virtual void ReloadData ()
+		{
+			foreach (var cell in cells.Values)
+				cell.RemoveFromSuperview ();
+			cells.Clear ();
+			selectedItems.Clear ();
+		}
+
+		/// <summary>The item is selected, as a tap selects it before the delegate is told.</summary>
+		public virtual void SelectItem (NSIndexPath indexPath, bool animated, UICollectionViewScrollPosition scrollPosition)
+		{
+			foreach (var item in selectedItems)
+				if (CellForItem (item) is UICollectionViewCell cell)
+					cell.Selected = false;
+			selectedItems.Clear ();
+			if (indexPath == null || indexPath.Item < 0)
+				return;
+			selectedItems.Add (indexPath);
+			if (CellForItem (indexPath) is UICollectionViewCell selected)
+				selected.Selected = true;
+		}
+
+		public virtual NSIndexPath[] GetIndexPathsForSelectedItems ()
+		{
+			return selectedItems.ToArray ();
+		}
+
+		/// <summary>Nothing scrolls.</summary>
+		public virtual void ScrollToItem (NSIndexPath indexPath, UICollectionViewScrollPosition scrollPosition, bool animated)
+		{
+		}
+
+		public virtual void RegisterNibForCell (UINib nib, string reuseIdentifier)
+		{
+			cellNibs[reuseIdentifier] = nib;
 		}
 	}
 }

@@ -15,5 +15,7 @@ namespace UIKit
 		public virtual UIView ContentView {
 			get { return contentView ??= new UIView (Bounds); }
 		}
+
+		public virtual bool Selected { get; set; }
 	}
 }

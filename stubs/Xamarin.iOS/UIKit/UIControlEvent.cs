@@ -6,6 +6,9 @@ namespace UIKit
 	[Flags]
 	public enum UIControlEvent : ulong
 	{
-		TouchUpInside = 1 << 6
+		TouchUpInside = 1 << 6,
+		ValueChanged = 1 << 12,
+		EditingChanged = 1 << 17,
+		EditingDidEnd = 1 << 18
 	}
 }

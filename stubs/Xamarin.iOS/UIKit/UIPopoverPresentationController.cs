@@ -12,5 +12,18 @@ namespace UIKit
 		}
 
 		public virtual UIViewController PresentedViewController { get; }
+
+		public virtual UIPopoverPresentationControllerDelegate Delegate { get; set; }
+
+		public virtual UIView SourceView { get; set; }
+
+		public virtual CoreGraphics.CGRect SourceRect { get; set; }
+	}
+}
+
+namespace UIKit
+{
+	public class UIPopoverPresentationControllerDelegate : Foundation.NSObject
+	{
 	}
 }

@@ -40,5 +40,10 @@ namespace UIKit
 		public virtual void TouchesEnded (NSSet touches, UIEvent evt)
 		{
 		}
+
+		/// <summary>The views shown over the keyboard and in its place while this one is first.</summary>
+		public virtual UIKit.UIView InputAccessoryView { get; set; }
+
+		public virtual UIKit.UIView InputView { get; set; }
 	}
 }

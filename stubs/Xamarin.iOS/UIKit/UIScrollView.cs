@@ -12,5 +12,26 @@ namespace UIKit
 		}
 
 		public virtual bool AlwaysBounceHorizontal { get; set; }
+
+		public virtual CoreGraphics.CGPoint ContentOffset { get; set; }
+
+		public virtual UIEdgeInsets ContentInset { get; set; }
+
+		public virtual CoreGraphics.CGSize ContentSize { get; set; }
+
+		public virtual nfloat ZoomScale { get; set; } = 1;
+
+		public virtual bool PagingEnabled { get; set; }
+
+		public virtual bool ScrollEnabled { get; set; } = true;
+
+		public virtual bool ShowsHorizontalScrollIndicator { get; set; } = true;
+
+		public virtual bool ShowsVerticalScrollIndicator { get; set; } = true;
+
+		public virtual void SetContentOffset (CoreGraphics.CGPoint contentOffset, bool animated)
+		{
+			ContentOffset = contentOffset;
+		}
 	}
 }

@@ -2,6 +2,7 @@
 // selection in it; Appearance holds the defaults set for every text field. Becoming and resigning
 // the first responder begins and ends the editing, which the field tells its delegate through the
 // delegate's exported "textFieldDidBeginEditing:" and "textFieldDidEndEditing:".
+using System;
 using System.Linq;
 using System.Reflection;
 using CoreGraphics;
@@ -57,6 +58,8 @@ namespace UIKit
 
 		public override bool BecomeFirstResponder ()
 		{
+			if (!IsFirstResponder && ShouldBeginEditing != null && !ShouldBeginEditing (this))
+				return false;
 			bool began = !IsFirstResponder;
 			base.BecomeFirstResponder ();
 			if (began)
@@ -78,6 +81,25 @@ namespace UIKit
 			MethodInfo method = WeakDelegate?.GetType ().GetMethods ()
 				.FirstOrDefault (m => m.GetCustomAttribute<ExportAttribute> ()?.Selector == selector);
 			method?.Invoke (WeakDelegate, new object[] { this });
+		}
+
+		public event EventHandler EditingChanged;
+
+		public event EventHandler EditingDidEnd;
+
+		/// <summary>Asked before the field begins editing, and when Return is pressed.</summary>
+		public virtual UITextFieldCondition ShouldBeginEditing { get; set; }
+
+		public virtual UITextFieldCondition ShouldReturn { get; set; }
+
+		/// <summary>The text changed, or the editing ended, as the user's typing tells.</summary>
+		public override void SendActionForControlEvents (UIControlEvent events)
+		{
+			base.SendActionForControlEvents (events);
+			if (events.HasFlag (UIControlEvent.EditingChanged))
+				EditingChanged?.Invoke (this, EventArgs.Empty);
+			if (events.HasFlag (UIControlEvent.EditingDidEnd))
+				EditingDidEnd?.Invoke (this, EventArgs.Empty);
 		}
 	}
 }

@@ -9,5 +9,21 @@ namespace UIKit
 		public class UIToolbarAppearance : UIViewAppearance
 		{
 		}
+
+		public UIToolbar ()
+		{
+		}
+
+		public UIToolbar (CoreGraphics.CGRect frame) : base (frame)
+		{
+		}
+
+		public virtual UIBarStyle BarStyle { get; set; }
+
+		public virtual bool Translucent { get; set; }
+
+		public virtual UIColor BarTintColor { get; set; }
+
+		public virtual UIBarButtonItem[] Items { get; set; }
 	}
 }

@@ -144,5 +144,45 @@ namespace UIKit
 				point = new CGPoint (point.X + direction * v.Frame.X, point.Y + direction * v.Frame.Y);
 			return point;
 		}
+
+		public virtual bool UserInteractionEnabled { get; set; } = true;
+
+		readonly List<NSObject> gestureRecognizers = new List<NSObject> ();
+
+		public virtual NSObject[] GestureRecognizers {
+			get { return gestureRecognizers.ToArray (); }
+		}
+
+		public virtual void AddGestureRecognizer (UITapGestureRecognizer gestureRecognizer)
+		{
+			gestureRecognizers.Add (gestureRecognizer);
+		}
+
+		/// <summary>The centre of the frame, in the superview's coordinates.</summary>
+		public virtual CGPoint Center {
+			get { return new CGPoint (Frame.X + Frame.Width / 2, Frame.Y + Frame.Height / 2); }
+		}
+
+		public virtual UIEdgeInsets AlignmentRectInsets { get; set; }
+
+		public virtual string AccessibilityValue { get; set; }
+
+		/// <summary>Nothing is laid out.</summary>
+		public virtual void UpdateConstraints ()
+		{
+		}
+
+		public virtual void LayoutSubviews ()
+		{
+		}
+
+		public static bool AnimationsEnabled { get; set; } = true;
+
+		/// <summary>The changes are made at once, and then the completion runs.</summary>
+		public static void Animate (double duration, double delay, UIViewAnimationOptions options, Action animation, Action completion)
+		{
+			animation ();
+			completion?.Invoke ();
+		}
 	}
 }

@@ -24,9 +24,16 @@ namespace UIKit
 			set { view = value; }
 		}
 
+		/// <summary>
+		/// The view of the nib named at the start, when the app has it (its views and outlets), else
+		/// a plain view the size of the screen.
+		/// </summary>
 		public virtual void LoadView ()
 		{
-			view = new UIView (UIScreen.MainScreen.Bounds);
+			if (NibName != null && UINib.Exists (NibName))
+				UINib.FromName (NibName, NibBundle).Instantiate (this, null);
+			if (view == null)
+				view = new UIView (UIScreen.MainScreen.Bounds);
 		}
 
 		public virtual void ViewDidLoad ()
@@ -144,6 +151,15 @@ namespace UIKit
 			ViewWillAppear (animated);
 			ViewDidLayoutSubviews ();
 			ViewDidAppear (animated);
+		}
+
+		public virtual UIModalTransitionStyle ModalTransitionStyle { get; set; }
+
+		public virtual string AccessibilityValue { get; set; }
+
+		/// <summary>Nothing is drawn, the status bar neither.</summary>
+		public virtual void SetNeedsStatusBarAppearanceUpdate ()
+		{
 		}
 	}
 }

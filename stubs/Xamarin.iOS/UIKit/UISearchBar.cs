@@ -1,0 +1,24 @@
+// Stand-in for UIKit.UISearchBar (Xamarin.iOS): a search field, its text and its Cancel button.
+// The user's typing and the Cancel tap are told to the delegate (TextChanged,
+// CancelButtonClicked).
+using CoreGraphics;
+
+namespace UIKit
+{
+	public class UISearchBar : UIView
+	{
+		public UISearchBar ()
+		{
+		}
+
+		public UISearchBar (CGRect frame) : base (frame)
+		{
+		}
+
+		public virtual UISearchBarDelegate Delegate { get; set; }
+
+		public virtual string Text { get; set; }
+
+		public virtual bool ShowsCancelButton { get; set; }
+	}
+}
