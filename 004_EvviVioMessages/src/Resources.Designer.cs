@@ -860,6 +860,12 @@ namespace EvviVio.Messages {
             }
         }
         
+        public static string @new {
+            get {
+                return ResourceManager.GetString("new", resourceCulture);
+            }
+        }
+        
         public static string newPassword {
             get {
                 return ResourceManager.GetString("newPassword", resourceCulture);

@@ -70,6 +70,7 @@ namespace ProgLib
 		}
 
 		public Preferences Preferences {
+			get { return preferences; }
 			set { preferences = value; }
 		}
 

@@ -41,6 +41,11 @@ namespace EvviVio.Enumeration
         StopAgent,
         ToggleView,
         TouchOn,
-        UserManual
+        UserManual,
+        Delete,
+        Search,
+        Previous,
+        Next,
+        Done
     }
 }

@@ -30,7 +30,7 @@ namespace EvviVio.Model.Gui
         public EntryFieldType EntryFieldType { get => _EntryFieldType; set => _EntryFieldType = value; }
         public List<object> SelectList { get => _SelectList; set => _SelectList = value; }
         public Func<object, string> SelectFormat { get => _SelectFormat; set => _SelectFormat = value; }
-        public Action<object> SelectAction { set => _SelectAction = value; }
+        public Action<object> SelectAction { get => _SelectAction; set => _SelectAction = value; }
         public Action<object> CancelAction { set => _CancelAction = value; }
         public string PlaceHolder { set => _PlaceHolder = value; }
         public bool Selected { set => _Selected = value; }

@@ -41,6 +41,7 @@ namespace ProgLib.Controls
         {
             InitImages();
             InitCallbacks();
+            Buttons.Clear();
             UIBarButtonItem previousBarButton = null;
             var barButtons = new List<UIBarButtonItem>();
             // Goes from last to first. Each pass adds its button and spacer to those of the passes
@@ -81,6 +82,7 @@ namespace ProgLib.Controls
                     }
 
                     barButtons.Add(viewButton);
+                    Buttons.Insert(0, viewButton);
                     barButtons.Add(buttonSpace);
                     viewController.NavigationItem.SetRightBarButtonItems(barButtons.ToArray(), false);
 
@@ -122,6 +124,10 @@ namespace ProgLib.Controls
             callBacks.Add(ButtonType.Approve, nameof(IToolbarAction.apply));
             callBacks.Add(ButtonType.Cancel, nameof(IToolbarAction.undo));
             callBacks.Add(ButtonType.Preview, nameof(IToolbarAction.detail));
+            callBacks.Add(ButtonType.Query, nameof(IToolbarAction.query));
+            callBacks.Add(ButtonType.Delete, nameof(IToolbarAction.delete));
+            callBacks.Add(ButtonType.Search, nameof(IToolbarAction.search));
+            callBacks.Add(ButtonType.Rows, nameof(IToolbarAction.size));
            
         }
 
@@ -147,9 +153,31 @@ namespace ProgLib.Controls
             var type = toolbarAction.GetType();
             // Looks up a public method on the runtime type and calls it with the button, so
             // handlers must be public and take the ToolbarButton; overloads with the same name
-            // make GetMethod throw.
-            var method = type.GetMethod(methodName);
+            // make GetMethod throw. A button with no handler of its own goes to the action's
+            // ToolbarAction, where it has one.
+            var method = type.GetMethod(methodName) ?? type.GetMethod("ToolbarAction");
             method?.Invoke(toolbarAction, new object[] { button });
+        }
+
+        /// <summary>The buttons shown, in the order of their types.</summary>
+        public List<ToolbarButton> Buttons { get; } = new List<ToolbarButton>();
+
+        /// <summary>
+        /// Whether the toolbar is hidden, and its home button: whether it has one and of what type.
+        /// </summary>
+        public bool Hidden { get; set; }
+
+        public bool HomeButton { get; set; }
+
+        public ButtonType HomeButtonType { get; set; } = ButtonType.HomeButton;
+
+        /// <summary>
+        /// The home button is of the type the screen's default navigation names (as "Back"), else
+        /// a home button.
+        /// </summary>
+        public void ConfigureHomeButtonType(string defaultNavigation)
+        {
+            HomeButtonType = Enum.TryParse(defaultNavigation, out ButtonType buttonType) ? buttonType : ButtonType.HomeButton;
         }
     }
 }

@@ -75,5 +75,7 @@ namespace ProgLib.Controls
             }
         }
 
+        /// <summary>The button the bar item shows.</summary>
+        public UIButton Button => button;
     }
 }

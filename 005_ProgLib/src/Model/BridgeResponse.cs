@@ -1,5 +1,9 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Xml;
+using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
 using EvviVio.Model.Bridges;
 using ProgLib.Interfaces;
 
@@ -120,5 +124,56 @@ namespace ProgLib.Model
                 matrix = value;
             }
         }
+
+        /// <summary>
+        /// What the response holds: an error, no rows (a status), one row of one value (a text), or
+        /// rows (a list).
+        /// </summary>
+        public BridgeResponseDiscriminator Discriminator
+        {
+            get
+            {
+                if (exception != null || singleResponse?.Success == false)
+                    return BridgeResponseDiscriminator.Error;
+                var rows = singleResponse?.Rows;
+                if (rows == null || rows.Count == 0)
+                    return BridgeResponseDiscriminator.Status;
+                return rows.Count == 1 && ((JObject)rows[0]).Count == 1 ? BridgeResponseDiscriminator.Text : BridgeResponseDiscriminator.XmlOfList;
+            }
+        }
+
+        /// <summary>
+        /// The data of its kind: the error's message; the status, 0; the text; the rows as XML, a
+        /// "row" element each with an element a column.
+        /// </summary>
+        public object Data
+        {
+            get
+            {
+                switch (Discriminator)
+                {
+                    case BridgeResponseDiscriminator.Error:
+                        return exception?.Message ?? singleResponse.Message;
+                    case BridgeResponseDiscriminator.Status:
+                        return 0;
+                    case BridgeResponseDiscriminator.Text:
+                        return ((JObject)singleResponse.Rows[0]).Properties().First().Value.ToString();
+                    default:
+                        return new XElement("rows", singleResponse.Rows.Select(row => new XElement("row",
+                            ((JObject)row).Properties().Select(column => new XElement(XmlConvert.EncodeLocalName(column.Name), column.Value.ToString()))))).ToString();
+                }
+            }
+        }
+    }
+}
+
+namespace ProgLib.Model
+{
+    public enum BridgeResponseDiscriminator
+    {
+        Status,
+        XmlOfList,
+        Text,
+        Error
     }
 }

@@ -20,5 +20,10 @@ namespace CoreAnimation
 		public virtual void RenderInContext (CGContext ctx)
 		{
 		}
+
+		/// <summary>Nothing is animated.</summary>
+		public virtual void RemoveAllAnimations ()
+		{
+		}
 	}
 }

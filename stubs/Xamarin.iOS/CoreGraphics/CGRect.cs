@@ -34,5 +34,24 @@ namespace CoreGraphics
 		{
 			return point.X >= X && point.X < X + Width && point.Y >= Y && point.Y < Y + Height;
 		}
+
+		public nfloat Bottom {
+			get { return Y + Height; }
+		}
+
+		public nfloat GetMinX ()
+		{
+			return X;
+		}
+
+		public nfloat GetMaxX ()
+		{
+			return X + Width;
+		}
+
+		public nfloat GetMinY ()
+		{
+			return Y;
+		}
 	}
 }

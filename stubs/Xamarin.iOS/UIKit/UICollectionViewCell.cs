@@ -17,5 +17,9 @@ namespace UIKit
 		}
 
 		public virtual bool Selected { get; set; }
+
+		public UICollectionViewCell ()
+		{
+		}
 	}
 }

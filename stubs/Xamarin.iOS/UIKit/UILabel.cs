@@ -28,5 +28,7 @@ namespace UIKit
 		public virtual UIColor TextColor { get; set; }
 
 		public virtual UITextAlignment TextAlignment { get; set; }
+
+		public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize (UIFont.LabelFontSize);
 	}
 }

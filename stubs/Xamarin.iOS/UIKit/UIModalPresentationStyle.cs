@@ -4,6 +4,8 @@ namespace UIKit
 	public enum UIModalPresentationStyle : long
 	{
 		FullScreen = 0,
+		FormSheet = 2,
+		OverCurrentContext = 6,
 		Popover = 7
 	}
 }

@@ -12,5 +12,7 @@ namespace UIKit
 		}
 
 		public virtual bool Translucent { get; set; } = true;
+
+		public virtual UIStringAttributes TitleTextAttributes { get; set; }
 	}
 }

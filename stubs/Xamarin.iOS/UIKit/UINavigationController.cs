@@ -68,5 +68,17 @@ namespace UIKit
 			popped.NavigationController = null;
 			return popped;
 		}
+
+		public virtual bool NavigationBarHidden { get; set; }
+
+		public virtual void SetNavigationBarHidden (bool hidden, bool animated)
+		{
+			NavigationBarHidden = hidden;
+		}
+
+		/// <summary>The controller on screen: the one the top one presents, else the top one.</summary>
+		public virtual UIViewController VisibleViewController {
+			get { return TopViewController?.PresentedViewController ?? TopViewController; }
+		}
 	}
 }

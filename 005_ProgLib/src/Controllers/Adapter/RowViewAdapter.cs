@@ -60,6 +60,8 @@ namespace ProgLib.Controllers.Adapter
 			var formats = GridScreenController.DataController.FormatColumns;
 			if (formats != null && formats.TryGetValue(column.Name, out var format))
 				return format(row);
+			if (row is System.Collections.Generic.IDictionary<string, object> values)
+				return values.TryGetValue(column.Name, out var value) ? value?.ToString() : null;
 			return row?.GetType().GetProperty(column.Name)?.GetValue(row)?.ToString();
 		}
     }

@@ -290,8 +290,14 @@ namespace ProgLib.Controllers.Data
 			StopTouched(button);
 		}
 
+		/// <summary>
+		/// A button with no handler of its own: the screen shows the next screen its definition
+		/// names for the button, or goes back.
+		/// </summary>
 		public virtual void ToolbarAction(ToolbarButton button)
 		{
+			ScreenController.LastClickedButtonType = button.ButtonType;
+			ScreenController.ShowNextScreen();
 		}
 
 		public void restart(ToolbarButton button)

@@ -9,6 +9,7 @@ using System.Runtime.CompilerServices;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Model;
+using ProgLib.Enumerations;
 
 namespace ProgLib.Controllers.Data
 {

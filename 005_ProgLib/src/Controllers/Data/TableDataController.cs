@@ -115,6 +115,16 @@ public class TableDataController : BaseDataController,
         // reports the parent's source name as an error.
         GoToHome(ScreenController);
         MessageHelper.ShowMessage(new List<string> { AppConstants.UNDEFINED_PARENT_FOR_GRID_SCREEN, AppConstants.THE_GRID_SCREEN_CANNOT_BE_USED_WITH + parent?.Data?.GetType().Name + ", " + AppConstants.A_TABLE_IS_REQUIRED }, true);}
+    /// <summary>
+    /// The Rows choice: the grid's row layouts; the one chosen lays the rows out.
+    /// </summary>
+    public override void SizeTouched()
+    {var layouts = new[] { "Standard", "Mobile", "Mobile Two", "Stacked", "Tiles", "Effective Dated", "Mobile Notes" };
+        var menu = new ProgLib.Generic.VerticalMenuScreenController(layouts.Select(layout => new EvviVio.Model.Gui.PopupItem { Menu = layout, CallBack = item =>
+        {GridScreenController.GetButton(ButtonType.Rows).AccessibilityValue = item.Menu;
+            GridScreenController.ChangeRowView();
+            GridScreenController.LoadData();} }).ToList());
+        GridScreenController.PresentViewController(menu, true, null);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.

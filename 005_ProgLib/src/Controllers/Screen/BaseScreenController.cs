@@ -134,6 +134,9 @@ namespace ProgLib.Controllers.Screen
             set { this.screen = value; }
         }
 
+        /// <summary>What the screen keeps for itself, by key.</summary>
+        public Newtonsoft.Json.Linq.JObject Session { get; } = new Newtonsoft.Json.Linq.JObject();
+
         public  Parent Parent
         {
             get { return parent; }

@@ -393,6 +393,12 @@ namespace ProgLib.Controllers.Screen
 
         public UIView MainView => this.TableView;
 
+        /// <summary>Sets the value of the entry field of that name.</summary>
+        public void Set(String modelField, String value)
+        {
+            this.EntryFields.First(f => f.ModelField == modelField).Value = value;
+        }
+
         /// <summary>The moved field's place among the text fields, as "3/12".</summary>
         public String TitleSuffix { get; set; }
 

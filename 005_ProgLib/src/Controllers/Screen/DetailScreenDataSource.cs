@@ -6,6 +6,7 @@ using EvviVio.Model.Gui;
 using ProgLib.Controls;
 using ProgLib.Controllers.View;
 using EvviVio.Instruments;
+using EvviVio.Extensions;
 using CoreGraphics;
 using System;
 using EvviVio.Enumeration;
@@ -112,7 +113,7 @@ namespace ProgLib.Controllers.Screen
 
             // The moved field lands at the destination, with its Tag set to that row.
             EntryFields[(int)destinationIndexPath.Row] = sourceItem;
-            EntryFields[(int)destinationIndexPath.Row].TopPos = destinationIndexPath.Row;
+            EntryFields[(int)destinationIndexPath.Row].TopPos = (int)destinationIndexPath.Row;
             // Shows the position over the text field count: row 3 with 12 text fields gives
             // "3/12".
             CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].TopPos.ToString() + "/" + TextFields.Count;

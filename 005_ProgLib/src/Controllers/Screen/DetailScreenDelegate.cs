@@ -1,16 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Foundation;
-using ProgLib.Dialogs;
 using ProgLib.Extensions;
 using ProgLib.Generic;
+using ProgLib.Helpers;
 using ProgLib.Utility;
 using UIKit;
-using EvviVio.CsvData;
-using EvviVio.DataFileUtility;
-using EvviVio.Domain;
+using EvviVio.Enumeration;
 using EvviVio.Model.Gui;
-using EvviVio.Utility;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -39,15 +37,15 @@ namespace ProgLib.Controllers.Screen
      
 		public override void RowSelected(UITableView tableView, NSIndexPath indexPath)
 		{
-            var row = indexPath.Row;
+            var row = (int)indexPath.Row;
             // The row number is used directly as the ModelData index, with everything in section
             // 0.
-            var field = CallingScreenController.Content.ModelData[row];
+            var field = CallingScreenController.EntryFields[row];
             // The first subview of the cell's content view is taken to be the value label.
             var label = tableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
 
 			// Only editable fields and memo fields react; every other tap is just deselected.
-			if (field.Editable.ToInt() == 1 || field.Properties.CoreComponent == CoreComponent.Memo)
+			if (field.Editable || field.EntryFieldType == EntryFieldType.Memo)
 			{
                 //make app focus on value
                 foreach (var item in tableView.VisibleCells)
@@ -63,7 +61,7 @@ namespace ProgLib.Controllers.Screen
 
                 tableView.CellAt(NSIndexPath.Create(0, row)).BackgroundColor = ColorHelper.GetColor("gainsboro");
 
-                if (field.Properties.CoreComponent == CoreComponent.Combo)
+                if (field.EntryFieldType == EntryFieldType.Combo)
 				{
 					// Combos with a list source go through the screen's parent table logic; the
 					// rest open a popup menu.
@@ -76,7 +74,7 @@ namespace ProgLib.Controllers.Screen
 						ShowListMenu(row);
 					}
 				}
-                else if(field.Properties.CoreComponent == CoreComponent.CheckBox)
+                else if(field.EntryFieldType == EntryFieldType.CheckBox)
                 {
                     // Toggles between "1" and "0"; any value other than "1" becomes "1". The label
                     // and field always change, but the controller is updated only while it is
@@ -102,20 +100,20 @@ namespace ProgLib.Controllers.Screen
                         }
                     }
                 }
-				else if (field.Properties.CoreComponent == CoreComponent.ColorPicker)
+				else if (field.EntryFieldType == EntryFieldType.ColorPicker)
 				{
 					// Only fields whose name contains "Color" open the picker.
-					if (field.Name.Contains("Color"))
+					if (field.ModelField.Contains("Color"))
 					{
 						ShowColorPicker(row);
 					}
 				}
-				else if (field.Properties.CoreComponent == CoreComponent.Memo)
+				else if (field.EntryFieldType == EntryFieldType.Memo)
 				{
 					// Memo fields get at least 3 rows.
-					if (field.Properties.Rows.ToInt() < 3)
+					if (field.Rows < 3)
 					{
-						field.Properties.Rows = 3;
+						field.Rows = 3;
 					}
 				}
 			}
@@ -129,31 +127,25 @@ namespace ProgLib.Controllers.Screen
 
 		public void ShowList(int row)
         {
-            var field = CallingScreenController.Content.ModelData[row];
-            CallingScreenController.parentTableLogic(this, field.Value, field.ModelField, field.Value);
-            // Both the screen data and the table are reloaded so the new value shows.
-            CallingScreenController.ReloadData();
+            var field = CallingScreenController.EntryFields[row];
+            field.SelectAction(field.Value);
+            // The table is reloaded so the new value shows.
             CallingScreenController.TableView.ReloadData();
         }
 
         public void ShowListMenu(int row)
 		{
 			
-			var field = CallingScreenController.Content.ModelData[row];
+			var field = CallingScreenController.EntryFields[row];
             
             var label = CallingScreenController.TableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
             var menu = ModifierUtility
-				.GetPopupMenu(field.Properties.Menu)
-				.Select(menuItem => menuItem.Label)
+				.GetPopupMenu(field)
+				.Select(menuItem => menuItem.Menu)
 				.ToList();
 
             // menu[0] is both the title and the first button, so the menu needs at least one item.
-            var popupMenu = new PopupScreenController()
-            {
-                Title = menu[0],
-                HeaderHeight = iOSHelper.GetLabelHeight(menu[0], UIFont.SystemFontOfSize(13), 32, false),
-                Buttons = menu,
-				TapAction = (index, menus) =>
+            Action<int, List<string>> tapAction = (index, menus) =>
 				{
 
 					// The choice is written to the label, the field, the controller and ModelData.
@@ -162,32 +154,23 @@ namespace ProgLib.Controllers.Screen
 					CallingScreenController.Set(field.ModelField, field.Value);
 					SetValue(field.ModelField, menus[index]);
 
-                    // A change of "Type" reapplies the GUI resources on every screen of the
-                    // detail.
-                    if (field.ModelField == "Type")
-                    {
-                        CallingScreenController.Detail.Screens.ForEach(
-                            scr => scr.ApplyGui(CallingScreenController.Detail.FormName,
-                                                ApplicationHelper.ApplicationResource.GetResource(Resources.CommonFor, scr.Tag), false));
-                    }
-
 					CallingScreenController.DismissViewController(true, null);
-				}
-			};
+				};
+            var popupMenu = new VerticalMenuScreenController(menu.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, menu) }).ToList())
+            {
+                Title = menu[0]
+            };
 			CallingScreenController.PresentViewController(popupMenu, true, null);
 		}
 
         public void ShowColorPicker(int row)
 		{
-            var popupMenu = new PopupScreenController()
-            {
-				Title = ApplicationHelper.TextHelper.Format(1785),
-                Buttons = new string[]
+            var buttons = new List<string>
                 {
-                    ApplicationHelper.TextHelper.Format(1786),
-                    ApplicationHelper.TextHelper.Format(1762)
-                },
-                TapAction = (index, menus) =>
+                    ApplicationHelper.TextHelper.GetByIndex(1786),
+                    ApplicationHelper.TextHelper.GetByIndex(1762)
+                };
+            Action<int, List<string>> tapAction = (index, menus) =>
                  {
                      // The first button opens the text prompt and the second the colour selector;
                      // the popup closes either way.
@@ -200,7 +183,10 @@ namespace ProgLib.Controllers.Screen
                          ShowColorSelector(row);
                      }
 					 CallingScreenController.DismissViewController(true, null);
-                 }
+                 };
+            var popupMenu = new VerticalMenuScreenController(buttons.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, buttons) }).ToList())
+            {
+				Title = ApplicationHelper.TextHelper.GetByIndex(1785)
             };
             CallingScreenController.PresentViewController(popupMenu, true, null);
         }
@@ -215,7 +201,7 @@ namespace ProgLib.Controllers.Screen
 		/// <param name="row">The row.</param>
 		private void ShowLargeText(int row)
 		{
-			var field = CallingScreenController.Content.ModelData[row];
+			var field = CallingScreenController.EntryFields[row];
 			var label = CallingScreenController.TableView.CellAt(NSIndexPath.Create(0, row)).ContentView.Subviews[0] as UILabel;
 
             var alert = UIAlertController.Create(field.ModelField, String.Empty, UIAlertControllerStyle.Alert);
@@ -223,15 +209,15 @@ namespace ProgLib.Controllers.Screen
 
             if (field.ModelField.Contains("Color"))
 			{
-				// Colour fields show the decoded label text with a leading "#".
-				textView.Text = "#" + Crypto.Decode(ApplicationHelper.DecoderText, label.Text.Trim());
+				// Colour fields show the label text with a leading "#".
+				textView.Text = "#" + label.Text.Trim();
 			}
 			else
 			{
 				textView.Text = label.Text.Trim();
 			}
 
-            if(field.Properties.CoreComponent == CoreComponent.Text)
+            if(field.EntryFieldType == EntryFieldType.Text)
 			{
 				textView.KeyboardType = UIKeyboardType.Default;
 			}
@@ -255,11 +241,11 @@ namespace ProgLib.Controllers.Screen
                         {
                             if (field.ModelField.Contains("Text"))
                             {
-                                label.TextColor = EvviVio.Utility.Crypto.Hex(tv.Text).ToColor();
+                                label.TextColor = ColorHelper.GetColor(tv.Text);
                             }
                             else
                             {
-                                label.BackgroundColor = EvviVio.Utility.Crypto.Hex(tv.Text).ToColor();
+                                label.BackgroundColor = ColorHelper.GetColor(tv.Text);
                             }
 						}
 						catch (Exception ex)
@@ -273,7 +259,7 @@ namespace ProgLib.Controllers.Screen
 			};
             // Measured with the font in use before the switch to 22 points; Y is twice the label's
             // Y minus 30.
-            var resizeFrame = ApplicationHelper.TextHelper.GetTextSize(textView.Text, textView.Font.FontName, (nfloat)textView.Font.PointSize);
+            var resizeFrame = textView.Text.StringSize(textView.Font, MeasurementType.UiKit);
 			textView.Frame = new CoreGraphics.CGRect(30, label.Frame.Y * 2 - 30, resizeFrame.Width, resizeFrame.Height);
 			textView.Font = UIFont.SystemFontOfSize(22);
 
@@ -282,11 +268,11 @@ namespace ProgLib.Controllers.Screen
             {
                 alert.View.AddSubview(textView);
 
-                alert.AddAction(UIAlertAction.Create(ApplicationHelper.TextHelper.Format(4),
+                alert.AddAction(UIAlertAction.Create(ApplicationHelper.TextHelper.GetByIndex(4),
                                                      UIAlertActionStyle.Default, obj =>
                                                      {
                                                          label.Text = textView.Text;
-                                                         if (field.Properties.CoreComponent == CoreComponent.Text)
+                                                         if (field.EntryFieldType == EntryFieldType.Text)
                                                          {
                                                              SetValue(field.ModelField, textView.Text);
                                                          }
@@ -303,7 +289,7 @@ namespace ProgLib.Controllers.Screen
         private void SetValue(string modelField, object value)
 		{
             // First throws if no field has this name; only the first match is updated.
-            CallingScreenController.Content.ModelData.Where(clmn => clmn.ModelField == modelField).First().Value = value.ToString(); ;
+            CallingScreenController.EntryFields.Where(clmn => clmn.ModelField == modelField).First().Value = value.ToString(); ;
 		}
 	}
 }

@@ -498,6 +498,18 @@ namespace ProgLib.Controllers.Screen
 
         #endregion
 
+        #region CompleteAfterSave
+        /// <summary>
+        /// The grid takes the row its detail saved: a new one joins the rows, and the rows show.
+        /// </summary>
+        public void CompleteAfterSave(object item)
+        {
+            if (!DataController.Rows.Contains(item))
+                DataController.Rows.Add(item);
+            LoadData();
+        }
+        #endregion
+
         #region ShowRowDetail
         public void ShowRowDetail()
         {

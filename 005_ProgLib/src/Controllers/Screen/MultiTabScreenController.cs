@@ -123,6 +123,13 @@ namespace ProgLib.Controllers.Screen
         #endregion
 
         #region | Public properties |
+        /// <summary>The look of the active tab's title.</summary>
+        public UIColor LabelTitleActiveColor => Theme.FontColor;
+
+        public UIFont LabelTitleActiveFont => UIFont.SystemFontOfSize(UIFont.LabelFontSize);
+
+        public UIColor TitleBackgroundActiveColor => Theme.VeryLightGray;
+
         public virtual Type ContentType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         private bool _DisplayAddButton;
@@ -162,7 +169,7 @@ namespace ProgLib.Controllers.Screen
             if (multiTabDataSource.MaximumTabPageCount.HasValue && multiTabDataSource.MaximumTabPageCount > 0 && tabPages.Count >= multiTabDataSource.MaximumTabPageCount) return;
             var tabPage = new TabPage
             {
-                TabButton = new TabButton(Theme),
+                TabButton = new TabButton(),
                 TabPageType = ContentType.Name,
                 ScreenControllerType = ContentType
             };

@@ -13,7 +13,6 @@ using EvviVio.Interfaces;
 using EvviVio.Messages;
 using EvviVio.Model.Details;
 using ProgLib.Controllers.Data;
-using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -40,12 +39,6 @@ namespace ProgLib.Controllers.Screen
         public void CompleteRun(bool hasData)
         {
             ProgressActivity.HideProgressDialog();
-
-            if (hasData)
-            {
-                Task task = Session["Task"].Value<Task>();
-                task.Visit();
-            }
         }
 
         public string QueryText
@@ -130,11 +123,16 @@ namespace ProgLib.Controllers.Screen
             get => textFields;
         }
 
-        public OrderedDictionary<string, Type> CustomInputViews
+        public EvviVio.Instruments.OrderedDictionary<string, Type> CustomInputViews
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => new OrderedDictionary<string, Type>();
+            get => new EvviVio.Instruments.OrderedDictionary<string, Type>();
         }
+
+        /// <summary>A query is always entered anew.</summary>
+        public bool IsViewMode => false;
+
+        public bool IsAddMode => true;
         #endregion
 
         #region | Lifecycle |
@@ -337,7 +335,7 @@ namespace ProgLib.Controllers.Screen
 
             if (operation.LengthStripped() == 0)
             {
-                MessageHelper.ShowMessage(Resources.invalidQuery);
+                ProgLib.Instruments.MessageHelper.ShowMessage(Resources.invalidQuery);
                 return;
             }
 
@@ -392,7 +390,7 @@ namespace ProgLib.Controllers.Screen
                     txtResult.TextColor = Theme.FontColor;
                     break;
                 case BridgeResponseDiscriminator.Error:
-                    MessageHelper.ShowMessage(bridgeResponse.Data.ToString(), true);
+                    ProgLib.Instruments.MessageHelper.ShowMessage(bridgeResponse.Data.ToString(), true);
                     break;
             }
         }

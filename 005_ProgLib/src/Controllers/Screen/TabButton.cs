@@ -1,5 +1,4 @@
 using System;
-using ProgLib.Instruments;
 using UIKit;
 
 namespace ProgLib.Controllers.Screen
@@ -10,7 +9,7 @@ namespace ProgLib.Controllers.Screen
 	/// </summary>
 	public class TabButton : UIView
 	{
-		public TabButton(Theme theme)
+		public TabButton()
 		{
 			AddSubview(TextField);
 			TextField.EditingDidEnd += (sender, e) => Rename?.Invoke(this, e);
