@@ -86,10 +86,15 @@ namespace UIKit
 			return made1;
 		}
 
-		/// <summary>The outlet is the property (or field) of that name on the object or a base.</summary>
+		/// <summary>
+		/// The outlet is the property of that name on the object or a base; "view" is the
+		/// controller's View.
+		/// </summary>
 		static void Connect (NSObject target, string property, NSObject value)
 		{
-			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly;
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			if (property == "view")
+				property = "View";
 			for (Type type = target.GetType (); type != null; type = type.BaseType) {
 				PropertyInfo info = type.GetProperty (property, flags);
 				if (info != null && info.CanWrite) {

@@ -123,7 +123,7 @@ public class TableDataController : BaseDataController,
         var menu = new ProgLib.Generic.VerticalMenuScreenController(layouts.Select(layout => new EvviVio.Model.Gui.PopupItem { Menu = layout, CallBack = item =>
         {GridScreenController.GetButton(ButtonType.Rows).AccessibilityValue = item.Menu;
             GridScreenController.ChangeRowView();
-            GridScreenController.LoadData();} }).ToList());
+            GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
     #region Pager
     /// <summary>

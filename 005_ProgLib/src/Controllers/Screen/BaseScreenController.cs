@@ -54,16 +54,16 @@ namespace ProgLib.Controllers.Screen
             this.showNavBar = false;
             SetNeedsStatusBarAppearanceUpdate();
 
-            // The screen starts its parts: its data controller, state, title and toolbar.
+            // The screen starts its parts: its data controller, toolbar, state and title.
             if (this.DataController == null)
                 this.CreateDataController();
             this.DataController.ScreenController = this;
-            this.InitProperties();
-            this.InitState();
-            this.SetTitle();
             this.CreateToolbar();
             this.Toolbar.ShowToolBar(this.DataController, this, this.Screen?.ButtonsType ?? new ButtonType[0]);
             this.ShowHideToolbar();
+            this.InitProperties();
+            this.InitState();
+            this.SetTitle();
         }
 
         public override void AfterViewWillAppear()

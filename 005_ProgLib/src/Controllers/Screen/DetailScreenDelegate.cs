@@ -158,7 +158,8 @@ namespace ProgLib.Controllers.Screen
 				};
             var popupMenu = new VerticalMenuScreenController(menu.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, menu) }).ToList())
             {
-                Title = menu[0]
+                Title = menu[0],
+                ModalPresentationStyle = UIModalPresentationStyle.Popover
             };
 			CallingScreenController.PresentViewController(popupMenu, true, null);
 		}
@@ -186,7 +187,8 @@ namespace ProgLib.Controllers.Screen
                  };
             var popupMenu = new VerticalMenuScreenController(buttons.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, buttons) }).ToList())
             {
-				Title = ApplicationHelper.TextHelper.GetByIndex(1785)
+				Title = ApplicationHelper.TextHelper.GetByIndex(1785),
+                ModalPresentationStyle = UIModalPresentationStyle.Popover
             };
             CallingScreenController.PresentViewController(popupMenu, true, null);
         }

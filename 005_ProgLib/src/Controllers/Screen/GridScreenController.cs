@@ -103,7 +103,9 @@ namespace ProgLib.Controllers.Screen
             LabelPager.Hidden = false;
 
             pagePicker = new HorizontalPickerView(LabelPager.Frame);
-            // The data controller lists the pages and shows the one picked.
+            // The picker view becomes the label's input view, so the label's tap shows the picker
+            // instead of a keyboard; the data controller lists the pages and shows the one picked.
+            LabelPager.InputView = pagePicker;
             pagePicker.DataSource = DataController as IHorizontalPickerViewDataSource;
             pagePicker.Delegate = DataController as IHorizontalPickerViewDelegate;
             pagePicker.Tag = -1000;

@@ -319,6 +319,8 @@ namespace ProgLib.Controls.HorizontalPicker
             // delegate is told at once, even for an animated scroll.
             var viewSize = contentView.Frame.Width;
             contentView.SetContentOffset(new CGPoint(viewSize * index, 0), animated);
+            // The item scrolled to is the current one, so a reload stays on it.
+            currentIndex = index;
             IHorizontalPickerViewDelegate pickerDelegate = null;
             weakDelegate?.TryGetTarget(out pickerDelegate);
             pickerDelegate?.DidSelectItem(this, index);

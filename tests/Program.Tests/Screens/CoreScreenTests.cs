@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvviVio.Enumeration;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Screens;
+using Foundation;
+using ProgLib;
+using ProgLib.Controllers.Adapter;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
+using ProgLib.Controls.HorizontalPicker;
+using UIKit;
+using Xunit;
+
+namespace Program.Tests.Screens
+{
+    /// <summary>
+    /// The grid, detail and tab screens on the host's stand-in, in the application's key window,
+    /// which they share with the other tests of this collection.
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class CoreScreenTests
+    {
+        static UINavigationController ShowInWindow(UIViewController root)
+        {
+            var navigation = new UINavigationController(root);
+            var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = navigation };
+            window.MakeKeyAndVisible();
+            UIApplication.SharedApplication.Delegate = new ProgLibApplication { Window = window };
+            return navigation;
+        }
+
+        static MainGridScreenController Grid(int rows, params ButtonType[] buttons)
+        {
+            var grid = new MainGridScreenController
+            {
+                Screen = new ScreenData { ButtonsType = buttons.Prepend(ButtonType.Rows).ToArray() },
+                DataController = new TableDataController { Rows = Enumerable.Range(1, rows).Select(i => (object)new Table { Name = "t" + i }).ToList() }
+            };
+            ShowInWindow(new UIViewController()).PushViewController(grid, false);
+            return grid;
+        }
+
+        static string[] Shown(MainGridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
+            .Select(i => grid.GridView.CellForItem(NSIndexPath.FromItemSection(i, 0)).ContentView.Subviews.OfType<UILabel>().First().Text).ToArray();
+
+        static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+        static void Choose(UIViewController presenter, int item)
+        {
+            var menu = presenter.PresentedViewController;
+            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
+        }
+
+        [Fact]
+        public void TheGridPagesSearchesSwitchesItsRowLayoutAndOpensARowsDetail()
+        {
+            var grid = Grid(30);
+            var header = grid.GridView.HeaderView.Subviews.OfType<UILabel>().Single();
+            Assert.Equal(("Name", 20.0), (header.Text, (double)header.Frame.Width));
+            Assert.Equal(Enumerable.Range(1, 10).Select(i => "t" + i), Shown(grid));
+            Assert.Equal("1 2 3", grid.LabelPager.Text);
+
+            ((UITapGestureRecognizer)grid.LabelPager.GestureRecognizers.Single()).Tap();
+            var picker = (HorizontalPickerView)grid.LabelPager.InputView;
+            Assert.True(picker.IsFirstResponder);
+            picker.SelectItemAtIndex(2, false);
+            Assert.Equal(Enumerable.Range(21, 10).Select(i => "t" + i), Shown(grid));
+            picker.SelectItemAtIndex(0, false);
+
+            grid.SearchBar.BecomeFirstResponder();
+            grid.SearchBar.Delegate.TextChanged(grid.SearchBar, "T2");
+            Assert.Equal(new[] { "t2", "t20", "t21", "t22", "t23", "t24", "t25", "t26", "t27", "t28" }, Shown(grid));
+            grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
+            Assert.Equal(Enumerable.Range(1, 10).Select(i => "t" + i), Shown(grid));
+
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Rows));
+            Choose(grid, 4);
+            Assert.IsType<MetroAdapter>(grid.GridView.RowViewAdapter);
+            Assert.Equal(Enumerable.Range(1, 6).Select(i => "t" + i), Shown(grid));
+            Assert.Equal("1 2 3 4 5", grid.LabelPager.Text);
+
+            var third = NSIndexPath.FromItemSection(2, 0);
+            grid.GridView.SelectItem(third, false, UICollectionViewScrollPosition.None);
+            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
+            var detail = Assert.IsType<DetailScreenController>(grid.PresentedViewController);
+            Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
+        }
+    }
+}
