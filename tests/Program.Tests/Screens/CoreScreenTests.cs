@@ -27,7 +27,7 @@ namespace Program.Tests.Screens
             var navigation = new UINavigationController(root);
             var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = navigation };
             window.MakeKeyAndVisible();
-            UIApplication.SharedApplication.Delegate = new ProgLibApplication { Window = window };
+            UIApplication.SharedApplication.Delegate = new ProgLibApplication { Window = window, Theme = new ProgLib.Instruments.Theme() };
             return navigation;
         }
 
@@ -87,6 +87,72 @@ namespace Program.Tests.Screens
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
             var detail = Assert.IsType<DetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
+        }
+
+        /// <summary>The alert the key window's root shows, closed by its first action.</summary>
+        static string Alert(int action = 0)
+        {
+            var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            var alert = (UIAlertController)root.PresentedViewController;
+            alert.Actions[action].Tap();
+            root.DismissViewController(false, null);
+            return alert.Message;
+        }
+
+        static UIViewController Presented(UIViewController screen)
+        {
+            var presented = screen.PresentedViewController;
+            screen.DismissViewController(false, null);
+            return presented;
+        }
+
+        [Fact]
+        public void EachToolbarButtonReachesItsDataControllersHandlerAndHomeClosesTheGrid()
+        {
+            var grid = Grid(3, ButtonType.Add, ButtonType.Edit, ButtonType.Delete, ButtonType.Refresh, ButtonType.Search,
+                ButtonType.Query, ButtonType.Send, ButtonType.Settings, ButtonType.Preview, ButtonType.HomeButton);
+            var navigation = grid.NavigationController;
+            ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new EvviVio.Model.Database.Preferences();
+            void Press(ButtonType type) => Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == type));
+
+            Press(ButtonType.Add);
+            Assert.Equal("Rows cannot be added to this set,This set does not take new rows.", Alert());
+            Press(ButtonType.Edit);
+            Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
+            grid.Screen.Addable = grid.Screen.Editable = true;
+            Press(ButtonType.Add);
+            Assert.Null(((Table)((DetailScreenController)Presented(grid)).Data).Name);
+            Press(ButtonType.Edit);
+            Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", Alert());
+            Press(ButtonType.Search);
+            Assert.Equal("Searching this set is not supported,Searching with local options is unavailable for now.", Alert());
+            grid.Screen.LocalDataSource = true;
+            Press(ButtonType.Search);
+            Assert.True(grid.SearchBar.IsFirstResponder);
+
+            Assert.IsType<QueryScreenController>(Opened(grid, ButtonType.Query));
+            Assert.IsType<MessageUI.MFMailComposeViewController>(Opened(grid, ButtonType.Send));
+            Assert.IsType<EvviVio.Model.Database.Preferences>(((DetailScreenController)Opened(grid, ButtonType.Settings)).Data);
+
+            var second = NSIndexPath.FromItemSection(1, 0);
+            grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
+            Assert.Equal("t2", ((Table)((DetailScreenController)Opened(grid, ButtonType.Preview)).Data).Name);
+            grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
+            Press(ButtonType.Delete);
+            Alert(1);
+            Assert.Equal(new[] { "t1", "t3" }, Shown(grid));
+            grid.DataController.Rows.Add(new Table { Name = "t4" });
+            Press(ButtonType.Refresh);
+            Assert.Equal(new[] { "t1", "t3", "t4" }, Shown(grid));
+
+            Press(ButtonType.HomeButton);
+            Assert.Single(navigation.ViewControllers);
+        }
+
+        static UIViewController Opened(UIViewController screen, ButtonType type)
+        {
+            Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));
+            return Presented(screen);
         }
     }
 }
