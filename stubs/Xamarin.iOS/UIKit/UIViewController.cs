@@ -87,7 +87,13 @@ namespace UIKit
 
 		public virtual string Title { get; set; }
 
-		public virtual UINavigationController NavigationController { get; internal set; }
+		UINavigationController navigationController;
+
+		/// <summary>The navigation controller the controller is on, or its parent is on.</summary>
+		public virtual UINavigationController NavigationController {
+			get { return navigationController ?? ParentViewController?.NavigationController; }
+			internal set { navigationController = value; }
+		}
 
 		public virtual UINavigationItem NavigationItem { get; } = new UINavigationItem ();
 

@@ -1,15 +1,22 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using Foundation;
+using Microsoft.Data.Sqlite;
 using ProgLib;
+using ProgLib.Bridge;
 using ProgLib.Controllers.Adapter;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
+using ProgLib.Controllers.View;
 using ProgLib.Controls;
 using ProgLib.Controls.HorizontalPicker;
+using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
 using Xunit;
 
@@ -42,7 +49,7 @@ namespace Program.Tests.Screens
             return grid;
         }
 
-        static string[] Shown(MainGridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
+        static string[] Shown(GridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
             .Select(i => grid.GridView.CellForItem(NSIndexPath.FromItemSection(i, 0)).ContentView.Subviews.OfType<UILabel>().First().Text).ToArray();
 
         static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
@@ -147,6 +154,113 @@ namespace Program.Tests.Screens
 
             Press(ButtonType.HomeButton);
             Assert.Single(navigation.ViewControllers);
+        }
+
+        [Fact]
+        public void AButtonShowsTheChildScreenTheDefinitionNamesForItOrElseGoesBack()
+        {
+            var grid = Grid(3, ButtonType.Select);
+            grid.Screen.ChildScreens = new List<KeyValuePair<ButtonType, string>> { new(ButtonType.Select, "Query.Open") };
+            var navigation = grid.NavigationController;
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            var studio = Assert.IsType<QueryStudioScreenController>(navigation.TopViewController);
+            Assert.Equal("t2", ((Table)studio.Parent.Data).Name);
+            Assert.Same(grid.DataController, studio.Parent.DataController);
+
+            grid = Grid(3, ButtonType.Select);
+            navigation = grid.NavigationController;
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            Assert.Single(navigation.ViewControllers);
+        }
+
+        /// <summary>Runs the main thread's queue until the condition holds.</summary>
+        static void RunUntil(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!done() && DateTime.UtcNow < end)
+                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.02));
+        }
+
+        [Fact]
+        public void TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');";
+                command.ExecuteNonQuery();
+            }
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                var studio = new QueryStudioScreenController();
+                studio.Session["DatabaseName"] = "test.db";
+                var navigation = ShowInWindow(new UIViewController());
+                navigation.PushViewController(studio, false);
+                Assert.Equal(2, studio.TabPages.Count);
+                Assert.Same(studio.TabPages[0], studio.ActiveTab);
+
+                var tabs = studio.View.Subviews.OfType<UICollectionView>().Single();
+                studio.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                Assert.Equal(3, studio.TabPages.Count);
+                var third = studio.TabPages[2];
+                third.TabButton.TextField.Text = "Mine";
+                third.TabButton.TextField.SendActionForControlEvents(UIControlEvent.EditingDidEnd);
+                Assert.Equal("QueryScreenController - Mine", studio.Title);
+                ((TabPageCollectionViewCell)tabs.CellForItem(NSIndexPath.FromItemSection(2, 0))).ContentView.Subviews.OfType<UIButton>().Single()
+                    .SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                Assert.Equal(2, studio.TabPages.Count);
+
+                QueryScreenController Select(int tab)
+                {
+                    tabs.SelectItem(NSIndexPath.FromItemSection(tab, 0), false, UICollectionViewScrollPosition.None);
+                    ((UICollectionViewDelegateFlowLayout)tabs.Delegate).ItemSelected(tabs, NSIndexPath.FromItemSection(tab, 0));
+                    return (QueryScreenController)studio.ActiveTab.ScreenController;
+                }
+                var first = Select(0);
+                var second = Select(1);
+                first.QueryText = "SELECT name FROM people ORDER BY id";
+                second.QueryText = "SELECT COUNT(*) FROM people";
+                RunUntil(() => second.QueryText != "");
+                Assert.Equal("SELECT name FROM people ORDER BY id", first.QueryText);
+
+                string Run(QueryScreenController tab)
+                {
+                    var views = tab.View.Subviews.SelectMany(v => v.Subviews.Prepend(v)).ToList();
+                    var result = views.OfType<UITextView>().Last();
+                    var hud = views.OfType<SFBusyIndicator>().Single();
+                    views.OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                    Assert.True(hud.IsVisible);
+                    RunUntil(() => result.Text != "" && !hud.IsVisible);
+                    Assert.False(hud.IsVisible);
+                    return result.Text;
+                }
+                Assert.Equal("2", Run(second));
+                Assert.Equal("Success", Run(first));
+                first.View.Subviews.SelectMany(v => v.Subviews).OfType<UIButton>().Last().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                var table = Assert.IsType<TabularDataScreenController>(navigation.TopViewController);
+                Assert.Equal(new[] { "ann", "bob" }, Shown(table));
+
+                second.QueryText = "UPDATE people SET name = 'cy' WHERE id = 2";
+                second.View.Subviews.SelectMany(v => v.Subviews).OfType<UISwitch>().Single().On = true;
+                RunUntil(() => second.QueryText.StartsWith("UPDATE"));
+                Assert.Equal("RESULT: SUCCESS", Run(second));
+                second.QueryText = "SELECT * FROM nowhere";
+                RunUntil(() => second.QueryText.StartsWith("SELECT"));
+                second.View.Subviews.SelectMany(v => v.Subviews).OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                RunUntil(() => navigation.PresentedViewController != null);
+                Assert.Contains("no such table: nowhere", Alert());
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
         }
 
         static UIViewController Opened(UIViewController screen, ButtonType type)

@@ -323,7 +323,7 @@ namespace ProgLib.Controllers.Screen
 
             public void RequestCompleted(BridgeResponse bridgeResponse)
             {
-            InvokeOnMainThread(ProgressActivity.HideProgressDialog);
+            BeginInvokeOnMainThread(ProgressActivity.HideProgressDialog);
             }
             #endregion
 

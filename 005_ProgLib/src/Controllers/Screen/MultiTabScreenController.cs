@@ -219,6 +219,7 @@ namespace ProgLib.Controllers.Screen
             {
                 ActiveTab.ScreenController = (TabScreenController)Activator.CreateInstance(ActiveTab.ScreenControllerType);
                 ActiveTab.ScreenController.MultiTabScreenController = this;
+                AddChildViewController(ActiveTab.ScreenController);
             }
             contentView.AddSubview(ActiveTab.ScreenController.View);
             ActiveTab.ScreenController.View.FillParent();

@@ -51,6 +51,8 @@ namespace ProgLib.Controllers.Screen
             tab.Session[BridgeSession.Key.QueryText.ToString()] = string.Empty;
             tab.Session[BridgeSession.Key.ResultText.ToString()] = string.Empty;
             tab.Session[BridgeSession.Key.IsNonQuery.ToString()] = string.Empty;
+            // Each tab runs on the studio's database.
+            tab.Session[BridgeSession.Key.DatabaseName.ToString()] = Session[BridgeSession.Key.DatabaseName.ToString()];
         }
         #endregion
     }
