@@ -174,6 +174,81 @@ namespace Program.Tests.Screens
             Assert.Single(navigation.ViewControllers);
         }
 
+        public class Person : EvviVio.Interfaces.IModel
+        {
+            public string Name { get; set; }
+            public string Notes { get; set; }
+            public bool Active { get; set; }
+            public string Kind { get; set; }
+            public string BackColor { get; set; }
+        }
+
+        [Fact]
+        public void TheDetailListsTheRowsFieldsByKindMovesBetweenThemAndSavesToTheGridOrCancels()
+        {
+            EvviVio.Model.Gui.EntryField Field(string name, EntryFieldType kind) => new() { Header = name, ModelField = name, EntryFieldType = kind, Editable = true };
+            var grid = Grid(0);
+            grid.DataController.Rows.Add(new Person { Name = "ann", Notes = "n" });
+            grid.DataController.Rows.Add(new Person { Name = "bob" });
+            grid.LoadData();
+            grid.Screen.FormDefinition = new() { Field("Name", EntryFieldType.Text), Field("Notes", EntryFieldType.Memo), Field("Active", EntryFieldType.CheckBox),
+                Field("Kind", EntryFieldType.Combo), Field("BackColor", EntryFieldType.ColorPicker) };
+            grid.Screen.FormDefinition[3].SelectList = new() { "a", "b" };
+            DetailScreenController Open(int row)
+            {
+                grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
+                ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
+                return (DetailScreenController)grid.PresentedViewController;
+            }
+
+            var detail = Open(0);
+            var cells = detail.TableView.VisibleCells;
+            Assert.Equal(new[] { "Name", "Notes", "Active", "Kind", "BackColor" }, cells.Select(c => c.TextLabel.Text));
+            Assert.Equal(new[] { "ann", "n", "0", "", "" }, cells.Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
+            var name = Assert.IsType<TextField>(cells[0].ContentView.Subviews[1]);
+            var notes = Assert.IsType<UITextView>(cells[1].ContentView.Subviews[1]);
+            Assert.All(cells.Skip(2), c => Assert.Single(c.ContentView.Subviews));
+
+            name.BecomeFirstResponder();
+            var bar = (UIToolbar)name.InputAccessoryView;
+            void Move(int item) => ((ToolbarButton)bar.Items[item]).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Move(2);
+            Assert.True(notes.IsFirstResponder);
+            Move(0);
+            Assert.True(name.IsFirstResponder);
+            Move(4);
+            Assert.False(name.IsFirstResponder);
+
+            name.Text = "amy";
+            name.SendActionForControlEvents(UIControlEvent.EditingChanged);
+            notes.InsertText(" more");
+            void Row(int row) => detail.TableView.Delegate.RowSelected(detail.TableView, NSIndexPath.FromRowSection(row, 0));
+            Row(2);
+            Row(3);
+            Choose(detail, 1);
+            Row(4);
+            Choose(detail, 0);
+            var colour = (UIAlertController)detail.PresentedViewController;
+            colour.View.Subviews.OfType<UITextView>().Single().InsertText("FF0000");
+            colour.Actions[0].Tap();
+            detail.DismissViewController(false, null);
+            Assert.Equal(new[] { "1", "b", "#FF0000" }, cells.Skip(2).Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
+
+            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Assert.Null(grid.PresentedViewController);
+            var saved = (Person)grid.DataController.Rows[0];
+            Assert.Equal(("amy", "n more", true, "b", "#FF0000"), (saved.Name, saved.Notes, saved.Active, saved.Kind, saved.BackColor));
+            Assert.Equal(new[] { "amy", "bob" }, Shown(grid));
+
+            detail = Open(1);
+            name = (TextField)detail.TableView.VisibleCells[0].ContentView.Subviews[1];
+            name.Text = "zed";
+            name.SendActionForControlEvents(UIControlEvent.EditingChanged);
+            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Cancel));
+            Assert.Null(grid.PresentedViewController);
+            Assert.Equal("bob", ((Person)grid.DataController.Rows[1]).Name);
+        }
+
         /// <summary>Runs the main thread's queue until the condition holds.</summary>
         static void RunUntil(Func<bool> done)
         {

@@ -42,7 +42,8 @@ namespace ProgLib.Controllers.Data
 			{
 				var field = form?.FirstOrDefault(f => f.ModelField == property.Name)
 					?? new EntryField { Header = property.Name, ModelField = property.Name, Editable = true, EntryFieldType = property.PropertyType == typeof(bool) ? EntryFieldType.CheckBox : EntryFieldType.Text };
-				field.Value = property.GetValue(data)?.ToString();
+				var value = property.GetValue(data);
+				field.Value = value is bool on ? (on ? "1" : "0") : value?.ToString();
 				DetailScreenDataItems.Add(field);
 			}
 		}

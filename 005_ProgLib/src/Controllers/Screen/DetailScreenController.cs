@@ -55,7 +55,7 @@ namespace ProgLib.Controllers.Screen
 
         private List<EntryField> entryfields;
 
-        private ButtonType[] toolbarButtonsType;
+        private ButtonType[] toolbarButtonsType = { ButtonType.Save, ButtonType.Cancel };
 
         private DetailToolbarDelegate toolbardelegate;
 
@@ -127,7 +127,7 @@ namespace ProgLib.Controllers.Screen
             CreateToolbar();
             base.AfterViewDidLoad();
             // The detail's toolbar buttons go to its toolbar delegate.
-            this.Toolbar.ToolbarDelegate = this.toolbardelegate = new DetailToolbarDelegate(this);
+            this.Toolbar.ShowToolBar(this.toolbardelegate = new DetailToolbarDelegate(this), this, this.ToolbarButtonsType);
             this.AddObservers();
             this.SetTitle();
             this.tableView.DataSource = this.screenDataSource;
@@ -430,11 +430,10 @@ namespace ProgLib.Controllers.Screen
         {
             this.DataController = new BaseDataController(this);
             this.Data = data;
-            this.DataController.LoadData(data);
+            this.DataController.LoadData(data, this.gridScreenControllerWeakReference != null && this.gridScreenControllerWeakReference.TryGetTarget(out var grid) ? grid.Screen?.FormDefinition : null);
             this.screenDataSource.EntryFields = this.EntryFields = this.DataController.DetailScreenDataItems;
 
-            this.TableView.ReloadData();
-            this.keyboardNavigator?.SetTextFields();
+            this.RefreshDisplay();
         }
 
         /// <summary>
@@ -454,14 +453,19 @@ namespace ProgLib.Controllers.Screen
             {
                 var property = this.Data.GetType().GetProperty(field.ModelField);
                 if (property != null && property.CanWrite)
-                    property.SetValue(this.Data, Convert.ChangeType(field.Value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
+                    property.SetValue(this.Data, property.PropertyType == typeof(bool) ? field.Value == "1"
+                        : Convert.ChangeType(field.Value, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
             }
             responseAction(this.Data);
         }
 
+        /// <summary>
+        /// The fields' cells are made again, and their text fields are the keyboard navigator's.
+        /// </summary>
         private void RefreshDisplay()
         {
             this.TableView?.ReloadData();
+            this.keyboardNavigator?.SetTextFields();
         }
 
         public void CompleteAfterSave(Int32 newSelectedRow)

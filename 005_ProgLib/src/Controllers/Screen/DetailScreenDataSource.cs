@@ -46,7 +46,7 @@ namespace ProgLib.Controllers.Screen
             cell.EntryField = field;
             field.TopPos = (int)indexPath.Row;
             cell.TextLabel.Text = field.Header;
-            cell.ContentView.AddSubview(new UILabel { Text = field.Value, Tag = indexPath.Row + 1 });
+            cell.ContentView.AddSubview(new UILabel { Text = field.Value ?? string.Empty, Tag = indexPath.Row + 1 });
             if (field.EntryFieldType == EntryFieldType.Text)
             {
                 var textField = new TextField { Text = field.Value, Enabled = field.Editable };

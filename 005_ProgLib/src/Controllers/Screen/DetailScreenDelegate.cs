@@ -153,8 +153,6 @@ namespace ProgLib.Controllers.Screen
 					field.Value = menus[index];
 					CallingScreenController.Set(field.ModelField, field.Value);
 					SetValue(field.ModelField, menus[index]);
-
-					CallingScreenController.DismissViewController(true, null);
 				};
             var popupMenu = new VerticalMenuScreenController(menu.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, menu) }).ToList())
             {
@@ -174,7 +172,7 @@ namespace ProgLib.Controllers.Screen
             Action<int, List<string>> tapAction = (index, menus) =>
                  {
                      // The first button opens the text prompt and the second the colour selector;
-                     // the popup closes either way.
+                     // the menu has closed itself either way.
                      if (index == 0)
                      {
                          ShowLargeText(row);
@@ -183,7 +181,6 @@ namespace ProgLib.Controllers.Screen
                      {
                          ShowColorSelector(row);
                      }
-					 CallingScreenController.DismissViewController(true, null);
                  };
             var popupMenu = new VerticalMenuScreenController(buttons.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, buttons) }).ToList())
             {

@@ -39,6 +39,12 @@ namespace ProgLib.Controllers.Screen
                 DetailScreenController.CallingScreenController.GridView.RefreshCollectionView();
         }
 
+        /// <summary>Cancel closes the detail and leaves the row as it was.</summary>
+        public override void undo(ToolbarButton button)
+        {
+            DetailScreenController.PopScreen();
+        }
+
         public override void home(ToolbarButton button)
         {
             DetailScreenController.PopScreen();
