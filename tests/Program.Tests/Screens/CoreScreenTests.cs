@@ -258,7 +258,7 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
+        public async System.Threading.Tasks.Task TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
@@ -332,7 +332,7 @@ namespace Program.Tests.Screens
             }
             finally
             {
-                bridge.DisposeAsync().AsTask().Wait();
+                await bridge.DisposeAsync();
                 SqliteConnection.ClearAllPools();
                 Directory.Delete(folder, true);
             }
