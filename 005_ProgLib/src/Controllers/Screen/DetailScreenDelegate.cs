@@ -38,7 +38,7 @@ namespace ProgLib.Controllers.Screen
 		public override void RowSelected(UITableView tableView, NSIndexPath indexPath)
 		{
             var row = (int)indexPath.Row;
-            // The row number is used directly as the ModelData index, with everything in section
+            // The row number is used directly as the entry fields index, with everything in section
             // 0.
             var field = CallingScreenController.EntryFields[row];
             // The first subview of the cell's content view is taken to be the value label.
@@ -148,7 +148,7 @@ namespace ProgLib.Controllers.Screen
             Action<int, List<string>> tapAction = (index, menus) =>
 				{
 
-					// The choice is written to the label, the field, the controller and ModelData.
+					// The choice is written to the label, the field, the controller and the entry fields.
 					label.Text = menus[index];
 					field.Value = menus[index];
 					CallingScreenController.Set(field.ModelField, field.Value);
