@@ -1,5 +1,8 @@
+using System.IO;
 using UIKit;
+using EvviVio.Messages;
 using EvviVio.Model.Database;
+using ProgLib.Controllers.Screen;
 using ProgLib.Instruments;
 
 namespace ProgLib
@@ -22,6 +25,25 @@ namespace ProgLib
 		#endregion
 
 		#region Properties
+
+		/// <summary>
+		/// A file that a screen posts to be created is named in the file browser, over the screen
+		/// on top of the window's navigation; it is then written where the user saved it, under the
+		/// extension it has.
+		/// </summary>
+		static ProgLibApplication ()
+		{
+			MessageToPost.Register(ProgMessages.CreateFile, file =>
+			{
+				var fileInfo = (EvviVio.Model.Gui.FileInfo)file;
+				((OrientationScreenController)((UINavigationController)currentApplication.Window.RootViewController).TopViewController)
+					.ShowFileBrowser(ProgLib.Enumerations.FileBrowserType.Save, fileInfo.FileName, saved =>
+					{
+						fileInfo.FileName = Path.ChangeExtension(saved.LocalFileName, null);
+						fileInfo.Delegate();
+					});
+			});
+		}
 
 		public ProgLibApplication ()
 		{

@@ -1,4 +1,5 @@
 using System;
+using EvviVio.Enumeration;
 
 namespace EvviVio.Model.Gui
 {
@@ -33,5 +34,27 @@ namespace EvviVio.Model.Gui
         {
             Pdf
         }
+
+        /// <summary>
+        /// A file of a folder's listing: its name on disk (File) and as shown (FileExs, without its
+        /// extension), its folder's name, its size in bytes and its times; the app's folder it is
+        /// kept in, and what opens it once it is chosen.
+        /// </summary>
+        public string File { get; set; }
+        public string FileExs { get; set; }
+        public string Directory { get; set; }
+        public long Size { get; set; }
+        public DateTime Created { get; set; }
+        public DateTime LastModified { get; set; }
+        public DateTime LastUsed { get; set; }
+        public StorageDirectory StorageDirectory { get; set; }
+        public Action<FileInfo> OpenSelected { get; set; }
+
+        /// <summary>
+        /// A file named in the file browser: its full name, and how it is to be opened.
+        /// </summary>
+        public string LocalFileName { get; set; }
+        public OpenTarget OpenTarget { get; set; }
+        public ScreenMode ScreenMode { get; set; }
     }
 }

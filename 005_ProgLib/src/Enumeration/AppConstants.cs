@@ -1,7 +1,9 @@
 namespace ProgLib.Enumeration
 {
     /// <summary>
-    /// The texts a grid's data controller shows when a set refuses what is asked of it.
+    /// The texts a grid's data controller shows when a set refuses what is asked of it, and those of
+    /// the file browser: its column headers, its client folder, its delete question and the splash
+    /// screen's name.
     /// </summary>
     public static class AppConstants
     {
@@ -15,5 +17,17 @@ namespace ProgLib.Enumeration
         public const string UNDEFINED_PARENT_FOR_GRID_SCREEN = "Undefined parent for the grid screen";
         public const string THE_GRID_SCREEN_CANNOT_BE_USED_WITH = "The grid screen cannot be used with ";
         public const string A_TABLE_IS_REQUIRED = "a table is required";
+        public const string FILE = "File";
+        public const string PATH = "Path";
+        public const string DIRECTORY = "Directory";
+        public const string SIZE = "Size";
+        public const string CREATED = "Created";
+        public const string LAST_CHANGED = "Last changed";
+        public const string LAST_ACCESS = "Last access";
+        public const string TAP_CLIENT = "Client";
+        public const string ARE_YOU_SURE_DELETE = "Are you sure you want to delete ";
+        public const string DONT_DELETE = "Don't delete";
+        public const string QUESTION_MARK = "?";
+        public const string SPLASH_SCREEN_NAME = "SplashScreen";
     }
 }

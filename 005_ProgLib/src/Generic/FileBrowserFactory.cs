@@ -1,4 +1,8 @@
 using System;
+using CoreGraphics;
+using EvviVio.Enumeration;
+using EvviVio.Model.Screens;
+using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Enumerations;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
@@ -11,14 +15,28 @@ namespace ProgLib.Generic
 	public static class FileBrowserFactory
 	{
 		/// <summary>
-		/// The popup holds the local file browser, or the remote one from startupDir when that is
-		/// given. Those browsers are grid screens, which are not in the build yet, so no browser
-		/// can be made.
+		/// The popup holds the local file browser, shown over the screen: a grid of the files of
+		/// FileManager's home folder and the name of the file, which starts as defaultFileName and
+		/// is handed to openSaveAction. The remote browser, from startupDir, is not in the build
+		/// yet.
 		/// </summary>
 		public static PopupScreenController New(OrientationScreenController screenController, FileBrowserType fileBrowserType,
 			string defaultFileName, Action<FileInfo> openSaveAction, string title, string startupDir = null)
 		{
-			throw new NotSupportedException("The file browsers are grid screens, which are not in the build yet.");
+			if (startupDir != null)
+				throw new NotSupportedException("The remote file browser is not in the build yet.");
+			var fileBrowser = new FileBrowserScreenController
+			{
+				Title = title,
+				Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } },
+				CallingScreenController = screenController,
+				OpenSave = openSaveAction
+			};
+			fileBrowser.DataController = new LocalFileBrowserDataController { ScreenController = fileBrowser };
+			fileBrowser.DataController.LoadData(fileBrowser.Parent);
+			screenController.ShowPopupScreenController(fileBrowser, new CGSize(600, 400), PopupArrowType.Top, screenController.View, CGPoint.Empty, true, true);
+			fileBrowser.FileName = defaultFileName;
+			return screenController.PopupScreenController;
 		}
 	}
 }

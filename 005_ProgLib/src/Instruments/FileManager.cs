@@ -80,6 +80,21 @@ namespace ProgLib.Instruments
         }
 
         /// <summary>
+        /// The files in a folder, each with its name on disk and as shown, its folder, its size and
+        /// its times.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static System.Collections.Generic.List<EvviVio.Model.Gui.FileInfo> GetFiles(EvviVio.Model.Gui.FileInfo directory)
+        {
+            return new DirectoryInfo(directory.FullName).GetFiles().Select(file => new EvviVio.Model.Gui.FileInfo
+            {
+                File = file.Name, FileExs = Path.GetFileNameWithoutExtension(file.Name), Path = file.DirectoryName,
+                Directory = file.Directory.Name, Size = file.Length, Created = file.CreationTime,
+                LastModified = file.LastWriteTime, LastUsed = file.LastAccessTime
+            }).ToList();
+        }
+
+        /// <summary>
         /// MessageHelper.LogException passes the simplified exception text here, so this runs
         /// without any UI.
         /// </summary>

@@ -338,6 +338,50 @@ namespace Program.Tests.Screens
             }
         }
 
+        [Fact]
+        public void AQueryTabSavesItsTextInAFileNamedInTheFileBrowserAndOpensItAgain()
+        {
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            var saved = Path.Combine(Directory.CreateDirectory(ProgLib.Instruments.FileManager.HomeDirectory.FullName).FullName, "mine.html");
+            try
+            {
+                var studio = new QueryStudioScreenController();
+                ShowInWindow(new UIViewController()).PushViewController(studio, false);
+                var tab = (QueryScreenController)studio.ActiveTab.ScreenController;
+                tab.QueryText = "SELECT 1";
+                RunUntil(() => tab.QueryText != "");
+
+                FileBrowserScreenController Browse(Action touched, string shown)
+                {
+                    touched();
+                    var browser = (FileBrowserScreenController)tab.PopupScreenController.ChildViewControllers.Single();
+                    var fileName = browser.View.Subviews.OfType<UITextField>().Single();
+                    Assert.Equal(shown, fileName.Text);
+                    fileName.Text = "mine";
+                    browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                    Assert.True(tab.PopupScreenController.PopWindow.Hidden);
+                    return browser;
+                }
+                Browse(tab.DataController.SaveTouched, "Query");
+                Assert.Equal("SELECT 1", File.ReadAllText(saved));
+
+                tab.QueryText = "";
+                RunUntil(() => tab.QueryText == "");
+                var opened = Browse(tab.DataController.OpenTouched, "");
+                Assert.Contains(opened.GridView.ViewData.Cast<IDictionary<string, object>>(), row => (string)row["File"] == "mine");
+                RunUntil(() => tab.QueryText != "");
+                Assert.Equal("SELECT 1", tab.QueryText);
+            }
+            finally
+            {
+                File.Delete(saved);
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+            }
+        }
+
         static UIViewController Opened(UIViewController screen, ButtonType type)
         {
             Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));

@@ -14,12 +14,13 @@ using ProgLib.ColorPicker;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controllers.View;
 using ProgLib.Controls;
+using ProgLib;
 using ProgLib.Generic;
+using ProgLib.Instruments;
 using Syncfusion.SfBusyIndicator.iOS;
 using Syncfusion.SfChart.iOS;
 using UIKit;
 using Xunit;
-using FileInfo = EvviVio.Model.Gui.FileInfo;
 
 namespace Program.Tests.Screens
 {
@@ -200,24 +201,31 @@ namespace Program.Tests.Screens
             Assert.All(sfChart.Series, s => Assert.Equal((data, "Month", "Series2", "Total sales"), (s.ItemsSource, s.XBindingPath, s.YBindingPath, s.Label)));
 
             var posted = new List<object>();
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             using (MessageToPost.Register(ProgMessages.ExecuteTest, posted.Add))
-            using (MessageToPost.Register(ProgMessages.CreateFile, file =>
-            {
-                // As the file browser does: the place is chosen, then the file is written.
-                var fileInfo = (FileInfo)file;
-                posted.Add(fileInfo.FileName);
-                fileInfo.FileName = Path.Combine(folder, fileInfo.FileName);
-                fileInfo.Delegate();
-            }))
-            {
                 Tap(Button(screen, ButtonType.HomeButton).CustomView);
+            Assert.Equal(new object[] { null }, posted);
+
+            // Save names the file in the file browser, over the screen, in FileManager's home folder.
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            var pdf = Path.Combine(Directory.CreateDirectory(FileManager.HomeDirectory.FullName).FullName, "sales.pdf");
+            try
+            {
+                new ProgLibApplication { Window = UIApplication.SharedApplication.KeyWindow };
                 Tap(Button(screen, ButtonType.SaveButton).CustomView);
+                var browser = screen.PopupScreenController.ChildViewControllers.Single().View;
+                Assert.Equal("sales", browser.Subviews.OfType<UITextField>().Single().Text);
+                Tap(browser.Subviews.OfType<UIButton>().Single());
+                Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
+                Assert.NotSame(screen, navigation.TopViewController);
             }
-            Assert.Equal(new object[] { null, "sales" }, posted);
-            Assert.StartsWith("%PDF-", File.ReadAllText(Path.Combine(folder, "sales.pdf")));
-            Assert.NotSame(screen, navigation.TopViewController);
-            Directory.Delete(folder, true);
+            finally
+            {
+                File.Delete(pdf);
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+            }
         }
     }
 }

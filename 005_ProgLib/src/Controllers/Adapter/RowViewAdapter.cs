@@ -52,17 +52,18 @@ namespace ProgLib.Controllers.Adapter
 		}
 
 		/// <summary>
-		/// A row's text in a column: the data controller's format for the column where it has one,
-		/// else the row's property of the column's name.
+		/// A row's text in a column: the row's value of the column's name (its entry, or else its
+		/// property), in the data controller's format for the column where it has one.
 		/// </summary>
 		protected string ValueOf(object row, EvviVio.Model.Bridges.Column column)
 		{
+			var value = row is System.Collections.Generic.IDictionary<string, object> values
+				? values.TryGetValue(column.Name, out var entry) ? entry : null
+				: row?.GetType().GetProperty(column.Name)?.GetValue(row);
 			var formats = GridScreenController.DataController.FormatColumns;
 			if (formats != null && formats.TryGetValue(column.Name, out var format))
-				return format(row);
-			if (row is System.Collections.Generic.IDictionary<string, object> values)
-				return values.TryGetValue(column.Name, out var value) ? value?.ToString() : null;
-			return row?.GetType().GetProperty(column.Name)?.GetValue(row)?.ToString();
+				return format(value);
+			return value?.ToString();
 		}
     }
 }

@@ -74,7 +74,7 @@ namespace ProgLib.Controllers.Data
 						
 		public MatrixResponse MatrixResponse { get; private set; }
         public bool SearchActive { get; set; }
-        public string SearchText { private get; set; }
+        public string SearchText { protected get; set; }
         public SingleResponse SingleResponse { get; private set; }
 
 		public virtual List<string> ColumnHeaders

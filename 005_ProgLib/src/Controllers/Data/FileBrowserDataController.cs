@@ -1,25 +1,15 @@
 using System;using System.Collections.Generic;using System.Linq;
-using Foundation;using ProgLib.Constants;using EvviVio.Constants;using EvviVio.Controllers.DataAccess;using EvviVio.Controllers.Gui;using EvviVio.Controllers.IO;using EvviVio.Controllers.Navigation;using EvviVio.Controllers.Request.DataAccess;using EvviVio.Controllers.Request.Platform;using EvviVio.Controllers.Response;using EvviVio.Controllers.Response.DataAccess;using EvviVio.Controllers.Screen;using EvviVio.Enumeration;using EvviVio.Exceptions;using EvviVio.Instruments;using EvviVio.Instruments.Gui.Converters;using EvviVio.Language;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Bridges.Tables;using EvviVio.Model.Gui;using DictionaryList = System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>;using SystemFile = System.IO.File;using Standard = EvviVio.Constants.Standard;
+using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Instruments;using DictionaryList = System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>;using SystemFile = System.IO.File;using Standard = EvviVio.Constants.Standard;
 using FileInfo=EvviVio.Model.Gui.FileInfo;
-using System.IO;
 using ProgLib.Controllers.Screen;
-using EvviVio.Instruments.Gui.Icons;
 using ProgLib.Instruments;
 using ProgLib.Model;
-using ProgLib.Controllers.Navigation;
-using ProgLib.Mediator;
 using System.Collections;
-using EvviVio.Constants.Cache;
-using EvviVio.Controllers;
-using ProgLib.Controls.Popovers;
-using EvviVio.Model.Bridges.Menus;
-using static EvviVio.Instruments.Gui.Icons.AppIcon;
-using EvviVio.Model.Database;
-using EvviVio.Responder;
+using ProgLib.Enumeration;
 namespace ProgLib.Controllers.Data;
 
 /// <summary>
-/// Lists files from the session cache's Listing as a grid, filtered by the search text.
+/// Lists the files of FileManager's home folder as a grid, filtered by the search text.
 /// </summary>
 public class FileBrowserDataController : TableDataController
 {
@@ -69,9 +59,9 @@ public class FileBrowserDataController : TableDataController
     /// </summary>
     public override void LoadData(Parent parent)
     {var dataList = new DictionaryList();
-        IList dataSource = FileBrowserScreenController.Session.Cache.Listing.List;
+        IList dataSource = FileManager.GetFiles(FileManager.HomeDirectory);
         dataSource = SearchResultSource(dataSource);
-        FileBrowserScreenController.GridScreenController.LocalDataSource = true;
+        GridScreenController.Screen.LocalDataSource = true;
         if (dataSource.Count > 0)
         {foreach (FileInfo fileInfo in dataSource)
                 dataList.Add(new Dictionary<string, object>{{ObjectProperty.FILE, fileInfo.FileExs},
@@ -81,11 +71,11 @@ public class FileBrowserDataController : TableDataController
                     {ObjectProperty.CREATED,fileInfo.Created},
                     {ObjectProperty.LAST_CHANGED,fileInfo.LastModified},
                     {ObjectProperty.LAST_ACCESS,fileInfo.LastUsed},});
-            ScreenController.ViewController.Data = dataList;}}
+            Rows = dataList;}}
     public override void AddRow()
-    {UIController.ShowSingleSelectorTableFilePath();}
+    {base.AddRow();}
     public override void TapOnDisclosure(int index)
-    {MediatorFactory.ShowFileBrowserDetail(index);}
+    {base.TapOnDisclosure(index);}
     /// <summary>
     /// A null fileInfo does nothing. An existing file is deleted only after the alert returns Ok,
     /// and the listing is then reloaded. A missing file goes to OpenSelected when one is set.
@@ -98,21 +88,18 @@ public class FileBrowserDataController : TableDataController
             // ArgumentOutOfRangeException.
             switch(fileInfo.StorageDirectory)
             {case StorageDirectory.TAPBATCH:
-                    identifier = App.Instance.Object.Identifier;
+                    identifier = FileManager.HomeDirectory.FullName;
                     break;
                 case StorageDirectory.TAPCLIENT:
-                    identifier = App.Instance.Object.Identifier + System.IO.Path.DirectorySeparatorChar + AppConstants.TAP_CLIENT;
+                    identifier = FileManager.HomeDirectory.FullName + System.IO.Path.DirectorySeparatorChar + AppConstants.TAP_CLIENT;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();}
             if (SystemFile.Exists(identifier + System.IO.Path.DirectorySeparatorChar + fileInfo.File))
-                UIController.ShowYesNoAlert(AppConstants.ARE_YOU_SURE_DELETE + fileInfo.FileExs + AppConstants.QUESTION_MARK, AppConstants.DONT_DELETE, result =>
+                MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, AppConstants.ARE_YOU_SURE_DELETE + fileInfo.FileExs + AppConstants.QUESTION_MARK, ResourceManager.OkButtonText, AppConstants.DONT_DELETE, () =>
                 {
-                    if (result == AlertControllerResult.Ok)
-                    {
-                        SystemFile.Delete(identifier + System.IO.Path.DirectorySeparatorChar + fileInfo.File);
-                        DoGetFreshFiles();
-                    }
+                    SystemFile.Delete(identifier + System.IO.Path.DirectorySeparatorChar + fileInfo.File);
+                    DoGetFreshFiles();
                 });
             else if (fileInfo.OpenSelected != null) fileInfo.OpenSelected(fileInfo);}}
     /// <summary>
@@ -120,8 +107,20 @@ public class FileBrowserDataController : TableDataController
     /// flipped in; otherwise the base goes back one screen.
     /// </summary>
     public override void HomeTouched()
-    {if (BrideDexLib.Utils.StringUtil.EqualsIgnoreCase(ScreenController.CallingScreenController.Name, AppConstants.SPLASH_SCREEN_NAME))
-            UIController.FlipToHomeScreen(FileBrowserScreenController);
+    {if (string.Equals(FileBrowserScreenController.CallingScreenController.GetType().Name, AppConstants.SPLASH_SCREEN_NAME, StringComparison.OrdinalIgnoreCase))
+            GoToHome(FileBrowserScreenController);
         else
             base.HomeTouched();}
+    /// <summary>
+    /// While a search is on, the files whose shown name starts with the search text (case aside);
+    /// else all of them.
+    /// </summary>
+    private IList SearchResultSource(IList dataSource)
+    {return SearchActive ? dataSource.Cast<FileInfo>().Where(fileInfo => fileInfo.FileExs.StartsWith(SearchText, StringComparison.OrdinalIgnoreCase)).ToList() : dataSource;}
+    /// <summary>
+    /// The folder is listed afresh, and the grid shows its files.
+    /// </summary>
+    public void DoGetFreshFiles()
+    {LoadData(ScreenController.Parent);
+        GridScreenController.LoadData();}
 }

@@ -1,12 +1,11 @@
-using ProgLib.Mediator;using EvviVio.Model;
 namespace ProgLib.Controllers.Data;
 
 public class LocalFileBrowserDataController : FileBrowserDataController
 {
     /// <summary>
-    /// Opens the local-file detail for the tapped row instead of the general file detail.
+    /// Opens the local-file detail for the tapped row: the row's detail, as the grid opens it.
     /// </summary>
     public override void TapOnDisclosure(int index)
     {
-        MediatorFactory.ShowLocalFileBrowserDetail(index);}
+        base.TapOnDisclosure(index);}
 }

@@ -73,13 +73,13 @@ namespace ProgLib.Controllers.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Save(FileInfo fileInfo)
 		{
-			File.WriteAllText(Path.Combine(fileInfo.Path ?? string.Empty, fileInfo.Name), this.QueryScreenController.QueryText);
+			File.WriteAllText(fileInfo.LocalFileName, this.QueryScreenController.QueryText);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Open(FileInfo fileInfo)
 		{
-			this.QueryScreenController.QueryText = File.ReadAllText(Path.Combine(fileInfo.Path ?? string.Empty, fileInfo.Name));
+			this.QueryScreenController.QueryText = File.ReadAllText(fileInfo.LocalFileName);
 		}
 		
 		#endregion

@@ -16,7 +16,6 @@ using ProgLib.Interfaces;
 using System.Collections.Generic;
 using ProgLib.Controls;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
 using EvviVio.Model.Screens;
 
 namespace ProgLib.Controllers.Screen

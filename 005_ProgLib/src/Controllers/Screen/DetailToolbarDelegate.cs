@@ -1,7 +1,7 @@
 using System;
 using ProgLib.Generic;
 using ProgLib.Controls;
-using ProgLib.Enumeration;
+using EvviVio.Enumeration;
 using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen

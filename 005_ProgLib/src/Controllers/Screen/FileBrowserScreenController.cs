@@ -4,15 +4,27 @@ using System.Linq;
 using Foundation;
 using UIKit;
 using EvviVio.Enumeration;
-using EvviVio.Instruments;
-using EvviVio.Model.Gui;
-using ProgLib.Elements;
+using ProgLib.Generic;
+using ProgLib.Instruments;
 
 namespace ProgLib.Controllers.Screen
 {
     [Register("FileBrowserScreenController")]
     public partial class FileBrowserScreenController : GridScreenController
     {
+        public FileBrowserScreenController() : base("FileBrowserScreenController", null)
+        {
+        }
+
+        /// <summary>
+        /// The screen the browser is opened from, the name the file starts with, and what the file
+        /// named is handed to.
+        /// </summary>
+        public OrientationScreenController CallingScreenController { get; set; }
+
+        public string FileName { set => txtFileName.Text = value; }
+
+        public Action<EvviVio.Model.Gui.FileInfo> OpenSave { get; set; }
 
         public override UILabel LabelPager => labelPager;
         public override NSLayoutConstraint LabelWidthConstraint => labelWidthConstraint;
@@ -22,7 +34,7 @@ namespace ProgLib.Controllers.Screen
         public override void ApplyTheme()
         {
             // The grid's parent view is unhidden before the base theme rebuilds the grid.
-            GridView.Parent.Hidden = false;
+            GridView.Superview.Hidden = false;
             base.ApplyTheme();
         }
 
@@ -32,7 +44,7 @@ namespace ProgLib.Controllers.Screen
 
             SetupSearchBar();
            
-            buttonSave.Click += ButtonSave_Click;
+            buttonSave.TouchUpInside += ButtonSave_Click;
         }
 
         private void ButtonSave_Click(object? sender, EventArgs e)
@@ -45,18 +57,19 @@ namespace ProgLib.Controllers.Screen
                 (Char)10, (Char)11, (Char)12, (Char)13, (Char)14, (Char)15, (Char)16, (Char)17, 
                 (Char)18, (Char)19, (Char)20, (Char)21, (Char)22, (Char)23, (Char)24, (Char)25, 
                 (Char)26, (Char)27, (Char)28, (Char)29, (Char)30, (Char)31, ':', '*', '?', '\\', '/' };
-            // A null name saves nothing, but the dialog is dismissed either way. If every
-            // character is stripped, the file name is just ".html".
+            // A null name saves nothing, but the dialog is dismissed either way, first, so that what
+            // the file is handed to runs on the screen below. If every character is stripped, the
+            // file name is just ".html".
+            ((PopupScreenController)ParentViewController).DismissPopover();
+
             if (txtFileName.Text is not null)
                     OpenSave(new EvviVio.Model.Gui.FileInfo
                     {
-                        LocalFileName = Path.Combine(App.Dir, App.Preferences,
+                        LocalFileName = Path.Combine(FileManager.HomeDirectory.FullName,
                              new string(txtFileName.Text.Where(c => !invalidFileNameChars.Contains(c)).ToArray())) + ".html",
                         OpenTarget = OpenTarget.Internal,
                         ScreenMode = ScreenMode.Detail
                     });
-
-            DismissModalViewController(true);
         }
 
 

@@ -11,7 +11,6 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controllers.View;
 using CoreGraphics;
 using ProgLib.Controls.HorizontalPicker;
-using ProgLib.Enumeration;
 
 
 namespace ProgLib.Controllers.Screen
@@ -319,7 +318,7 @@ namespace ProgLib.Controllers.Screen
         {
             Pager pager = GridView.Pager;
             int currentPageNumber = pager.Page;
-            double totalRecords = GridView.ViewData.Count;
+            double totalRecords = Count;
             double totalPagesDouble = totalRecords / pager.PageSize;
             // Truncation drops a partial last page: 95 records at 10 per page give 9 pages. No
             // records give 0, which is raised to 1 below.

@@ -1,0 +1,10 @@
+namespace EvviVio.Enumeration
+{
+    /// <summary>
+    /// Where a chosen file is opened: in the app itself.
+    /// </summary>
+    public enum OpenTarget
+    {
+        Internal
+    }
+}
