@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using ProgLib.Model;
+using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Interfaces
 {
@@ -16,8 +17,8 @@ namespace ProgLib.Interfaces
 
 		/// <summary>
 		/// The screen whose data controller a table bridge request points at the databases in
-		/// memory (BridgeRequest.RequestProperties): the caller itself, bound when it is read.
+		/// memory (BridgeRequest.RequestProperties): the caller itself, when it is a screen.
 		/// </summary>
-		dynamic ScreenController => this;
+		BaseScreenController ScreenController => this as BaseScreenController;
 	}
 }
