@@ -4,7 +4,6 @@ using ProgLib;
 using ProgLib.Bridge;
 using Foundation;
 using EvviVio.Model;
-using EvviVio.Model.Database;
 using ProgLib.Instruments;
 
 namespace DB2Prog.iOS
@@ -33,15 +32,8 @@ namespace DB2Prog.iOS
         {
             using (var database = new EvviVioContext())
             {
-                // Preferences are only ever updated, so the first row is stored here when there
-                // is none.
-                var preferences = database.Preferences.FirstOrDefault();
-                if (preferences == null)
-                {
-                    database.Preferences.Add(preferences = new Preferences());
-                    database.SaveChanges();
-                }
-                Preferences = preferences;
+                // The context stores the first row when it creates the database.
+                Preferences = database.Preferences.FirstOrDefault();
 
                 // Single and matrix requests go to the stored bridge's one address.
                 var bridge = database.Bridges.FirstOrDefault();
