@@ -165,10 +165,7 @@ namespace ProgLib.Model
             }
         }
     }
-}
 
-namespace ProgLib.Model
-{
     public enum BridgeResponseDiscriminator
     {
         Status,
