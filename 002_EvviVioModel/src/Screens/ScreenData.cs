@@ -90,7 +90,7 @@ namespace EvviVio.Model.Screens
         /// The screen shown after a button: the button and "Screen.Action" (see ShowNextScreen).
         /// </summary>
         public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<ButtonType, string>> ChildScreens { get => _ChildScreens; set => _ChildScreens = value; }
-        public Type DetailScreen { get => _DetailScreen; set => _DetailScreen = value; }
+        public Type DetailScreen { set => _DetailScreen = value; }
         public ButtonType[] ButtonsType { get => _ButtonsType; set => _ButtonsType = value; }
         public bool Disclosure { set => _Disclosure = value; }
         public ScreenProperties ScreenProperties { get; set; }
