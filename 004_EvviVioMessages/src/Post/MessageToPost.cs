@@ -12,15 +12,12 @@ namespace EvviVio.Messages
         private static readonly List<KeyValuePair<ProgMessages, Action<object>>> handlers = new List<KeyValuePair<ProgMessages, Action<object>>>();
 
         /// <summary>
-        /// The handler gets what each message of this kind carries, until the returned
-        /// registration is disposed.
+        /// The handler gets what each message of this kind carries.
         /// </summary>
-        public static IDisposable Register(ProgMessages message, Action<object> handler)
+        public static void Register(ProgMessages message, Action<object> handler)
         {
-            var registration = new KeyValuePair<ProgMessages, Action<object>>(message, handler);
             lock (handlers)
-                handlers.Add(registration);
-            return new Registration(() => { lock (handlers) handlers.Remove(registration); });
+                handlers.Add(new KeyValuePair<ProgMessages, Action<object>>(message, handler));
         }
 
         public static void Send(object content, ProgMessages message)
@@ -33,14 +30,5 @@ namespace EvviVio.Messages
 
         public static void Send(ProgMessages message)
             => Send(null, message);
-
-        private sealed class Registration : IDisposable
-        {
-            private readonly Action remove;
-
-            public Registration(Action remove) => this.remove = remove;
-
-            public void Dispose() => remove();
-        }
     }
 }

@@ -201,8 +201,8 @@ namespace Program.Tests.Screens
             Assert.All(sfChart.Series, s => Assert.Equal((data, "Month", "Series2", "Total sales"), (s.ItemsSource, s.XBindingPath, s.YBindingPath, s.Label)));
 
             var posted = new List<object>();
-            using (MessageToPost.Register(ProgMessages.ExecuteTest, posted.Add))
-                Tap(Button(screen, ButtonType.HomeButton).CustomView);
+            MessageToPost.Register(ProgMessages.ExecuteTest, posted.Add);
+            Tap(Button(screen, ButtonType.HomeButton).CustomView);
             Assert.Equal(new object[] { null }, posted);
 
             // Save names the file in the file browser, over the screen, in FileManager's home folder.
