@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using BridgeStandIn;
 using EvviVio.Model.Bridges;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Data.Sqlite;
 using Newtonsoft.Json.Linq;
 using ProgLib.Bridge;
@@ -123,6 +124,23 @@ namespace Program.Tests.BridgeRequests
                 Assert.Equal((2, 3), (table.CurrentPage, table.TotalPages));
                 Assert.Equal(3, response.Matrix.Tables.Single().TotalPages);
             }
+        }
+
+        [Fact]
+        public async Task RequestsCarryTheTokenAndTheAppToken()
+        {
+            // A bridge that answers with the tokens it was sent, as its message.
+            var echo = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0" });
+            echo.MapPost("/", (HttpRequest r) => Results.Text("{\"Success\":true,\"Message\":\"" + r.Headers["Token"] + " " + r.Headers["AppToken"] + "\"}"));
+            await echo.StartAsync();
+            BridgeCaller.UrlBridge = echo.Urls.First();
+            BridgeCaller.Token = "user";
+            BridgeCaller.AppToken = "app";
+
+            var response = await Send(Ask("FetchRows", "people"));
+            await echo.DisposeAsync();
+
+            Assert.Equal("user app", response.Single.Message);
         }
 
         [Fact]

@@ -19,13 +19,12 @@ namespace Program.Tests.Database
     /// Each test runs in a new temporary folder: from its working directory a/b, Repository.DbPath
     /// is EvviVio/EvviVio.db two levels up.
     /// </summary>
-    [Collection("CurrentDirectory")]
-    public class RepositoryTests : IDisposable
+    public abstract class DatabaseFolder : IDisposable
     {
         private readonly string previous = Directory.GetCurrentDirectory();
-        private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        protected readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-        public RepositoryTests()
+        protected DatabaseFolder()
         {
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "a", "b")).FullName);
         }
@@ -36,6 +35,11 @@ namespace Program.Tests.Database
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             Directory.Delete(root, true);
         }
+    }
+
+    [Collection("CurrentDirectory")]
+    public class RepositoryTests : DatabaseFolder
+    {
 
         private static T Read<T>(Func<EvviVioContext, T> read)
         {

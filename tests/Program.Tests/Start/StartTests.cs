@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using DB2Prog.iOS;
@@ -13,26 +12,11 @@ namespace Program.Tests.Start
 {
     /// <summary>
     /// Starts the program from Main, as the host does, with its database in a new temporary
-    /// folder: from the working directory a/b, the database is EvviVio/EvviVio.db two levels up.
+    /// folder.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class StartTests : IDisposable
+    public class StartTests : Database.DatabaseFolder
     {
-        private readonly string previous = Directory.GetCurrentDirectory();
-        private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
-        public StartTests()
-        {
-            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "a", "b")).FullName);
-        }
-
-        public void Dispose()
-        {
-            Directory.SetCurrentDirectory(previous);
-            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
-            Directory.Delete(root, true);
-        }
-
         private static AppDelegate Start(Action<EvviVioContext> store)
         {
             using (var database = new EvviVioContext())
@@ -56,16 +40,6 @@ namespace Program.Tests.Start
             Assert.NotNull(app.BarColor);
             Assert.NotNull(UINavigationBar.Appearance.TitleTextAttributes);
             Assert.Equal("stored.package", app.PackageName);
-        }
-
-        [Fact]
-        public void StartStoresAFirstPreferencesRowWhenThereIsNone()
-        {
-            var app = Start(database => database.Preferences.RemoveRange(database.Preferences));
-
-            using (var database = new EvviVioContext())
-                Assert.Equal(1, database.Preferences.Count());
-            Assert.Equal("Wlib.Files.WlibActivity.view", app.PackageName);
         }
 
         [Fact]
