@@ -6,8 +6,7 @@ using EvviVio.Instruments;
 namespace EvviVio.Model.Screens
 {
     /// <summary>
-    /// Adds the bridge settings to a screen definition. All members are set-only, like the base
-    /// class.
+    /// Adds the bridge settings to a screen definition.
     /// </summary>
     public class BridgeScreenData : ScreenData
 	{
@@ -47,8 +46,8 @@ namespace EvviVio.Model.Screens
     }
 
 	/// <summary>
-	/// Describes one screen. Every property is set-only and stores its value without checks;
-	/// anything never set stays null or false.
+	/// Describes one screen. Every property stores its value without checks; anything never set
+	/// stays null or false.
 	/// </summary>
 	public class ScreenData
     {
