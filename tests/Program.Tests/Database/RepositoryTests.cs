@@ -19,12 +19,12 @@ namespace Program.Tests.Database
     /// Each test runs in a new temporary folder: from its working directory a/b, Repository.DbPath
     /// is EvviVio/EvviVio.db two levels up.
     /// </summary>
-    public abstract class DatabaseFolder : IDisposable
+    public abstract class WorkingFolder : IDisposable
     {
         private readonly string previous = Directory.GetCurrentDirectory();
         protected readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-        protected DatabaseFolder()
+        protected WorkingFolder()
         {
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "a", "b")).FullName);
         }
@@ -38,7 +38,7 @@ namespace Program.Tests.Database
     }
 
     [Collection("CurrentDirectory")]
-    public class RepositoryTests : DatabaseFolder
+    public class RepositoryTests : WorkingFolder
     {
 
         private static T Read<T>(Func<EvviVioContext, T> read)

@@ -58,29 +58,18 @@ namespace Program.Tests.Instruments
     /// Paths takes the working directory once, on first use: this is the only test that uses it.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class LogTests
+    public class LogTests : Database.WorkingFolder
     {
         [Fact]
         public void LogErrorAppendsToTheLogFileThatPathsNames()
         {
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            Directory.SetCurrentDirectory(root);
-            try
-            {
-                Log.LogError("first");
-                Log.LogError(new InvalidOperationException("second"));
+            Log.LogError("first");
+            Log.LogError(new InvalidOperationException("second"));
 
-                Assert.Equal(Path.Combine(Directory.GetCurrentDirectory(), "Log"), Path.GetDirectoryName(Paths.LogFile));
-                var lines = File.ReadAllLines(Paths.LogFile);
-                Assert.EndsWith(" first", lines[0]);
-                Assert.Contains("InvalidOperationException: second", lines[1]);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
-            }
+            Assert.Equal(Path.Combine(Directory.GetCurrentDirectory(), "Log"), Path.GetDirectoryName(Paths.LogFile));
+            var lines = File.ReadAllLines(Paths.LogFile);
+            Assert.EndsWith(" first", lines[0]);
+            Assert.Contains("InvalidOperationException: second", lines[1]);
         }
     }
 }

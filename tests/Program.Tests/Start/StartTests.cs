@@ -15,7 +15,7 @@ namespace Program.Tests.Start
     /// folder.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class StartTests : Database.DatabaseFolder
+    public class StartTests : Database.WorkingFolder
     {
         private static AppDelegate Start(Action<EvviVioContext> store)
         {
