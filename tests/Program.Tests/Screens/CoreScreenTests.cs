@@ -126,11 +126,16 @@ namespace Program.Tests.Screens
             Assert.Equal("Rows cannot be added to this set,This set does not take new rows.", Alert());
             Press(ButtonType.Edit);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
+            // The store is open to an editable set alone (its menu is the store's stand-in).
+            grid.DataController.store(null);
+            Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
             grid.Screen.Addable = grid.Screen.Editable = true;
             Press(ButtonType.Add);
             Assert.Null(((Table)((DetailScreenController)Presented(grid)).Data).Name);
             Press(ButtonType.Edit);
             Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", Alert());
+            grid.DataController.store(null);
+            Assert.Equal("Purchases", Alert());
             Press(ButtonType.Search);
             Assert.Equal("Searching this set is not supported,Searching with local options is unavailable for now.", Alert());
             grid.Screen.LocalDataSource = true;

@@ -45,7 +45,8 @@ public class TableDataController : BaseDataController,
     {GridScreenController.ShowQueryStudio();}
     public override void StoreTouched()
     {if (GridScreenController.Screen?.Editable ?? false)
-            return;
+        {UIController.ShowStoreMenu(this);
+            return;}
         MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.YOU_CANNOT_SAVE_CHANGES_THAT_YOU_MAKE_TO_THIS_SET });}
     /// <summary>
     /// Asks before the selected row leaves the set; the grid then shows the rows left.

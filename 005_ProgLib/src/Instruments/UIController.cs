@@ -1,0 +1,18 @@
+// Stand-in for the app's in-app store (the App Store's billing service is not rebuilt): its menu
+// sells nothing, so nothing is ever bought or unlocked through it.
+using EvviVio.Messages;
+using ProgLib.Controllers.Data;
+
+namespace ProgLib.Instruments
+{
+    public static class UIController
+    {
+        /// <summary>
+        /// The store's menu for a set: it only says where purchases would be; nothing is bought.
+        /// </summary>
+        public static void ShowStoreMenu(BaseDataController dataController)
+        {
+            MessageHelper.ShowMessage(Resources.purchases);
+        }
+    }
+}
