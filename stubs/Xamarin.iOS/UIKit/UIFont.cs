@@ -34,10 +34,6 @@ namespace UIKit
 			return new UIFont (".SFUI-Regular", size);
 		}
 
-		public virtual string FontName {
-			get { return Name; }
-		}
-
 		public static UIFont FromName (string name, nfloat size)
 		{
 			return new UIFont (name, size);

@@ -191,8 +191,7 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>
         /// detailType must derive from DetailScreenController and have a public parameterless
-        /// constructor. The created instance is only used to call Construct, and its result is the
-        /// controller shown.
+        /// constructor. The created instance is the controller shown.
         /// </summary>
         public void ShowDetail(object data, Type detailType, bool push = false)
         {
@@ -411,8 +410,7 @@ namespace ProgLib.Controllers.Screen
         #region LocalLoadData
         public void LocalLoadData()
         {
-            // Loads rows from the model using the window's statement, then recomputes the page
-            // numbers.
+            // Loads the data controller's rows, then recomputes the page numbers.
             GridView.ViewData=DataController.Rows;
             DisplayPageNumber();
             AfterLoad();
@@ -542,8 +540,8 @@ namespace ProgLib.Controllers.Screen
 
         private void RefreshAfterTransition(IUIViewControllerTransitionCoordinatorContext obj)
         {
-            // Runs after the size transition completes. It re-hosts the grid in its tab if needed,
-            // then runs Search with empty text.
+            // Runs after the size transition completes. It refreshes the grid, then clears the
+            // search.
             RefreshGrid();
             DataController.ClearSearch();
         }
