@@ -5,6 +5,11 @@ using ProgLib.Bridge;
 using Foundation;
 using EvviVio.Model;
 using ProgLib.Instruments;
+using ProgLib.Session;
+using ProgLib.DB2;
+using ProgLib.Controllers.Screen;
+using EvviVio.Enumeration;
+using System;
 
 namespace DB2Prog.iOS
 {
@@ -25,8 +30,9 @@ namespace DB2Prog.iOS
     {
         /// <summary>
         /// The start: opens the local database (created when missing), hands the library its
-        /// preferences, the bridge's address and the theme, and shows the window, whose root is
-        /// the navigation controller that every screen is pushed on.
+        /// preferences, the bridge (its address and credential) and the theme, and shows the window,
+        /// whose root is the navigation controller that every screen is pushed on, holding the
+        /// DB2 database grid.
         /// </summary>
         public override bool FinishedLaunching(UIApplication application, NSDictionary launchOptions)
         {
@@ -37,6 +43,7 @@ namespace DB2Prog.iOS
 
                 // Single and matrix requests go to the stored bridge's one address.
                 var bridge = database.Bridges.FirstOrDefault();
+                MetaSingleton.Instance.CurrentCredential = bridge;
                 if (bridge != null)
                 {
                     BridgeCaller.SetBridgeUrl(bridge);
@@ -48,7 +55,10 @@ namespace DB2Prog.iOS
             Theme.LoadStyle();
 
             Window = new UIWindow(UIScreen.MainScreen.Bounds);
-            Window.RootViewController = new UINavigationController();
+            // The first screen: the DB2 server's database grid, which loads its list from the bridge.
+            var grid = (MainGridScreenController)Activator.CreateInstance(BaseScreenController.AppScreen["ItemGridScreenController"].ScreenController);
+            grid.Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Query } };
+            Window.RootViewController = new UINavigationController(grid);
             Window.MakeKeyAndVisible();
 
             return true;

@@ -4,6 +4,9 @@
 //   single request: Parameters[0] names the database file; the method runs with the others:
 //     FetchRows (database, table)            the table's rows
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
+//     Command ()                             the server's databases (TableCommandMessage): a header
+//                                            {CurrentServer, DatabaseType}, then the list of files
+//                                            [{DatabaseName, Type}]
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -54,6 +57,8 @@ namespace BridgeStandIn
 		static Base Answer (string folder, Request.Matrix request)
 		{
 			try {
+				if (request.Method == "Command")
+					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
@@ -81,6 +86,13 @@ namespace BridgeStandIn
 			} catch (Exception exception) {
 				return new Single { Id = request?.Id, Success = false, Message = exception.Message };
 			}
+		}
+
+		static List<object> Databases (string folder)
+		{
+			var header = new Dictionary<string, object> { ["CurrentServer"] = Environment.MachineName, ["DatabaseType"] = "SQLite" };
+			var files = Directory.GetFiles (folder).Select (f => new Dictionary<string, object> { ["DatabaseName"] = Path.GetFileName (f), ["Type"] = "SQLite" }).ToList ();
+			return new List<object> { header, files };
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

@@ -35,6 +35,7 @@ namespace EvviVio.Model.Database
         private float _StrokeSize;
         private string _StrokeColor;
         private bool _Reorder;
+        private int _XChgId;
         /// <summary>
         /// SQLite-net assigns Id on insert, so it stays 0 until the row is saved.
         /// </summary>
@@ -58,6 +59,8 @@ namespace EvviVio.Model.Database
         public float Radius { get => _Radius; set => _Radius = value; }
         public float Thickness { get => _Thickness; set => _Thickness = value; }
         public float Gap { get => _Gap; set => _Gap = value; }
+        /// <summary>The chart's exchange id, which a stat script names (ServerDataController.GetToken).</summary>
+        public int XChgId { get => _XChgId; set => _XChgId = value; }
         public bool Animation { get => _Animation; set => _Animation = value; }
         public bool Stroke { get => _Stroke; set => _Stroke = value; }
         public float StrokeSize { get => _StrokeSize; set => _StrokeSize = value; }

@@ -1,16 +1,3 @@
-using UIKit;
-using Newtonsoft.Json.Linq;
-using ProgLib.Bridge;
-using ProgLib.Helpers;
-using ProgLib.Model;
-using ProgLib.PackageObject;
-using ProgLib.Session;
-using EvviVio.Helpers;
-using EvviVio.Messages;
-using EvviVio.Messages.Object.Reply;
-using EvviVio.Model.Screens;
-using ProgLib.Controllers.Bridge;
-
 namespace ProgLib.DB2
 {
 	/// <summary>

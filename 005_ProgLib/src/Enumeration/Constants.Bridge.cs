@@ -14,5 +14,19 @@ namespace ProgLib.Enumeration
 		/// The in-memory path that a table bridge request gives its caller's data controller.
 		/// </summary>
 		public const string DATABASES_MEMORY_PATH = "Databases";
+
+		/// <summary>
+		/// The keys of a bridge answer (BridgeResponse.ResultObject) and the columns of its rows.
+		/// </summary>
+		public const string Error = "Error";
+		public const string Result = "Result";
+		public const string CurrentServer = "CurrentServer";
+		public const string DatabaseType = "DatabaseType";
+		public const string DatabaseName = "DatabaseName";
+		public const string Name = "Name";
+		public const string Type = "Type";
+		public const string Creator = "Creator";
+		public const string Created = "Created";
+		public const string Modified = "Modified";
 	}
 }

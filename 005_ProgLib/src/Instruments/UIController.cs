@@ -14,5 +14,13 @@ namespace ProgLib.Instruments
         {
             MessageHelper.ShowMessage(Resources.purchases);
         }
+
+        /// <summary>
+        /// Whether the set is bought: never, as the store sells nothing.
+        /// </summary>
+        public static bool IsPurchased(BaseDataController dataController)
+        {
+            return false;
+        }
     }
 }

@@ -1,5 +1,7 @@
 using Foundation;
 using UIKit;
+using EvviVio.Messages;
+using ProgLib.Instruments;
 
 namespace BrideDex.MacrosLib
 {
@@ -12,6 +14,24 @@ namespace BrideDex.MacrosLib
 		public static NSRange NSRange(UITextPosition position)
 		{
 			return new NSRange(((NSNumber)position.ValueForKey(new NSString("offset"))).NIntValue, 0);
+		}
+
+		/// <summary>
+		/// The text of a key such as "Column.Name": the resource named by its last part ("name"),
+		/// else the key itself.
+		/// </summary>
+		public static string UILocalize(string key)
+		{
+			var name = key.Substring(key.LastIndexOf('.') + 1);
+			return Resources.ResourceManager.GetString(char.ToLowerInvariant(name[0]) + name.Substring(1)) ?? key;
+		}
+
+		/// <summary>
+		/// Tells that what was asked is not available on this screen.
+		/// </summary>
+		public static void NotAvailableMessage()
+		{
+			MessageHelper.ShowMessage(UILocalize("Common.NotAvailable"));
 		}
 	}
 }

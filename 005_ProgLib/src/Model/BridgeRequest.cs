@@ -25,6 +25,39 @@ namespace ProgLib.Model
         MatrixRequest matrixRequest;
         IBridgeCaller ddelegate;
         Action<BridgeResponse> bridgeResponseHandler;
+        EvviVio.Model.Screens.BridgeScreenData bridgeScreenData;
+        Parent parent;
+
+        public BridgeRequest()
+        {
+        }
+
+        /// <summary>
+        /// A request to the named bridge (its BridgeType).
+        /// </summary>
+        public BridgeRequest(string bridgeName)
+        {
+            bridgeType = bridgeName;
+        }
+
+        public EvviVio.Model.Screens.BridgeScreenData BridgeScreenData
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                bridgeScreenData = value;
+            }
+        }
+
+        public Parent Parent
+        {
+            get => parent;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                parent = value;
+            }
+        }
 
         public RequestType RequestType
         {

@@ -6,6 +6,8 @@ using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using EvviVio.Model.Bridges;
 using ProgLib.Interfaces;
+using ProgLib.Enumeration;
+using System.Collections.Generic;
 
 namespace ProgLib.Model
 {
@@ -162,6 +164,20 @@ namespace ProgLib.Model
                         return new XElement("rows", singleResponse.Rows.Select(row => new XElement("row",
                             ((JObject)row).Properties().Select(column => new XElement(XmlConvert.EncodeLocalName(column.Name), column.Value.ToString()))))).ToString();
                 }
+            }
+        }
+
+        /// <summary>
+        /// The answer as the message controllers read it: an Error entry with the error's message,
+        /// else a Result entry holding the rows as dictionaries and arrays (BDictionary, BArray).
+        /// </summary>
+        public object ResultObject
+        {
+            get
+            {
+                if (Discriminator == BridgeResponseDiscriminator.Error)
+                    return new BDictionary { { Constants.Error, Data } };
+                return new BDictionary { { Constants.Result, new BArray((singleResponse?.Rows ?? new List<object>()).Select(BDictionary.From)) } };
             }
         }
     }

@@ -17,6 +17,10 @@ namespace ProgLib.Model
         ScreenData screenData;
         object dataObject;
 
+        public string DisplayName { get; set; }
+
+        public string ParentName { get; set; }
+
         public ScreenData Screen
         {
             get => screenData;

@@ -42,6 +42,9 @@ namespace ProgLib.Model
 
 	public record EmailInfoCommand(int ChildId, int EventId, string Attachment);
 
+	/// <summary>Runs a stat script on the server (ServerDataController.GetToken).</summary>
+	public record RunStatCommand(string Text);
+
 	public class LoadedParent
 	{
 		public Identified Child { get; set; }
@@ -51,5 +54,12 @@ namespace ProgLib.Model
 	public class Identified
 	{
 		public int Id { get; set; }
+		public int TableId { get; set; }
+	}
+
+	/// <summary>A theory item: its exchange id goes into a stat script.</summary>
+	public class Theory : Identified
+	{
+		public int XChgId { get; set; }
 	}
 }

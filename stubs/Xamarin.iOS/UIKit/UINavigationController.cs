@@ -32,6 +32,13 @@ namespace UIKit
 			get { return viewControllers.LastOrDefault (); }
 		}
 
+		/// <summary>Shown, it shows its top screen too.</summary>
+		public override void ViewWillAppear (bool animated)
+		{
+			base.ViewWillAppear (animated);
+			TopViewController?.Appear (animated);
+		}
+
 		public virtual void PushViewController (UIViewController viewController, bool animated)
 		{
 			TopViewController?.ViewWillDisappear (animated);

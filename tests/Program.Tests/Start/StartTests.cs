@@ -1,6 +1,13 @@
 using System;
 using System.Linq;
+using System.IO;
 using System.Reflection;
+using BridgeStandIn;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib.Controllers.Screen;
+using ProgLib.DB2;
+using ProgLib.Model;
 using DB2Prog.iOS;
 using EvviVio.Model;
 using EvviVio.Model.Database;
@@ -25,8 +32,16 @@ namespace Program.Tests.Start
                 database.SaveChanges();
             }
             typeof(AppDelegate).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-            return (AppDelegate)UIApplication.SharedApplication.Delegate;
+            var app = (AppDelegate)UIApplication.SharedApplication.Delegate;
+            // The first screen asks the bridge for its list: the test waits until the grid shows
+            // it or the alert of its error is up.
+            var navigation = (UINavigationController)app.Window.RootViewController;
+            for (int i = 0; i < 300 && navigation.PresentedViewController == null && FirstScreen(app).GridView.ViewData == null; i++)
+                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.05));
+            return app;
         }
+
+        private static MainGridScreenController FirstScreen(AppDelegate app) => (MainGridScreenController)((UINavigationController)app.Window.RootViewController).ViewControllers[0];
 
         [Fact]
         public void StartShowsTheKeyWindowWithTheThemeAndTheStoredPreferences()
@@ -35,7 +50,7 @@ namespace Program.Tests.Start
 
             Assert.True(app.Window.IsKeyWindow);
             Assert.False(app.Window.Hidden);
-            Assert.IsType<UINavigationController>(app.Window.RootViewController);
+            Assert.IsType<DB2ServerDataController>(FirstScreen(app).DataController);
             Assert.Same(UIColor.White, app.TintColor);
             Assert.NotNull(app.BarColor);
             Assert.NotNull(UINavigationBar.Appearance.TitleTextAttributes);
@@ -52,6 +67,28 @@ namespace Program.Tests.Start
             Assert.Equal("http://127.0.0.1:5080/", Read("urlBridge"));
             Assert.Equal("http://127.0.0.1:5080/", Read("urlBridgeMatrix"));
             Assert.Equal("http://127.0.0.1:5080/", app.UrlBridge);
+        }
+
+        [Fact]
+        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            foreach (var name in new[] { "sales.db", "hr.db" })
+                using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, name)))
+                    connection.Open();
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            try
+            {
+                var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port }));
+                Assert.Equal(new[] { "hr.db", "sales.db" }, FirstScreen(app).GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
+                Assert.Equal(Environment.MachineName, FirstScreen(app).Title);
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

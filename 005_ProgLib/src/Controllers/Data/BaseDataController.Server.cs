@@ -9,6 +9,8 @@ using EvviVio.Model.Gui;
 using ProgLib.Bridge;
 using ProgLib.Interfaces;
 using ProgLib.Model;
+using ProgLib.Instruments;
+using EvviVio.Messages;
 
 namespace ProgLib.Controllers.Data
 {
@@ -83,7 +85,7 @@ namespace ProgLib.Controllers.Data
 		/// A command for the app: it goes to the bridge, whose answer decides. Nothing is bought or
 		/// unlocked here.
 		/// </summary>
-		void SendMessage(object command)
+		protected void SendMessage(object command)
 		{
 			BridgeCaller.Execute(new BridgeRequest
 			{
@@ -93,6 +95,18 @@ namespace ProgLib.Controllers.Data
 				SingleRequest = new SingleRequest { Id = "1" },
 				Delegate = ScreenController
 			});
+		}
+
+		/// <summary>
+		/// The purchase check before a row opens: while the set is not bought (the store never
+		/// sells it) the tap is refused with the store's message, and this returns true.
+		/// </summary>
+		protected bool CheckBuyOrSelect()
+		{
+			if (UIController.IsPurchased(this))
+				return false;
+			MessageHelper.ShowMessage(Resources.pleaseTouchStoreButton);
+			return true;
 		}
 	}
 }

@@ -1,20 +1,12 @@
-using EvviVio.Enumeration;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using EvviVio.Model.Database;
-using EvviVio.Model.Attribute;
-using ProgLib.Controls;
-using ProgLib.Screens;
-using ProgLib.Tools;
-using ProgLib.Infrastructure;
-using ProgLib.Services;
+using ProgLib.Bridge;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
-using EvviVio.Messages;
-using EvviVio.Model;
-using ProgLib.Auxiliary;
-using ProgLib.Controllers.Navigation;
-using ProgLib.ServiceConnection;
-using ProgLib.Enumerations;
-using ProgLib.Extensions;
+using ProgLib.Session;
 
 namespace ProgLib.Controllers.Data
 {
@@ -67,5 +59,56 @@ Do ^SCRPAW Goto 940";
         public ServerDataController()
         {
         }
+
+		#region The server's list
+
+		/// <summary>The grid that shows the list; the list goes to it (SetDatabaseList).</summary>
+		public GridScreenController TableScreenController => GridScreenController;
+
+		public GridScreenController Channel => GridScreenController;
+
+		/// <summary>The list's rows, made on first use.</summary>
+		public IList Collection => Rows ?? (Rows = new List<object>());
+
+		/// <summary>The bridge the list comes from; with none stored, one with no address.</summary>
+		protected EvviVio.Model.Database.Bridge currentCredential => MetaSingleton.Instance.CurrentCredential ?? new EvviVio.Model.Database.Bridge();
+
+		/// <summary>Where the app's images are.</summary>
+		protected string DataPath => Foundation.NSBundle.MainBundle.ResourcePath + "/";
+
+		public string ImagePath { get; set; }
+
+		/// <summary>Orders the rows by the value of the named column.</summary>
+		public void SortColumn(string column)
+		{
+			Rows = Collection.Cast<object>().OrderBy(row => row.GetType().GetProperty(column)?.GetValue(row)?.ToString()).ToList();
+		}
+
+		/// <summary>The value of the named column in the grid's selected row.</summary>
+		public string GetValueOfSelectedItem(string column)
+		{
+			var row = GridScreenController.GridView.SelectedItem<object>();
+			return row?.GetType().GetProperty(column)?.GetValue(row)?.ToString();
+		}
+
+		/// <summary>Sends the command for the given parent, through MessageBridge.</summary>
+		public Task<MessageBridge.Reply> BridgeMessageAsync(GridScreenController screenController, TableDataController dataController, BridgePackageObject command, Parent parent)
+		{
+			return new MessageBridge().ProcessMessageAsync(new List<BridgePackageObject> { command }, new BridgeRequest(command.BridgeName) { Parent = parent, Delegate = screenController });
+		}
+
+		/// <summary>
+		/// Shows what the command brought back: its rows in a new grid, pushed over this one, with
+		/// the given data controller.
+		/// </summary>
+		public void ProcessFinalResponse(GridScreenController screenController, TableDataController dataController, BridgeResponse response)
+		{
+			if (response?.Single?.Success != true)
+				return;
+			dataController.Rows = response.Single.Rows;
+			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = dataController.SelectedParentItem }, true));
+		}
+
+		#endregion
 	}
 }

@@ -14,6 +14,8 @@ public class TableDataController : BaseDataController,
     IHorizontalPickerViewDataSource, IHorizontalPickerViewDelegate
 {
     public GridScreenController GridScreenController => (GridScreenController)ScreenController;
+    /// <summary>The parent (a database, a table) whose rows this controller holds.</summary>
+    public Parent SelectedParentItem { get; set; }
     /// <summary>
     /// A null controller is ignored; otherwise home is reached by a single Back call.
     /// </summary>

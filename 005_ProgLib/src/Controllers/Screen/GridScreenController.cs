@@ -11,6 +11,7 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controllers.View;
 using CoreGraphics;
 using ProgLib.Controls.HorizontalPicker;
+using ProgLib.Model;
 
 
 namespace ProgLib.Controllers.Screen
@@ -52,6 +53,10 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void InitState()
         {
+            // A data controller with no rows yet loads them for the screen's parent; they come to
+            // the grid when they are in (SetDatabaseList).
+            if (DataController.Rows == null)
+                DataController.LoadData(Parent);
             ChangeRowView();
             SetupSearchBar();
             base.InitState();
@@ -84,6 +89,24 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>Form screens keep their own title.</summary>
         public virtual bool IsFormScreen => false;
+
+        /// <summary>What the grid lists (a server's databases, a user area), for its detail menu.</summary>
+        public DetailsGroupType CurrentDetailType { get; set; }
+
+        public DetailMenuType DetailMenuType { get; set; }
+
+        /// <summary>The parent the rows are of, shown as the title.</summary>
+        public string ParentTitle { get => Title; set => Title = value; }
+
+        public string ImagePath { get; set; }
+
+        /// <summary>
+        /// The data controller's list is in: the grid shows it on the main thread.
+        /// </summary>
+        public void SetDatabaseList(BaseDataController dataController)
+        {
+            BeginInvokeOnMainThread(LoadData);
+        }
         #endregion
 
         #region SetupPager

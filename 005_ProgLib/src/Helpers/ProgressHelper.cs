@@ -1,0 +1,47 @@
+using System;
+using System.Threading.Tasks;
+using UIKit;
+using ProgLib.Controllers.Screen;
+using ProgLib.Instruments;
+
+namespace ProgLib.Helpers
+{
+	/// <summary>
+	/// The progress of work for the screen on top of the app's navigation controller: its progress
+	/// indicator shows while the work runs.
+	/// </summary>
+	public static class ProgressHelper
+	{
+		static OrientationScreenController Screen => ((UIApplication.SharedApplication.Delegate as ProgLibApplication)?.Window?.RootViewController as UINavigationController)?.TopViewController as OrientationScreenController;
+
+		/// <summary>
+		/// Shows the screen's progress indicator and starts the work; the work calls Close when it
+		/// ends.
+		/// </summary>
+		public static void Proccess(string message, Func<Task> work)
+		{
+			var screen = Screen;
+			screen?.InvokeOnMainThread(screen.ShowProgressDialog);
+			work();
+		}
+
+		public static void Close()
+		{
+			var screen = Screen;
+			screen?.BeginInvokeOnMainThread(screen.HideProgressDialog);
+		}
+	}
+
+	/// <summary>
+	/// The app's alerts, shown through MessageHelper.
+	/// </summary>
+	public class PlatformClient
+	{
+		public static PlatformClient Instance { get; } = new PlatformClient();
+
+		public void ShowAlert(string message, UIAlertControllerStyle style = UIAlertControllerStyle.Alert)
+		{
+			MessageHelper.ShowMessage(message);
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace ProgLib.Model
+{
+	public enum CommandType { Command, Access }
+
+	public enum TableType { All }
+
+	public enum DetailsGroupType { Database, UserArea }
+
+	public enum DetailMenuType { Database, UserArea }
+
+	/// <summary>
+	/// A message to the bridge (MessageBridge): the bridge's method and its parameters.
+	/// </summary>
+	public abstract class BridgePackageObject
+	{
+		public string BridgeName => GetType().Name;
+
+		public abstract string BridgeMethod { get; }
+
+		public abstract List<object> Parameters { get; }
+	}
+
+	/// <summary>
+	/// A command on the server's databases, by its type: Command asks for the databases the
+	/// credential reaches; Access opens the named one, with its field values and table type.
+	/// </summary>
+	public class TableCommandMessage : BridgePackageObject
+	{
+		readonly CommandType commandType;
+		readonly string name, fieldValues;
+		readonly TableType tableType;
+
+		public TableCommandMessage(CommandType commandType, string name = null, string fieldValues = null, TableType tableType = TableType.All, EvviVio.Model.Database.Bridge credential = null)
+		{
+			this.commandType = commandType;
+			this.name = name;
+			this.fieldValues = fieldValues;
+			this.tableType = tableType;
+		}
+
+		public override string BridgeMethod => commandType.ToString();
+
+		public override List<object> Parameters => commandType == CommandType.Command ? new List<object>() : new List<object> { name, fieldValues, tableType.ToString() };
+	}
+
+	/// <summary>A database of the server's list: the grid shows its DbName as its Name.</summary>
+	public class TableModel
+	{
+		public object DbName { get; set; }
+		public object Type { get; set; }
+		public object Name => DbName;
+	}
+
+	/// <summary>
+	/// A bridge answer as the controllers read it: dictionaries (BDictionary) and arrays (BArray)
+	/// of values.
+	/// </summary>
+	public class BDictionary : Dictionary<string, object>
+	{
+		public static object From(object value)
+		{
+			switch (value)
+			{
+				case JObject dictionary:
+					var result = new BDictionary();
+					foreach (var property in dictionary.Properties())
+						result[property.Name] = From(property.Value);
+					return result;
+				case JArray array:
+					return new BArray(array.Select(From));
+				case JValue plain:
+					return plain.Value;
+				default:
+					return value;
+			}
+		}
+	}
+
+	public class BArray : List<object>
+	{
+		public BArray() { }
+
+		public BArray(IEnumerable<object> items) : base(items) { }
+	}
+}

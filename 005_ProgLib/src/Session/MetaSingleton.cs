@@ -1,0 +1,20 @@
+namespace ProgLib.Session
+{
+	/// <summary>
+	/// What the app's screens share while it runs: the bridge they reach (its credential, set at
+	/// the start) and the layout's images.
+	/// </summary>
+	public class MetaSingleton
+	{
+		public static MetaSingleton Instance { get; } = new MetaSingleton();
+
+		public EvviVio.Model.Database.Bridge CurrentCredential { get; set; }
+
+		public LayoutItem LayoutItem { get; } = new LayoutItem();
+	}
+
+	public class LayoutItem
+	{
+		public string TableImageName { get; set; }
+	}
+}
