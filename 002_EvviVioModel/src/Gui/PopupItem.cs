@@ -18,6 +18,7 @@ namespace EvviVio.Model.Gui
         public string Menu { get => _Menu; set => _Menu = value; }
         public string Image { set => _Image = value; }
         public Action<PopupItem> CallBack { get => _CallBack; set => _CallBack = value; }
+        public Action<PopupItem> Action { get => _CallBack; set => _CallBack = value; }
         public MenuType MenuType { get => _MenuType; set => _MenuType = value; }
         public bool Visible { get => _Visible; set => _Visible = value; }
     }

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using UIKit;
 using EvviVio.Model.Gui;
-using EvviVio.Helpers;
-using EvviVio.Model.Serialize;
 using ProgLib.Controllers.Screen;
 using ProgLib.Helpers;
 using ProgLib.Controllers.View;
-using ProgLib.Controls.Buttons;
 using EvviVio.Enumeration;
-using Syncfusion.iOS.Buttons;
 using EvviVio.Model.Details;
 using ProgLib.Controls;
-using EvviVio.Exceptions;
 using CoreGraphics;
 
 namespace ProgLib.Generic
@@ -83,6 +78,7 @@ namespace ProgLib.Generic
 
 		public void ShowAt(ProgLib.Controls.ToolbarButton button)
 		{
+			ShowAt(button.CustomView);
 		}
         
 		public override void DismissPopup()

@@ -58,6 +58,11 @@ namespace ProgLib.Generic
 		/// The window the popup is shown in, made on first use with the popup as its root; a touch
 		/// on its overlay is an overlay tap.
 		/// </summary>
+		/// <summary>
+		/// The content controller, shown as a popover (see Init).
+		/// </summary>
+		public UIViewController PresentablePopover => viewController;
+
 		public PopupWindow PopWindow
 		{
 			get
@@ -82,6 +87,7 @@ namespace ProgLib.Generic
 		void Init(UIViewController contentViewController, CGSize contentSize, bool withBorder)
 		{
 			viewController = contentViewController;
+			viewController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
 			isWithBorder = withBorder;
 	 
 			CreateViewRect(contentSize);

@@ -164,6 +164,11 @@ namespace ProgLib.Controllers.Screen
             set { this.dataRefresh = value; }
         }
 
+        /// <summary>
+        /// The size of the screen's menus; the normal one unless it is set.
+        /// </summary>
+        public MenuStyle MenuStyle { get; set; }
+
         #endregion
 
         #region IBridgeCaller implementation

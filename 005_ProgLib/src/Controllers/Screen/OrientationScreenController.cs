@@ -103,6 +103,17 @@ namespace ProgLib.Controllers.Screen
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set => _PopupScreenController = value;
         }
+
+        /// <summary>
+        /// Set by whoever shows the screen: runs with the screen after its own AfterViewDidLoad.
+        /// </summary>
+        public Action<OrientationScreenController> AfterViewDidLoadAction { get; set; }
+
+        /// <summary>
+        /// Set by whoever shows the screen: runs with the screen after its own
+        /// AfterViewDidLayoutSubviews.
+        /// </summary>
+        public Action<OrientationScreenController> AfterViewDidLayoutSubviewsAction { get; set; }
         #endregion
 
         #region | Event - ViewDidLoad  |
@@ -129,6 +140,7 @@ namespace ProgLib.Controllers.Screen
             // indicator.
             View.AddSubview(hud);
             AfterViewDidLoad();
+            AfterViewDidLoadAction?.Invoke(this);
             Load?.Invoke(this, EventArgs.Empty);
         }
         #endregion
@@ -176,6 +188,7 @@ namespace ProgLib.Controllers.Screen
             BeforeViewDidLayoutSubviews();
             base.ViewDidLayoutSubviews();
             AfterViewDidLayoutSubviews();
+            AfterViewDidLayoutSubviewsAction?.Invoke(this);
 
             // Uses the screen size rather than View.Bounds, so the overlay covers the whole screen
             // after rotation.

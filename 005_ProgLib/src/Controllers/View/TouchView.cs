@@ -16,6 +16,13 @@ namespace ProgLib.Controllers.View
         Action touchOutSide;
         Action touchInside;
 
+        /// <summary>
+        /// A touch view over the whole screen.
+        /// </summary>
+        public TouchView() : this(UIScreen.MainScreen.Bounds)
+        {
+        }
+
         public TouchView(CGRect frame) : base(frame)
         {
             var subView = new UIView(CGRect.Empty);
@@ -76,6 +83,14 @@ namespace ProgLib.Controllers.View
         public Action TouchInside
         {
             set => touchInside = value;
+        }
+
+        /// <summary>
+        /// Whether the view takes touches.
+        /// </summary>
+        public bool Interactable
+        {
+            set => UserInteractionEnabled = value;
         }
 
         /// <summary>
