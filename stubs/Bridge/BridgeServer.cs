@@ -2,7 +2,10 @@
 // the requests of ProgLib's request path, BrideDex.Aura requests posted as JSON, from SQLite files
 // (Microsoft.Data.Sqlite), one a database, in a folder given at its start.
 //   single request: Parameters[0] names the database file; the method runs with the others:
-//     FetchRows (database, table)            the table's rows
+//     FetchRows, Select (database, table)    the table's rows
+//     Access (database, …)                   the database's tables [{Name, Type}]
+//     Delete (database, table)               drops the table
+//     Create (database, table, name, type…)  creates the table with its columns
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
@@ -68,7 +71,18 @@ namespace BridgeStandIn
 				using var command = connection.CreateCommand ();
 				switch (request.Method) {
 				case "FetchRows":
+				case "Select":
 					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
+					break;
+				case "Access":
+					command.CommandText = "SELECT name AS Name, type AS Type FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					break;
+				case "Delete":
+					command.CommandText = "DROP TABLE " + Name (request.Parameters[1].ToString ());
+					break;
+				case "Create":
+					command.CommandText = "CREATE TABLE " + Name (request.Parameters[1].ToString ()) + " (" + string.Join (", ",
+						request.Parameters.Skip (2).Chunk (2).Select (c => Name (c[0].ToString ()) + " " + Name (c[1].ToString ()))) + ")";
 					break;
 				case "ExecuteQuery":
 					command.CommandText = request.Parameters[1].ToString ();

@@ -21,5 +21,9 @@ namespace EvviVio.Model.Gui
         public Action<PopupItem> Action { get => _CallBack; set => _CallBack = value; }
         public MenuType MenuType { get => _MenuType; set => _MenuType = value; }
         public bool Visible { get => _Visible; set => _Visible = value; }
+        /// <summary>
+        /// A disabled item is shown but does not do its work.
+        /// </summary>
+        public bool IsEnabled { get; set; } = true;
     }
 }

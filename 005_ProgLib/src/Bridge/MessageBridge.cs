@@ -50,5 +50,14 @@ namespace ProgLib.Bridge
 		{
 			return task.ContinueWith(action, TaskContinuationOptions.ExecuteSynchronously);
 		}
+
+		/// <summary>
+		/// Hands the task's result to the action on the main thread when the task ends; a failed
+		/// task hands on nothing.
+		/// </summary>
+		public static Task ContinueOnMainThread<T>(this Task<T> task, Action<T> action)
+		{
+			return task.ContinueWith(t => new Foundation.NSObject().BeginInvokeOnMainThread(() => action(t.Result)), TaskContinuationOptions.OnlyOnRanToCompletion);
+		}
 	}
 }

@@ -1,36 +1,25 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using EvviVio.Additional.Service;
-using EvviVio.Bridge;
 using EvviVio.Enumeration;
-using EvviVio.Exceptions;
-using EvviVio.Helpers;
 using EvviVio.Model.Database;
 using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.PackageObject;
 using ProgLib.Bridge;
-using ProgLib.Controllers.Gui;
 using ProgLib.Controllers.Screen;
-using ProgLib.Database.DB2;
-using ProgLib.Database.POP3;
-using ProgLib.Database.SMTP;
-using ProgLib.Database.SQLServer;
-using ProgLib.Experiment.Upload;
 using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Interfaces;
 using ProgLib.Model;
-using ProgLib.Model.Interfaces;
 using ProgLib.Session;
 using EvviVio.Model;
-using EvviVio.Model.Serialize;
-using ProgLib.Experiment.Serialize;
-using EvviVio.Messages.Object.Reply;
 using ProgLib.Controllers.Data;
 using UIKit;
 
+using BrideDex.MacrosLib;
+using ProgLib.Enumeration;
+using DB2ScreenController = ProgLib.Controllers.Screen.GridScreenController;
+using ScriptBridgeDataController = ProgLib.Controllers.Data.TableDataController;
 namespace ProgLib.DB2
 {
 	/// <summary>
@@ -154,6 +143,20 @@ namespace ProgLib.DB2
         public DB2BridgeDataController()
 			: base(Constants.DetailDatabaseDetails)
 		{ }
+
+		/// <summary>
+		/// A table's row opens the table's rows in a DB2 detail screen pushed over the grid, with a
+		/// controller of its own whose parent is the table, in this parent's database.
+		/// </summary>
+		public override void TapOnDisclosure(int index)
+		{
+			var table = GridScreenController.GridView.ItemAt<System.Collections.Generic.IDictionary<string, object>>(index)[Constants.Name].ToString();
+			var dataController = new DB2BridgeDataController
+			{
+				SelectedParentItem = new Parent { DisplayName = table, ParentName = SelectedParentItem.ParentName, Method = nameof(CommandType.Select), ParentParent = SelectedParentItem }
+			};
+			GridScreenController.PushScreen(new DB2DetailScreenController { CallingScreenController = GridScreenController, DataController = dataController });
+		}
         
 		/// <summary>
 		/// A non-empty nested array or dictionary in Result opens the script table. If Result holds

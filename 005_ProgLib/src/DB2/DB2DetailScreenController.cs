@@ -4,32 +4,22 @@ using EvviVio.Model.Gui;
 using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
 using ProgLib.Generic;
-using ProgLib.Database.DB2;
 using Foundation;
 using UIKit;
-using ProgLib.Controllers.Gui;
 using Newtonsoft.Json.Linq;
 using ProgLib.Helpers;
 using ProgLib.Controllers.View;
-using ProgLib.Controls.Buttons;
-using EvviVio.Exceptions;
 using EvviVio.Model.Screens;
 using System.Runtime.CompilerServices;
 using ProgLib.Session;
-using EvviVio.Helpers;
 using System.Linq;
 using EvviVio.Model.Database;
-using EvviVio.Messages.Object.Reply;
 using EvviVio.Messages;
-using EvviVio.Database.Manager;
 using ProgLib.Controllers.Data;
 using ProgLib.Model;
-using EvviVio.Bridge;
-using EvviVio.Additional.Service;
-using EvviVio.Business;
 using ProgLib.Bridge;
-using EvviVio.PackageObject;
 
+using BrideDex.MacrosLib;
 namespace ProgLib.DB2
 {
 	/// <summary>

@@ -1,33 +1,18 @@
 using System;
 using System.Collections.Generic;
-using EvviVio.Bridge;
 using EvviVio.Enumeration;
-using EvviVio.Exceptions;
-using EvviVio.Helpers;
 using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.PackageObject;
 using ProgLib.Controllers.Screen;
-using ProgLib.Database.DB2;
-using ProgLib.Database.POP3;
-using ProgLib.Database.SMTP;
-using ProgLib.Database.SQLServer;
-using ProgLib.Experiment.Upload;
 using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Interfaces;
-using ProgLib.Model.Interfaces;
 using ProgLib.Session;
 using ProgLib.Model;
 using ProgLib.Bridge;
-using EvviVio.Model.Serialize;
-using ProgLib.Experiment.Serialize;
-using EvviVio.Messages.Object.Reply;
 using ProgLib.Controllers.Data;
-using ProgLib.Controllers.Gui;
-using EvviVio.Business;
-using EvviVio.Additional.Service;
 
+using ProgLib.Enumeration;
 namespace ProgLib.DB2
 {
 	public class DB2QueryDataController : QueryDataController

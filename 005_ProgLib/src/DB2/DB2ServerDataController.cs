@@ -82,8 +82,9 @@ namespace ProgLib.DB2
 
 
 		/// <summary>
-		/// The database name comes from the selected item's Name column. A new table data
-		/// controller shares this controller's parent.
+		/// The database name comes from the selected item's Name column. A new DB2 bridge data
+		/// controller, which drives the grid of the database's tables, shares this controller's
+		/// parent.
 		/// </summary>
 		public override void GetToken(object data)
 		{
@@ -91,7 +92,7 @@ namespace ProgLib.DB2
 			var tableScreenController = this.TableScreenController;
 			var command = new TableCommandMessage(CommandType.Access, name, fieldValues: "S", tableType: TableType.All);
 			var table = new Parent { DisplayName = name, ParentName = name };
-			var dataController = new TableDataController();
+			var dataController = new DB2BridgeDataController();
 			dataController.SelectedParentItem = SelectedParentItem;
 
 			ProgressHelper.Proccess(Utilities.UILocalize("Database.OpeningDatabase"),

@@ -28,5 +28,17 @@ namespace ProgLib.Enumeration
 		public const string Creator = "Creator";
 		public const string Created = "Created";
 		public const string Modified = "Modified";
+
+		/// <summary>
+		/// The keys of a script response's result dictionary (DB2QueryDataController).
+		/// </summary>
+		public const string OperationType = "OperationType";
+		public const string AreaType = "AreaType";
+		public const string LocationType = "LocationType";
+
+		/// <summary>
+		/// The rows of a database's details: its tables.
+		/// </summary>
+		public const ProgLib.Model.DetailsGroupType DetailDatabaseDetails = ProgLib.Model.DetailsGroupType.DatabaseTable;
 	}
 }

@@ -1,12 +1,13 @@
 using UIKit;
 using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.Model.Serialize;
 using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controllers.Data;
 using ProgLib.Helpers;
 
+using ProgLib.Model;
+using ProgLib.Session;
 namespace ProgLib.Generic
 {
 	/// <summary>

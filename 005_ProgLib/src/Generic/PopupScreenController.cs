@@ -34,6 +34,8 @@ namespace ProgLib.Generic
 
 		private bool disableAutoClose;
 
+		private Action closeActions;
+
 		public PopupScreenController(UIViewController viewController, CGSize contentSize, bool withBorder = false, bool doneButton = false)
 		{
 			Init(viewController, contentSize, withBorder);
@@ -53,6 +55,15 @@ namespace ProgLib.Generic
 		public Action<PopupScreenController> OnClose { set { OnCloseAction = value; } }
 
 		public bool DisableAutoClose { set { disableAutoClose = value; } }
+
+		/// <summary>
+		/// The action runs when a tap outside closes the popup; it is handed back.
+		/// </summary>
+		public Action SubscribeTo(Action action)
+		{
+			closeActions += action;
+			return action;
+		}
 
 		/// <summary>
 		/// The window the popup is shown in, made on first use with the popup as its root; a touch
@@ -229,6 +240,7 @@ namespace ProgLib.Generic
 			if (disableAutoClose) return;
 
 			PopWindow.DismissPopover();
+			closeActions?.Invoke();
 			if (OnCloseAction == null || touchView == null) return;
 
 			touchView.Layer.MasksToBounds = false;

@@ -1,10 +1,7 @@
-using EvviVio.Additional.Service;
 using EvviVio.Model.Database;
 using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
 using EvviVio.Enumeration;
-using EvviVio.Business;
-using EvviVio.Helpers;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controllers.Data;
 using ProgLib.Generic;
@@ -13,6 +10,7 @@ using ProgLib.Session;
 using ProgLib.Controls;
 using UIKit;
 
+using BrideDex.MacrosLib;
 namespace ProgLib.Generic
 {
 	public class PopupTable : PopupMenu

@@ -1,4 +1,5 @@
 using System;
+using CoreGraphics;
 using UIKit;
 
 namespace ProgLib.Helpers
@@ -11,6 +12,14 @@ namespace ProgLib.Helpers
 		public static void WithRadius(this UIPopoverPresentationController popover, nfloat radius)
 		{
 			popover.PresentedViewController.View.Layer.CornerRadius = radius;
+		}
+
+		/// <summary>
+		/// The size of a popup over the view: three quarters of the view's size.
+		/// </summary>
+		public static CGSize PopupWithSizeAtPosition(this UIView view)
+		{
+			return new CGSize(view.Frame.Width * 3 / 4, view.Frame.Height * 3 / 4);
 		}
 	}
 }

@@ -44,4 +44,18 @@ namespace ProgLib.Helpers
 			MessageHelper.ShowMessage(message);
 		}
 	}
+
+	/// <summary>
+	/// The device's connection: the app's requests go to the bridge, whose answer tells when it
+	/// is not reached, so the work runs at once.
+	/// </summary>
+	public class InternetHelper
+	{
+		public static InternetHelper Instance { get; } = new InternetHelper();
+
+		public void CheckForInternetConnection(Action work)
+		{
+			work();
+		}
+	}
 }

@@ -4,13 +4,33 @@ using Newtonsoft.Json.Linq;
 
 namespace ProgLib.Model
 {
-	public enum CommandType { Command, Access }
+	/// <summary>
+	/// What a command does: Command lists the server's databases, Access a database's tables;
+	/// Select reads a table's rows, Delete drops a table, Create makes one, Script runs a script.
+	/// </summary>
+	public enum CommandType { Command, Access, Select, Delete, Script, Create }
 
 	public enum TableType { All }
 
-	public enum DetailsGroupType { Database, UserArea }
+	/// <summary>What a grid lists or a parent is; a set of flags.</summary>
+	[System.Flags]
+	public enum DetailsGroupType { Database = 1, UserArea = 2, DatabaseTable = 4 }
 
 	public enum DetailMenuType { Database, UserArea }
+
+	public static class DetailTypeExtension
+	{
+		extension(DetailMenuType menuType)
+		{
+			public bool IsDatabase => menuType == DetailMenuType.Database;
+		}
+
+		/// <summary>
+		/// The kind of parent the bridge method opened: Access opens a database, any other a table.
+		/// </summary>
+		public static DetailsGroupType ToGroupType(this string method)
+			=> method == nameof(CommandType.Access) ? DetailsGroupType.Database : DetailsGroupType.DatabaseTable;
+	}
 
 	/// <summary>
 	/// A message to the bridge (MessageBridge): the bridge's method and its parameters.
@@ -61,6 +81,8 @@ namespace ProgLib.Model
 	/// </summary>
 	public class BDictionary : Dictionary<string, object>
 	{
+		public bool Has(string key) => ContainsKey(key);
+
 		public static object From(object value)
 		{
 			switch (value)
@@ -77,6 +99,15 @@ namespace ProgLib.Model
 				default:
 					return value;
 			}
+		}
+	}
+
+	public static class BValueExtension
+	{
+		extension(object value)
+		{
+			/// <summary>The value as a whole number.</summary>
+			public int ToInt => System.Convert.ToInt32(value);
 		}
 	}
 

@@ -37,6 +37,18 @@ namespace ProgLib.Model
             this.bridgeCaller = bridgeCaller;
         }
 
+        /// <summary>
+        /// A response made here for the request: the message's methods are its rows.
+        /// </summary>
+        public BridgeResponse(ResponseMessage responseMessage, BridgeRequest bridgeRequest)
+        {
+            this.bridgeRequest = bridgeRequest;
+            ResponseMessage = responseMessage;
+            singleResponse = new SingleResponse { Success = true, Rows = responseMessage.AllBridgeMethods.Select(method => (object)JObject.FromObject(method)).ToList() };
+        }
+
+        public ResponseMessage ResponseMessage { get; }
+
         public SingleResponse SingleResponse
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

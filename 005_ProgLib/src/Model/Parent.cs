@@ -21,6 +21,18 @@ namespace ProgLib.Model
 
         public string ParentName { get; set; }
 
+        public string ParentLabel { get; set; }
+
+        /// <summary>The bridge method that opened the parent (ToGroupType tells its kind).</summary>
+        public string Method { get; set; }
+
+        public string KeyClause { get; set; }
+
+        public string Script { get; set; }
+
+        /// <summary>The parent is the result of a select, not a database's table.</summary>
+        public bool IsSelectFrom { get; set; }
+
         public ScreenData Screen
         {
             get => screenData;

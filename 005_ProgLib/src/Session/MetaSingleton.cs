@@ -11,6 +11,14 @@ namespace ProgLib.Session
 		public EvviVio.Model.Database.Bridge CurrentCredential { get; set; }
 
 		public LayoutItem LayoutItem { get; } = new LayoutItem();
+
+		/// <summary>
+		/// The Plus edition. Nothing in the program sets it: it stays false.
+		/// </summary>
+		public bool IsPlus { get; set; }
+
+		/// <summary>The screens that the data controllers open.</summary>
+		public ProgLib.Generic.ViewFactory ViewFactory { get; } = new ProgLib.Generic.ViewFactory();
 	}
 
 	public class LayoutItem

@@ -1,14 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Gui;
 using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
+using ProgLib.DB2;
 using ProgLib.Generic;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Screens
 {
@@ -17,8 +24,98 @@ namespace Program.Tests.Screens
     /// application's key window with the other tests of this collection.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class DB2ScreenTests
+    public class DB2ScreenTests : IDisposable
     {
+        readonly string folder = Directory.CreateTempSubdirectory().FullName;
+        readonly Microsoft.AspNetCore.Builder.WebApplication bridge;
+        /// <summary>The first screen, as the start shows it: the bridge's databases.</summary>
+        readonly MainGridScreenController databases;
+
+        /// <summary>
+        /// The bridge stand-in with the databases sales.db (people, things) and empty.db, and the
+        /// first screen listing them.
+        /// </summary>
+        public DB2ScreenTests()
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);";
+                command.ExecuteNonQuery();
+            }
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "empty.db")))
+                connection.Open();
+            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            databases = new MainGridScreenController { Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh } } };
+            ShowInWindow(new UIViewController()).PushViewController(databases, false);
+            RunUntil(() => databases.GridView.ViewData != null);
+        }
+
+        public void Dispose()
+        {
+            bridge.DisposeAsync().AsTask().Wait();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Opens the database of the first screen's row as its tap does once bought: the tap stays
+        /// behind the purchase check, so the test calls what the check guards.
+        /// </summary>
+        MainGridScreenController Open(string database)
+        {
+            var row = databases.GridView.ViewData.Cast<ProgLib.Model.TableModel>().ToList().FindIndex(r => (string)r.Name == database);
+            databases.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
+            ((DB2ServerDataController)databases.DataController).GetToken(null);
+            RunUntil(() => databases.NavigationController.TopViewController != databases || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            return databases.NavigationController.TopViewController as MainGridScreenController;
+        }
+
+        static string[] Names(GridScreenController grid) => grid.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["Name"].ToString()).ToArray();
+
+        [Fact]
+        public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
+        {
+            databases.tapOnDisclosure(0);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+            Assert.Same(databases, databases.NavigationController.TopViewController);
+
+            var tables = Open("sales.db");
+            Assert.IsType<DB2BridgeDataController>(tables.DataController);
+            Assert.Equal("sales.db", tables.Title);
+            Assert.Equal(new[] { "people", "things" }, Shown(tables));
+
+            databases.NavigationController.PopViewController(false);
+            Assert.Same(databases, Open("empty.db"));
+            Assert.Equal("Table.NoDataFound", Alert());
+        }
+
+        [Fact]
+        public void ATablesRowOpensItsRowsInTheDB2DetailTitledByItsParentOrShowsTheError()
+        {
+            var tables = Open("sales.db");
+            tables.tapOnDisclosure(0);
+            var detail = Assert.IsType<DB2DetailScreenController>(tables.NavigationController.TopViewController);
+            RunUntil(() => detail.Title != null);
+            Assert.Equal("DatabaseTable: people", detail.Title);
+            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            Assert.False(detail.View.Subviews.OfType<Syncfusion.SfBusyIndicator.iOS.SFBusyIndicator>().Single().IsVisible);
+
+            tables.NavigationController.PopViewController(false);
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP TABLE things";
+                command.ExecuteNonQuery();
+            }
+            tables.tapOnDisclosure(1);
+            RunUntil(() => tables.NavigationController.PresentedViewController != null || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            Assert.Contains("no such table: things", Alert());
+        }
+
         /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
         static string[] MenuItems(out Action<int> choose)
         {

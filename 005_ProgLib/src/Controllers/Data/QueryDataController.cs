@@ -34,6 +34,13 @@ namespace ProgLib.Controllers.Data
 			.MultiTabScreenController;
 
 		public QueryScreenController QueryScreenController => this.ScreenController as QueryScreenController;
+
+		/// <summary>What a script run here gave, when no handler took it.</summary>
+		public List<BDictionary> AllBridgeMethods { get; set; }
+
+		public BDictionary ResultDictionary { get; set; }
+
+		public TableType CurrentTableMode { get; set; }
 		
 		/// <summary>
 		/// Sends the query's text (or its non-query's) to the bridge, for the database the query

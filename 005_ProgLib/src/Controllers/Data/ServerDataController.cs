@@ -7,6 +7,7 @@ using ProgLib.Bridge;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
+using ProgLib.Helpers;
 
 namespace ProgLib.Controllers.Data
 {
@@ -67,9 +68,6 @@ Do ^SCRPAW Goto 940";
 
 		public GridScreenController Channel => GridScreenController;
 
-		/// <summary>The list's rows, made on first use.</summary>
-		public IList Collection => Rows ?? (Rows = new List<object>());
-
 		/// <summary>The bridge the list comes from; with none stored, one with no address.</summary>
 		protected EvviVio.Model.Database.Bridge currentCredential => MetaSingleton.Instance.CurrentCredential ?? new EvviVio.Model.Database.Bridge();
 
@@ -99,14 +97,22 @@ Do ^SCRPAW Goto 940";
 
 		/// <summary>
 		/// Shows what the command brought back: its rows in a new grid, pushed over this one, with
-		/// the given data controller.
+		/// the given data controller, for the request's parent (the database), titled with it.
 		/// </summary>
 		public void ProcessFinalResponse(GridScreenController screenController, TableDataController dataController, BridgeResponse response)
 		{
 			if (response?.Single?.Success != true)
 				return;
-			dataController.Rows = response.Single.Rows;
-			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = dataController.SelectedParentItem }, true));
+			var parent = dataController.SelectedParentItem ?? response.BridgeRequest.Parent;
+			parent.Method = response.BridgeRequest.Request.Method;
+			dataController.SetResponse(response, parent, CommandType.Access);
+			// A database with no tables shows the code's no-data message and opens nothing.
+			if (dataController.Rows.Count == 0)
+			{
+				PlatformClient.Instance.ShowAlert(BrideDex.MacrosLib.Utilities.UILocalize("Table.NoDataFound"), UIKit.UIAlertControllerStyle.ActionSheet);
+				return;
+			}
+			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = parent, Title = parent.DisplayName }, true));
 		}
 
 		#endregion

@@ -3,6 +3,7 @@ using ProgLib.Enumeration;
 using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Enumeration;using EvviVio.Model.Bridges;
 using ProgLib.Controls;
+using System.Runtime.CompilerServices;using System.Threading.Tasks;using Newtonsoft.Json.Linq;using ProgLib.Bridge;using ProgLib.Helpers;using ProgLib.Session;using CoreGraphics;
 
 namespace ProgLib.Controllers.Data;
 
@@ -100,8 +101,18 @@ public class TableDataController : BaseDataController,
                 GridScreenController.ShowRowDetail();
             else
                 MessageHelper.ShowMessage(new List<string> { AppConstants.TABLE_SET_NOT_EDITABLE, AppConstants.TABLE_SET_NOT_EDITABLE_DETAILED });}
+    /// <summary>
+    /// Rows a bridge request brought are asked of the bridge again; other rows are shown again.
+    /// </summary>
     public override void RefreshTouched()
-    {GridScreenController.LoadData();}
+    {if (RowsRequest is BridgeRequest request)
+        {BridgeAsync(request.Request.Method, request.Parameters.ToArray()).ContinueOnAnyThread(t =>
+            {CheckExceptionTask(t);
+                if (t.IsFaulted) return;
+                SetResponse(t.Result, SelectedParentItem, CommandType.Select);
+                ScreenController.BeginInvokeOnMainThread(GridScreenController.LoadData);});
+            return;}
+        GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
     {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
     /// <summary>
@@ -143,5 +154,82 @@ public class TableDataController : BaseDataController,
             return;
         pager.Page = item + 1;
         GridScreenController.LoadData();}
+    #endregion
+    #region The bridge's tables
+    public TableDataController() { }
+    /// <summary>A controller of the given kind of rows (CurrentDetailType).</summary>
+    public TableDataController(DetailsGroupType detailType) { CurrentDetailType = detailType; }
+    /// <summary>What the rows are: a database's tables (DatabaseTable), a server's databases.</summary>
+    public DetailsGroupType CurrentDetailType { get; set; }
+    /// <summary>What the parent is, by the bridge method that opened it.</summary>
+    public DetailsGroupType CurrentParentType => SelectedParentItem?.Method.ToGroupType() ?? 0;
+    /// <summary>The rows, made on first use.</summary>
+    public IList Collection => Rows ?? (Rows = new List<object>());
+    /// <summary>The grid's selected row.</summary>
+    public object SelectedQueryItem => (ScreenController as GridScreenController)?.GridView.SelectedItem<object>();
+    /// <summary>The selected row's name, else the parent's (a table opened).</summary>
+    public string TableName => (SelectedQueryItem as IDictionary<string, object>)?[Constants.Name]?.ToString() ?? SelectedParentItem?.DisplayName;
+    /// <summary>The script that ScriptTouched runs on the parent's database.</summary>
+    public string CurrentScript { get; set; }
+    public TableType CurrentTableMode { get; set; }
+    /// <summary>The last response SetResponse kept, and what it held (SetBridgeType).</summary>
+    public BridgeResponse Response { get; private set; }
+    public BridgeResponseDiscriminator BridgeType { get; private set; }
+    /// <summary>The request that brought the rows (RefreshTouched sends it again).</summary>
+    public BridgeRequest RowsRequest { get; private set; }
+    /// <summary>
+    /// Sends the caller's command to the bridge for the parent's database (its ParentName):
+    /// DeleteTouched drops the selected table; any other caller reads the parent table's rows. A
+    /// failed answer faults the task with its error.
+    /// </summary>
+    public Task<BridgeResponse> ExecuteBridgeMethodAsync([CallerMemberName] string caller = null)
+    {var command = Enum.TryParse<CommandType>(caller?.Replace("Touched", ""), out var named) ? named : CommandType.Select;
+        return BridgeAsync(command.ToString(), SelectedParentItem?.ParentName, command == CommandType.Delete ? TableName : SelectedParentItem?.DisplayName);}
+    /// <summary>Runs the current script on the parent's database.</summary>
+    public Task<BridgeResponse> ExecuteQueryAsync()
+    {return BridgeAsync("ExecuteQuery", SelectedParentItem?.ParentName, CurrentScript);}
+    /// <summary>Sends the bridge method with its values, through the one request path.</summary>
+    protected Task<BridgeResponse> BridgeAsync(string method, params object[] parameters)
+    {var answer = new TaskCompletionSource<BridgeResponse>();
+        BridgeCaller.Execute(new BridgeRequest { RequestType = RequestType.Single, BridgeMethod = method, MethodParameters = parameters.ToList(),
+            SingleRequest = new SingleRequest { Id = "1" }, Delegate = ScreenController, BridgeResponseHandler = response =>
+            {if (response.Discriminator == BridgeResponseDiscriminator.Error)
+                    answer.SetException(new Exception(response.Data?.ToString()));
+                else
+                    answer.SetResult(response);} });
+        return answer.Task;}
+    /// <summary>A failed task's error is shown.</summary>
+    public void CheckExceptionTask(Task task)
+    {if (task.IsFaulted)
+            PlatformClient.Instance.ShowAlert(task.Exception.GetBaseException().Message);}
+    /// <summary>
+    /// Keeps the command's response for the parent; what a select or a script brought back
+    /// becomes the rows, a row a dictionary of its columns.
+    /// </summary>
+    public void SetResponse(BridgeResponse response, Parent parent, CommandType commandType)
+    {Response = response;
+        SelectedParentItem = parent;
+        if (commandType == CommandType.Delete)
+            return;
+        RowsRequest = response.BridgeRequest;
+        Rows = (response.SingleResponse?.Rows ?? new List<object>()).Select(row => (object)((JObject)row).ToObject<Dictionary<string, object>>()).ToList();}
+    public void SetBridgeType()
+    {BridgeType = Response.Discriminator;}
+    /// <summary>The selected row leaves the rows; the grid shows the rows left.</summary>
+    public void DeleteSelectedItem()
+    {Rows.Remove(SelectedQueryItem);
+        ScreenController.BeginInvokeOnMainThread(GridScreenController.LoadData);}
+    /// <summary>Selects the grid's row at the index (none at -1) once the grid shows its rows.</summary>
+    public int SelectedIndex
+    {set => ScreenController.BeginInvokeOnMainThread(() => GridScreenController.GridView.SelectItem(NSIndexPathOf(value), false, UIKit.UICollectionViewScrollPosition.None));}
+    static Foundation.NSIndexPath NSIndexPathOf(int index) => index < 0 ? null : Foundation.NSIndexPath.FromItemSection(index, 0);
+    /// <summary>Shows the screen in a popup over this one, at its centre.</summary>
+    public void ShowPopupView(GridScreenController screenController)
+    {var view = ScreenController.View;
+        ScreenController.ShowPopupScreenController(screenController, MetaSingleton.Instance.ViewFactory.PopupRectangleSize, PopupArrowType.Top, null,
+            new CGPoint(view.Frame.Width / 2, view.Frame.Height / 2), true, true);}
+    /// <summary>The grid is built again.</summary>
+    public virtual void ReconstructTouched()
+    {GridScreenController.ChangeRowView();}
     #endregion
 }

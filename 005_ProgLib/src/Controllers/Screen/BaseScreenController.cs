@@ -169,6 +169,9 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public MenuStyle MenuStyle { get; set; }
 
+        /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
+
         #endregion
 
         #region IBridgeCaller implementation

@@ -52,7 +52,7 @@ namespace ProgLib.Controllers.Screen
         private String detailTitle;
         private Object data;
 
-        private List<EntryField> entryfields;
+        private List<EntryField> entryfields = new List<EntryField>();
 
         private ButtonType[] toolbarButtonsType = { ButtonType.Save, ButtonType.Cancel };
 
@@ -424,6 +424,28 @@ namespace ProgLib.Controllers.Screen
             set { this.toolbarButtonsType = value; }
         }
 
+
+        /// <summary>The name the screen shows its content under (SetNavigationTitle).</summary>
+        protected string screenName;
+
+        /// <summary>The data controller, as a table's.</summary>
+        public TableDataController TableDataController => this.DataController as TableDataController;
+
+        /// <summary>The table view shows its content again, then the action runs.</summary>
+        public void ReloadTable(Action completed)
+        {
+            this.BeginInvokeOnMainThread(() =>
+            {
+                this.TableView.ReloadData();
+                completed?.Invoke();
+            });
+        }
+
+        /// <summary>The title: the screen's name, under what its parent is.</summary>
+        public void SetNavigationTitle(ProgLib.Model.DetailsGroupType groupType)
+        {
+            this.Title = groupType + ": " + this.screenName;
+        }
 
         public virtual void LoadData(object data)
         {

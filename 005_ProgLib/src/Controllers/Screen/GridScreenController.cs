@@ -100,6 +100,38 @@ namespace ProgLib.Controllers.Screen
 
         public string ImagePath { get; set; }
 
+        /// <summary>The title; the same as ParentTitle.</summary>
+        public string CurrentTitle { get => Title; set => Title = value; }
+
+        /// <summary>What the grid's menu may do (PopupPager).</summary>
+        public EvviVio.Model.Gui.ActionSet ActionSet { get; set; } = new EvviVio.Model.Gui.ActionSet();
+
+        public TableDataController TableDataController => DataController as TableDataController;
+
+        /// <summary>Whether the screen shows its toolbar; set once its view is loaded (SetLayout).</summary>
+        public bool HasToolbar
+        {
+            get => !(Toolbar?.Hidden ?? false);
+            set { if (Toolbar != null) Toolbar.Hidden = !value; }
+        }
+
+        /// <summary>
+        /// Lays the grid out in the named row layout (the current one for null), its view loaded.
+        /// </summary>
+        public void SetLayout(string layout)
+        {
+            _ = View;
+            if (layout != null)
+                GetButton(ButtonType.Rows).AccessibilityValue = layout;
+            ChangeRowView();
+        }
+
+        /// <summary>Closes the popup the screen has open over it, on the main thread.</summary>
+        public void Close()
+        {
+            BeginInvokeOnMainThread(() => PopupScreenController?.DismissPopover());
+        }
+
         /// <summary>
         /// The data controller's list is in: the grid shows it on the main thread.
         /// </summary>
