@@ -126,6 +126,29 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
+        public void AScriptShowsWhatItBroughtInAPopupTableAndTheQueryControllerMakesItsOwnScriptResponse()
+        {
+            var tables = Open("sales.db");
+            var controller = (DB2BridgeDataController)tables.DataController;
+            controller.CurrentScript = "SELECT name FROM people ORDER BY id";
+            controller.ScriptTouched();
+            RunUntil(() => tables.PopupScreenController != null);
+            var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
+            Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
+            Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+
+            var query = new DB2QueryDataController();
+            ProgLib.Model.BridgeResponse handed = null;
+            query.ExecuteQuery(new EvviVio.Model.Details.Query { QueryText = "UPDATE people SET name = 'cy'" }, response => handed = response);
+            var method = (ProgLib.Model.BDictionary)((ProgLib.Model.BArray)((ProgLib.Model.BDictionary)handed.ResultObject)["Result"]).Single();
+            Assert.Equal(("UPDATE people SET name = 'cy'", 0), (method[""], Convert.ToInt32(method["Method"])));
+            Assert.Null(query.AllBridgeMethods);
+            query.ExecuteQuery(new EvviVio.Model.Details.Query { NonQuery = "DELETE FROM people" }, null);
+            Assert.Equal("DELETE FROM people", query.AllBridgeMethods.Single()[""]);
+            Assert.Equal("Script", query.ResultDictionary[ProgLib.Enumeration.Constants.OperationType]);
+        }
+
+        [Fact]
         public void APopupMenuShowsAtItsToolbarButtonAndAChosenItemReachesItsCallback()
         {
             var screen = new BaseScreenController();
