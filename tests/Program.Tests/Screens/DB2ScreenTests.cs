@@ -149,6 +149,41 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
+        public void AddOpensTheTableDesignerInAPopupOnEitherEditionAndItsSaveCreatesTheTableThatRefreshLists()
+        {
+            var tables = Open("sales.db");
+            var window = UIApplication.SharedApplication.KeyWindow;
+            (PopupScreenController, TableDesignScreenController) Designer()
+            {
+                ((DB2BridgeDataController)tables.DataController).AddTouched();
+                var popup = (PopupScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+                var designer = (TableDesignScreenController)((UINavigationController)popup.ChildViewControllers.Single()).TopViewController;
+                _ = designer.View;
+                return (popup, designer);
+            }
+            Designer().Item1.DismissPopover();
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+            ProgLib.Session.MetaSingleton.Instance.IsPlus = true;
+            try
+            {
+                var (popup, designer) = Designer();
+                Assert.Equal(ActionSet.Caption.Add, designer.ActionSet.CaptionType);
+                designer.CurrentDataController.NewTableName = "orders";
+                designer.CurrentDataController.Rows.Add(new Dictionary<string, object> { ["Name"] = "id", ["Type"] = "INTEGER" });
+                Tap(designer.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                RunUntil(() => popup.PopWindow.Hidden);
+                Assert.True(popup.PopWindow.Hidden);
+            }
+            finally
+            {
+                ProgLib.Session.MetaSingleton.Instance.IsPlus = false;
+            }
+            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Refresh));
+            RunUntil(() => Shown(tables).Length == 3);
+            Assert.Equal(new[] { "orders", "people", "things" }, Shown(tables));
+        }
+
+        [Fact]
         public void APopupMenuShowsAtItsToolbarButtonAndAChosenItemReachesItsCallback()
         {
             var screen = new BaseScreenController();
