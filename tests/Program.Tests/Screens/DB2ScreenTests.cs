@@ -73,8 +73,6 @@ namespace Program.Tests.Screens
             return databases.NavigationController.TopViewController as MainGridScreenController;
         }
 
-        static string[] Names(GridScreenController grid) => grid.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["Name"].ToString()).ToArray();
-
         [Fact]
         public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
         {
@@ -181,6 +179,20 @@ namespace Program.Tests.Screens
             Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Refresh));
             RunUntil(() => Shown(tables).Length == 3);
             Assert.Equal(new[] { "orders", "people", "things" }, Shown(tables));
+        }
+
+        [Fact]
+        public void DeleteDropsTheSelectedTableAndLeavesTheSelectionAtItsPlace()
+        {
+            var tables = Open("sales.db");
+            tables.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            tables.DataController.DeleteTouched();
+            RunUntil(() => Shown(tables).SequenceEqual(new[] { "things" }) && tables.GridView.SelectedItem<object>() != null);
+            Assert.Equal(new[] { "things" }, Shown(tables));
+            Assert.Equal("things", ((IDictionary<string, object>)tables.GridView.SelectedItem<object>())["Name"]);
+            tables.DataController.RefreshTouched();
+            RunUntil(() => tables.GridView.SelectedItem<object>() == null);
+            Assert.Equal(new[] { "things" }, Shown(tables));
         }
 
         [Fact]
