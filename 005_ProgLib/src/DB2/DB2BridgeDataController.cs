@@ -144,6 +144,18 @@ namespace ProgLib.DB2
 			: base(Constants.DetailDatabaseDetails)
 		{ }
 
+		/// <summary>The table menu (PopupPager): its items reach this controller's handlers.</summary>
+		public override void AddEditDeleteTouched(ProgLib.Controls.ToolbarButton button)
+		{
+			new PopupPager(ScreenController).ShowAt(button);
+		}
+
+		/// <summary>The database's tables (PopupTable): the one chosen rebuilds the table.</summary>
+		public override void DatabaseTouched(ProgLib.Controls.ToolbarButton button)
+		{
+			new PopupTable(ScreenController).ShowAt(button);
+		}
+
 		/// <summary>
 		/// A table's row opens the table's rows in a DB2 detail screen pushed over the grid, with a
 		/// controller of its own whose parent is the table, in this parent's database.

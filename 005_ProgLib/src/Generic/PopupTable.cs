@@ -8,6 +8,7 @@ using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Session;
 using ProgLib.Controls;
+using System.Linq;
 using UIKit;
 
 using BrideDex.MacrosLib;
@@ -17,9 +18,15 @@ namespace ProgLib.Generic
 	{
 		public GridScreenController GridScreenController => ScreenController as GridScreenController;
 
+		/// <summary>
+		/// The grid's tables are its items, by name.
+		/// </summary>
 		public PopupTable(BaseScreenController screenController)
 			: base(screenController)
-		{ }
+		{
+			foreach (var table in GridScreenController.TableDataController.Collection.OfType<System.Collections.Generic.IDictionary<string, object>>())
+				AddPopupItem(table[ProgLib.Enumeration.Constants.Name]?.ToString(), null, GotoTable);
+		}
 
 		/// <summary>
 		/// A disabled item shows the create-definition alert as an action sheet and stops. Only an

@@ -196,6 +196,44 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
+        public void TheTableMenusListTheirItemsByTheParentAndTheActionSetAndEachReachesItsHandler()
+        {
+            var tables = Open("sales.db");
+            var controller = (DB2BridgeDataController)tables.DataController;
+            var window = UIApplication.SharedApplication.KeyWindow;
+            void Show(Action<ToolbarButton> handler) => new ToolbarButton("33.png", handler, ButtonType.Unknown).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+            Show(controller.addeditdelete);
+            Assert.Equal(new[] { "Add", "Edit", "Delete", "Cancel" }, MenuItems(out var choose));
+            choose(1);
+            Assert.Null(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            tables.ActionSet.Edit = true;
+            choose(1);
+            Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
+            choose(3);
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+
+            controller.SelectedParentItem.Method = "Select";
+            controller.CurrentScript = "SELECT id FROM things";
+            tables.ActionSet.BridgeScript = true;
+            Show(controller.addeditdelete);
+            Assert.Equal(new[] { "Add", "Edit", "Delete", "Script", "Cancel" }, MenuItems(out choose));
+            choose(3);
+            RunUntil(() => tables.PopupScreenController != null);
+            Assert.Equal("SELECT id FROM things", tables.PopupScreenController.ChildViewControllers.Single().Title);
+            tables.PopupScreenController.DismissPopover();
+
+            Show(controller.database);
+            Assert.Equal(new[] { "people", "things" }, MenuItems(out choose));
+            var grid = tables.GridView;
+            choose(1);
+            Assert.NotSame(grid, tables.GridView);
+            ((PopupWindow)UIApplication.SharedApplication.KeyWindow).RootViewController.ChildViewControllers.OfType<VerticalMenuScreenController>().Single().PopupItems[0].IsEnabled = false;
+            choose(0);
+            Assert.Equal("CreateTable.CreateDefinition", Alert());
+        }
+
+        [Fact]
         public void APopupMenuShowsAtItsToolbarButtonAndAChosenItemReachesItsCallback()
         {
             var screen = new BaseScreenController();
