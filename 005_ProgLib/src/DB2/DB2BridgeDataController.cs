@@ -1,18 +1,12 @@
-using System;
 using System.Linq;
 using System.Threading.Tasks;
-using EvviVio.Enumeration;
-using EvviVio.Model.Database;
-using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Generic;
 using ProgLib.Helpers;
-using ProgLib.Interfaces;
 using ProgLib.Model;
 using ProgLib.Session;
-using EvviVio.Model;
 using ProgLib.Controllers.Data;
 using UIKit;
 

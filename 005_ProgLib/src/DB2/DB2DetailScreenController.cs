@@ -1,21 +1,5 @@
-using System;
-using EvviVio.Model.Details;
-using EvviVio.Model.Gui;
-using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
-using ProgLib.Generic;
-using Foundation;
-using UIKit;
-using Newtonsoft.Json.Linq;
 using ProgLib.Helpers;
-using ProgLib.Controllers.View;
-using EvviVio.Model.Screens;
-using System.Runtime.CompilerServices;
-using ProgLib.Session;
-using System.Linq;
-using EvviVio.Model.Database;
-using EvviVio.Messages;
-using ProgLib.Controllers.Data;
 using ProgLib.Model;
 using ProgLib.Bridge;
 

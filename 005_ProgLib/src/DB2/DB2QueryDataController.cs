@@ -1,15 +1,7 @@
 using System;
 using System.Collections.Generic;
-using EvviVio.Enumeration;
 using EvviVio.Model.Details;
-using EvviVio.Model.Gui;
-using ProgLib.Controllers.Screen;
-using ProgLib.Generic;
-using ProgLib.Helpers;
-using ProgLib.Interfaces;
-using ProgLib.Session;
 using ProgLib.Model;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 
 using ProgLib.Enumeration;

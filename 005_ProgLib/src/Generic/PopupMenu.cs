@@ -7,9 +7,6 @@ using ProgLib.Controllers.Screen;
 using ProgLib.Helpers;
 using ProgLib.Controllers.View;
 using EvviVio.Enumeration;
-using EvviVio.Model.Details;
-using ProgLib.Controls;
-using CoreGraphics;
 
 namespace ProgLib.Generic
 {

@@ -1,10 +1,5 @@
-using UIKit;
-using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controllers.Data;
-using ProgLib.Helpers;
 
 using ProgLib.Model;
 using ProgLib.Session;

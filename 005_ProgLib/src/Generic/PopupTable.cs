@@ -1,13 +1,6 @@
-using EvviVio.Model.Database;
-using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controllers.Data;
-using ProgLib.Generic;
 using ProgLib.Helpers;
-using ProgLib.Session;
-using ProgLib.Controls;
 using System.Linq;
 using UIKit;
 

@@ -1,4 +1,3 @@
-using System;
 using CoreGraphics;
 using UIKit;
 
