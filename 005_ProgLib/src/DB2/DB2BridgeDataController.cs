@@ -9,11 +9,11 @@ using ProgLib.Model;
 using ProgLib.Session;
 using ProgLib.Controllers.Data;
 using UIKit;
-
 using BrideDex.MacrosLib;
 using ProgLib.Enumeration;
 using DB2ScreenController = ProgLib.Controllers.Screen.GridScreenController;
 using ScriptBridgeDataController = ProgLib.Controllers.Data.TableDataController;
+
 namespace ProgLib.DB2
 {
 	/// <summary>

@@ -2,8 +2,8 @@ using ProgLib.Controllers.Screen;
 using ProgLib.Helpers;
 using ProgLib.Model;
 using ProgLib.Bridge;
-
 using BrideDex.MacrosLib;
+
 namespace ProgLib.DB2
 {
 	/// <summary>

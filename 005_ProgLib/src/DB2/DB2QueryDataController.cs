@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using EvviVio.Model.Details;
 using ProgLib.Model;
 using ProgLib.Controllers.Data;
-
 using ProgLib.Enumeration;
+
 namespace ProgLib.DB2
 {
 	public class DB2QueryDataController : QueryDataController

@@ -1,8 +1,8 @@
 using EvviVio.Model.Gui;
 using ProgLib.Controllers.Screen;
-
 using ProgLib.Model;
 using ProgLib.Session;
+
 namespace ProgLib.Generic
 {
 	/// <summary>

@@ -3,8 +3,8 @@ using ProgLib.Controllers.Screen;
 using ProgLib.Helpers;
 using System.Linq;
 using UIKit;
-
 using BrideDex.MacrosLib;
+
 namespace ProgLib.Generic
 {
 	public class PopupTable : PopupMenu
