@@ -47,12 +47,14 @@ namespace ProgLib.Model
 		public override List<object> Parameters => commandType == CommandType.Command ? new List<object>() : new List<object> { name, fieldValues, tableType.ToString() };
 	}
 
-	/// <summary>A database of the server's list: the grid shows its DbName as its Name.</summary>
-	public class TableModel
+	/// <summary>
+	/// A database of the server's list: the grid shows its DbName as its Name; as a named model
+	/// its tap opens it and the search matches it.
+	/// </summary>
+	public class TableModel : EvviVio.Model.Bridges.Table
 	{
-		public object DbName { get; set; }
+		public object DbName { get => Name; set => Name = value?.ToString(); }
 		public object Type { get; set; }
-		public object Name => DbName;
 	}
 
 	/// <summary>

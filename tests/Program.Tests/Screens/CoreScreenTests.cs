@@ -49,10 +49,10 @@ namespace Program.Tests.Screens
             return grid;
         }
 
-        static string[] Shown(GridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
+        internal static string[] Shown(GridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
             .Select(i => grid.GridView.CellForItem(NSIndexPath.FromItemSection(i, 0)).ContentView.Subviews.OfType<UILabel>().First().Text).ToArray();
 
-        static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+        internal static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
         static void Choose(UIViewController presenter, int item)
         {
@@ -97,7 +97,7 @@ namespace Program.Tests.Screens
         }
 
         /// <summary>The alert the key window's root shows, closed by its first action.</summary>
-        static string Alert(int action = 0)
+        internal static string Alert(int action = 0)
         {
             var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
             var alert = (UIAlertController)root.PresentedViewController;
@@ -255,7 +255,7 @@ namespace Program.Tests.Screens
         }
 
         /// <summary>Runs the main thread's queue until the condition holds.</summary>
-        static void RunUntil(Func<bool> done)
+        internal static void RunUntil(Func<bool> done)
         {
             var end = DateTime.UtcNow.AddSeconds(30);
             while (!done() && DateTime.UtcNow < end)

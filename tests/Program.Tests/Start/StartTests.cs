@@ -69,19 +69,25 @@ namespace Program.Tests.Start
             Assert.Equal("http://127.0.0.1:5080/", app.UrlBridge);
         }
 
-        [Fact]
-        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid()
+        /// <summary>
+        /// Starts the program on a bridge stand-in serving sales.db (customers, orders) and hr.db.
+        /// </summary>
+        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController> tryIt)
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             foreach (var name in new[] { "sales.db", "hr.db" })
                 using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, name)))
+                {
                     connection.Open();
+                    var command = connection.CreateCommand();
+                    command.CommandText = name == "hr.db" ? "" : "CREATE TABLE customers (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO customers VALUES (2, 'bo'), (1, 'al');";
+                    command.ExecuteNonQuery();
+                }
             var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
             try
             {
                 var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port }));
-                Assert.Equal(new[] { "hr.db", "sales.db" }, FirstScreen(app).GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
-                Assert.Equal(Environment.MachineName, FirstScreen(app).Title);
+                tryIt(app, FirstScreen(app));
             }
             finally
             {
@@ -90,5 +96,37 @@ namespace Program.Tests.Start
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid) =>
+        {
+            Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
+            Assert.Equal(Environment.MachineName, grid.Title);
+        });
+
+        [Fact]
+        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid) =>
+        {
+            var sales = NSIndexPath.FromItemSection(1, 0);
+            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
+            ((GridScreenDelegate)grid.GridView.Delegate).ItemSelected(grid.GridView, sales);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Screens.CoreScreenTests.Alert());
+
+            grid.SearchBar.BecomeFirstResponder();
+            grid.SearchBar.Delegate.TextChanged(grid.SearchBar, "sal");
+            Assert.Equal(new[] { "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
+            Assert.Equal(new[] { "hr.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+
+            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
+            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Query));
+            var query = Assert.IsType<QueryScreenController>(grid.PresentedViewController);
+            query.QueryText = "SELECT name FROM customers ORDER BY id";
+            Screens.CoreScreenTests.RunUntil(() => query.QueryText != "");
+            var views = query.View.Subviews.SelectMany(v => v.Subviews.Prepend(v)).ToList();
+            views.OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Screens.CoreScreenTests.RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
+            Assert.Equal("Success", views.OfType<UITextView>().Last().Text);
+        });
     }
 }

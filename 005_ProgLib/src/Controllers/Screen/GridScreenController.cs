@@ -454,6 +454,9 @@ namespace ProgLib.Controllers.Screen
                 queryScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
                 queryScreenController.PreferredContentSize = new CGSize(600,400);
                 queryScreenController.View.AccessibilityValue = GetButton(ButtonType.Query)?.AccessibilityValue;
+                // The query runs on the database the grid stands for: its parent's, or on the
+                // server's list the selected one.
+                queryScreenController.Session[BridgeSession.Key.DatabaseName.ToString()] = Parent?.ParentName ?? GridView.SelectedItem<TableModel>()?.Name;
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
             }
