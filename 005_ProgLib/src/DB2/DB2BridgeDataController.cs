@@ -156,7 +156,7 @@ namespace ProgLib.DB2
 		/// </summary>
 		public override void TapOnDisclosure(int index)
 		{
-			var table = GridScreenController.GridView.ItemAt<System.Collections.Generic.IDictionary<string, object>>(index)[Constants.Name].ToString();
+			var table = GridScreenController.GridView.ItemAt<EvviVio.Model.Bridges.Table>(index).Name;
 			var dataController = new DB2BridgeDataController
 			{
 				SelectedParentItem = new Parent { DisplayName = table, ParentName = SelectedParentItem.ParentName, Method = nameof(CommandType.Select), ParentParent = SelectedParentItem }

@@ -17,8 +17,8 @@ namespace ProgLib.Generic
 		public PopupTable(BaseScreenController screenController)
 			: base(screenController)
 		{
-			foreach (var table in GridScreenController.TableDataController.Collection.OfType<System.Collections.Generic.IDictionary<string, object>>())
-				AddPopupItem(table[ProgLib.Enumeration.Constants.Name]?.ToString(), null, GotoTable);
+			foreach (var table in GridScreenController.TableDataController.Collection.OfType<EvviVio.Model.Bridges.Table>())
+				AddPopupItem(table.Name, null, GotoTable);
 		}
 
 		/// <summary>

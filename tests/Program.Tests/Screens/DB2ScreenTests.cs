@@ -73,10 +73,18 @@ namespace Program.Tests.Screens
             return databases.NavigationController.TopViewController as MainGridScreenController;
         }
 
+        /// <summary>A tap on the grid's row.</summary>
+        static void TapRow(GridScreenController grid, int row)
+        {
+            var path = NSIndexPath.FromItemSection(row, 0);
+            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
+            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
+        }
+
         [Fact]
         public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
         {
-            databases.tapOnDisclosure(0);
+            TapRow(databases, 0);
             Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
             Assert.Same(databases, databases.NavigationController.TopViewController);
 
@@ -94,7 +102,7 @@ namespace Program.Tests.Screens
         public void ATablesRowOpensItsRowsInTheDB2DetailTitledByItsParentOrShowsTheError()
         {
             var tables = Open("sales.db");
-            tables.tapOnDisclosure(0);
+            TapRow(tables, 0);
             var detail = Assert.IsType<DB2DetailScreenController>(tables.NavigationController.TopViewController);
             RunUntil(() => detail.Title != null);
             Assert.Equal("DatabaseTable: people", detail.Title);
@@ -109,7 +117,7 @@ namespace Program.Tests.Screens
                 command.CommandText = "DROP TABLE things";
                 command.ExecuteNonQuery();
             }
-            tables.tapOnDisclosure(1);
+            TapRow(tables, 1);
             RunUntil(() => tables.NavigationController.PresentedViewController != null || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
             Assert.Contains("no such table: things", Alert());
         }
@@ -189,7 +197,7 @@ namespace Program.Tests.Screens
             tables.DataController.DeleteTouched();
             RunUntil(() => Shown(tables).SequenceEqual(new[] { "things" }) && tables.GridView.SelectedItem<object>() != null);
             Assert.Equal(new[] { "things" }, Shown(tables));
-            Assert.Equal("things", ((IDictionary<string, object>)tables.GridView.SelectedItem<object>())["Name"]);
+            Assert.Equal("things", tables.GridView.SelectedItem<EvviVio.Model.Bridges.Table>().Name);
             tables.DataController.RefreshTouched();
             RunUntil(() => tables.GridView.SelectedItem<object>() == null);
             Assert.Equal(new[] { "things" }, Shown(tables));

@@ -109,7 +109,7 @@ public class TableDataController : BaseDataController,
         {BridgeAsync(request.Request.Method, request.Parameters.ToArray()).ContinueOnAnyThread(t =>
             {CheckExceptionTask(t);
                 if (t.IsFaulted) return;
-                SetResponse(t.Result, SelectedParentItem, CommandType.Select);
+                SetResponse(t.Result, SelectedParentItem, RowsCommand);
                 ScreenController.BeginInvokeOnMainThread(GridScreenController.LoadData);});
             return;}
         GridScreenController.LoadData();}
@@ -167,16 +167,17 @@ public class TableDataController : BaseDataController,
     public IList Collection => Rows ?? (Rows = new List<object>());
     /// <summary>The grid's selected row.</summary>
     public object SelectedQueryItem => (ScreenController as GridScreenController)?.GridView.SelectedItem<object>();
-    /// <summary>The selected row's name, else the parent's (a table opened).</summary>
-    public string TableName => (SelectedQueryItem as IDictionary<string, object>)?[Constants.Name]?.ToString() ?? SelectedParentItem?.DisplayName;
+    /// <summary>The selected table's name, else the parent's (a table opened).</summary>
+    public string TableName => (SelectedQueryItem as Table)?.Name ?? SelectedParentItem?.DisplayName;
     /// <summary>The script that ScriptTouched runs on the parent's database.</summary>
     public string CurrentScript { get; set; }
     public TableType CurrentTableMode { get; set; }
     /// <summary>The last response SetResponse kept, and what it held (SetBridgeType).</summary>
     public BridgeResponse Response { get; private set; }
     public BridgeResponseDiscriminator BridgeType { get; private set; }
-    /// <summary>The request that brought the rows (RefreshTouched sends it again).</summary>
+    /// <summary>The request that brought the rows, and its command (RefreshTouched sends it again).</summary>
     public BridgeRequest RowsRequest { get; private set; }
+    public CommandType RowsCommand { get; private set; }
     /// <summary>
     /// Sends the caller's command to the bridge for the parent's database (its ParentName):
     /// DeleteTouched drops the selected table; any other caller reads the parent table's rows. A
@@ -203,8 +204,9 @@ public class TableDataController : BaseDataController,
     {if (task.IsFaulted)
             PlatformClient.Instance.ShowAlert(task.Exception.GetBaseException().Message);}
     /// <summary>
-    /// Keeps the command's response for the parent; what a select or a script brought back
-    /// becomes the rows, a row a dictionary of its columns.
+    /// Keeps the command's response for the parent; what it brought back becomes the rows: a
+    /// database's tables (Access) a Table each, else a row a dictionary of its columns. A Delete
+    /// leaves the rows as they are.
     /// </summary>
     public void SetResponse(BridgeResponse response, Parent parent, CommandType commandType)
     {Response = response;
@@ -212,7 +214,9 @@ public class TableDataController : BaseDataController,
         if (commandType == CommandType.Delete)
             return;
         RowsRequest = response.BridgeRequest;
-        Rows = (response.SingleResponse?.Rows ?? new List<object>()).Select(row => (object)((JObject)row).ToObject<Dictionary<string, object>>()).ToList();}
+        RowsCommand = commandType;
+        Rows = (response.SingleResponse?.Rows ?? new List<object>()).Select(row => commandType == CommandType.Access ? new Table { Name = ((JObject)row)[Constants.Name]?.ToString() }
+            : (object)((JObject)row).ToObject<Dictionary<string, object>>()).ToList();}
     public void SetBridgeType()
     {BridgeType = Response.Discriminator;}
     /// <summary>The selected row leaves the rows; the grid shows the rows left.</summary>
