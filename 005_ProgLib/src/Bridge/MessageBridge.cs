@@ -53,11 +53,17 @@ namespace ProgLib.Bridge
 
 		/// <summary>
 		/// Hands the task's result to the action on the main thread when the task ends; a failed
-		/// task hands on nothing.
+		/// task's error is shown instead.
 		/// </summary>
 		public static Task ContinueOnMainThread<T>(this Task<T> task, Action<T> action)
 		{
-			return task.ContinueWith(t => new Foundation.NSObject().BeginInvokeOnMainThread(() => action(t.Result)), TaskContinuationOptions.OnlyOnRanToCompletion);
+			return task.ContinueWith(t => UIKit.UIApplication.SharedApplication.BeginInvokeOnMainThread(() =>
+			{
+				if (t.IsFaulted)
+					ProgLib.Helpers.PlatformClient.Instance.ShowAlert(t.Exception.GetBaseException().Message);
+				else
+					action(t.Result);
+			}));
 		}
 	}
 }

@@ -142,6 +142,10 @@ namespace Program.Tests.Screens
             var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
             Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
             Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            controller.CurrentScript = "SELECT * FROM nowhere";
+            controller.ScriptTouched();
+            RunUntil(() => UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            Assert.Contains("no such table: nowhere", Alert());
 
             var query = new DB2QueryDataController();
             ProgLib.Model.BridgeResponse handed = null;
