@@ -8,7 +8,6 @@ using EvviVio.Model.Gui;
 using Foundation;
 using Microsoft.Data.Sqlite;
 using ProgLib.Bridge;
-using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.DB2;
