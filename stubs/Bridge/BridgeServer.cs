@@ -7,6 +7,11 @@
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     a server kind's message (Delegate.Apply): (database, {name: value…}), its values by name:
+//     LoadServers (), LoadActive ()          the server: {Server, ConnectionMode, User, Password,
+//                                            DatabaseCount}, its databases the files
+//     ExecuteQuery (database, {query})       the query's text; with no database, the file the
+//                                            connection's properties name
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -22,6 +27,7 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Hosting;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Request = BrideDex.Aura.Request;
 using Single = BrideDex.Aura.Response.Single;
 
@@ -59,7 +65,10 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
-				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
+				if (request.Method == "LoadServers" || request.Method == "LoadActive")
+					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
+				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
+				string file = Path.Combine (folder, Path.GetFileName ((request.Parameters[0] ?? named?["properties"]).ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
 				if (request.Tables != null)
@@ -71,7 +80,7 @@ namespace BridgeStandIn
 					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
 					break;
 				case "ExecuteQuery":
-					command.CommandText = request.Parameters[1].ToString ();
+					command.CommandText = named?["query"]?.ToString () ?? request.Parameters[1].ToString ();
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
 					break;
@@ -93,6 +102,12 @@ namespace BridgeStandIn
 			var header = new Dictionary<string, object> { ["CurrentServer"] = Environment.MachineName, ["DatabaseType"] = "SQLite" };
 			var files = Directory.GetFiles (folder).Select (f => new Dictionary<string, object> { ["DatabaseName"] = Path.GetFileName (f), ["Type"] = "SQLite" }).ToList ();
 			return new List<object> { header, files };
+		}
+
+		static List<object> Servers (string folder)
+		{
+			return new List<object> { new Dictionary<string, object> { ["Server"] = Environment.MachineName, ["ConnectionMode"] = "SQLite",
+				["User"] = Environment.UserName, ["Password"] = "", ["DatabaseCount"] = Directory.GetFiles (folder).Length.ToString () } };
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

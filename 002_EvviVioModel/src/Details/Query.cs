@@ -12,5 +12,7 @@ namespace EvviVio.Model.Details
         public string QueryText { get => _QueryText; set => _QueryText = value; }
         public string NonQuery { get => _NonQuery; set => _NonQuery = value; }
         public object Tag { set => _Tag = value; }
+        /// <summary>The text that runs: the query's, else the non-query's.</summary>
+        public string Script => _QueryText ?? _NonQuery;
     }
 }

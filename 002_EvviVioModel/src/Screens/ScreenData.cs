@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using EvviVio.Enumeration;
 using EvviVio.Instruments;
@@ -28,6 +29,7 @@ namespace EvviVio.Model.Screens
         private string _DetermineChildScreen;
         private string _SelectMethod;
         private string _ToolbarMethod;
+        private ShowButtons _ShowButtons;
         /// <summary>
         /// Runs the empty base constructor, so every base field keeps its default (null or false)
         /// until set.
@@ -43,6 +45,20 @@ namespace EvviVio.Model.Screens
         public string DetermineChildScreen { get => _DetermineChildScreen; set => _DetermineChildScreen = value; }
         public string SelectMethod { set => _SelectMethod = value; }
         public string ToolbarMethod { set => _ToolbarMethod = value; }
+        /// <summary>
+        /// The toolbar's buttons as flags; they are the screen's buttons (ButtonsType), View being
+        /// the rows' layout (Rows).
+        /// </summary>
+        public ShowButtons ShowButtons
+        {
+            get => _ShowButtons;
+            set
+            {
+                _ShowButtons = value;
+                ButtonsType = new[] { (ShowButtons.View, ButtonType.Rows), (ShowButtons.Help, ButtonType.Help), (ShowButtons.Query, ButtonType.Query), (ShowButtons.Add, ButtonType.Add), (ShowButtons.Edit, ButtonType.Edit) }
+                    .Where(button => value.HasFlag(button.Item1)).Select(button => button.Item2).ToArray();
+            }
+        }
     }
 
 	/// <summary>

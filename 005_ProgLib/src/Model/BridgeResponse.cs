@@ -145,10 +145,10 @@ namespace ProgLib.Model
         }
 
         /// <summary>
-        /// The data of its kind: the error's message; the status, 0; the text; the rows as XML, a
-        /// "row" element each with an element a column.
+        /// The data of its kind: the error's message; the status, 0; the text (its one column by
+        /// name, BText); the rows as XML, a "row" element each with an element a column.
         /// </summary>
-        public object Data
+        public dynamic Data
         {
             get
             {
@@ -159,7 +159,8 @@ namespace ProgLib.Model
                     case BridgeResponseDiscriminator.Status:
                         return 0;
                     case BridgeResponseDiscriminator.Text:
-                        return ((JObject)singleResponse.Rows[0]).Properties().First().Value.ToString();
+                        var column = ((JObject)singleResponse.Rows[0]).Properties().First();
+                        return new BText { [column.Name] = column.Value.ToString() };
                     default:
                         return new XElement("rows", singleResponse.Rows.Select(row => new XElement("row",
                             ((JObject)row).Properties().Select(column => new XElement(XmlConvert.EncodeLocalName(column.Name), column.Value.ToString()))))).ToString();
@@ -180,6 +181,12 @@ namespace ProgLib.Model
                 return new BDictionary { { Constants.Result, new BArray((singleResponse?.Rows ?? new List<object>()).Select(BDictionary.From)) } };
             }
         }
+    }
+
+    /// <summary>A text answer: its one column by name; as text, its value.</summary>
+    public class BText : BDictionary
+    {
+        public override string ToString() => Values.First()?.ToString();
     }
 
     public enum BridgeResponseDiscriminator

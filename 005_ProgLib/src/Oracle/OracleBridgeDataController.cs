@@ -7,7 +7,6 @@ using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
-using ProgLib.Factories;
 
 
 namespace ProgLib.Oracle

@@ -1,17 +1,15 @@
 using System;
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
+using ProgLib.Model;
 using ProgLib.Extensions;
 using ProgLib.Controls;
 using Foundation;
 using UIKit;
-using ProgLib.Messages;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
 using EvviVio.Model.Database;
 using EvviVio.Enumeration;
-using ProgLib.Factories;
 
 
 namespace ProgLib.Oracle

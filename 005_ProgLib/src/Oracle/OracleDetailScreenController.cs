@@ -1,17 +1,11 @@
-using ProgLib.Builders;
-using ProgLib.Constants;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.Extensions;
-using ProgLib.Messages;
 using ProgLib.Instruments;
-using ProgLib.Services;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Details;
 using EvviVio.Enumeration;
-using ProgLib.Delegates;
 using ProgLib.Controllers.Data;
-using ProgLib.Factories;
 using ProgLib.Model;
 
 

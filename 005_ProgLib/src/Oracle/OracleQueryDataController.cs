@@ -1,9 +1,7 @@
 using System;
 using Foundation;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
-using ProgLib.Messages;
 using EvviVio.Messages;
 using EvviVio.Model.Details;
 

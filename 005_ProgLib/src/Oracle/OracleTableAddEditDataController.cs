@@ -1,14 +1,10 @@
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
-using ProgLib.Messages;
 using EvviVio.Enumeration;
 using ProgLib.Model;
-using ProgLib.Factories;
-using ProgLib.Services;
 
 namespace ProgLib.Oracle
 {

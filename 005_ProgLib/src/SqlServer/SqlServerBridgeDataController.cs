@@ -6,7 +6,6 @@ using ProgLib.Model;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
-using ProgLib.Factories;
 
 
 namespace ProgLib.SqlServer

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using EvviVio.Instruments;
 using EvviVio.Model.Screens;
 

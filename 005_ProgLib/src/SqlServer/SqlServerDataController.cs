@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
 using ProgLib.Model;
 using EvviVio.Model.Database;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Factories;
 using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
 

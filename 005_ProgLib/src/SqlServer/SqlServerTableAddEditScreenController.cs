@@ -14,8 +14,6 @@ using EvviVio.Enumeration;
 using EvviVio.Model;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
-using EvviVio.Model.Messages;
-using EvviVio.Model.Parameters;
 using EvviVio.Model.Screens;
 using ProgLib.Model;
 using System.CodeDom.Compiler;

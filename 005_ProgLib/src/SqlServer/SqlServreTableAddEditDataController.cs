@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
-using ProgLib.Messages;
 using ProgLib.Instruments;
 using ProgLib.Model;
 using EvviVio.Enumeration;
-using ProgLib.Constants;
-using ProgLib.Services;
-using ProgLib.Factories;
 
 
 namespace ProgLib.SqlServer

@@ -17,6 +17,19 @@ namespace UIKit
 
 		public event EventHandler TouchUpInside;
 
+		readonly static System.Collections.Generic.Dictionary<string, UIViewAppearance> containedAppearances = new System.Collections.Generic.Dictionary<string, UIViewAppearance> ();
+
+		/// <summary>The defaults set for the controls inside views of the given kinds, one proxy a set of kinds.</summary>
+		public static UIViewAppearance AppearanceWhenContainedIn (params Type[] containers)
+		{
+			string key = string.Join (",", Array.ConvertAll (containers, c => c.FullName));
+			lock (containedAppearances) {
+				if (!containedAppearances.TryGetValue (key, out var appearance))
+					containedAppearances[key] = appearance = new UIViewAppearance ();
+				return appearance;
+			}
+		}
+
 		public virtual bool Enabled { get; set; } = true;
 
 		public virtual void SendActionForControlEvents (UIControlEvent events)

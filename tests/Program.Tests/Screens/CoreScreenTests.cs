@@ -27,7 +27,7 @@ namespace Program.Tests.Screens
     /// which they share with the other tests of this collection.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class CoreScreenTests
+    public partial class CoreScreenTests
     {
         static UINavigationController ShowInWindow(UIViewController root)
         {

@@ -7,6 +7,7 @@ using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Gui;
 using ProgLib.Bridge;
+using ProgLib.Controllers.Screen;
 using ProgLib.Interfaces;
 using ProgLib.Model;
 using ProgLib.Instruments;
@@ -22,6 +23,14 @@ namespace ProgLib.Controllers.Data
 	{
 		/// <summary>Where a table bridge request keeps its databases (BridgeRequest.RequestProperties).</summary>
 		public string InMemoryPath { get; set; }
+
+		/// <summary>
+		/// Who sends a server kind's message (Delegate.Message, Delegate.Apply) and whose screen
+		/// the response comes to: the screen.
+		/// </summary>
+		protected IBridgeCaller Delegate => ScreenController;
+
+		protected BaseScreenController viewController => ScreenController;
 
 		/// <summary>What the server is asked about: the screen's definition.</summary>
 		public object DataInfo => ScreenController?.Screen;

@@ -34,6 +34,12 @@ namespace ProgLib.Controllers.Data
 			.MultiTabScreenController;
 
 		public QueryScreenController QueryScreenController => this.ScreenController as QueryScreenController;
+
+		/// <summary>The query screen, under the name the server kinds' controllers use.</summary>
+		public QueryScreenController QueryScreen => QueryScreenController;
+
+		/// <summary>The table data whose last evaluation a server kind's query goes with.</summary>
+		protected TableData tableData = new TableData();
 		
 		/// <summary>
 		/// Sends the query's text (or its non-query's) to the bridge, for the database the query

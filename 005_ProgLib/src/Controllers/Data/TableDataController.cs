@@ -128,6 +128,15 @@ public class TableDataController : BaseDataController,
             GridScreenController.ChangeRowView();
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
+    /// <summary>
+    /// A server kind's response: its rows, each a dictionary of its columns, go to the grid on the
+    /// main thread.
+    /// </summary>
+    protected void TablePageLoader(BridgeResponse bridgeResponse)
+    {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
+            return;
+        Rows = (bridgeResponse.SingleResponse.Rows ?? new List<object>()).Select(row => ((Newtonsoft.Json.Linq.JObject)row).ToObject<Dictionary<string, object>>()).ToList();
+        GridScreenController.SetDatabaseList(this);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.

@@ -100,6 +100,12 @@ namespace ProgLib.Controllers.Screen
 
         public string ImagePath { get; set; }
 
+        /// <summary>The screen its data controllers act on (a server kind's list).</summary>
+        public GridScreenController ViewController => this;
+
+        /// <summary>What the grid reloads: Properties.Active for the active servers only.</summary>
+        public string GridReload { get; set; } = string.Empty;
+
         /// <summary>
         /// The data controller's list is in: the grid shows it on the main thread.
         /// </summary>

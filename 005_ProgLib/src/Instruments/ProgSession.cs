@@ -1,0 +1,15 @@
+using ProgLib.Bridge;
+
+namespace ProgLib.Instruments
+{
+	/// <summary>
+	/// The session a server kind's screens share: the access token the bridge gave (the token
+	/// every request carries, BridgeCaller.Token) and the database that is open.
+	/// </summary>
+	public static class ProgSession
+	{
+		public static string AccessToken { set => BridgeCaller.Token = value; }
+
+		public static string DatabaseName { get; set; }
+	}
+}
