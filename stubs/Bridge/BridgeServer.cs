@@ -10,8 +10,17 @@
 //     a server kind's message (Delegate.Apply): (database, {name: value…}), its values by name:
 //     LoadServers (), LoadActive ()          the server: {Server, ConnectionMode, User, Password,
 //                                            DatabaseCount}, its databases the files
-//     ExecuteQuery (database, {query})       the query's text; with no database, the file the
+//     ExecuteQuery, ExecuteScript (database, {query})  the text; with no database, the file the
 //                                            connection's properties name
+//     GetToken, Schema, LoadTables, Size     a token; the schema; the tables {Schema, Name}; each
+//                                            table's count of rows
+//     LoadTableAddEdit, LoadTableCreateQuery, TypeSize ({table} / {type})  the table's columns
+//                                            {Column, Type, Null}; its CREATE text; the types used
+//     CreateJob, DropJob, DropColumn ({name} / {table, column})  a name free of tables; DROP TABLE;
+//                                            ALTER TABLE … DROP COLUMN
+//     StartJob, StopJob                      the database's quick check
+//     ViewDependency, ViewReference ({name}) what uses the table; its foreign keys
+//     TestConnection ({connection_string})   the file the connection names
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -68,14 +77,16 @@ namespace BridgeStandIn
 				if (request.Method == "LoadServers" || request.Method == "LoadActive")
 					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
-				string file = Path.Combine (folder, Path.GetFileName ((request.Parameters[0] ?? named?["properties"]).ToString ()));
+				string database = request.Method == "TestConnection" ? (string)named?["connection_string"] : null;
+				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
 				if (request.Tables != null)
 					return new Matrix { Id = request.Id, Success = true, Tables = request.Tables.Select (t => Page (connection, t, request.PageSize)).ToList () };
 
 				using var command = connection.CreateCommand ();
-				switch (request.Method) {
+				if (named != null && KindMethod (connection, command, request.Method, named)) {
+				} else switch (request.Method) {
 				case "FetchRows":
 					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
 					break;
@@ -102,6 +113,88 @@ namespace BridgeStandIn
 			var header = new Dictionary<string, object> { ["CurrentServer"] = Environment.MachineName, ["DatabaseType"] = "SQLite" };
 			var files = Directory.GetFiles (folder).Select (f => new Dictionary<string, object> { ["DatabaseName"] = Path.GetFileName (f), ["Type"] = "SQLite" }).ToList ();
 			return new List<object> { header, files };
+		}
+
+		/// <summary>
+		/// A server kind's method, its values by name; a table may be named with its schema
+		/// ("main.people"). False when the method is none of them.
+		/// </summary>
+		static bool KindMethod (SqliteConnection connection, SqliteCommand command, string method, JObject named)
+		{
+			string table = (string)named["table"] ?? (string)named["name"] ?? "";
+			string schema = (string)named["schema"] ?? "main";
+			int dot = table.IndexOf ('.');
+			if (dot >= 0) {
+				schema = table.Substring (0, dot);
+				table = table.Substring (dot + 1);
+			}
+			command.Parameters.AddWithValue ("@table", table);
+			command.Parameters.AddWithValue ("@schema", schema);
+			switch (method) {
+			case "ExecuteScript":
+				command.CommandText = (string)named["query"];
+				break;
+			case "GetToken":
+				command.CommandText = "SELECT lower(hex(randomblob(16))) AS Token";
+				break;
+			case "Schema":
+				command.CommandText = "SELECT name AS Schema FROM pragma_database_list WHERE seq = 0";
+				break;
+			case "LoadTables":
+				command.CommandText = "SELECT d.name AS Schema, m.name AS Name FROM pragma_database_list d, sqlite_master m WHERE d.seq = 0 AND m.type = 'table' ORDER BY m.name";
+				break;
+			case "Size":
+				var tables = new List<string> ();
+				using (var list = connection.CreateCommand ()) {
+					list.CommandText = "SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					using var names = list.ExecuteReader ();
+					while (names.Read ())
+						tables.Add (names.GetString (0));
+				}
+				for (int i = 0; i < tables.Count; i++)
+					command.Parameters.AddWithValue ("@t" + i, tables[i]);
+				command.CommandText = tables.Count == 0 ? "SELECT NULL AS Name, 0 AS Rows WHERE 0"
+					: string.Join (" UNION ALL ", tables.Select ((t, i) => "SELECT @t" + i + " AS Name, COUNT(*) AS Rows FROM " + Name (t)));
+				break;
+			case "LoadTableAddEdit":
+				command.CommandText = "SELECT name AS \"Column\", type AS Type, CASE \"notnull\" WHEN 0 THEN 'YES' ELSE 'NO' END AS \"Null\" FROM pragma_table_info(@table, @schema)";
+				break;
+			case "TypeSize":
+				command.Parameters.AddWithValue ("@type", (string)named["type"] ?? "");
+				command.CommandText = "SELECT DISTINCT p.type AS Type FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND p.type LIKE @type || '%'";
+				break;
+			case "LoadTableCreateQuery":
+				command.CommandText = "SELECT sql AS Script FROM sqlite_master WHERE name = @table";
+				break;
+			case "CreateJob":
+				command.CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE name = @table";
+				if ((long)command.ExecuteScalar () > 0)
+					throw new InvalidOperationException (table + " already exists.");
+				command.CommandText = "SELECT @table AS Name";
+				break;
+			case "DropJob":
+				command.CommandText = "DROP TABLE " + Name (schema) + "." + Name (table);
+				break;
+			case "DropColumn":
+				command.CommandText = "ALTER TABLE " + Name (schema) + "." + Name (table) + " DROP COLUMN " + Name ((string)named["column"] ?? "");
+				break;
+			case "StartJob":
+			case "StopJob":
+				command.CommandText = "PRAGMA quick_check";
+				break;
+			case "ViewDependency":
+				command.CommandText = "SELECT type AS Type, name AS Name FROM sqlite_master WHERE name <> @table AND (tbl_name = @table OR sql LIKE '%' || @table || '%')";
+				break;
+			case "ViewReference":
+				command.CommandText = "SELECT \"table\" AS Reference, \"from\" AS Column, \"to\" AS ReferencedColumn FROM pragma_foreign_key_list(@table, @schema)";
+				break;
+			case "TestConnection":
+				command.CommandText = "SELECT file AS Message FROM pragma_database_list WHERE seq = 0";
+				break;
+			default:
+				return false;
+			}
+			return true;
 		}
 
 		static List<object> Servers (string folder)

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 
 namespace EvviVio.Model.Bridges
@@ -5,6 +6,9 @@ namespace EvviVio.Model.Bridges
     public class Table : EvviVio.Interfaces.IModel
     {
         public string Name { get; set; }
+
+        /// <summary>The table a row of a table list names: its first column's value.</summary>
+        public void Setting(Row row) => Name = row.Columns?.FirstOrDefault()?.Value?.ToString();
         /// <summary>
         /// RowColumn.Column in each row refers to an Order value in Columns.
         /// </summary>

@@ -19,51 +19,43 @@ namespace EvviVio.Model.Bridges {
     #endregion
     #region schema
     public string Name {
+      get => name;
       // NoInlining keeps each setter a real method call that the JIT never inlines into its
       // callers.
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { name = value; }
     }
     public string Type {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { type = value; }
     }
     public int Length {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { length = value; }
     }
     public int Precision {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { precision = value; }
     }
     public int Scale {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { scale = value; }
     }
     public bool Nullable {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { nullable = value; }
     }
     public bool Identity {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { identity = value; }
     }
     public bool PrimaryKey {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { primaryKey = value; }
     }
     public string DefaultValue {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set {
-      }
+      set { defaultValue = value; }
     }
     #endregion
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -49,6 +49,18 @@ namespace EvviVio.Model.Screens
         /// The toolbar's buttons as flags; they are the screen's buttons (ButtonsType), View being
         /// the rows' layout (Rows).
         /// </summary>
+        /// <summary>
+        /// A server kind's grid: its table data, the row selected in it, its columns by name (the
+        /// column labels) and widths, the theme's name, the table it is of and its properties.
+        /// </summary>
+        public TableData DataTable { get; set; }
+        public int SelectedRow { get; set; }
+        public System.Collections.Generic.List<string> ColumnNames { get; set; }
+        public System.Collections.Generic.List<string> ColumnLabels => ColumnNames;
+        public System.Collections.Generic.List<int> ColumnWidths { get; set; }
+        public string Theme { get; set; }
+        public string TableName { get; set; }
+        public Properties Properties { get; set; } = new Properties();
         public ShowButtons ShowButtons
         {
             get => _ShowButtons;

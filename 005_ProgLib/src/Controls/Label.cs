@@ -14,6 +14,26 @@ namespace ProgLib.Controls
 		public static string User => Resources.user;
 		public static string Password => Resources.password;
 		public static string Status => Resources.state;
+		public static string Column => Resources.column;
+		public static string Type => Resources.type;
+		public static string Table => Resources.table;
+		public static string Add => Resources.add;
+		public static string Modify => Resources.edit;
+		public static string HeaderTitle { get; set; }
+	}
+
+	/// <summary>The tabs' names, from the app's texts where it has them.</summary>
+	public static class Tabs
+	{
+		public static string Job => "Job";
+		public static string Table => Resources.table;
+		public static string Oracle => Resources.oracle;
+	}
+
+	/// <summary>The kinds of control a style is for (UIViewExtension.SetStyle).</summary>
+	public enum ControlType
+	{
+		GridView
 	}
 
 	/// <summary>The widths of a grid's columns.</summary>

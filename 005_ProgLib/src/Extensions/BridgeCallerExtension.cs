@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using EvviVio.Model.Screens;
 using System.Runtime.CompilerServices;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Details;
 using Newtonsoft.Json.Linq;
 using ProgLib.Bridge;
+using ProgLib.Instruments;
 using ProgLib.Interfaces;
 using ProgLib.Model;
 
@@ -30,6 +33,23 @@ namespace ProgLib.Extensions
 		public const string LoadActive = nameof(LoadActive);
 		public const string ExecuteQuery = nameof(ExecuteQuery);
 		public const string ExecuteScript = nameof(ExecuteScript);
+		public const string LoadTables = nameof(LoadTables);
+		public const string LoadTableAddEdit = nameof(LoadTableAddEdit);
+		public const string TypeSize = nameof(TypeSize);
+		public const string Size = nameof(Size);
+		public const string IsJobExist = nameof(IsJobExist);
+		public const string CreateJob = nameof(CreateJob);
+		public const string DropJob = nameof(DropJob);
+		public const string StartJob = nameof(StartJob);
+		public const string StopJob = nameof(StopJob);
+		public const string ViewDependency = nameof(ViewDependency);
+		public const string ViewReference = nameof(ViewReference);
+		public const string CreateConnection = nameof(CreateConnection);
+		public const string LoadTableCreateQuery = nameof(LoadTableCreateQuery);
+		public const string TestConnection = nameof(TestConnection);
+		public const string Schema = nameof(Schema);
+		public const string DropColumn = nameof(DropColumn);
+		public const string GetToken = nameof(GetToken);
 	}
 
 	/// <summary>
@@ -43,10 +63,13 @@ namespace ProgLib.Extensions
 
 		extension(IBridgeCaller caller)
 		{
-			/// <summary>The caller's message; a caller has one, made on first use.</summary>
+			/// <summary>
+			/// The caller's message, made on first use (on the open database) and again after each
+			/// Apply, which sends it.
+			/// </summary>
 			public RequestMessage Message
 			{
-				get => messages.GetValue(caller, _ => new RequestMessage());
+				get => messages.GetValue(caller, _ => new RequestMessage { Database = ProgSession.DatabaseName });
 				set => messages.AddOrUpdate(caller, value);
 			}
 
@@ -57,17 +80,55 @@ namespace ProgLib.Extensions
 			public void Apply(Action<BridgeResponse> handler, IBridgeCaller screen = null, Action<BridgeResponse> errorHandler = null)
 			{
 				var message = caller.Message;
-				BridgeCaller.Execute(new BridgeRequest
-				{
-					RequestType = RequestType.Single,
-					BridgeMethod = message.Command,
-					MethodParameters = new List<object> { message.Database, message.Parameters },
-					SingleRequest = new SingleRequest { Id = "1" },
-					Delegate = screen ?? caller,
-					BridgeResponseHandler = response =>
-						(errorHandler != null && response.Discriminator == BridgeResponseDiscriminator.Error ? errorHandler : handler)?.Invoke(response)
-				});
+				messages.Remove(caller);
+				Send(message, handler, screen ?? caller, errorHandler);
 			}
+
+			/// <summary>The table the response holds: its rows, each its columns by name.</summary>
+			public TableData Tasks(BridgeResponse bridgeResponse) => new TableData { Rows = bridgeResponse.Rows() };
+		}
+
+		/// <summary>Sends the message; the caller is told when it starts and ends.</summary>
+		public static void Send(RequestMessage message, Action<BridgeResponse> handler, IBridgeCaller caller, Action<BridgeResponse> errorHandler = null)
+		{
+			BridgeCaller.Execute(new BridgeRequest
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = message.Command,
+				MethodParameters = new List<object> { message.Database, message.Parameters },
+				SingleRequest = new SingleRequest { Id = "1" },
+				Delegate = caller,
+				BridgeResponseHandler = response =>
+					(errorHandler != null && response.Discriminator == BridgeResponseDiscriminator.Error ? errorHandler : handler)?.Invoke(response)
+			});
+		}
+
+		/// <summary>A response's rows, each its columns by name; none when it failed.</summary>
+		public static List<Dictionary<string, object>> Rows(this BridgeResponse bridgeResponse) =>
+			bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error ? new List<Dictionary<string, object>>()
+				: (bridgeResponse.SingleResponse.Rows ?? new List<object>()).Select(row => ((JObject)row).ToObject<Dictionary<string, object>>()).ToList();
+
+		/// <summary>The values with the item after them.</summary>
+		public static IEnumerable<object> Append(this IEnumerable<object> values, object item) => Enumerable.Append(values, item);
+
+		/// <summary>The parameters with the pair added.</summary>
+		public static Dictionary<string, string> Append(this Dictionary<string, string> parameters, KeyValuePair<string, string> pair)
+		{
+			parameters[pair.Key] = pair.Value;
+			return parameters;
+		}
+
+		/// <summary>
+		/// The model with the row's values, the last item being the columns' names: each value goes
+		/// to the member its column names.
+		/// </summary>
+		public static T ConvertToModel<T>(this IEnumerable<object> values, T model)
+		{
+			var items = values.ToList();
+			var names = (IList<string>)items.Last();
+			for (int i = 0; i < names.Count && i < items.Count - 1; i++)
+				typeof(T).GetProperty(names[i])?.SetValue(model, Convert.ChangeType(items[i], typeof(T).GetProperty(names[i]).PropertyType));
+			return model;
 		}
 
 		extension(JObject session)

@@ -382,6 +382,14 @@ namespace ProgLib.Instruments
         /// The tint and bar colours are the ones LoadStyle gives the bars; the tiles are the metro
         /// rows, so their colour is MetroRowBackColor.
         /// </summary>
+        /// <summary>
+        /// The scheme a server kind's controls are styled by, and the styles' names: a grid's row
+        /// (RowID) and a field's span (PropControlSpan) (UIViewExtension.SetStyle).
+        /// </summary>
+        public static string ThemeScheme => nameof(EvviVio.Enumeration.ProgTheme.Default);
+        public const string RowID = nameof(RowID);
+        public const string PropControlSpan = nameof(PropControlSpan);
+
         public UIColor TintColor
         {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

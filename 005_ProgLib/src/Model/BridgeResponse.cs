@@ -169,6 +169,16 @@ namespace ProgLib.Model
         }
 
         /// <summary>
+        /// The response as the server kinds read it: SUCCESS or FAILURE, the bridge's message (else
+        /// the status), and what failed (none when it went well).
+        /// </summary>
+        public string Status => Discriminator == BridgeResponseDiscriminator.Error ? Settings.FAILURE : Settings.SUCCESS;
+
+        public string Message => singleResponse?.Message ?? Status;
+
+        public string Failure => Discriminator == BridgeResponseDiscriminator.Error ? (string)Data : null;
+
+        /// <summary>
         /// The answer as the message controllers read it: an Error entry with the error's message,
         /// else a Result entry holding the rows as dictionaries and arrays (BDictionary, BArray).
         /// </summary>

@@ -11,12 +11,6 @@ namespace ProgLib.Model
 		public string DatabaseCount { get; set; }
 	}
 
-	/// <summary>The table data a query's last evaluation comes from.</summary>
-	public class TableData
-	{
-		public object LastEval { get; set; }
-	}
-
 	/// <summary>What the bridge gives when a database opens: the session's access token.</summary>
 	public class AccessToken
 	{

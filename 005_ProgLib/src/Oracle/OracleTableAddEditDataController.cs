@@ -5,6 +5,7 @@ using ProgLib.Extensions;
 using ProgLib.Instruments;
 using EvviVio.Enumeration;
 using ProgLib.Model;
+using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {

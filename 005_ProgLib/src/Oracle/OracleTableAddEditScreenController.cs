@@ -1,3 +1,4 @@
+using System.Linq;
 using Foundation;
 using System.CodeDom.Compiler;
 using UIKit;
@@ -7,6 +8,7 @@ using EvviVio.Model.Details;
 using ProgLib.Controls;
 using EvviVio.Model.Bridges;
 using ProgLib.Controllers.Data;
+using ProgLib.Instruments;
 using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
@@ -28,6 +30,30 @@ namespace ProgLib.Oracle
 		public override UIView MainView => _mainView;
 
 		public string TableName { set => _textTable.Text = value; }
+
+		/// <summary>The screen names its data controller; Add and Edit of a column are allowed on it.</summary>
+		public OracleTableAddEditScreenController() : base(nameof(OracleTableAddEditScreenController), null)
+		{
+			Screen = new OracleBridgeScreenData { DataController = typeof(OracleTableAddEditDataController), Addable = true, Editable = true };
+		}
+
+		/// <summary>What the screen does to the column: Add or Modify.</summary>
+		public string Action { get; set; }
+
+		public UIView TableView => _tableView;
+
+		[Outlet]
+		[GeneratedCode("iOS Designer", "1.0")]
+		NSLayoutConstraint labelWidthConstraint { get; set; }
+
+		/// <summary>The grid shows the table's columns as the data controller last loaded them.</summary>
+		new void Load()
+		{
+			if (ScreenData?.DataTable == null)
+				return;
+			DataController.Rows = ScreenData.DataTable.Rows.Cast<object>().ToList();
+			LocalLoadData();
+		}
 
 		public override void ApplyTheme()
 		{

@@ -10,8 +10,17 @@ namespace ProgLib.SqlServer
     /// </summary>
     public class SchemaPickerModel : UIPickerViewModel
     {
-        private readonly List<string> schemas;
+        private List<string> schemas;
         private readonly UITextField textField;
+
+        /// <summary>The schemas it lists (the same list it was made with, else a new one).</summary>
+        public List<string> Values { set => schemas = value; }
+
+        /// <summary>The schema picked last.</summary>
+        public string SelectedValue { get; private set; }
+
+        /// <summary>Told the schema picked, after the field has it.</summary>
+        public event EventHandler<PickerChangedEventArgs> ValueChanged;
 
         public SchemaPickerModel(List<string> schemas, UITextField textField) : base()
         {
@@ -27,6 +36,14 @@ namespace ProgLib.SqlServer
             // any UIView, not just this picker.
             UIControl.AppearanceWhenContainedIn(typeof(UIView)).TintColor = new Themes.Dash().ReverseHighlightColor;
             textField.ResignFirstResponder();
+            SelectedValue = textField.Text;
+            ValueChanged?.Invoke(this, new PickerChangedEventArgs { SelectedValue = SelectedValue });
         }
+    }
+
+    /// <summary>The schema a picker's pick chose.</summary>
+    public class PickerChangedEventArgs : EventArgs
+    {
+        public string SelectedValue { get; set; }
     }
 }

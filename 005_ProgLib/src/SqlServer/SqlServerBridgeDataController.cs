@@ -19,6 +19,7 @@ namespace ProgLib.SqlServer
         public override void ScriptTouched()
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+            Delegate.Message = screen.ScriptMessage;
 
             Delegate.Apply(response => BridgeUtils.ParseScriptResponse(screen, response));
         }

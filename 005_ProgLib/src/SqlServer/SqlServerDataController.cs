@@ -75,7 +75,10 @@ namespace ProgLib.SqlServer
 
             Delegate.Apply(
                 bridgeResponse =>
-                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString(),
+                {
+                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
+                OpenDatabase(((RequestMessage)data).Database, new SqlServerBridgeDataController(), new SqlServerBridgeScreenData());
+                },
                 viewController);
         }
     }

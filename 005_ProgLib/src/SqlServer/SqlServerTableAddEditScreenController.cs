@@ -36,6 +36,35 @@ namespace ProgLib.SqlServer
 
 		#region Properties
 
+		/// <summary>The screen names its data controller; Add and Edit of a column are allowed on it.</summary>
+		public SqlServerTableAddEditScreenController () : base (nameof (SqlServerTableAddEditScreenController), null)
+		{
+			Screen = new SqlServerBridgeScreenData { DataController = typeof (SqlServreTableAddEditDataController), Addable = true, Editable = true };
+		}
+
+		/// <summary>What the screen does to the column: Add or Modify.</summary>
+		public string Action { get; set; }
+
+		public UIView TableView {
+			get { return tableView; }
+		}
+
+		UIAlertController _alertController = UIAlertController.Create (null, null, UIAlertControllerStyle.Alert);
+
+		void PresentAlert (UIAlertController alertController)
+		{
+			PresentViewController (alertController, true, null);
+		}
+
+		/// <summary>The grid shows the table's columns as the data controller last loaded them.</summary>
+		void LoadTable2 ()
+		{
+			if (ScreenData?.DataTable == null)
+				return;
+			DataController.Rows = ScreenData.DataTable.Rows.Cast<object> ().ToList ();
+			LocalLoadData ();
+		}
+
 		/// <summary>
 		/// This screen has no pager label and no label width constraint, so both return null.
 		/// </summary>
@@ -60,6 +89,7 @@ namespace ProgLib.SqlServer
 		}
 
 		public string TableName {
+			get { return txtTable.Text; }
 			set { txtTable.Text = value; }
 		}
 
@@ -117,7 +147,7 @@ namespace ProgLib.SqlServer
 			schemaPicker = new UIPickerView ();
 			
 			// Populate list
-			SchemaPickerViewModel model = new SchemaPickerViewModel ();
+			SchemaPickerModel model = new SchemaPickerModel (schemas, txtSchema);
 			model.Values = schemas;
 			
 			// when value is Selected
@@ -150,6 +180,8 @@ namespace ProgLib.SqlServer
 			toolbar.SetItems (new UIBarButtonItem[]{ doneButton }, true);
 
 			this.txtSchema.InputAccessoryView = toolbar;
+
+			LoadTable2 ();
 		}
 
 		public override void SetTitle ()

@@ -4,6 +4,7 @@ using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
+using EvviVio.Model.Screens;
 using EvviVio.Enumeration;
 
 

@@ -15,6 +15,11 @@ namespace Foundation
 			return value;
 		}
 
+		public static explicit operator NSString (string str)
+		{
+			return str == null ? null : new NSString (str);
+		}
+
 		public static implicit operator string (NSString str)
 		{
 			return str?.ToString ();

@@ -49,7 +49,16 @@ namespace UIKit
 			Clicked += handler;
 		}
 
+		public UIBarButtonItem (string title, UIBarButtonItemStyle style, EventHandler handler)
+		{
+			Title = title;
+			Style = style;
+			Clicked += handler;
+		}
+
 		public event EventHandler Clicked;
+
+		public virtual string Title { get; set; }
 
 		public virtual UIBarButtonSystemItem SystemItem { get; }
 

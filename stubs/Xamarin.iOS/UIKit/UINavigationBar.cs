@@ -11,6 +11,8 @@ namespace UIKit
 			public virtual UIStringAttributes TitleTextAttributes { get; set; }
 		}
 
+		public virtual UIColor BarTintColor { get; set; }
+
 		public virtual bool Translucent { get; set; } = true;
 
 		public virtual UIStringAttributes TitleTextAttributes { get; set; }

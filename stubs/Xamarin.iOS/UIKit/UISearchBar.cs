@@ -1,4 +1,4 @@
-// Stand-in for UIKit.UISearchBar (Xamarin.iOS): a search field, its text and its Cancel button.
+// Stand-in for UIKit.UISearchBar (Xamarin.iOS): a search field (its text field read by key), its text and its Cancel button.
 // The user's typing and the Cancel tap are told to the delegate (TextChanged,
 // CancelButtonClicked).
 using CoreGraphics;
@@ -14,6 +14,9 @@ namespace UIKit
 		public UISearchBar (CGRect frame) : base (frame)
 		{
 		}
+
+		/// <summary>The search field inside the bar (read by key, "searchField").</summary>
+		readonly UITextField searchField = new UITextField ();
 
 		public virtual UISearchBarDelegate Delegate { get; set; }
 

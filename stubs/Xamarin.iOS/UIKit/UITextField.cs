@@ -44,6 +44,13 @@ namespace UIKit
 
 		public virtual NSObject WeakDelegate { get; set; }
 
+		public virtual UIColor TextColor { get; set; }
+
+		/// <summary>The view at the field's right end.</summary>
+		public virtual UIView RightView { get; set; }
+
+		public virtual UIReturnKeyType ReturnKeyType { get; set; }
+
 		public virtual UITextRange SelectedTextRange {
 			get { return new UITextRange (new UITextPosition (selectionStart), new UITextPosition (selectionStart + selectionLength)); }
 		}

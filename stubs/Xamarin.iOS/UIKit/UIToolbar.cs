@@ -25,5 +25,15 @@ namespace UIKit
 		public virtual UIColor BarTintColor { get; set; }
 
 		public virtual UIBarButtonItem[] Items { get; set; }
+
+		/// <summary>Nothing is laid out: the bar keeps its frame.</summary>
+		public virtual void SizeToFit ()
+		{
+		}
+
+		public virtual void SetItems (UIBarButtonItem[] items, bool animated)
+		{
+			Items = items;
+		}
 	}
 }

@@ -32,6 +32,9 @@ namespace ProgLib.Controllers.Data
 
 		protected BaseScreenController viewController => ScreenController;
 
+		/// <summary>The screen's definition, where it is a bridge screen's (a server kind's).</summary>
+		protected EvviVio.Model.Screens.BridgeScreenData ScreenData => ScreenController?.Screen as EvviVio.Model.Screens.BridgeScreenData;
+
 		/// <summary>What the server is asked about: the screen's definition.</summary>
 		public object DataInfo => ScreenController?.Screen;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using EvviVio.Model.Details;
 using EvviVio.Model.Bridges;
+using EvviVio.Model.Screens;
 using BridgeResponse = ProgLib.Model.BridgeResponse;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 using System.Runtime.CompilerServices;

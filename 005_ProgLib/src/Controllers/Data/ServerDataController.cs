@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using EvviVio.Model.Database;
 using ProgLib.Bridge;
+using ProgLib.Extensions;
+using ProgLib.Instruments;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
@@ -110,6 +112,21 @@ Do ^SCRPAW Goto 940";
 				return;
 			dataController.Rows = response.Single.Rows;
 			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = dataController.SelectedParentItem }, true));
+		}
+
+		/// <summary>
+		/// The database is open (its token in): its tables show in a grid, over this one, with
+		/// the kind's bridge data controller and screen data.
+		/// </summary>
+		protected void OpenDatabase(string database, TableDataController dataController, EvviVio.Model.Screens.BridgeScreenData screenData)
+		{
+			ProgSession.DatabaseName = database;
+			dataController.Rows = new List<object>();
+			GridScreenController.BeginInvokeOnMainThread(() =>
+			{
+				GridScreenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenData, DataController = dataController }, true);
+				dataController.RequestScreen(null);
+			});
 		}
 
 		#endregion

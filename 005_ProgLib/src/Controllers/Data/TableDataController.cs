@@ -3,6 +3,7 @@ using ProgLib.Enumeration;
 using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Enumeration;using EvviVio.Model.Bridges;
 using ProgLib.Controls;
+using ProgLib.Extensions;
 
 namespace ProgLib.Controllers.Data;
 
@@ -135,8 +136,22 @@ public class TableDataController : BaseDataController,
     protected void TablePageLoader(BridgeResponse bridgeResponse)
     {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
             return;
-        Rows = (bridgeResponse.SingleResponse.Rows ?? new List<object>()).Select(row => ((Newtonsoft.Json.Linq.JObject)row).ToObject<Dictionary<string, object>>()).ToList();
+        var table = Delegate.Tasks(bridgeResponse);
+        if (ScreenData != null)
+        {ScreenData.DataTable = table;
+            ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
+        Rows = table.Rows.Cast<object>().ToList();
         GridScreenController.SetDatabaseList(this);}
+    /// <summary>A server kind's table as the bridge gave it.</summary>
+    protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
+    /// <summary>The grid's pages; their button is the pager's label.</summary>
+    protected ProgLib.Controllers.View.Pager Pager => GridScreenController.GridView.Pager;
+    /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
+    public void RequestScreen(Parent parent)
+    {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Extensions.Command.LoadTables, Database = ProgSession.DatabaseName };
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            TablePageLoader(bridgeResponse);}, viewController);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.

@@ -106,6 +106,9 @@ namespace ProgLib.Controllers.Screen
         /// <summary>What the grid reloads: Properties.Active for the active servers only.</summary>
         public string GridReload { get; set; } = string.Empty;
 
+        /// <summary>The screen's definition, where it is a bridge screen's (a server kind's).</summary>
+        public EvviVio.Model.Screens.BridgeScreenData ScreenData => Screen as EvviVio.Model.Screens.BridgeScreenData;
+
         /// <summary>
         /// The data controller's list is in: the grid shows it on the main thread.
         /// </summary>
@@ -118,6 +121,9 @@ namespace ProgLib.Controllers.Screen
         #region SetupPager
         private void SetupPager()
         {
+            // A screen with no pager label (a table's add/edit screen) has no page picker.
+            if (LabelPager == null)
+                return;
             // With no pager, the label is hidden and LabelWidthConstraint is turned on. With a
             // pager, the constraint is turned off and the label is shown.
             if (GridView.Pager == null)
@@ -293,7 +299,7 @@ namespace ProgLib.Controllers.Screen
                 // the grid's row count and the count given to the pager.
                 gridView.Rows = Convert.ToInt32(GetButton(ButtonType.Rows).Tag);
                 gridView.CreateDynamicView();
-                gridView.Pager = new Pager(Convert.ToInt32(GetButton(ButtonType.Rows).Tag), GridView.ViewData);
+                gridView.Pager = new Pager(Convert.ToInt32(GetButton(ButtonType.Rows).Tag), GridView.ViewData) { Button = LabelPager };
             }
             gridView.BuildArrangement();
            

@@ -32,6 +32,8 @@ namespace ProgLib.Controllers.Screen
 
             // A row opens its detail only when the grid's selection is an IModel.
             var model = gridView.SelectedItem<IModel>();
+            if (GridScreenController.Screen is EvviVio.Model.Screens.BridgeScreenData screen)
+                screen.SelectedRow = (int)indexPath.Row;
 
             if (model != null)
                 GridScreenController.tapOnDisclosure((int)indexPath.Row);

@@ -18,5 +18,8 @@ namespace ProgLib.Controllers.View
         public int PageSize { get; }
 
         public IList Rows { get; }
+
+        /// <summary>The label beside the pages, which a screen's own button (an agent's) writes on.</summary>
+        public UIKit.UILabel Button { get; set; }
     }
 }
