@@ -71,6 +71,30 @@ namespace Program.Tests.Screens
             Assert.Null(grid.GridView.ViewData);
         });
 
+        /// <summary>The kind's first screen, the bridge's server listed, and its database opened (behind the purchase check).</summary>
+        static MainGridScreenController OpenDatabase(ServerDataController server, ScreenData screenData)
+        {
+            var grid = new MainGridScreenController { Screen = screenData, DataController = server };
+            var navigation = ShowInWindow(new UIKit.UIViewController());
+            navigation.PushViewController(grid, false);
+            RunUntil(() => grid.GridView.ViewData != null);
+            server.GetToken(new ProgLib.Extensions.RequestMessage { Command = ProgLib.Extensions.Command.GetToken, Database = "test.db" });
+            RunUntil(() => navigation.TopViewController != grid && ((GridScreenController)navigation.TopViewController).GridView.ViewData?.Count > 0);
+            return (MainGridScreenController)navigation.TopViewController;
+        }
+
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerBridgeDataController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleBridgeDataController))]
+        public Task GetTokenOpensTheDatabasesTablesInAGridWithTheKindsBridgeDataController(Type screenData, Type dataController, Type bridgeDataController) => OnBridge(folder =>
+        {
+            var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
+            Assert.IsType(bridgeDataController, tables.DataController);
+            Assert.IsType(screenData, tables.Screen);
+            Assert.Equal(new[] { "people" }, Shown(tables));
+            Assert.Equal("test.db", ProgLib.Instruments.ProgSession.DatabaseName);
+        });
+
         [Fact]
         public Task TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(folder =>
         {
