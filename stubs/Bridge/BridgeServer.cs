@@ -186,7 +186,7 @@ namespace BridgeStandIn
 				command.CommandText = "SELECT type AS Type, name AS Name FROM sqlite_master WHERE name <> @table AND (tbl_name = @table OR sql LIKE '%' || @table || '%')";
 				break;
 			case "ViewReference":
-				command.CommandText = "SELECT \"table\" AS Reference, \"from\" AS Column, \"to\" AS ReferencedColumn FROM pragma_foreign_key_list(@table, @schema)";
+				command.CommandText = "SELECT \"table\" AS Reference, \"from\" AS Column, \"to\" AS ReferencedColumn FROM pragma_foreign_key_list(@table)";
 				break;
 			case "TestConnection":
 				command.CommandText = "SELECT file AS Message FROM pragma_database_list WHERE seq = 0";

@@ -30,6 +30,7 @@ namespace EvviVio.Model.Screens
         private string _SelectMethod;
         private string _ToolbarMethod;
         private ShowButtons _ShowButtons;
+        private string _TableName;
         /// <summary>
         /// Runs the empty base constructor, so every base field keeps its default (null or false)
         /// until set.
@@ -59,7 +60,12 @@ namespace EvviVio.Model.Screens
         public System.Collections.Generic.List<string> ColumnLabels => ColumnNames;
         public System.Collections.Generic.List<int> ColumnWidths { get; set; }
         public string Theme { get; set; }
-        public string TableName { get; set; }
+        /// <summary>The table the screen is of: the one set, else the selected row's (its Name).</summary>
+        public string TableName
+        {
+            get => _TableName ?? (DataTable?.Rows.Count > SelectedRow ? System.Collections.Generic.CollectionExtensions.GetValueOrDefault(DataTable.Rows[SelectedRow], "Name")?.ToString() : null);
+            set => _TableName = value;
+        }
         public Properties Properties { get; set; } = new Properties();
         public ShowButtons ShowButtons
         {

@@ -88,7 +88,10 @@ namespace ProgLib.Extensions
 			public TableData Tasks(BridgeResponse bridgeResponse) => new TableData { Rows = bridgeResponse.Rows() };
 		}
 
-		/// <summary>Sends the message; the caller is told when it starts and ends.</summary>
+		/// <summary>
+		/// Sends the message; the caller is told when it starts and ends, and the handler gets the
+		/// response on the main thread.
+		/// </summary>
 		public static void Send(RequestMessage message, Action<BridgeResponse> handler, IBridgeCaller caller, Action<BridgeResponse> errorHandler = null)
 		{
 			BridgeCaller.Execute(new BridgeRequest
@@ -98,8 +101,8 @@ namespace ProgLib.Extensions
 				MethodParameters = new List<object> { message.Database, message.Parameters },
 				SingleRequest = new SingleRequest { Id = "1" },
 				Delegate = caller,
-				BridgeResponseHandler = response =>
-					(errorHandler != null && response.Discriminator == BridgeResponseDiscriminator.Error ? errorHandler : handler)?.Invoke(response)
+				BridgeResponseHandler = response => UIKit.UIApplication.SharedApplication.BeginInvokeOnMainThread(() =>
+					(errorHandler != null && response.Discriminator == BridgeResponseDiscriminator.Error ? errorHandler : handler)?.Invoke(response))
 			});
 		}
 

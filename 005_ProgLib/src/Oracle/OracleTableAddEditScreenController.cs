@@ -52,6 +52,7 @@ namespace ProgLib.Oracle
 			if (ScreenData?.DataTable == null)
 				return;
 			DataController.Rows = ScreenData.DataTable.Rows.Cast<object>().ToList();
+			ChangeRowView();
 			LocalLoadData();
 		}
 

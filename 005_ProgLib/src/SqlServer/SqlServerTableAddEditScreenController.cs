@@ -56,12 +56,13 @@ namespace ProgLib.SqlServer
 			PresentViewController (alertController, true, null);
 		}
 
-		/// <summary>The grid shows the table's columns as the data controller last loaded them.</summary>
+		/// <summary>The grid shows the table's columns, in its columns, as the data controller last loaded them.</summary>
 		void LoadTable2 ()
 		{
 			if (ScreenData?.DataTable == null)
 				return;
 			DataController.Rows = ScreenData.DataTable.Rows.Cast<object> ().ToList ();
+			ChangeRowView ();
 			LocalLoadData ();
 		}
 

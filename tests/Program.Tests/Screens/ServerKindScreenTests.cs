@@ -31,7 +31,8 @@ namespace Program.Tests.Screens
             {
                 connection.Open();
                 var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');";
+                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');"
+                    + "CREATE INDEX people_name ON people (name); CREATE TABLE pets (name TEXT, owner INTEGER REFERENCES people (id));";
                 command.ExecuteNonQuery();
             }
             WebApplication bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
@@ -91,7 +92,7 @@ namespace Program.Tests.Screens
             var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
             Assert.IsType(bridgeDataController, tables.DataController);
             Assert.IsType(screenData, tables.Screen);
-            Assert.Equal(new[] { "people" }, Shown(tables));
+            Assert.Equal(new[] { "people", "pets" }, Shown(tables));
             Assert.Equal("test.db", ProgLib.Instruments.ProgSession.DatabaseName);
         });
 
@@ -106,13 +107,108 @@ namespace Program.Tests.Screens
             {
                 var answer = new TaskCompletionSource<BridgeResponse>();
                 send(answer.SetResult);
-                return answer.Task.WaitAsync(TimeSpan.FromSeconds(30)).Result.Data.ToString();
+                RunUntil(() => answer.Task.IsCompleted);
+                return answer.Task.Result.Data.ToString();
             }
             var query = new Query { QueryText = "SELECT COUNT(*) FROM people WHERE id > 1" };
             Assert.Equal("1", Run(handler => new SqlServerQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
             Assert.Equal("1", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
             Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT name FROM people", handler, screen)));
             Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT * FROM nowhere", handler, screen)));
+        });
+
+        static UIKit.UIViewController Root => UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
+
+        static string AlertShown()
+        {
+            RunUntil(() => Root.PresentedViewController is UIKit.UIAlertController);
+            return Alert();
+        }
+
+        static void Select(GridScreenController grid, int row)
+        {
+            var path = Foundation.NSIndexPath.FromItemSection(row, 0);
+            grid.GridView.SelectItem(path, false, UIKit.UICollectionViewScrollPosition.None);
+            ((UIKit.UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
+        }
+
+        [Fact]
+        public Task TheBridgeDataControllersScriptRunsTheScreensScriptOnTheOpenDatabase() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            ((SqlServerBridgeScreenData)tables.Screen).ScriptParameters = new EvviVio.Instruments.OrderedDictionary<string, string> { ["query"] = "CREATE TABLE orders (id INTEGER)" };
+            tables.DataController.ScriptTouched();
+            Assert.Equal("Operation completed successfully", AlertShown());
+            ((TableDataController)tables.DataController).RequestScreen(null);
+            RunUntil(() => Shown(tables).Length == 3);
+            Assert.Equal(new[] { "orders", "people", "pets" }, Shown(tables));
+        });
+
+        [Fact]
+        public Task SqlServersAgentSizeAndHelpButtonsActOnTheOpenDatabase() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            var controller = (SqlServerBridgeDataController)tables.DataController;
+            var screen = (SqlServerBridgeScreenData)tables.Screen;
+            controller.ShowAgentAction(EvviVio.Enumeration.ButtonType.StartAgent);
+            Assert.Equal((EvviVio.Enumeration.ButtonType.StopAgent, "StopAgent"), (screen.Properties.ButtonType, tables.LabelPager.Text));
+            Assert.Equal("Started: Operation completed successfully", AlertShown());
+            controller.ShowAgentAction(EvviVio.Enumeration.ButtonType.StopAgent);
+            Assert.Equal("Stopped: Operation completed successfully", AlertShown());
+
+            controller.SizeTouched();
+            Assert.Equal("people: 2\npets: 0", AlertShown());
+
+            Assert.Equal(ProgLib.Extensions.Command.ExecuteScript, screen.ScriptMessage.Command);
+            controller.HelpTouched(null);
+            Assert.Equal(ProgLib.Extensions.Command.ExecuteQuery, screen.ScriptMessage.Command);
+        });
+
+        [Fact]
+        public Task OraclesDependencyAndReferenceButtonsListWhatUsesTheSelectedTableAndItsKeys() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
+            Select(tables, 0);
+            tables.DataController.DependecyTouched();
+            Assert.Equal("index people_name\ntable pets", AlertShown());
+            Select(tables, 1);
+            tables.DataController.ReferenceTouched();
+            Assert.Equal("people owner id", AlertShown());
+        });
+
+        [Fact]
+        public Task SqlServersEditOpensTheTablesDesignWithItsColumnsSchemaPickerAndColumnScreensAndDeleteDropsTheTable() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            var navigation = tables.NavigationController;
+            Select(tables, 1);
+            tables.DataController.EditTouched();
+            Assert.Equal("pets already exists.", AlertShown());
+            RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
+            var design = (SqlServerTableAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("main.pets", design.TableName);
+            Assert.Equal(new[] { "name TEXT YES", "owner INTEGER YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
+            Assert.Equal(new[] { "name", "owner" }, Shown(design));
+
+            ((UIKit.UIPickerView)design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().InputView).Pick(1);
+            Assert.Equal("opa2", design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().Text);
+
+            ((TableDataController)design.DataController).AddRow();
+            Assert.Equal("Add", design.Action);
+            RunUntil(() => navigation.TopViewController is TableColumnAddEditScreenController column && column.GridView.ViewData?.Count > 0);
+            var column = (TableColumnAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("main.pets", column.TableName);
+            column.DataController.ScriptTouched();
+            Choose(Root, 15);
+            RunUntil(() => column.TypeSize != null);
+            Assert.Equal("varchar", column.TypeSize);
+
+            navigation.PopViewController(false);
+            navigation.PopViewController(false);
+            tables.DataController.DeleteTouched();
+            Assert.Equal("main.pets", Alert(1));
+            RunUntil(() => Shown(tables).Length == 1);
+            Assert.Equal(new[] { "people" }, Shown(tables));
         });
     }
 }

@@ -121,6 +121,7 @@ Do ^SCRPAW Goto 940";
 		protected void OpenDatabase(string database, TableDataController dataController, EvviVio.Model.Screens.BridgeScreenData screenData)
 		{
 			ProgSession.DatabaseName = database;
+			screenData.Properties.ConnectionString = database;
 			dataController.Rows = new List<object>();
 			GridScreenController.BeginInvokeOnMainThread(() =>
 			{

@@ -142,6 +142,13 @@ public class TableDataController : BaseDataController,
             ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
         Rows = table.Rows.Cast<object>().ToList();
         GridScreenController.SetDatabaseList(this);}
+    /// <summary>
+    /// The columns the screen data names, with their widths (a server kind's table design), else
+    /// the controller's own.
+    /// </summary>
+    public override List<Column> Columns => ScreenData?.ColumnNames != null && ScreenData.ColumnWidths != null
+        ? ScreenData.ColumnNames.Zip(ScreenData.ColumnWidths, (name, width) => new Column { Text = name, Name = name, Width = width }).ToList()
+        : base.Columns;
     /// <summary>A server kind's table as the bridge gave it.</summary>
     protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
     /// <summary>The grid's pages; their button is the pager's label.</summary>

@@ -170,6 +170,8 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public void SetPagerText(string pagerText)
         {
+            if (LabelPager == null)
+                return;
             LabelPager.Text = pagerText;
             pagePicker.ReloadData();
         }
