@@ -1,12 +1,3 @@
-using Newtonsoft.Json.Linq;
-using EvviVio.Enumeration;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
-using EvviVio.Model.Screens;
-using EvviVio.Model.Structures;
-using EvviVio.Model.Styles;
-using System.Runtime.CompilerServices;
-
 namespace ProgLib.Generic
 {
 	public static class BridgeScreenFactory

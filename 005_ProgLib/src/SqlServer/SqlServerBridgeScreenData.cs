@@ -3,6 +3,7 @@ using EvviVio.Model.Screens;
 using System.Linq;
 using EvviVio.Messages;
 using ProgLib.Extensions;
+using ProgLib.Model;
 using ProgLib.Instruments;
 
 

@@ -79,7 +79,7 @@ namespace Program.Tests.Screens
             var navigation = ShowInWindow(new UIKit.UIViewController());
             navigation.PushViewController(grid, false);
             RunUntil(() => grid.GridView.ViewData != null);
-            server.GetToken(new ProgLib.Extensions.RequestMessage { Command = ProgLib.Extensions.Command.GetToken, Database = "test.db" });
+            server.GetToken(new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.GetToken, Database = "test.db" });
             RunUntil(() => navigation.TopViewController != grid && ((GridScreenController)navigation.TopViewController).GridView.ViewData?.Count > 0);
             return (MainGridScreenController)navigation.TopViewController;
         }
@@ -159,9 +159,9 @@ namespace Program.Tests.Screens
             controller.SizeTouched();
             Assert.Equal("people: 2\npets: 0", AlertShown());
 
-            Assert.Equal(ProgLib.Extensions.Command.ExecuteScript, screen.ScriptMessage.Command);
+            Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
             controller.HelpTouched(null);
-            Assert.Equal(ProgLib.Extensions.Command.ExecuteQuery, screen.ScriptMessage.Command);
+            Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
         });
 
         [Fact]

@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BridgeStandIn;
+using EvviVio.Enumeration;
+using EvviVio.Model.Gui;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
+using ProgLib.DB2;
+using ProgLib.Generic;
+using UIKit;
+using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
+
+namespace Program.Tests.Screens
+{
+    /// <summary>
+    /// DB2 after the first screen, and the menus it shows, on the host's stand-in; they share the
+    /// application's key window with the other tests of this collection.
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class DB2ScreenTests : IDisposable
+    {
+        readonly string folder = Directory.CreateTempSubdirectory().FullName;
+        readonly Microsoft.AspNetCore.Builder.WebApplication bridge;
+        /// <summary>The first screen, as the start shows it: the bridge's databases.</summary>
+        readonly MainGridScreenController databases;
+
+        /// <summary>
+        /// The bridge stand-in with the databases sales.db (people, things) and empty.db, and the
+        /// first screen listing them.
+        /// </summary>
+        public DB2ScreenTests()
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);";
+                command.ExecuteNonQuery();
+            }
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "empty.db")))
+                connection.Open();
+            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            databases = new MainGridScreenController { Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh } } };
+            ShowInWindow(new UIViewController()).PushViewController(databases, false);
+            RunUntil(() => databases.GridView.ViewData != null);
+        }
+
+        public void Dispose()
+        {
+            bridge.DisposeAsync().AsTask().Wait();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// Opens the database of the first screen's row as its tap does once bought: the tap stays
+        /// behind the purchase check, so the test calls what the check guards.
+        /// </summary>
+        MainGridScreenController Open(string database)
+        {
+            var row = databases.GridView.ViewData.Cast<ProgLib.Model.TableModel>().ToList().FindIndex(r => (string)r.Name == database);
+            databases.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
+            ((DB2ServerDataController)databases.DataController).GetToken(null);
+            RunUntil(() => databases.NavigationController.TopViewController != databases || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            return databases.NavigationController.TopViewController as MainGridScreenController;
+        }
+
+        [Fact]
+        public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
+        {
+            databases.tapOnDisclosure(0);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+            Assert.Same(databases, databases.NavigationController.TopViewController);
+
+            var tables = Open("sales.db");
+            Assert.IsType<DB2BridgeDataController>(tables.DataController);
+            Assert.Equal("sales.db", tables.Title);
+            Assert.Equal(new[] { "people", "things" }, Shown(tables));
+
+            databases.NavigationController.PopViewController(false);
+            Assert.Same(databases, Open("empty.db"));
+            Assert.Equal("Table.NoDataFound", Alert());
+        }
+
+        [Fact]
+        public void ATablesRowOpensItsRowsInTheDB2DetailTitledByItsParentOrShowsTheError()
+        {
+            var tables = Open("sales.db");
+            tables.tapOnDisclosure(0);
+            var detail = Assert.IsType<DB2DetailScreenController>(tables.NavigationController.TopViewController);
+            RunUntil(() => detail.Title != null);
+            Assert.Equal("DatabaseTable: people", detail.Title);
+            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            Assert.False(detail.View.Subviews.OfType<Syncfusion.SfBusyIndicator.iOS.SFBusyIndicator>().Single().IsVisible);
+
+            tables.NavigationController.PopViewController(false);
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP TABLE things";
+                command.ExecuteNonQuery();
+            }
+            tables.tapOnDisclosure(1);
+            RunUntil(() => tables.NavigationController.PresentedViewController != null || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            Assert.Contains("no such table: things", Alert());
+        }
+
+        /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
+        static string[] MenuItems(out Action<int> choose)
+        {
+            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
+            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            choose = item => ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
+            return menu.PopupItems.Select(i => i.Menu).ToArray();
+        }
+
+        [Fact]
+        public void AScriptShowsWhatItBroughtInAPopupTableAndTheQueryControllerMakesItsOwnScriptResponse()
+        {
+            var tables = Open("sales.db");
+            var controller = (DB2BridgeDataController)tables.DataController;
+            controller.CurrentScript = "SELECT name FROM people ORDER BY id";
+            controller.ScriptTouched();
+            RunUntil(() => tables.PopupScreenController != null);
+            var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
+            Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
+            Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+
+            var query = new DB2QueryDataController();
+            ProgLib.Model.BridgeResponse handed = null;
+            query.ExecuteQuery(new EvviVio.Model.Details.Query { QueryText = "UPDATE people SET name = 'cy'" }, response => handed = response);
+            var method = (ProgLib.Model.BDictionary)((ProgLib.Model.BArray)((ProgLib.Model.BDictionary)handed.ResultObject)["Result"]).Single();
+            Assert.Equal(("UPDATE people SET name = 'cy'", 0), (method[""], Convert.ToInt32(method["Method"])));
+            Assert.Null(query.AllBridgeMethods);
+            query.ExecuteQuery(new EvviVio.Model.Details.Query { NonQuery = "DELETE FROM people" }, null);
+            Assert.Equal("DELETE FROM people", query.AllBridgeMethods.Single()[""]);
+            Assert.Equal("Script", query.ResultDictionary[ProgLib.Enumeration.Constants.OperationType]);
+        }
+
+        [Fact]
+        public void AddOpensTheTableDesignerInAPopupOnEitherEditionAndItsSaveCreatesTheTableThatRefreshLists()
+        {
+            var tables = Open("sales.db");
+            var window = UIApplication.SharedApplication.KeyWindow;
+            (PopupScreenController, TableDesignScreenController) Designer()
+            {
+                ((DB2BridgeDataController)tables.DataController).AddTouched();
+                var popup = (PopupScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+                var designer = (TableDesignScreenController)((UINavigationController)popup.ChildViewControllers.Single()).TopViewController;
+                _ = designer.View;
+                return (popup, designer);
+            }
+            Designer().Item1.DismissPopover();
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+            ProgLib.Session.MetaSingleton.Instance.IsPlus = true;
+            try
+            {
+                var (popup, designer) = Designer();
+                Assert.Equal(ActionSet.Caption.Add, designer.ActionSet.CaptionType);
+                designer.CurrentDataController.NewTableName = "orders";
+                designer.CurrentDataController.Rows.Add(new Dictionary<string, object> { ["Name"] = "id", ["Type"] = "INTEGER" });
+                Tap(designer.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                RunUntil(() => popup.PopWindow.Hidden);
+                Assert.True(popup.PopWindow.Hidden);
+            }
+            finally
+            {
+                ProgLib.Session.MetaSingleton.Instance.IsPlus = false;
+            }
+            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Refresh));
+            RunUntil(() => Shown(tables).Length == 3);
+            Assert.Equal(new[] { "orders", "people", "things" }, Shown(tables));
+        }
+
+        [Fact]
+        public void DeleteDropsTheSelectedTableAndLeavesTheSelectionAtItsPlace()
+        {
+            var tables = Open("sales.db");
+            tables.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            tables.DataController.DeleteTouched();
+            RunUntil(() => Shown(tables).SequenceEqual(new[] { "things" }) && tables.GridView.SelectedItem<object>() != null);
+            Assert.Equal(new[] { "things" }, Shown(tables));
+            Assert.Equal("things", ((IDictionary<string, object>)tables.GridView.SelectedItem<object>())["Name"]);
+            tables.DataController.RefreshTouched();
+            RunUntil(() => tables.GridView.SelectedItem<object>() == null);
+            Assert.Equal(new[] { "things" }, Shown(tables));
+        }
+
+        [Fact]
+        public void TheTableMenusListTheirItemsByTheParentAndTheActionSetAndEachReachesItsHandler()
+        {
+            var tables = Open("sales.db");
+            var controller = (DB2BridgeDataController)tables.DataController;
+            var window = UIApplication.SharedApplication.KeyWindow;
+            void Show(Action<ToolbarButton> handler) => new ToolbarButton("33.png", handler, ButtonType.Unknown).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+            Show(controller.addeditdelete);
+            Assert.Equal(new[] { "Add", "Edit", "Delete", "Cancel" }, MenuItems(out var choose));
+            choose(1);
+            Assert.Null(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
+            tables.ActionSet.Edit = true;
+            choose(1);
+            Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
+            choose(3);
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+
+            controller.SelectedParentItem.Method = "Select";
+            controller.CurrentScript = "SELECT id FROM things";
+            tables.ActionSet.BridgeScript = true;
+            Show(controller.addeditdelete);
+            Assert.Equal(new[] { "Add", "Edit", "Delete", "Script", "Cancel" }, MenuItems(out choose));
+            choose(3);
+            RunUntil(() => tables.PopupScreenController != null);
+            Assert.Equal("SELECT id FROM things", tables.PopupScreenController.ChildViewControllers.Single().Title);
+            tables.PopupScreenController.DismissPopover();
+
+            Show(controller.database);
+            Assert.Equal(new[] { "people", "things" }, MenuItems(out choose));
+            var grid = tables.GridView;
+            choose(1);
+            Assert.NotSame(grid, tables.GridView);
+            ((PopupWindow)UIApplication.SharedApplication.KeyWindow).RootViewController.ChildViewControllers.OfType<VerticalMenuScreenController>().Single().PopupItems[0].IsEnabled = false;
+            choose(0);
+            Assert.Equal("CreateTable.CreateDefinition", Alert());
+        }
+
+        [Fact]
+        public void APopupMenuShowsAtItsToolbarButtonAndAChosenItemReachesItsCallback()
+        {
+            var screen = new BaseScreenController();
+            var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = new UIViewController() };
+            window.MakeKeyAndVisible();
+            var chosen = new List<string>();
+            var menu = new PopupMenu(screen);
+            menu.Add("Add", "+Add13.png", item => chosen.Add(item.Menu));
+            menu.Add("Cancel", null, item => menu.DismissPopup());
+            var button = new ToolbarButton("+Add13.png", menu.ShowAt, ButtonType.Add);
+            button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+            Assert.IsType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+            Assert.Equal(new[] { "Add", "Cancel" }, MenuItems(out var choose));
+            choose(0);
+            Assert.Equal(new[] { "Add" }, chosen);
+            choose(1);
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+        }
+    }
+}
