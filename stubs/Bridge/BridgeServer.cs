@@ -15,6 +15,7 @@
 //                                            DatabaseCount}, its databases the files
 //     ExecuteQuery, ExecuteScript (database, {query})  the text; with no database, the file the
 //                                            connection's properties name
+//     FetchRows ({schema, table})            the table's rows
 //     GetToken, Schema, LoadTables, Size     a token; the schema; the tables {Schema, Name}; each
 //                                            table's count of rows
 //     LoadTableAddEdit, LoadTableCreateQuery, TypeSize ({table} / {type})  the table's columns
@@ -147,6 +148,9 @@ namespace BridgeStandIn
 			switch (method) {
 			case "ExecuteScript":
 				command.CommandText = (string)named["query"];
+				break;
+			case "FetchRows":
+				command.CommandText = "SELECT * FROM " + Name (schema) + "." + Name (table);
 				break;
 			case "GetToken":
 				command.CommandText = "SELECT lower(hex(randomblob(16))) AS Token";

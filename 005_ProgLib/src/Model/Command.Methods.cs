@@ -8,6 +8,7 @@ namespace ProgLib.Model
 		public const string ExecuteQuery = nameof(ExecuteQuery);
 		public const string ExecuteScript = nameof(ExecuteScript);
 		public const string LoadTables = nameof(LoadTables);
+		public const string FetchRows = nameof(FetchRows);
 		public const string LoadTableAddEdit = nameof(LoadTableAddEdit);
 		public const string TypeSize = nameof(TypeSize);
 		public const string Size = nameof(Size);

@@ -23,6 +23,12 @@ namespace ProgLib.Oracle
             Delegate.Apply(bridgeResponse => BridgeUtils.InterceptErrorMessage(bridgeResponse));
         }
 
+        /// <summary>A table's row opens the table's rows in the Oracle detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(new OracleDetailScreenController(), index);
+        }
+
         public override void AddRow()
         {
             ShowTableAddEditScreen();

@@ -84,6 +84,12 @@ namespace ProgLib.SqlServer
 			DialogFactory.CreateTableList().ShowList(viewController, caption, screenData.Properties.Server, screenData.Properties.Port, screenData.ServerType);
         }
 
+        /// <summary>A table's row opens the table's rows in the SQL Server detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(new SqlServerDetailScreenController(), index);
+        }
+
         public override void EditRow()
         {
             ShowTableAddEditScreen();

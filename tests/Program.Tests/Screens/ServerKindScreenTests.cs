@@ -96,6 +96,30 @@ namespace Program.Tests.Screens
             Assert.Equal("test.db", ProgLib.Instruments.ProgSession.DatabaseName);
         });
 
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerDetailScreenController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleDetailScreenController))]
+        public Task ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(folder =>
+        {
+            var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
+            tables.tapOnDisclosure(0);
+            var detail = (DetailScreenController)tables.NavigationController.TopViewController;
+            Assert.IsType(detailScreen, detail);
+            RunUntil(() => detail.TableDataController.Rows?.Count > 0);
+            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<System.Collections.Generic.IDictionary<string, object>>().Select(row => row["name"]));
+
+            tables.NavigationController.PopViewController(false);
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP TABLE pets";
+                command.ExecuteNonQuery();
+            }
+            tables.tapOnDisclosure(1);
+            Assert.Contains("no such table: main.pets", AlertShown());
+        });
+
         [Fact]
         public Task TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(folder =>
         {

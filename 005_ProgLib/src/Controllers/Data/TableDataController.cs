@@ -164,6 +164,23 @@ public class TableDataController : BaseDataController,
     protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
     /// <summary>The grid's pages; their button is the pager's label.</summary>
     protected ProgLib.Controllers.View.Pager Pager => GridScreenController.GridView.Pager;
+    /// <summary>
+    /// A server kind's table row opens the table's rows in the kind's detail screen, pushed over
+    /// the grid with a controller of its own; a failed request shows its error.
+    /// </summary>
+    protected void OpenTable(DetailScreenController detail, int index)
+    {var row = (IDictionary<string, object>)Rows[index];
+        var rows = new TableDataController();
+        detail.CallingScreenController = GridScreenController;
+        detail.DataController = rows;
+        GridScreenController.PushScreen(detail);
+        Delegate.Message.Command = ProgLib.Model.Command.FetchRows;
+        Delegate.Message.Parameters["schema"] = row.TryGetValue("Schema", out var schema) ? schema?.ToString() : null;
+        Delegate.Message.Parameters["table"] = row["Name"]?.ToString();
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            rows.Rows = bridgeResponse.Rows().Cast<object>().ToList();
+            detail.ReloadTable(null);}, detail);}
     /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
     public void RequestScreen(Parent parent)
     {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
