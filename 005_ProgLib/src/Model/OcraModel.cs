@@ -17,6 +17,7 @@ namespace ProgLib.Model
 			MessageHelper.ShowMessage(instance.ActionMessage);
 		}
 
+		/// <summary>Runs the operation's command (the table's CREATE script) and opens the table's add/edit screen.</summary>
 		public void ShowOperation(IBridgeCaller caller, UIViewController viewController, OcraInstance instance)
 		{
 			caller.Message = new RequestMessage { Command = instance.ActionCmd, Database = instance.data.Database };
@@ -26,13 +27,10 @@ namespace ProgLib.Model
 			{
 				BridgeUtils.InterceptErrorMessage(bridgeResponse);
 				if (bridgeResponse.Discriminator != BridgeResponseDiscriminator.Error)
-					viewController.BeginInvokeOnMainThread(() =>
-					{
-						var screen = new OracleTableAddEditScreenController();
-						_ = screen.View;
-						screen.TableName = instance.data.Table;
-						viewController.NavigationController.PushViewController(screen, true);
-					});
+				{
+					new ScreenFactory().GetScreen(nameof(OracleTableAddEditScreenController), null, screen => ((OracleTableAddEditScreenController)screen).TableName = instance.data.Table);
+					BridgeUtils.PushScreenController<OracleTableAddEditScreenController>(viewController);
+				}
 			}, viewController as IBridgeCaller);
 		}
 	}

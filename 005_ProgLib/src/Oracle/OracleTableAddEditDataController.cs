@@ -49,6 +49,12 @@ namespace ProgLib.Oracle
 			               }, TableAddEditScreenController);
         }
 
+        /// <summary>A column's row opens the column's detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index), typeof(OracleColumnDetailScreenController));
+        }
+
         public override void EditRow()
         {
             // Edit hands over the current tableData; Add hands over only the table name.

@@ -49,6 +49,12 @@ namespace ProgLib.SqlServer
                            }, TableAddEditScreenController);
         }
 
+        /// <summary>A column's row opens the column's detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index), typeof(SqlServerColumnDetailScreenController));
+        }
+
         public override void EditRow()
         {
             // Editing passes the current tableData to the column screen; adding below passes only

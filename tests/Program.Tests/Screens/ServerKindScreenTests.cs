@@ -214,6 +214,9 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "name TEXT YES", "owner INTEGER YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
             Assert.Equal(new[] { "name", "owner" }, Shown(design));
 
+            design.tapOnDisclosure(1);
+            Assert.IsType<SqlServerColumnDetailScreenController>(Presented(design));
+
             ((UIKit.UIPickerView)design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().InputView).Pick(1);
             Assert.Equal("opa2", design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().Text);
 
@@ -233,6 +236,38 @@ namespace Program.Tests.Screens
             Assert.Equal("main.pets", Alert(1));
             RunUntil(() => Shown(tables).Length == 1);
             Assert.Equal(new[] { "people" }, Shown(tables));
+        });
+
+        [Fact]
+        public Task OraclesTablesGridOpensTheTablesDesignWithItsColumnsAndColumnScreens() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
+            var navigation = tables.NavigationController;
+            Select(tables, 0);
+            ((TableDataController)tables.DataController).AddRow();
+            RunUntil(() => navigation.TopViewController is OracleTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
+            var design = (OracleTableAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", design.Table.Text);
+            Assert.Equal(new[] { "id INTEGER YES", "name TEXT YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
+            design.tapOnDisclosure(1);
+            Assert.IsType<OracleColumnDetailScreenController>(Presented(design));
+
+            ((TableDataController)design.DataController).AddRow();
+            Assert.Equal("Add", design.Action);
+            RunUntil(() => navigation.TopViewController is OracleColumnAddEditScreenController column && column.GridView.ViewData?.Count > 0);
+            var column = (OracleColumnAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", column.Table.Text);
+            column.DataController.ScriptTouched();
+            Choose(Root, 0);
+            RunUntil(() => column.TypeSize != null);
+            Assert.Equal("bigint", column.TypeSize);
+
+            navigation.PopViewController(false);
+            navigation.PopViewController(false);
+            tables.DataController.AddTouched();
+            RunUntil(() => navigation.TopViewController is OracleColumnDetailScreenController);
+            var model = (ProgLib.Model.TableColumnModel)((OracleColumnDetailScreenController)navigation.TopViewController).Data;
+            Assert.Equal(("test.db", "main", "people"), (model.Database, model.Schema, model.Table));
         });
     }
 }
