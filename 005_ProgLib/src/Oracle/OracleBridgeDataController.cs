@@ -3,10 +3,8 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Model;
-using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using ProgLib.Instruments;
-using ProgLib.Controllers.Screen;
 
 
 namespace ProgLib.Oracle

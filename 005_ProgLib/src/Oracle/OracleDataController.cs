@@ -1,14 +1,10 @@
-using System;
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Model;
 using ProgLib.Extensions;
 using ProgLib.Controls;
-using Foundation;
-using UIKit;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
-using EvviVio.Model.Database;
 using EvviVio.Enumeration;
 
 

@@ -1,12 +1,4 @@
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using ProgLib.Extensions;
-using ProgLib.Instruments;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Details;
-using EvviVio.Enumeration;
-using ProgLib.Controllers.Data;
-using ProgLib.Model;
 
 
 namespace ProgLib.Oracle

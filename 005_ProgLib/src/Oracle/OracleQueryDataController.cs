@@ -1,9 +1,7 @@
 using System;
-using Foundation;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
 using ProgLib.Model;
-using EvviVio.Messages;
 using EvviVio.Model.Details;
 
 namespace ProgLib.Oracle

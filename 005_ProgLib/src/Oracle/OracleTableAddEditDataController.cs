@@ -3,7 +3,6 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
-using EvviVio.Enumeration;
 using ProgLib.Model;
 using EvviVio.Model.Screens;
 

@@ -4,12 +4,8 @@ using System.CodeDom.Compiler;
 using UIKit;
 using ProgLib.Controllers.Screen;
 using ProgLib.Extensions;
-using EvviVio.Model.Details;
 using ProgLib.Controls;
-using EvviVio.Model.Bridges;
-using ProgLib.Controllers.Data;
 using ProgLib.Instruments;
-using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {

@@ -5,7 +5,6 @@ using ProgLib.Extensions;
 using ProgLib.Model;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Controllers.Screen;
 
 
 namespace ProgLib.SqlServer

@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
 using ProgLib.Model;
-using EvviVio.Model.Database;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
 using ProgLib.Controls;

@@ -1,11 +1,4 @@
-using Foundation;
-using UIKit;
-using EvviVio.Model.Screens;
-using EvviVio.Enumeration;
-
 using ProgLib.Controllers.Screen;
-using ProgLib.Instruments;
-using System.CodeDom.Compiler;
 
 namespace ProgLib.SqlServer
 {

@@ -1,7 +1,6 @@
 using System;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
-using ProgLib.Instruments;
 using EvviVio.Model.Details;
 using ProgLib.Interfaces;
 using ProgLib.Model;

@@ -1,22 +1,12 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
 using Foundation;
 using UIKit;
-using CoreGraphics;
-using ProgLib.Bridge;
-using ProgLib.Controllers;
-using ProgLib.Controllers.Generators;
 using ProgLib.Controllers.Screen;
 using ProgLib.Instruments;
-using EvviVio.Enumeration;
-using EvviVio.Model;
 using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
-using EvviVio.Model.Screens;
 using ProgLib.Model;
-using System.CodeDom.Compiler;
 
 namespace ProgLib.SqlServer
 {

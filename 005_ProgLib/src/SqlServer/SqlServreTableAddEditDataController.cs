@@ -5,7 +5,6 @@ using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
 using EvviVio.Model.Screens;
-using EvviVio.Enumeration;
 
 
 namespace ProgLib.SqlServer
