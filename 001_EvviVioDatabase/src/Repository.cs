@@ -286,6 +286,9 @@ namespace EvviVio.Database
                     // clears its id.
                     dbPreferences.BackgroundColorId = preferences.BackgroundColor?.Id;
                     dbPreferences.ItemsColorId = preferences.ItemsColor?.Id;
+                    dbPreferences.BarTheme = preferences.BarTheme;
+                    dbPreferences.ImageTheme = preferences.ImageTheme;
+                    dbPreferences.TilesTheme = preferences.TilesTheme;
 
                     database.SaveChanges();
                 }

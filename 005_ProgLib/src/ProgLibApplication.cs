@@ -43,6 +43,20 @@ namespace ProgLib
 						fileInfo.Delegate();
 					});
 			});
+			// A web page is exported by mail, its address as the mail's text, once the screen that
+			// sends it has closed.
+			MessageToPost.Register(ProgMessages.TableExport, page =>
+			{
+				var screen = (OrientationScreenController)((UINavigationController)currentApplication.Window.RootViewController).TopViewController;
+				screen.BeginInvokeOnMainThread(() => MailSender.SendMail(((WebPageObject)page).Url, ((WebPageObject)page).Url, screen));
+			});
+			// The changes a screen makes to the local database's records are applied to it.
+			MessageToPost.Register(ProgMessages.DatabaseChanges, changes =>
+			{
+				foreach (var change in ((DatabaseChangesPackage)changes).Bridges ?? new())
+					if (change.ProgEvent == EvviVio.Enumeration.ProgEvent.Edit && change.Data is EvviVio.Model.Database.Bridge bridge)
+						EvviVio.Database.Repository.UpdateBridge(bridge);
+			});
 		}
 
 		public ProgLibApplication ()
@@ -51,6 +65,9 @@ namespace ProgLib
 			// one constructed unless it is set explicitly.
 			currentApplication = this;
 		}
+
+		/// <summary>How the app shows a date and time.</summary>
+		public const string DateTimeFormatString = "yyyy-MM-dd HH:mm";
 
 		public static ProgLibApplication CurrentApplication {
 			get { return currentApplication; }

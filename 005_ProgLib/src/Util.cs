@@ -24,6 +24,19 @@ namespace ProgLib
 			MessageHelper.LogException(ex);
 		}
 
+		/// <summary>
+		/// The value as the type asks (Convert.ChangeType).
+		/// </summary>
+		public static object Convert<T>(object value)
+		{
+			return System.Convert.ChangeType(value, typeof(T));
+		}
+
+		public static System.Threading.Tasks.Task Delay(int milliseconds)
+		{
+			return System.Threading.Tasks.Task.Delay(milliseconds);
+		}
+
 		public static void Dispose(NSObject obj)
 		{
 			obj?.Dispose();

@@ -49,6 +49,15 @@ namespace EvviVio.Model.Database
         public int PlatformBridgeId { get => _PlatformBridgeId; set => _PlatformBridgeId = value; }
         public ICollection<ThemeColor> ThemeColors { get => _ThemeColors; set => _ThemeColors = value; }
         /// <summary>
+        /// When the bridge was last edited and reached, whether it is in use, and whether it shows
+        /// its data as a grid and as a chart.
+        /// </summary>
+        public System.DateTime? LastEDate { get; set; }
+        public System.DateTime? LastAccDate { get; set; }
+        public bool Active { get; set; }
+        public bool Grid { get; set; }
+        public bool Chart { get; set; }
+        /// <summary>
         /// The bridge's address, made of its local IP and port ("https" where Ssl is set); it is
         /// not stored.
         /// </summary>

@@ -61,6 +61,9 @@ namespace EvviVio.Model.Database
         public float Gap { get => _Gap; set => _Gap = value; }
         /// <summary>The chart's exchange id, which a stat script names (ServerDataController.GetToken).</summary>
         public int XChgId { get => _XChgId; set => _XChgId = value; }
+        /// <summary>The chart's place in its list, and the table its data comes from.</summary>
+        public int Position { get; set; }
+        public int TableId { get; set; }
         public bool Animation { get => _Animation; set => _Animation = value; }
         public bool Stroke { get => _Stroke; set => _Stroke = value; }
         public float StrokeSize { get => _StrokeSize; set => _StrokeSize = value; }

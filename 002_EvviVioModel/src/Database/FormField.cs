@@ -1,9 +1,9 @@
 using SQLite;
-using EvviVio.Enumeration;
+using EvviVio.Interfaces;
 
 namespace EvviVio.Model.Database
 {
-    public class FormField
+    public class FormField : DbRecord, IKeyIndexed, IModel
     {
         /// <summary>
         /// SQLite-net assigns Id on insert, so new rows leave it zero; IdForm links fields to a

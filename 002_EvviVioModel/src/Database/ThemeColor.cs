@@ -44,5 +44,15 @@ namespace EvviVio.Model.Database
         public string Color { get => _Color; set => _Color = value; }
         public string Font { get => _Font; set => _Font = value; }
         public string Image { get => _Image; set => _Image = value; }
+        /// <summary>
+        /// Where a colour of a colour dictionary stands: its dictionary, key, place in it, value
+        /// (ARGB hex), the table it colours and what else it says.
+        /// </summary>
+        public string ColorDictionary { get; set; }
+        public string ColorKey { get; set; }
+        public int OrdinalPosition { get; set; }
+        public string Value { get; set; }
+        public string TableName { get; set; }
+        public string Metadata { get; set; }
     }
 }

@@ -14,5 +14,14 @@ namespace EvviVio.Instruments
         {
             return Convert.ToInt32(value);
         }
+
+        /// <summary>
+        /// The value's description (its DescriptionAttribute), else its name.
+        /// </summary>
+        public static string GetDescription(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            return (Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute)) as System.ComponentModel.DescriptionAttribute)?.Description ?? value.ToString();
+        }
     }
 }

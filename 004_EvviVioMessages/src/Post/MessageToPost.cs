@@ -30,5 +30,8 @@ namespace EvviVio.Messages
 
         public static void Send(ProgMessages message)
             => Send(null, message);
+
+        public static void Send(DatabaseChangesPackage package)
+            => Send(package, ProgMessages.DatabaseChanges);
     }
 }

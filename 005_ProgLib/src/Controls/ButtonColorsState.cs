@@ -43,6 +43,14 @@ namespace ProgLib.Controls
 		}
 
 		/// <summary>
+		/// The theme's image of that name, for a button on the inverted (dark) bar.
+		/// </summary>
+		public static UIImage CreateInvertImageFromFile(string name)
+		{
+			return UIImage.FromFile(ProgEventsLogger.ResourcesPath() + "/" + NightLuck + "/" + name + ".png");
+		}
+
+		/// <summary>
 		/// As above, for a button in the state given: a disabled one is drawn at half its alpha.
 		/// </summary>
 		public static UIImage CreateBgImageFixHeight(int height, UIColor color, UIColor bottomColor, Constants.AppData.ButtonStates state)

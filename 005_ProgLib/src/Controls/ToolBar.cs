@@ -21,6 +21,19 @@ namespace ProgLib.Controls
         private static EvviVio.Instruments.OrderedDictionary<ButtonType, string> images;
         private static Dictionary<ButtonType, string> callBacks;
         private WeakReference<IToolbarAction> toolbarDeleagte;
+        private WeakReference<UIViewController> toolbarViewController;
+
+        /// <summary>
+        /// The buttons a screen shows in a state, right and left of its bar.
+        /// </summary>
+        private static readonly Dictionary<ToolbarButtonsState, ButtonType[]> rightButtonsStates = new Dictionary<ToolbarButtonsState, ButtonType[]>
+        {
+            { ToolbarButtonsState.WebPage, new[] { ButtonType.Refresh, ButtonType.ExportButton, ButtonType.DashButton } }
+        };
+        private static readonly Dictionary<ToolbarButtonsState, ButtonType[]> leftButtonsStates = new Dictionary<ToolbarButtonsState, ButtonType[]>
+        {
+            { ToolbarButtonsState.WebPage, new[] { ButtonType.BackButton, ButtonType.ForwardButton } }
+        };
 
         private static void InitImages()
         {
@@ -90,6 +103,53 @@ namespace ProgLib.Controls
             }
             // Held weakly; taps after the action object is gone do nothing.
             toolbarDeleagte = new WeakReference<IToolbarAction>(toolbarAction);
+            toolbarViewController = new WeakReference<UIViewController>(viewController);
+        }
+
+        /// <summary>The images of the export and home buttons, and the screen's own buttons.</summary>
+        public UIImage ExportImg { get; set; }
+
+        public UIImage HomeImg { get; set; }
+
+        public ButtonType[] ProgButtons { get; set; }
+
+        public ButtonType[] GetRightButtonsState(ToolbarButtonsState state) => rightButtonsStates[state];
+
+        public ButtonType[] GetLeftButtonsState(ToolbarButtonsState state) => leftButtonsStates[state];
+
+        /// <summary>
+        /// The buttons are shown right of the bar of the screen the toolbar was shown on, with its
+        /// handlers.
+        /// </summary>
+        public void AddRightButtons(ButtonType[] buttonsType)
+        {
+            IToolbarAction toolbarAction = null;
+            UIViewController viewController = null;
+            toolbarDeleagte?.TryGetTarget(out toolbarAction);
+            toolbarViewController?.TryGetTarget(out viewController);
+            var leftButtons = Buttons.FindAll(b => viewController.NavigationItem.LeftBarButtonItems?.Contains(b) ?? false);
+            ShowToolBar(toolbarAction, viewController, buttonsType);
+            Buttons.AddRange(leftButtons);
+        }
+
+        /// <summary>The buttons are shown left of the bar, with the same handlers.</summary>
+        public void AddLeftButtons(ButtonType[] buttonsType)
+        {
+            UIViewController viewController = null;
+            toolbarViewController?.TryGetTarget(out viewController);
+            var buttons = Array.ConvertAll(buttonsType, type => new ToolbarButton(images.GetByKey(type), Button_Click, type));
+            Buttons.AddRange(buttons);
+            viewController.NavigationItem.SetLeftBarButtonItems(buttons, false);
+        }
+
+        public void SetButtonsEnable(bool enabled)
+        {
+            Buttons.ForEach(b => b.Button.Enabled = enabled);
+        }
+
+        public void SetButtonEnabled(ButtonType buttonType, bool enabled)
+        {
+            Buttons.FindAll(b => b.ButtonType == buttonType).ForEach(b => b.Button.Enabled = enabled);
         }
 
         /// <summary>
@@ -128,6 +188,11 @@ namespace ProgLib.Controls
             callBacks.Add(ButtonType.Delete, nameof(IToolbarAction.delete));
             callBacks.Add(ButtonType.Search, nameof(IToolbarAction.search));
             callBacks.Add(ButtonType.Rows, nameof(IToolbarAction.size));
+            callBacks.Add(ButtonType.Chart, nameof(IToolbarAction.chart));
+            callBacks.Add(ButtonType.ForwardButton, nameof(IToolbarAction.next));
+            callBacks.Add(ButtonType.BackButton, nameof(Controllers.Data.BaseDataController.prev));
+            callBacks.Add(ButtonType.ExportButton, nameof(IToolbarAction.mail));
+            callBacks.Add(ButtonType.DashButton, nameof(IToolbarAction.checkin));
            
         }
 

@@ -34,6 +34,14 @@ namespace ProgLib.Enumeration
 			return names.FindIndex(name => string.Equals(name, reference, StringComparison.OrdinalIgnoreCase)) + 1;
 		}
 
+		/// <summary>
+		/// The member of the enum that the text names (case aside).
+		/// </summary>
+		public static T StringToReference<T>(string value) where T : struct, Enum
+		{
+			return Enum.Parse<T>(value, true);
+		}
+
 		public static class AppData
 		{
 			/// <summary>

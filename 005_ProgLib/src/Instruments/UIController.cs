@@ -1,7 +1,9 @@
-// Stand-in for the app's in-app store (the App Store's billing service is not rebuilt): its menu
-// sells nothing, so nothing is ever bought or unlocked through it.
+// The app's UI calls (its menus), and a stand-in for its in-app store (the App Store's billing
+// service is not rebuilt): the store's menu sells nothing, so nothing is ever bought or unlocked
+// through it.
 using EvviVio.Messages;
 using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Instruments
 {
@@ -13,6 +15,22 @@ namespace ProgLib.Instruments
         public static void ShowStoreMenu(BaseDataController dataController)
         {
             MessageHelper.ShowMessage(Resources.purchases);
+        }
+
+        /// <summary>
+        /// The web page's export: the page goes by mail.
+        /// </summary>
+        public static void ShowWebExportMenu(BaseDataController dataController)
+        {
+            ((WebViewScreenController)dataController.ScreenController).Mail();
+        }
+
+        /// <summary>
+        /// The web page's check-in: the page opens in the system's browser.
+        /// </summary>
+        public static void ShowCheckinMenu(BaseDataController dataController)
+        {
+            ((WebViewScreenController)dataController.ScreenController).OpenInSafari();
         }
 
         /// <summary>

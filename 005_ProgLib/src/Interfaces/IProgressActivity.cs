@@ -8,5 +8,8 @@ namespace EvviVio.Interfaces
 		void ShowProgressDialog();
 
 		void HideProgressDialog();
+
+		/// <summary>The text shown with the progress.</summary>
+		string StatusText { set; }
 	}
 }

@@ -21,6 +21,9 @@ namespace ProgLib.Model
 
         public string ParentName { get; set; }
 
+        /// <summary>What else the parent names for its screen (a colour grid: its dictionary).</summary>
+        public object Details { get; set; }
+
         public ScreenData Screen
         {
             get => screenData;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace ProgLib.Model
 {
@@ -10,7 +11,7 @@ namespace ProgLib.Model
 
 	public enum SearchTypeEnum { Equal }
 
-	public enum ItemTypeEnum { Query }
+	public enum ItemTypeEnum { Query, Theory }
 
 	public class ResponseHeader
 	{
@@ -27,6 +28,29 @@ namespace ProgLib.Model
 		public IList List { get; set; }
 	}
 
+	/// <summary>A failed answer (BridgeDataController.GetToken); its message says why.</summary>
+	public class ErrorResponse : ServerResponse
+	{
+		public string Message { get; set; }
+	}
+
+	/// <summary>Asks for the charts of a list.</summary>
+	public class ChartRequest
+	{
+		public int ListId { get; set; }
+	}
+
+	public class ChartResponse : ServerResponse
+	{
+		public List<EvviVio.Model.Database.Chart> Chart { get; set; }
+	}
+
+	/// <summary>Asks the server to run the query of a list (MC).</summary>
+	public class RemoteQuery
+	{
+		public int MC { get; set; }
+	}
+
 	public class SearchRequest
 	{
 		public object RequestHeader { get; set; }
@@ -38,7 +62,19 @@ namespace ProgLib.Model
 	/// <summary>Asks the user to buy an item.</summary>
 	public record PurchaseCommand(ItemTypeEnum ItemType, int Count);
 
-	public record AlertCommand(ResponseCode ResponseCode);
+	public record AlertCommand(ResponseCode ResponseCode)
+	{
+		/// <summary>An alert with its own title and message.</summary>
+		public AlertCommand(string title, string message) : this(ResponseCode.NoError)
+		{
+			Title = title;
+			Message = message;
+		}
+
+		public string Title { get; }
+
+		public string Message { get; }
+	}
 
 	public record EmailInfoCommand(int ChildId, int EventId, string Attachment);
 
@@ -51,10 +87,19 @@ namespace ProgLib.Model
 		public Identified Event { get; set; }
 	}
 
+	/// <summary>
+	/// A child or an event of the parent: its ids, name and type, and an event's child, the
+	/// event it depends on and its list (ChdId).
+	/// </summary>
 	public class Identified
 	{
 		public int Id { get; set; }
 		public int TableId { get; set; }
+		public string Name { get; set; }
+		public byte Type { get; set; }
+		public int ChdId { get; set; }
+		public Identified Child { get; set; }
+		public Identified IndependentEvent { get; set; }
 	}
 
 	/// <summary>A theory item: its exchange id goes into a stat script.</summary>

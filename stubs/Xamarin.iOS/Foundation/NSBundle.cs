@@ -11,5 +11,9 @@ namespace Foundation
 		public virtual string ResourcePath {
 			get { return AppContext.BaseDirectory; }
 		}
+
+		public virtual NSUrl BundleUrl {
+			get { return new NSUrl (new Uri (AppContext.BaseDirectory).AbsoluteUri); }
+		}
 	}
 }

@@ -22,6 +22,15 @@ namespace UIKit
 
 		public UIWindow KeyWindow { get; internal set; }
 
+		/// <summary>The URLs handed to the system to open, in order.</summary>
+		public System.Collections.Generic.List<NSUrl> OpenedUrls { get; } = new System.Collections.Generic.List<NSUrl> ();
+
+		public virtual bool OpenUrl (NSUrl url)
+		{
+			OpenedUrls.Add (url);
+			return true;
+		}
+
 		/// <summary>
 		/// Creates the delegate class registered under delegateClassName in the loaded assemblies,
 		/// makes it the delegate of a new shared application, calls FinishedLaunching and

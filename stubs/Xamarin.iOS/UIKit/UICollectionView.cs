@@ -20,6 +20,14 @@ namespace UIKit
 
 		public virtual UICollectionViewLayout CollectionViewLayout { get; set; }
 
+		/// <summary>Whether the rows are being edited.</summary>
+		public virtual bool Editing { get; set; }
+
+		public virtual void SetEditing (bool editing, bool animated)
+		{
+			Editing = editing;
+		}
+
 		public virtual IUICollectionViewDataSource DataSource { get; set; }
 
 		public virtual IUICollectionViewDelegate Delegate { get; set; }

@@ -10,6 +10,13 @@ namespace UIKit
 
 		public virtual UIBarButtonItem[] RightBarButtonItems { get; set; }
 
+		public virtual UIBarButtonItem[] LeftBarButtonItems { get; set; }
+
+		public virtual void SetLeftBarButtonItems (UIBarButtonItem[] items, bool animated)
+		{
+			LeftBarButtonItems = items;
+		}
+
 		public virtual void SetLeftBarButtonItem (UIBarButtonItem item, bool animated)
 		{
 			LeftBarButtonItem = item;

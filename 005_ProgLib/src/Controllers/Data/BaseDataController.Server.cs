@@ -63,22 +63,93 @@ namespace ProgLib.Controllers.Data
 		/// </summary>
 		ServerResponse ServerService(SearchRequest searchRequest)
 		{
-			var answer = new TaskCompletionSource<BridgeResponse>();
-			BridgeCaller.Execute(new BridgeRequest
-			{
-				RequestType = RequestType.Single,
-				BridgeMethod = nameof(SearchRequest),
-				MethodParameters = new List<object> { searchRequest.SearchString, searchRequest.SearchType.ToString() },
-				SingleRequest = new SingleRequest { Id = "1" },
-				Delegate = ScreenController,
-				BridgeResponseHandler = answer.SetResult
-			});
-			var single = answer.Task.Result.SingleResponse;
+			var single = Ask(nameof(SearchRequest), new List<object> { searchRequest.SearchString, searchRequest.SearchType.ToString() });
 			if (single == null || !single.Success)
 				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoData } };
 			if (single.Rows == null)
 				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError } };
 			return new ListResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, List = single.Rows };
+		}
+
+		/// <summary>
+		/// The charts of a list, from the database that the screen's session names; null when the
+		/// bridge has none to give.
+		/// </summary>
+		protected ChartResponse ServerService(ChartRequest chartRequest)
+		{
+			var single = Ask(nameof(ChartRequest), new List<object> { Database, chartRequest.ListId });
+			if (single == null || !single.Success)
+				return null;
+			return new ChartResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, Chart = single.Rows.Select(row => Newtonsoft.Json.Linq.JObject.FromObject(row).ToObject<EvviVio.Model.Database.Chart>()).ToList() };
+		}
+
+		/// <summary>
+		/// The server runs the query of a list, in the database that the screen's session names; a
+		/// failure comes back as an ErrorResponse with its message.
+		/// </summary>
+		protected ServerResponse ServerService(RemoteQuery remoteQuery)
+		{
+			var single = Ask(nameof(RemoteQuery), new List<object> { Database, remoteQuery.MC });
+			if (single == null || !single.Success)
+				return new ErrorResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoData }, Message = single?.Message };
+			return new ListResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, List = single.Rows };
+		}
+
+		string Database => ScreenController?.Session[BridgeSession.Key.DatabaseName.ToString()]?.ToString();
+
+		/// <summary>
+		/// Sends the method with its values to the bridge and waits for its single answer.
+		/// </summary>
+		SingleResponse Ask(string method, List<object> parameters)
+		{
+			var answer = new TaskCompletionSource<BridgeResponse>();
+			BridgeCaller.Execute(new BridgeRequest
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = method,
+				MethodParameters = parameters,
+				SingleRequest = new SingleRequest { Id = "1" },
+				Delegate = ScreenController,
+				BridgeResponseHandler = answer.SetResult
+			});
+			return answer.Task.Result.SingleResponse;
+		}
+
+		/// <summary>
+		/// A menu over the screen, an item a key; the chosen item's method gets the item's text.
+		/// </summary>
+		protected void OpenFlyoutMenu(Dictionary<string, object> items)
+		{
+			object Member(object item, string name) => item.GetType().GetProperty(name).GetValue(item);
+			var menu = new ProgLib.Generic.VerticalMenuScreenController(items.Select(item => new PopupItem { Menu = item.Key, CallBack = _ =>
+				((Action<object>)Member(item.Value, "method"))(Member(item.Value, "text")) }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
+			ScreenController.PresentViewController(menu, true, null);
+		}
+
+		/// <summary>
+		/// The purchase check of a report (its count, name and setting): refused while nothing is
+		/// bought (CheckBuyOrSelect).
+		/// </summary>
+		protected bool PurchaseCheck(int count, string name, string setting)
+		{
+			return CheckBuyOrSelect();
+		}
+
+		/// <summary>
+		/// The screen's grid is laid out again.
+		/// </summary>
+		public void SetLayout()
+		{
+			(ScreenController as ProgLib.Controllers.Screen.GridScreenController)?.ChangeRowView();
+		}
+
+		/// <summary>
+		/// The controller lets go of its rows and its screen.
+		/// </summary>
+		public void Dispose()
+		{
+			Rows = null;
+			ScreenController = null;
 		}
 
 		/// <summary>

@@ -30,7 +30,7 @@ namespace ProgLib.Controllers.Data
 
         public BaseScreenController ScreenController
         {
-            protected get
+            protected internal get
             {
                 BaseScreenController screenController = null;
                 if (screenControllerReference != null)

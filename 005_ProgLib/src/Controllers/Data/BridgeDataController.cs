@@ -2,27 +2,31 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvviVio.Enumeration;
-using EvviVio.Model.Database;
-using EvviVio.Model.Attribute;
-using ProgLib.Controls;
-using ProgLib.Screens;
-using ProgLib.Tools;
-using ProgLib.Infrastructure;
-using ProgLib.Services;
+using EvviVio.Instruments;
 using ProgLib.Model;
-using ProgLib.Controllers.Screen;
-using EvviVio.Messages;
-using EvviVio.Model;
-using ProgLib.Auxiliary;
-using ProgLib.ServiceConnection;
-using ProgLib.Enumerations;
-using ProgLib.Extensions;
 using SmartFormat;
+using AppController = ProgLib.ProgLibApplication;
 
 namespace ProgLib.Controllers.Data
 {
     public class BridgeDataController : ServerDataController
     {
+        /// <summary>What a report does.</summary>
+        public enum Action { Print }
+
+        /// <summary>The report waiting for its purchase check.</summary>
+        public class ReportMessage
+        {
+            public Action Action { get; set; }
+        }
+
+        public ReportMessage Message { get; set; }
+
+        /// <summary>The report settings, each a name and its items parted by commas.</summary>
+        public List<(string Name, string Value)> Settings { get; set; } = new List<(string Name, string Value)>();
+
+        static readonly SmartFormatter Sformatter = Smart.Default;
+
         /// <summary>
         /// Headers, ColumnNames and ColumnWidths must keep the same length and order, because
         /// Columns pairs them by position.
@@ -105,7 +109,7 @@ namespace ProgLib.Controllers.Data
 					break;
 			}
 
-			var childName = Sformatter.Format("{0}", this, LoadedParent.Child.Name);
+			var childName = Sformatter.Format("{1}", this, LoadedParent.Child.Name);
 			// A Print action on a child named "Sales" gives "Print List of Sales".
 			var name = string.Format("{0} of {1}", text, childName);
 			var settingName = string.Empty;

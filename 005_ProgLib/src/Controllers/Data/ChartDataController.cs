@@ -1,15 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using CoreGraphics;
-using EvviVio;
-using EvviVio.Enumeration;
-using EvviVio.Messages;
 using EvviVio.Model.Database;
 using ProgLib.Model;
-using ProgLib.Screens;
-using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using Generic;
 
 namespace ProgLib.Controllers.Data
 {

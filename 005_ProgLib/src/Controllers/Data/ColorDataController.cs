@@ -1,32 +1,17 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-
-using Foundation;
-
-using ProgLib.Controllers.Screen;
 using ProgLib.Generic;
 using ProgLib.Model;
 
-using EvviVio.Database;
-using EvviVio.Enumeration;
-using EvviVio.Instruments;
-using EvviVio.Messages;
 using EvviVio.Model;
-
-using CoreGraphics;
 
 using UIKit;
 using ProgLib.Controllers.Detail;
-using EvviVio.Interfaces;
-using EvviVio.Domain;
-using ProgLib.Controls;
-using System.Reflection;
-using ProgLib.Extensions;
-using System.Security.Cryptography;
+using BrideDex.MacrosLib;
 using ThemeColor = EvviVio.Model.Database.ThemeColor;
+using Color = EvviVio.Model.Database.ThemeColor;
 
 namespace ProgLib.Controllers.Data
 {
@@ -43,6 +28,34 @@ namespace ProgLib.Controllers.Data
 
         public string ColorDictionary
         { set { colorDictionary = value; } }
+
+        /// <summary>
+        /// The colours shown, of the dictionary last loaded; the file of colour dictionaries, beside
+        /// the app.
+        /// </summary>
+        public static BindingList<DbRecord> Colors { get; set; } = new BindingList<DbRecord>();
+
+        public static string ColorDictionartyLocator { get; set; } = Foundation.NSBundle.MainBundle.ResourcePath + "/ColorDictionary.json";
+
+        /// <summary>The dictionary shown, and whether a colour has been chosen.</summary>
+        public string DatabaseName { get; set; }
+
+        public bool IsColorSelected { get; set; }
+
+        /// <summary>The grid's rows, and the selected one's place among the colours.</summary>
+        public UICollectionView TableView => GridScreenController.GridView;
+
+        public int RowIndexPath => Colors.IndexOf(GridScreenController.GridView.SelectedItem<DbRecord>());
+
+        /// <summary>Each row the grid shows, as its place among the colours.</summary>
+        protected int[] rows2Colors => GridScreenController.GridView.PageRows.Select(row => Colors.IndexOf((DbRecord)row)).ToArray();
+
+        /// <summary>The dictionary's colours become the grid's rows.</summary>
+        void LoadData()
+        {
+            LoadColorDictionary();
+            Rows = Colors;
+        }
 
         /// <summary>
         /// One column headed "Color", width 1, bound to Description.
@@ -104,7 +117,7 @@ namespace ProgLib.Controllers.Data
 
         async void LoadColorDictionary()
         {
-            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorsDataController.ColorDictionartyLocator);
+            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorDataController.ColorDictionartyLocator);
             if (!string.IsNullOrEmpty(sharedColorDictionary))
             {
                 if (sharedColorDictionary == colorDictionary)

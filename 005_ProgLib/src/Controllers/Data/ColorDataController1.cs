@@ -1,24 +1,7 @@
-using Foundation;
-
-using ProgLib.Controllers.Screen;
 using ProgLib.Generic;
-using ProgLib.Model;
 
-using EvviVio.Database;
-using EvviVio.Enumeration;
-using EvviVio.Instruments;
-using EvviVio.Messages;
-using EvviVio.Model;
-
-using CoreGraphics;
-
-using UIKit;
 using ProgLib.Controllers.Detail;
-using EvviVio.Interfaces;
-using EvviVio.Domain;
-using ProgLib.Controls;
-using ProgLib.Extensions;
-using System.Security.Cryptography;
+using Color = EvviVio.Model.Database.ThemeColor;
 
 namespace ProgLib.Controllers.Data
 {

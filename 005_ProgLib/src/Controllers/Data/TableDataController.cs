@@ -29,6 +29,8 @@ public class TableDataController : BaseDataController,
     {
         base.SettingsTouched(button);
         GridScreenController.ShowPreferences();}
+    public override void ChartTouched()
+    {GridScreenController.ShowChart();}
     public override void DetailTouched()
     {GridScreenController.ShowRowDetail();}
     public override void HomeTouched()

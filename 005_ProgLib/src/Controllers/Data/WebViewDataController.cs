@@ -1,4 +1,4 @@
-using ProgLib.Controllers.Screen;using ProgLib.Model;using ProgLib.Mediator;using ProgLib.Instruments;
+using ProgLib.Controllers.Screen;using ProgLib.Instruments;
 namespace ProgLib.Controllers.Data;
 
 public class WebViewDataController : BaseDataController

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using ProgLib.Controllers.Screen;
 using EvviVio.Messages;
-using EvviVio.Translate;
 using EvviVio.Enumeration;
-using ProgLib.Controllers.Data;
-using EvviVio.Model.Database;
 using EvviVio.Interfaces;
-using ProgLib.Generic;
 
 namespace ProgLib.Controllers.Detail
 {
+    using Bridge = EvviVio.Model.Database.Bridge;
+
     public class BridgeDetailScreenController : Screen.DetailScreenController
     {
 		/// <summary>

@@ -1,4 +1,4 @@
-using ProgLib.Controllers.Screen;
+using Color = EvviVio.Model.Database.ThemeColor;
 
 namespace ProgLib.Controllers.Detail
 {
@@ -6,6 +6,14 @@ namespace ProgLib.Controllers.Detail
    	{
 		#region Comment 
 		#endregion
+
+		/// <summary>
+		/// The detail of the colour; its save hands the colour back to the grid it was opened over.
+		/// </summary>
+		public ColorDetailScreenController(Color color)
+		{
+			Data = color;
+		}
 	
 
 		/// <summary>

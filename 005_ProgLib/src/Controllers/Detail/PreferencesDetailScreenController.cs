@@ -1,10 +1,6 @@
-using ProgLib.Controllers.Data;
-using ProgLib.Controllers.Screen;
-using EvviVio.Messages;
+using System;
 using EvviVio.Enumeration;
-using ProgLib.Generic;
-using EvviVio.Instruments;
-using ProgLib.Extensions;
+using ProgLib.Enumeration;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Detail
@@ -40,6 +36,21 @@ namespace ProgLib.Controllers.Detail
 
 
         #region Public
+
+        /// <summary>
+        /// The bar, image and tiles theme fields take their theme handler: a tap on one hands it
+        /// the theme the field holds.
+        /// </summary>
+        public override void LoadData(object data)
+        {
+            base.LoadData(data);
+            foreach (var (name, handler) in new (string, Action<object>)[] { ("BarTheme", BarThemeSelected), ("ImageTheme", ImageThemeSelected), ("TilesTheme", TilesThemeSelected) })
+            {
+                var field = EntryFields.Find(f => f.ModelField == name);
+                field.EntryFieldType = EntryFieldType.Combo;
+                field.SelectAction = handler;
+            }
+        }
 
         public override void Save()
         {

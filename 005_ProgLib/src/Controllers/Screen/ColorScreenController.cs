@@ -1,14 +1,5 @@
-using ProgLib.Controllers.Adapter;
-using ProgLib.Dialogs;
-using ProgLib.Utility;
 using System;
-using EvviVio.CsvData;
-using EvviVio.Domain;
-using EvviVio.Drawing;
 using EvviVio.Model.Database;
-using EvviVio.Modifiers;
-using EvviVio.Utility;
-using static ProgLib.Utility.ColorHelper;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -41,6 +32,14 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         /// <value>The color selected.</value>
         public Action<ThemeColor> ColorSelected => colorSelected;
+
+        /// <summary>
+        /// The tapped colour goes to the callback.
+        /// </summary>
+        public override void tapOnDisclosure(int index)
+        {
+            ColorSelected(GridView.ItemAt<ThemeColor>(index));
+        }
 
         #endregion
     }

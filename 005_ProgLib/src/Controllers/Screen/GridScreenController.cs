@@ -462,6 +462,37 @@ namespace ProgLib.Controllers.Screen
 
 
 
+        #region ShowChart
+        public void ShowChart()
+        {
+            // push is fixed to true, so the chart is always pushed onto the navigation stack with
+            // the grid's current data.
+            bool push = true;
+
+            // The grid's rows as the chart's points: its first column is the X axis, the next
+            // three its series, in columns by the grid's headers.
+            var columns = DataController.Columns;
+            object Value(object row, int column) => column < columns.Count ? row.GetType().GetProperty(columns[column].Name)?.GetValue(row) : null;
+            var chart = new EvviVio.Model.Database.Chart { Name = Title, Description = Title, Type = EvviVio.Model.Chart.ChartNames.Column, XAxis = columns[0].Name,
+                Series1 = columns.ElementAtOrDefault(1)?.Name, Series2 = columns.ElementAtOrDefault(2)?.Name, Series3 = columns.ElementAtOrDefault(3)?.Name };
+            var chartScreenController = new PlotChartScreenController(chart, GridView.ViewData.Cast<object>().Select(row => new EvviVio.Model.Chart.ChartData(Value(row, 0), Value(row, 1), Value(row, 2), Value(row, 3))).ToList(),
+                columns.Select(c => new Column { Name = c.Name, Header = c.Text }).ToList());
+            if (push)
+                NavigationController.PushViewController(chartScreenController, true);
+            else
+            {
+                chartScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+                chartScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
+                chartScreenController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+                chartScreenController.View.AccessibilityValue = GetButton(ButtonType.Chart)?.AccessibilityValue;
+                PresentViewController(chartScreenController, true, null);
+                  
+            }
+        }
+        #endregion
+
+
+
         #region AfterLoad
         public void AfterLoad()
         {

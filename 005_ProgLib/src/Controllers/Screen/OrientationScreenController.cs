@@ -60,6 +60,15 @@ namespace ProgLib.Controllers.Screen
             hud.Hide();
             hud.IsVisible = false;
         }
+
+        /// <summary>The busy indicator's title.</summary>
+        public string StatusText
+        {
+            set => hud.Title = value;
+        }
+
+        /// <summary>The busy indicator, as ProgressActivity.</summary>
+        public IProgressActivity ProgressHud => ProgressActivity;
         #endregion
 
         #region | Properties, Variables |
