@@ -7,6 +7,9 @@
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     GetToken (user, password)              a new token for the login: [{Token}]
+//     ChartRequest (database, list)          the rows of its charts table of that ListId
+//     RemoteQuery (database, list)           the rows of its queries table of that MC
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -59,6 +62,8 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
+				if (request.Method == "GetToken")
+					return new Single { Id = request.Id, Success = true, Rows = new List<object> { new Dictionary<string, object> { ["Token"] = Guid.NewGuid ().ToString ("N") } } };
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
@@ -74,6 +79,14 @@ namespace BridgeStandIn
 					command.CommandText = request.Parameters[1].ToString ();
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
+					break;
+				case "ChartRequest":
+					command.CommandText = "SELECT * FROM charts WHERE ListId = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "RemoteQuery":
+					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");

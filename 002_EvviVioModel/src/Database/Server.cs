@@ -27,5 +27,8 @@ namespace EvviVio.Model.Database
         public int PlatformServerId { get; set; }
         public string UserName { get; set; }
         public string Destination { get; set; }
+        /// <summary>The addresses of the app's quick start and user guide pages.</summary>
+        public string UrlQuickstart { get; set; }
+        public string UrlUserGuide { get; set; }
     }
 }

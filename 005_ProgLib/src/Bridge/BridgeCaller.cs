@@ -29,6 +29,7 @@ namespace ProgLib.Bridge
 		#region Properties
 
 		public static string Token {
+			get { return token; }
 			set { token = value; }
 		}
 

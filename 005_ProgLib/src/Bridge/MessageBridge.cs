@@ -44,6 +44,24 @@ namespace ProgLib.Bridge
 	public static class TaskExtensions
 	{
 		/// <summary>
+		/// Runs the action on the main thread when the task ends; the task returned then ends as
+		/// the first did.
+		/// </summary>
+		public static Task<T> ContinueOnMainThread<T>(this Task<T> task, Action<Task<T>> action)
+		{
+			var done = new TaskCompletionSource<T>();
+			task.ContinueWith(t => new Foundation.NSObject().BeginInvokeOnMainThread(() =>
+			{
+				action(t);
+				if (t.IsFaulted)
+					done.SetException(t.Exception.InnerExceptions);
+				else
+					done.SetResult(t.Result);
+			}));
+			return done.Task;
+		}
+
+		/// <summary>
 		/// Runs the action when the task ends, on whichever thread it ends.
 		/// </summary>
 		public static Task ContinueOnAnyThread<T>(this Task<T> task, Action<Task<T>> action)

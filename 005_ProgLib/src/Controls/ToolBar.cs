@@ -73,7 +73,7 @@ namespace ProgLib.Controls
                 {
                     buttonSpace.Width = 0;
                 }
-                    var viewButton = new ToolbarButton(images.GetByKey(button), (sender) => { Button_Click(sender); }, button);
+                    var viewButton = new ToolbarButton(images.GetByKey(button), (sender) => { Button_Click(sender); }, button) { ScreenController = viewController };
                     viewButton.TintColor = iOSHelper.NavigationBarText;
 
                     // On screens 320 points wide or less, each button is 12% of the screen: 38.4
@@ -158,6 +158,7 @@ namespace ProgLib.Controls
         /// <value>The toolbar delegate.</value>
         public IToolbarAction ToolbarDelegate
         {
+            get => toolbarDeleagte != null && toolbarDeleagte.TryGetTarget(out var toolbarAction) ? toolbarAction : null;
             set => toolbarDeleagte = new WeakReference<IToolbarAction>(value);
         }
 

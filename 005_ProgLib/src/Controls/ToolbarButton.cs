@@ -55,6 +55,9 @@ namespace ProgLib.Controls
             button.TouchUpInside += (s, e) => { onTouch(this); };
         }
         
+        /// <summary>The screen whose toolbar shows the button.</summary>
+        public UIViewController ScreenController { get; set; }
+
         public ButtonType ButtonType
         {
             get => type;

@@ -1,5 +1,3 @@
-using UIKit;
-using EvviVio.Model.Gui;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 

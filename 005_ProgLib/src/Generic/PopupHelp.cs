@@ -1,11 +1,8 @@
 using EvviVio.Model.Gui;
-using EvviVio.Model.Serialize;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls.Buttons;
-using EvviVio.Helpers;
-using ProgLib.Controls;
-
-using UIKit;
+using ProgLib.Helpers;
+using ProgLib.Session;
+using BurgerScreenController = ProgLib.Controllers.Screen.BaseScreenController;
 namespace ProgLib.Generic
 {
 	/// <summary>
@@ -16,14 +13,18 @@ namespace ProgLib.Generic
 	{
 		public PopupHelp(BaseScreenController screenController)
 			: base(screenController)
-		{ }
+		{
+			AddPopupItem("QuickStart", null, item_Action);
+			AddPopupItem("UserGuide", null, item_Action);
+			AddPopupItem("Youtube", null, itemYoutube_Action);
+		}
 
 		/// <summary>
 		/// The title is a translation key and is resolved before the web screen is added.
 		/// </summary>
 		void OpenWebView(string url, string title)
 		{
-			var webScreenController = new WebScreenController(url)
+			var webScreenController = new WebViewScreenController(url)
 			{
 				Title = TranslationHelper.GetString(title),
 			};

@@ -1,14 +1,10 @@
-using EvviVio.Model.Gui;
-using EvviVio.Exceptions;
-using EvviVio.Helpers;
-using ProgLib.Generic.Helpers;
-using ProgLib.Generic;
+using BrideDex.MacrosLib;
+using ProgLib.Bridge;
+using ProgLib.Helpers;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
-using ProgLib.Model;
 using UIKit;
-using ProgLib.Controls;
 
 namespace ProgLib.Generic
 {

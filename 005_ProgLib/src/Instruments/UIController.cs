@@ -18,6 +18,14 @@ namespace ProgLib.Instruments
         }
 
         /// <summary>
+        /// The settings menu, at the button.
+        /// </summary>
+        public static void ShowSettingsMenu(UIKit.UIView button, ProgLib.Generic.PopupMenu settingsMenu)
+        {
+            settingsMenu.ShowAt(button);
+        }
+
+        /// <summary>
         /// The web page's export: the page goes by mail.
         /// </summary>
         public static void ShowWebExportMenu(BaseDataController dataController)

@@ -11,6 +11,12 @@ namespace ProgLib.Session
 		public EvviVio.Model.Database.Bridge CurrentCredential { get; set; }
 
 		public LayoutItem LayoutItem { get; } = new LayoutItem();
+
+		/// <summary>The app's server: where its help pages are.</summary>
+		public EvviVio.Model.Database.Server Server { get; set; } = new EvviVio.Model.Database.Server();
+
+		/// <summary>The app's screens that its menus open.</summary>
+		public ViewFactory ViewFactory { get; } = new ViewFactory();
 	}
 
 	public class LayoutItem

@@ -6,6 +6,7 @@ namespace UIKit
 	[Flags]
 	public enum UIViewAnimationOptions : ulong
 	{
-		CurveEaseInOut = 0
+		CurveEaseInOut = 0,
+		TransitionCrossDissolve = 5 << 20
 	}
 }

@@ -27,7 +27,7 @@ namespace Program.Tests.Screens
     /// which they share with the other tests of this collection.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class CoreScreenTests
+    public partial class CoreScreenTests
     {
         static UINavigationController ShowInWindow(UIViewController root)
         {
@@ -117,9 +117,8 @@ namespace Program.Tests.Screens
         public void EachToolbarButtonReachesItsDataControllersHandlerAndHomeClosesTheGrid()
         {
             var grid = Grid(3, ButtonType.Add, ButtonType.Edit, ButtonType.Delete, ButtonType.Refresh, ButtonType.Search,
-                ButtonType.Query, ButtonType.Send, ButtonType.Settings, ButtonType.Preview, ButtonType.HomeButton);
+                ButtonType.Query, ButtonType.Send, ButtonType.Preview, ButtonType.HomeButton);
             var navigation = grid.NavigationController;
-            ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new EvviVio.Model.Database.Preferences();
             void Press(ButtonType type) => Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == type));
 
             Press(ButtonType.Add);
@@ -144,7 +143,6 @@ namespace Program.Tests.Screens
 
             Assert.IsType<QueryScreenController>(Opened(grid, ButtonType.Query));
             Assert.IsType<MessageUI.MFMailComposeViewController>(Opened(grid, ButtonType.Send));
-            Assert.IsType<EvviVio.Model.Database.Preferences>(((DetailScreenController)Opened(grid, ButtonType.Settings)).Data);
 
             var second = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);

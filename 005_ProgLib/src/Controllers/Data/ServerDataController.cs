@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
 using ProgLib.Bridge;
 using ProgLib.Model;
@@ -59,6 +60,27 @@ Do ^SCRPAW Goto 940";
         public ServerDataController()
         {
         }
+
+		/// <summary>
+		/// Logs in: the bridge gives a token for the stored bridge's user and password, which every
+		/// request then carries; a refusal throws with the bridge's message.
+		/// </summary>
+		public async Task<string> GetTokenAsync()
+		{
+			var answer = new TaskCompletionSource<BridgeResponse>();
+			BridgeCaller.Execute(new BridgeRequest
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = "GetToken",
+				MethodParameters = new List<object> { currentCredential.User, currentCredential.Password },
+				SingleRequest = new SingleRequest { Id = "1" },
+				BridgeResponseHandler = answer.SetResult
+			});
+			var single = (await answer.Task).SingleResponse;
+			if (single?.Success != true)
+				throw new System.InvalidOperationException(single?.Message);
+			return BridgeCaller.Token = Newtonsoft.Json.Linq.JObject.FromObject(single.Rows[0])["Token"].ToString();
+		}
 
 		#region The server's list
 

@@ -28,7 +28,9 @@ public class TableDataController : BaseDataController,
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);
-        GridScreenController.ShowPreferences();}
+        UIController.ShowSettingsMenu(button.Button, ((GridScreenController)button.ScreenController).SettingsHandler);}
+    public override void HelpTouched(ToolbarButton button)
+    {new ProgLib.Generic.PopupHelp(GridScreenController).ShowAt(button);}
     public override void ChartTouched()
     {GridScreenController.ShowChart();}
     public override void DetailTouched()

@@ -78,6 +78,22 @@ namespace ProgLib.Controllers.Screen
         public virtual void InitState(){
         }
 
+        /// <summary>The toolbar actions of the screen's content: its toolbar's delegate.</summary>
+        public IToolbarAction ContentViewController => this.Toolbar?.ToolbarDelegate;
+
+        /// <summary>The screen no longer runs what was set to run after its load and layout.</summary>
+        public void ClearActions()
+        {
+            this.AfterViewDidLoadAction = null;
+            this.AfterViewDidLayoutSubviewsAction = null;
+        }
+
+        /// <summary>The screen shows another over itself.</summary>
+        public void Add(UIViewController screenController)
+        {
+            this.PresentViewController(screenController, true, null);
+        }
+
         public void CreateToolbar()
         {
             this.Toolbar = new Toolbar();

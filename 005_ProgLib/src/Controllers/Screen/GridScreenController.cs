@@ -12,6 +12,7 @@ using ProgLib.Controllers.View;
 using CoreGraphics;
 using ProgLib.Controls.HorizontalPicker;
 using ProgLib.Model;
+using ProgLib.Controllers.Detail;
 
 
 namespace ProgLib.Controllers.Screen
@@ -299,9 +300,12 @@ namespace ProgLib.Controllers.Screen
         #region ShowPreferences
         internal void ShowPreferences()
         {
-            // The app's preferences open as a detail.
-            ShowDetail(ProgLibApplication.CurrentApplication.Preferences);
+            // The app's preferences open as their detail.
+            ShowDetail(ProgLibApplication.CurrentApplication.Preferences, typeof(PreferencesDetailScreenController));
         }
+
+        /// <summary>The screen's settings menu.</summary>
+        public ProgLib.Generic.PopupSettings SettingsHandler => new ProgLib.Generic.PopupSettings(this);
         #endregion
 
         #region RefreshGrid
