@@ -281,15 +281,17 @@ namespace ProgLib.Controllers.Screen
                 {
                     return;
                 }
+                // The row is shown on the detail that stays for the next input; a closed one has
+                // no rows left to show.
                 if (this.IsContinuousInput)
                 {
                     this.LoadData(this.ParentGridScreenController.DataController.NewData());
+                    this.InvokeOnMainThread(() => this.ShowRow(newSelectedRow));
                 }
                 else
                 {
                     this.PopScreen();
                 }
-                this.InvokeOnMainThread(() => this.ShowRow(newSelectedRow));
 
             };
             this.InvokeOnMainThread(action);

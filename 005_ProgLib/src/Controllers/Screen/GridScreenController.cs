@@ -54,11 +54,11 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void InitState()
         {
-            // A data controller with no rows yet loads them for the screen's parent; they come to
-            // the grid when they are in (SetDatabaseList).
+            ChangeRowView();
+            // A data controller with no rows yet loads them for the screen's parent, once the grid
+            // is built; they come to the grid when they are in (SetDatabaseList).
             if (DataController.Rows == null)
                 DataController.LoadData(Parent);
-            ChangeRowView();
             SetupSearchBar();
             base.InitState();
 
