@@ -1,15 +1,28 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BridgeStandIn;
 using EvviVio.Enumeration;
+using EvviVio.Messages;
+using EvviVio.Model.Chart;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
+using Chart = EvviVio.Model.Database.Chart;
 using EvviVio.Model.Screens;
 using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib;
+using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.Generic;
+using ProgLib.Instruments;
+using ProgLib.Model;
+using ProgLib.Session;
+using Syncfusion.SfChart.iOS;
 using UIKit;
 using Xunit;
 
@@ -114,6 +127,135 @@ namespace Program.Tests.Screens
             Menu(1);
             menu.DismissPopup();
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+        }
+    
+        /// <summary>A bridge stand-in on a free port, answering from test.db made by the SQL.</summary>
+        static IDisposable Bridge(string sql)
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            return new Cleanup(() =>
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            });
+        }
+
+        sealed class Cleanup : IDisposable
+        {
+            readonly Action action;
+            public Cleanup(Action action) => this.action = action;
+            public void Dispose() => action();
+        }
+
+        static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
+
+        static List<ChartData> Plotted(UIViewController screen)
+            => (List<ChartData>)Descendants(Assert.IsType<PlotChartScreenController>(screen).View).OfType<SFChart>().Single().Series.Single().ItemsSource;
+
+        [Fact]
+        public void TheChartGridListsTheListsChartsByPlaceBehindThePurchaseCheckAndChartsAreDrawnFromTablesAndRows()
+        {
+            using var bridge = Bridge("CREATE TABLE charts (ListId INTEGER, Name TEXT, Position INTEGER, TableId INTEGER, XChgId INTEGER);"
+                + "INSERT INTO charts VALUES (5, 'second', 2, 16, 42), (5, 'first', 1, 3, 7), (6, 'other', 1, 16, 1);");
+            var grid = new MainGridScreenController
+            {
+                Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows, ButtonType.Chart } },
+                DataController = new ChartDataController { LoadedParent = new LoadedParent { Event = new Identified { ChdId = 5,
+                    Child = new Identified { Name = "Height" }, IndependentEvent = new Identified { Child = new Identified { Name = "Age" } } } } }
+            };
+            grid.Session["DatabaseName"] = "test.db";
+            var navigation = ShowInWindow(new UIViewController());
+            navigation.PushViewController(grid, false);
+            Assert.Equal(new[] { "first", "second" }, grid.GridView.ViewData.Cast<Chart>().Select(c => c.Name));
+            Assert.Equal(("Cond", "Height / Age"), (grid.DataController.Columns[0].Text, grid.DataController.Columns[1].Text));
+            Select(grid, 0);
+            Assert.Equal(Resources.pleaseTouchStoreButton, Alert());
+
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Chart));
+            Assert.Equal(2, Plotted(navigation.TopViewController).Count);
+
+            var table = new Table
+            {
+                Columns = new List<Column> { new Column { Name = "Month", Order = 0 }, new Column { Name = "Total", Header = "Total sales", Order = 1 } },
+                Rows = new List<Row> { new Row { Columns = new List<RowColumn> { new RowColumn { Column = 1, Value = 5 }, new RowColumn { Column = 0, Value = "Jan" } } } }
+            };
+            ChartPlotter.PlotChart(table, new Chart { Type = "Line", XAxis = "Month", Series1 = "Total" }, grid);
+            var point = Plotted(navigation.TopViewController).Single();
+            Assert.Equal(("Jan", 5, null), (point.XAxis, point.Series1, point.Series2));
+        }
+
+        [Fact]
+        public void TheSettingsMenuOpensThePreferencesLogsInOnTheBridgeAndLogsOutOnce()
+        {
+            using var bridge = Bridge("");
+            var grid = Grid(1, ButtonType.Settings);
+            var preferences = ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new Preferences();
+            string[] Settings(int item)
+            {
+                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Settings));
+                return Menu(item);
+            }
+
+            Assert.Equal(new[] { "\ue606", "Login", "Logout" }, Settings(0));
+            Assert.Same(preferences, Assert.IsType<PreferencesDetailScreenController>(Presented(grid)).Data);
+
+            BridgeCaller.Token = null;
+            Settings(1);
+            RunUntil(() => BridgeCaller.Token != null);
+            Assert.Matches("^[0-9a-f]{32}$", BridgeCaller.Token);
+            Settings(2);
+            Assert.Null(BridgeCaller.Token);
+            Settings(2);
+            Assert.Equal("Login.alreadyLoggedOut", Alert());
+        }
+
+        [Fact]
+        public void TheHelpMenuOpensTheGuidesInTheWebScreenWhoseToolbarMovesReloadsMailsAndOpensThePage()
+        {
+            MetaSingleton.Instance.Server.UrlQuickstart = "http://127.0.0.1/start";
+            MetaSingleton.Instance.Server.UrlUserGuide = "http://127.0.0.1/guide";
+            var grid = Grid(1, ButtonType.Help);
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Help));
+            Assert.Equal(new[] { "QuickStart", "UserGuide", "Youtube" }, Menu(0));
+            Assert.Equal("http://127.0.0.1/start", ((WebViewScreenController)Presented(grid)).View.Subviews.OfType<UIWebView>().Single().Url.AbsoluteString);
+
+            Menu(1);
+            var web = (WebViewScreenController)grid.PresentedViewController;
+            var page = web.View.Subviews.OfType<UIWebView>().Single();
+            page.LoadRequest(new NSUrlRequest(new NSUrl("http://127.0.0.1/guide/next")));
+            ToolbarButton Button(ButtonType type) => web.Toolbar.Buttons.Single(b => b.ButtonType == type);
+            RunUntil(() => Button(ButtonType.BackButton).Button.Enabled);
+            Tap(Button(ButtonType.BackButton));
+            Assert.Equal("http://127.0.0.1/guide", page.Url.AbsoluteString);
+            RunUntil(() => Button(ButtonType.ForwardButton).Button.Enabled);
+            Tap(Button(ButtonType.ForwardButton));
+            Tap(Button(ButtonType.Refresh));
+            Assert.Equal("http://127.0.0.1/guide/next", page.Url.AbsoluteString);
+            Tap(Button(ButtonType.DashButton));
+            Assert.Equal("http://127.0.0.1/guide", UIApplication.SharedApplication.OpenedUrls.Last().AbsoluteString);
+
+            Tap(Button(ButtonType.ExportButton));
+            RunUntil(() => grid.PresentedViewController is MessageUI.MFMailComposeViewController);
+            Assert.Equal("http://127.0.0.1/guide", ((MessageUI.MFMailComposeViewController)grid.PresentedViewController).MessageBody);
+        }
+
+        [Fact]
+        public void ADirectoryEntryShowsAsADetail()
+        {
+            var grid = Grid(0);
+            grid.ShowDetail(new EvviVio.Model.Gui.FileInfo { Name = "docs", IsDirectory = true }, typeof(DirectoryDetailScreenController));
+            var detail = Assert.IsType<DirectoryDetailScreenController>(grid.PresentedViewController);
+            Assert.Contains(detail.TableView.VisibleCells, cell => cell.TextLabel.Text == "Name" && ((UILabel)cell.ContentView.Subviews[0]).Text == "docs");
         }
     }
 }
