@@ -22,7 +22,7 @@ namespace Program.Tests.Start
     /// folder.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class StartTests : Database.WorkingFolder
+    public partial class StartTests : Database.WorkingFolder
     {
         private static AppDelegate Start(Action<EvviVioContext> store)
         {

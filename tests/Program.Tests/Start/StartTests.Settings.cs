@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BridgeStandIn;
+using EvviVio.Enumeration;
+using EvviVio.Messages;
+using EvviVio.Model;
+using EvviVio.Model.Database;
+using EvviVio.Model.Screens;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Detail;
+using ProgLib.Controllers.Screen;
+using ProgLib.Generic;
+using ProgLib.Model;
+using Syncfusion.SfBusyIndicator.iOS;
+using UIKit;
+using Xunit;
+
+namespace Program.Tests.Start
+{
+    /// <summary>
+    /// What the bridge and preferences screens store in the local database, read by the next start.
+    /// </summary>
+    public partial class StartTests
+    {
+        static MainGridScreenController Pushed(UINavigationController navigation, BaseDataController dataController)
+        {
+            var grid = new MainGridScreenController { Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } }, DataController = dataController };
+            navigation.PushViewController(grid, false);
+            return grid;
+        }
+
+        [Fact]
+        public void TheBridgesGridListsTheStoredBridgesAsksTheBridgeForAReportAndKeepsAnEditAfterARestart()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE queries (MC INTEGER, Name TEXT); INSERT INTO queries VALUES (5, 'report');";
+                command.ExecuteNonQuery();
+            }
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            try
+            {
+                var app = Start(database => database.Bridges.Add(new Bridge { Name = "main", LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port, LastEDate = new DateTime(2024, 5, 6, 7, 8, 0) }));
+                var navigation = (UINavigationController)app.Window.RootViewController;
+                List<object> stored;
+                using (var database = new EvviVioContext())
+                    stored = database.Bridges.ToList<object>();
+                var bridges = new BridgeDataController
+                {
+                    Rows = stored,
+                    LoadedParent = new LoadedParent { Child = new Identified { Name = "Sales" }, Event = new Identified { ChdId = 5 } },
+                    Message = new BridgeDataController.ReportMessage { Action = BridgeDataController.Action.Print },
+                    Settings = { ("Mail", "3,7"), ("Send slow", "7") }
+                };
+                var grid = Pushed(navigation, bridges);
+                grid.Session["DatabaseName"] = "test.db";
+                Assert.Equal(new[] { "Name", "Last Edit Date", "Last Access Date", "Active", "Grid", "Chart" }, grid.GridView.Columns.Select(c => c.Text));
+                Assert.Equal(("2024-05-06 07:08", ""), (bridges.FormatColumns["LastEDate"](((Bridge)stored[0]).LastEDate), bridges.FormatColumns["LastAccDate"](null)));
+                Assert.Equal("main", ((Bridge)grid.GridView.ItemAt<object>(0)).Name);
+
+                // Several mail settings: the report's setting is chosen from a menu.
+                var hud = grid.View.Subviews.OfType<SFBusyIndicator>().Single();
+                bridges.GetToken(stored[0]);
+                Assert.Equal("Preparing report", hud.Title);
+                Assert.Equal(new[] { "Mail", "Send slow" }, ((VerticalMenuScreenController)grid.PresentedViewController).PopupItems.Select(i => i.Menu));
+                grid.DismissViewController(false, null);
+                // None: the report goes straight to the purchase check, which refuses it.
+                bridges.Settings = new List<(string, string)> { ("Mail", "17") };
+                bridges.GetToken(stored[0]);
+                Assert.Equal("Loading data", hud.Title);
+                Assert.Equal(Resources.pleaseTouchStoreButton, ((UIAlertController)navigation.PresentedViewController).Message);
+                navigation.DismissViewController(false, null);
+
+                // The bridge's detail applies the edit it is opened with to the local database.
+                grid.ShowDetail(new Bridge { Id = ((Bridge)stored[0]).Id, LocalIP = "127.0.0.2", Port = 5081 }, typeof(BridgeDetailScreenController));
+                Assert.IsType<BridgeDetailScreenController>(grid.PresentedViewController);
+                Assert.Equal("http://127.0.0.2:5081/", Start(database => { }).UrlBridge);
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ThePreferencesThemesAndSaveAreStoredAndTheNextStartReadsThem()
+        {
+            var app = Start(database => { });
+            var grid = Pushed((UINavigationController)app.Window.RootViewController, new TableDataController { Rows = new List<object>() });
+            grid.ShowDetail(app.Preferences, typeof(PreferencesDetailScreenController));
+            var detail = (PreferencesDetailScreenController)grid.PresentedViewController;
+            void Choose(string field, string theme)
+            {
+                detail.Set(field, theme);
+                detail.TableView.Delegate.RowSelected(detail.TableView, NSIndexPath.FromRowSection(detail.EntryFields.FindIndex(f => f.ModelField == field), 0));
+            }
+            Choose("BarTheme", "Blue");
+            Choose("ImageTheme", "Dark");
+            Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
+            detail.Set("TilesTheme", "Tiles");
+            detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+            var preferences = Start(database => { }).Preferences;
+            Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));
+            Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
+        }
+    }
+}
