@@ -4,7 +4,7 @@ using ProgLib.Controllers.Screen;
 namespace ProgLib.Generic
 {
 	/// <summary>
-	/// Add forwards to the content controller's toolbar add with no button. Cancel calls SetLayout
+	/// Add forwards to the screen's toolbar add with no button. Cancel calls SetLayout
 	/// on a data controller created with the menu.
 	/// </summary>
 	public class PopupColorDatabase : PopupMenu
@@ -16,7 +16,9 @@ namespace ProgLib.Generic
 
 			AddPopupItem("Add", "+Add13.png", (popupitem) =>
 			{
-                var toolDelegate = ScreenController.ContentViewController as ToolbarDelegate;
+                // The content's toolbar actions are its toolbar's delegate (ContentViewController
+                // is its data controller, which is no ToolbarDelegate).
+                var toolDelegate = ScreenController.Toolbar.ToolbarDelegate as ToolbarDelegate;
                 toolDelegate.add(null);
 			});
 

@@ -15,8 +15,13 @@ namespace ProgLib.Session
 		/// <summary>The app's server: where its help pages are.</summary>
 		public EvviVio.Model.Database.Server Server { get; set; } = new EvviVio.Model.Database.Server();
 
-		/// <summary>The app's screens that its menus open.</summary>
-		public ViewFactory ViewFactory { get; } = new ViewFactory();
+		/// <summary>
+		/// The Plus edition. Nothing in the program sets it: it stays false.
+		/// </summary>
+		public bool IsPlus { get; set; }
+
+		/// <summary>The screens that the data controllers open.</summary>
+		public ProgLib.Generic.ViewFactory ViewFactory { get; } = new ProgLib.Generic.ViewFactory();
 	}
 
 	public class LayoutItem

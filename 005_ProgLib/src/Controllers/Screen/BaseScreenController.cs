@@ -78,9 +78,6 @@ namespace ProgLib.Controllers.Screen
         public virtual void InitState(){
         }
 
-        /// <summary>The toolbar actions of the screen's content: its toolbar's delegate.</summary>
-        public IToolbarAction ContentViewController => this.Toolbar?.ToolbarDelegate;
-
         /// <summary>The screen no longer runs what was set to run after its load and layout.</summary>
         public void ClearActions()
         {
@@ -184,6 +181,9 @@ namespace ProgLib.Controllers.Screen
         /// The size of the screen's menus; the normal one unless it is set.
         /// </summary>
         public MenuStyle MenuStyle { get; set; }
+
+        /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
 
         #endregion
 
