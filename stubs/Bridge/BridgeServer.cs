@@ -2,11 +2,17 @@
 // the requests of ProgLib's request path, BrideDex.Aura requests posted as JSON, from SQLite files
 // (Microsoft.Data.Sqlite), one a database, in a folder given at its start.
 //   single request: Parameters[0] names the database file; the method runs with the others:
-//     FetchRows (database, table)            the table's rows
+//     FetchRows, Select (database, table)    the table's rows
+//     Access (database, …)                   the database's tables [{Name, Type}]
+//     Delete (database, table)               drops the table
+//     Create (database, table, name, type…)  creates the table with its columns
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     GetToken (user, password)              a new token for the login: [{Token}]
+//     ChartRequest (database, list)          the rows of its charts table of that ListId
+//     RemoteQuery (database, list)           the rows of its queries table of that MC
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -59,6 +65,8 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
+				if (request.Method == "GetToken")
+					return new Single { Id = request.Id, Success = true, Rows = new List<object> { new Dictionary<string, object> { ["Token"] = Guid.NewGuid ().ToString ("N") } } };
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
@@ -68,12 +76,31 @@ namespace BridgeStandIn
 				using var command = connection.CreateCommand ();
 				switch (request.Method) {
 				case "FetchRows":
+				case "Select":
 					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
+					break;
+				case "Access":
+					command.CommandText = "SELECT name AS Name, type AS Type FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					break;
+				case "Delete":
+					command.CommandText = "DROP TABLE " + Name (request.Parameters[1].ToString ());
+					break;
+				case "Create":
+					command.CommandText = "CREATE TABLE " + Name (request.Parameters[1].ToString ()) + " (" + string.Join (", ",
+						request.Parameters.Skip (2).Chunk (2).Select (c => Name (c[0].ToString ()) + " " + Name (c[1].ToString ()))) + ")";
 					break;
 				case "ExecuteQuery":
 					command.CommandText = request.Parameters[1].ToString ();
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
+					break;
+				case "ChartRequest":
+					command.CommandText = "SELECT * FROM charts WHERE ListId = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "RemoteQuery":
+					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");

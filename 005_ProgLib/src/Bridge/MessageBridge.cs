@@ -50,5 +50,26 @@ namespace ProgLib.Bridge
 		{
 			return task.ContinueWith(action, TaskContinuationOptions.ExecuteSynchronously);
 		}
+
+		/// <summary>
+		/// Hands the task's result to the action on the main thread when the task ends; a failed
+		/// task hands on nothing. The task returned ends as the first did, after the action.
+		/// </summary>
+		public static Task<T> ContinueOnMainThread<T>(this Task<T> task, Action<T> action)
+		{
+			var done = new TaskCompletionSource<T>();
+			task.ContinueWith(t =>
+			{
+				if (t.IsFaulted)
+					done.SetException(t.Exception.InnerExceptions);
+				else
+					new Foundation.NSObject().BeginInvokeOnMainThread(() =>
+					{
+						action(t.Result);
+						done.SetResult(t.Result);
+					});
+			});
+			return done.Task;
+		}
 	}
 }

@@ -78,6 +78,19 @@ namespace ProgLib.Controllers.Screen
         public virtual void InitState(){
         }
 
+        /// <summary>The screen no longer runs what was set to run after its load and layout.</summary>
+        public void ClearActions()
+        {
+            this.AfterViewDidLoadAction = null;
+            this.AfterViewDidLayoutSubviewsAction = null;
+        }
+
+        /// <summary>The screen shows another over itself.</summary>
+        public void Add(UIViewController screenController)
+        {
+            this.PresentViewController(screenController, true, null);
+        }
+
         public void CreateToolbar()
         {
             this.Toolbar = new Toolbar();
@@ -163,6 +176,14 @@ namespace ProgLib.Controllers.Screen
             get { return this.dataRefresh; }
             set { this.dataRefresh = value; }
         }
+
+        /// <summary>
+        /// The size of the screen's menus; the normal one unless it is set.
+        /// </summary>
+        public MenuStyle MenuStyle { get; set; }
+
+        /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
 
         #endregion
 

@@ -60,6 +60,15 @@ namespace ProgLib.Controllers.Screen
             hud.Hide();
             hud.IsVisible = false;
         }
+
+        /// <summary>The busy indicator's title.</summary>
+        public string StatusText
+        {
+            set => hud.Title = value;
+        }
+
+        /// <summary>The busy indicator, as ProgressActivity.</summary>
+        public IProgressActivity ProgressHud => ProgressActivity;
         #endregion
 
         #region | Properties, Variables |
@@ -103,6 +112,17 @@ namespace ProgLib.Controllers.Screen
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set => _PopupScreenController = value;
         }
+
+        /// <summary>
+        /// Set by whoever shows the screen: runs with the screen after its own AfterViewDidLoad.
+        /// </summary>
+        public Action<OrientationScreenController> AfterViewDidLoadAction { get; set; }
+
+        /// <summary>
+        /// Set by whoever shows the screen: runs with the screen after its own
+        /// AfterViewDidLayoutSubviews.
+        /// </summary>
+        public Action<OrientationScreenController> AfterViewDidLayoutSubviewsAction { get; set; }
         #endregion
 
         #region | Event - ViewDidLoad  |
@@ -129,6 +149,7 @@ namespace ProgLib.Controllers.Screen
             // indicator.
             View.AddSubview(hud);
             AfterViewDidLoad();
+            AfterViewDidLoadAction?.Invoke(this);
             Load?.Invoke(this, EventArgs.Empty);
         }
         #endregion
@@ -176,6 +197,7 @@ namespace ProgLib.Controllers.Screen
             BeforeViewDidLayoutSubviews();
             base.ViewDidLayoutSubviews();
             AfterViewDidLayoutSubviews();
+            AfterViewDidLayoutSubviewsAction?.Invoke(this);
 
             // Uses the screen size rather than View.Bounds, so the overlay covers the whole screen
             // after rotation.
