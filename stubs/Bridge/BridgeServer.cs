@@ -10,13 +10,16 @@
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     GetToken (user, password)              a new token for the login: [{Token}]
+//     ChartRequest (database, list)          the rows of its charts table of that ListId
+//     RemoteQuery (database, list)           the rows of its queries table of that MC
 //     a server kind's message (Delegate.Apply): (database, {name: value…}), its values by name:
 //     LoadServers (), LoadActive ()          the server: {Server, ConnectionMode, User, Password,
 //                                            DatabaseCount}, its databases the files
 //     ExecuteQuery, ExecuteScript (database, {query})  the text; with no database, the file the
 //                                            connection's properties name
 //     FetchRows ({schema, table})            the table's rows
-//     GetToken, Schema, LoadTables, Size     a token; the schema; the tables {Schema, Name}; each
+//     Schema, LoadTables, Size               the schema; the tables {Schema, Name}; each
 //                                            table's count of rows
 //     LoadTableAddEdit, LoadTableCreateQuery, TypeSize ({table} / {type})  the table's columns
 //                                            {Column, Type, Null}; its CREATE text; the types used
@@ -78,6 +81,8 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
+				if (request.Method == "GetToken")
+					return new Single { Id = request.Id, Success = true, Rows = new List<object> { new Dictionary<string, object> { ["Token"] = Guid.NewGuid ().ToString ("N") } } };
 				if (request.Method == "LoadServers" || request.Method == "LoadActive")
 					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
@@ -109,6 +114,14 @@ namespace BridgeStandIn
 					command.CommandText = named?["query"]?.ToString () ?? request.Parameters[1].ToString ();
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
+					break;
+				case "ChartRequest":
+					command.CommandText = "SELECT * FROM charts WHERE ListId = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "RemoteQuery":
+					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
@@ -151,9 +164,6 @@ namespace BridgeStandIn
 				break;
 			case "FetchRows":
 				command.CommandText = "SELECT * FROM " + Name (schema) + "." + Name (table);
-				break;
-			case "GetToken":
-				command.CommandText = "SELECT lower(hex(randomblob(16))) AS Token";
 				break;
 			case "Schema":
 				command.CommandText = "SELECT name AS Schema FROM pragma_database_list WHERE seq = 0";

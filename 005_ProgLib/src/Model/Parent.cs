@@ -21,6 +21,9 @@ namespace ProgLib.Model
 
         public string ParentName { get; set; }
 
+        /// <summary>What else the parent names for its screen (a colour grid: its dictionary).</summary>
+        public object Details { get; set; }
+
         public string ParentLabel { get; set; }
 
         /// <summary>The bridge method that opened the parent (ToGroupType tells its kind).</summary>

@@ -149,13 +149,6 @@ namespace Program.Tests.Screens
             return Alert();
         }
 
-        static void Select(GridScreenController grid, int row)
-        {
-            var path = Foundation.NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UIKit.UICollectionViewScrollPosition.None);
-            ((UIKit.UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
-        }
-
         [Fact]
         public Task TheBridgeDataControllersScriptRunsTheScreensScriptOnTheOpenDatabase() => OnBridge(folder =>
         {
@@ -184,7 +177,7 @@ namespace Program.Tests.Screens
             Assert.Equal("people: 2\npets: 0", AlertShown());
 
             Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
-            controller.HelpTouched(null);
+            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Help));
             Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
         });
 

@@ -78,6 +78,19 @@ namespace ProgLib.Controllers.Screen
         public virtual void InitState(){
         }
 
+        /// <summary>The screen no longer runs what was set to run after its load and layout.</summary>
+        public void ClearActions()
+        {
+            this.AfterViewDidLoadAction = null;
+            this.AfterViewDidLayoutSubviewsAction = null;
+        }
+
+        /// <summary>The screen shows another over itself.</summary>
+        public void Add(UIViewController screenController)
+        {
+            this.PresentViewController(screenController, true, null);
+        }
+
         public void CreateToolbar()
         {
             this.Toolbar = new Toolbar();

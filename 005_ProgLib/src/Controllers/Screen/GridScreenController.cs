@@ -12,6 +12,7 @@ using ProgLib.Controllers.View;
 using CoreGraphics;
 using ProgLib.Controls.HorizontalPicker;
 using ProgLib.Model;
+using ProgLib.Controllers.Detail;
 
 
 namespace ProgLib.Controllers.Screen
@@ -53,11 +54,11 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void InitState()
         {
-            // A data controller with no rows yet loads them for the screen's parent; they come to
-            // the grid when they are in (SetDatabaseList).
+            ChangeRowView();
+            // A data controller with no rows yet loads them for the screen's parent, once the grid
+            // is built; they come to the grid when they are in (SetDatabaseList).
             if (DataController.Rows == null)
                 DataController.LoadData(Parent);
-            ChangeRowView();
             SetupSearchBar();
             base.InitState();
 
@@ -345,9 +346,12 @@ namespace ProgLib.Controllers.Screen
         #region ShowPreferences
         internal void ShowPreferences()
         {
-            // The app's preferences open as a detail.
-            ShowDetail(ProgLibApplication.CurrentApplication.Preferences);
+            // The app's preferences open as their detail.
+            ShowDetail(ProgLibApplication.CurrentApplication.Preferences, typeof(PreferencesDetailScreenController));
         }
+
+        /// <summary>The screen's settings menu.</summary>
+        public ProgLib.Generic.PopupSettings SettingsHandler => new ProgLib.Generic.PopupSettings(this);
         #endregion
 
         #region RefreshGrid
@@ -505,6 +509,37 @@ namespace ProgLib.Controllers.Screen
                 queryScreenController.Session[BridgeSession.Key.DatabaseName.ToString()] = Parent?.ParentName ?? GridView.SelectedItem<TableModel>()?.Name;
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
+            }
+        }
+        #endregion
+
+
+
+        #region ShowChart
+        public void ShowChart()
+        {
+            // push is fixed to true, so the chart is always pushed onto the navigation stack with
+            // the grid's current data.
+            bool push = true;
+
+            // The grid's rows as the chart's points: its first column is the X axis, the next
+            // three its series, in columns by the grid's headers.
+            var columns = DataController.Columns;
+            object Value(object row, int column) => column < columns.Count ? row.GetType().GetProperty(columns[column].Name)?.GetValue(row) : null;
+            var chart = new EvviVio.Model.Database.Chart { Name = Title, Description = Title, Type = EvviVio.Model.Chart.ChartNames.Column, XAxis = columns[0].Name,
+                Series1 = columns.ElementAtOrDefault(1)?.Name, Series2 = columns.ElementAtOrDefault(2)?.Name, Series3 = columns.ElementAtOrDefault(3)?.Name };
+            var chartScreenController = new PlotChartScreenController(chart, GridView.ViewData.Cast<object>().Select(row => new EvviVio.Model.Chart.ChartData(Value(row, 0), Value(row, 1), Value(row, 2), Value(row, 3))).ToList(),
+                columns.Select(c => new Column { Name = c.Name, Header = c.Text }).ToList());
+            if (push)
+                NavigationController.PushViewController(chartScreenController, true);
+            else
+            {
+                chartScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+                chartScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
+                chartScreenController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+                chartScreenController.View.AccessibilityValue = GetButton(ButtonType.Chart)?.AccessibilityValue;
+                PresentViewController(chartScreenController, true, null);
+                  
             }
         }
         #endregion
