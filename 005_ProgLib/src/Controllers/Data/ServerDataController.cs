@@ -101,7 +101,7 @@ Do ^SCRPAW Goto 940";
 		public string ImagePath { get; set; }
 
 		/// <summary>The selected server of a server kind's list; its members name the list's columns.</summary>
-		public ServerItem Server => Newtonsoft.Json.Linq.JObject.FromObject(GridScreenController.GridView.SelectedItem<object>()).ToObject<ServerItem>();
+		public ServerItem Server => GridScreenController.GridView.SelectedItem<object>() is object row ? Newtonsoft.Json.Linq.JObject.FromObject(row).ToObject<ServerItem>() : null;
 
 		/// <summary>Orders the rows by the value of the named column.</summary>
 		public void SortColumn(string column)
