@@ -440,6 +440,12 @@ namespace EvviVio.Messages {
             }
         }
         
+        public static string fileNotFound {
+            get {
+                return ResourceManager.GetString("fileNotFound", resourceCulture);
+            }
+        }
+        
         public static string fileName {
             get {
                 return ResourceManager.GetString("fileName", resourceCulture);

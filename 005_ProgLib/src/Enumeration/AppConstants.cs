@@ -7,6 +7,7 @@ namespace ProgLib.Enumeration
     /// </summary>
     public static class AppConstants
     {
+        public const string PERIOD = ".";
         public const string TABLE_SET_NOT_ADDABLE = "Rows cannot be added to this set";
         public const string TABLE_SET_NOT_ADDABLE_DETAILED = "This set does not take new rows.";
         public const string TABLE_SET_NOT_EDITABLE = "This set cannot be edited";

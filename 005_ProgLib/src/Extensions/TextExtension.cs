@@ -15,6 +15,12 @@ namespace ProgLib.Extensions
 			return text?.Count(c => !char.IsWhiteSpace(c)) ?? 0;
 		}
 
+		/// <summary>Each run of spaces becomes one space.</summary>
+		public static string ReplaceRepeatedSpace(this string text)
+		{
+			return System.Text.RegularExpressions.Regex.Replace(text, " {2,}", " ");
+		}
+
 		public static int NumberOfLines(this string text)
 		{
 			return text == null ? 0 : text.Split('\n').Length;

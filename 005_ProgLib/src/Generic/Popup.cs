@@ -1,4 +1,5 @@
 using System;
+using CoreGraphics;
 using ProgLib.Controllers.Screen;
 
 namespace ProgLib.Generic
@@ -21,5 +22,8 @@ namespace ProgLib.Generic
 			=> screenControlleWeakReference.TryGetTarget(out var target) ? target : null;
         
 		public abstract void DismissPopup();
+
+		/// <summary>The size of the popup a file is shown in.</summary>
+		public static CGSize DisplayFile => new CGSize(600, 400);
 	}
 }

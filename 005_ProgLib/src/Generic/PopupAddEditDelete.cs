@@ -10,7 +10,11 @@ namespace ProgLib.Generic
 	{
 		public PopupAddEditDelete(BaseScreenController screenController)
 			: base(screenController)
-		{ }
+		{
+			AddPopupItem("Add", "+Add13.png", item_Action);
+			AddPopupItem("Edit", "✎Edit2.png", itemEdit_Action);
+			AddPopupItem("Delete", "-Delete13.png", itemDel_Action);
+		}
 
 		/// <summary>
 		/// Add leaves the popup open, while Edit and Delete dismiss it after acting on the row.

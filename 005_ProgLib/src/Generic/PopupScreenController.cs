@@ -41,6 +41,27 @@ namespace ProgLib.Generic
 		}
 
 		/// <summary>
+		/// A popup over a screen whose content comes after (ContentViewController); it shows, over
+		/// the screen's view, once its size is given (PopoverContentSize).
+		/// </summary>
+		public PopupScreenController(UIViewController screenController)
+		{
+			fromView = screenController.View;
+		}
+
+		public UIViewController ContentViewController { set { viewController = value; } }
+
+		public CGSize PopoverContentSize
+		{
+			set
+			{
+				Init(viewController, value, true);
+				DoneButton = true;
+				PresentPopupoverFromView(fromView);
+			}
+		}
+
+		/// <summary>
 		/// Write-only. Setting true adds the content view once; setting false does nothing.
 		/// </summary>
 		public bool DoneButton { set { if (value && !doneButtonAdded) AddDoneButton(); } }

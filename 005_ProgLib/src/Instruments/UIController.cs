@@ -2,6 +2,8 @@
 // sells nothing, so nothing is ever bought or unlocked through it.
 using EvviVio.Messages;
 using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using UIKit;
 
 namespace ProgLib.Instruments
 {
@@ -13,6 +15,21 @@ namespace ProgLib.Instruments
         public static void ShowStoreMenu(BaseDataController dataController)
         {
             MessageHelper.ShowMessage(Resources.purchases);
+        }
+
+        /// <summary>
+        /// The screen in front: the top of the key window's navigation, or what it presents.
+        /// </summary>
+        public static BaseScreenController GridScreen
+        {
+            get
+            {
+                var root = UIApplication.SharedApplication.KeyWindow?.RootViewController;
+                UIViewController screen = (root as UINavigationController)?.TopViewController ?? root;
+                while (screen?.PresentedViewController != null)
+                    screen = screen.PresentedViewController;
+                return screen as BaseScreenController;
+            }
         }
 
         /// <summary>

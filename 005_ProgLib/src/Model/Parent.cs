@@ -19,6 +19,11 @@ namespace ProgLib.Model
 
         public string DisplayName { get; set; }
 
+        /// <summary>The item the rows are of, and the event they hang on.</summary>
+        public Identified Child { get; set; }
+
+        public Identified Event { get; set; }
+
         public string ParentName { get; set; }
 
         public ScreenData Screen

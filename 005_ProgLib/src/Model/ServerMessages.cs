@@ -1,25 +1,56 @@
 using System;
 using System.Collections;
+using EvviVio.Enumeration;
 
 namespace ProgLib.Model
 {
 	/// <summary>
 	/// A data controller's requests to the server and its answers (BaseDataController.Search).
 	/// </summary>
-	public enum ResponseCode { NoError, OldServer, NoData }
+	public enum ResponseCode : byte { NoError, OldServer, NoData, CannotDoThat }
 
 	public enum SearchTypeEnum { Equal }
 
-	public enum ItemTypeEnum { Query }
+	/// <summary>How long the server may take: the usual time.</summary>
+	public enum DataTimer { Normal }
+
+	/// <summary>What an answer is opened as: an extra file, a note or a chart.</summary>
+	public enum ResponseTypeEnum { List, ExtraFile, OpenNote, OpenChart }
+
+	/// <summary>The folders of the server's work files (BaseDataController.Settings).</summary>
+	public enum Setting { WpOutput, WpCategory, WpQuery }
+
+	public class SettingValue
+	{
+		public string Value { get; set; }
+	}
+
+	/// <summary>The names of the server's work files.</summary>
+	public static class Controller
+	{
+		public static ControllerData Data { get; } = new ControllerData();
+	}
+
+	public class ControllerData
+	{
+		/// <summary>An event's work file in that folder: "Output/12.txt" for event 12.</summary>
+		public string GetFileName(int eventId, string folder)
+		{
+			return folder + "/" + eventId + ".txt";
+		}
+	}
 
 	public class ResponseHeader
 	{
-		public ResponseCode ResponseCode { get; set; }
+		/// <summary>The answer's code, a ResponseCode's value.</summary>
+		public byte ResponseCode { get; set; }
 	}
 
-	public class ServerResponse
+	public class ServerResponse : BridgeResponse
 	{
 		public ResponseHeader Header { get; set; }
+		/// <summary>Why the server did not answer, when it did not.</summary>
+		public string Message { get; set; }
 	}
 
 	public class ListResponse : ServerResponse
@@ -38,7 +69,20 @@ namespace ProgLib.Model
 	/// <summary>Asks the user to buy an item.</summary>
 	public record PurchaseCommand(ItemTypeEnum ItemType, int Count);
 
-	public record AlertCommand(ResponseCode ResponseCode);
+	public record AlertCommand(byte ResponseCode)
+	{
+		/// <summary>An alert with its title and text; the action runs once it is closed.</summary>
+		public AlertCommand(string title, string message, Action action) : this((byte)Model.ResponseCode.CannotDoThat)
+		{
+			Title = title;
+			Message = message;
+			Action = action;
+		}
+
+		public string Title { get; }
+		public string Message { get; }
+		public Action Action { get; }
+	}
 
 	public record EmailInfoCommand(int ChildId, int EventId, string Attachment);
 
@@ -47,6 +91,7 @@ namespace ProgLib.Model
 
 	public class LoadedParent
 	{
+		public object Parent { get; set; }
 		public Identified Child { get; set; }
 		public Identified Event { get; set; }
 	}
@@ -55,6 +100,52 @@ namespace ProgLib.Model
 	{
 		public int Id { get; set; }
 		public int TableId { get; set; }
+		/// <summary>Its kind (ItemTypeEnum), its child's id, its child and the event it hangs on.</summary>
+		public byte Type { get; set; }
+		public int ChdId { get; set; }
+		public Identified Child { get; set; }
+		public Identified IndependentEvent { get; set; }
+	}
+
+	/// <summary>A query's result, an event of its own.</summary>
+	public class R_Event : Identified
+	{
+	}
+
+	/// <summary>A row of the metro screen: its name and whether it is on ("1").</summary>
+	public class Metro
+	{
+		public string Name { get; set; }
+		public string Flag { get; set; }
+	}
+
+	/// <summary>A server message that a refused request comes back with.</summary>
+	public class Crt
+	{
+		public string Message { get; set; }
+	}
+
+	/// <summary>A script for the server (Text), its work file (Name) and the event it is for.</summary>
+	public class MCMRequest
+	{
+		public string Text { get; set; }
+		public string Name { get; set; }
+		public int R_Event { get; set; }
+		public object RequestHeader { get; set; }
+	}
+
+	/// <summary>Asks for an event's result rows.</summary>
+	public class CommandRequest
+	{
+		public int R_Event { get; set; }
+	}
+
+	/// <summary>Asks for a chart of an event's result (Text) into its work file (Name).</summary>
+	public class ChartCommandRequest
+	{
+		public int R_Event { get; set; }
+		public string Text { get; set; }
+		public string Name { get; set; }
 	}
 
 	/// <summary>A theory item: its exchange id goes into a stat script.</summary>

@@ -15,6 +15,12 @@ namespace ProgLib.Utility
 			{
 				return null;
 			}
+
+			/// <summary>The text of that number, as GetByIndex gives it.</summary>
+			public static string Format(int index)
+			{
+				return GetByIndex(index);
+			}
 		}
 	}
 }

@@ -1,10 +1,15 @@
-// Stand-in for UIKit.UIDevice (Xamarin.iOS): the device; the name of its orientation's change.
+// Stand-in for UIKit.UIDevice (Xamarin.iOS): the device, an iPad; the name of its orientation's change.
 using Foundation;
 
 namespace UIKit
 {
 	public class UIDevice : NSObject
 	{
+		public static UIDevice CurrentDevice { get; } = new UIDevice ();
+
+		/// <summary>An iPad, as the screen is (UIScreen).</summary>
+		public virtual UIUserInterfaceIdiom UserInterfaceIdiom => UIUserInterfaceIdiom.Pad;
+
 		public static NSString OrientationDidChangeNotification { get; } = new NSString ("UIDeviceOrientationDidChangeNotification");
 	}
 }

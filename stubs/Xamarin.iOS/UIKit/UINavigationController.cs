@@ -13,9 +13,10 @@ namespace UIKit
 
 		public UINavigationController ()
 		{
+			NavigationBar.Controller = this;
 		}
 
-		public UINavigationController (UIViewController rootViewController)
+		public UINavigationController (UIViewController rootViewController) : this ()
 		{
 			viewControllers.Add (rootViewController);
 			rootViewController.NavigationController = this;

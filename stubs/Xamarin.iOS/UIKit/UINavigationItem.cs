@@ -1,5 +1,5 @@
 // Stand-in for UIKit.UINavigationItem (Xamarin.iOS): what a screen shows on the navigation bar:
-// its left and right buttons.
+// its left and right buttons, and whether the back button is hidden.
 using Foundation;
 
 namespace UIKit
@@ -7,6 +7,13 @@ namespace UIKit
 	public class UINavigationItem : NSObject
 	{
 		public virtual UIBarButtonItem LeftBarButtonItem { get; set; }
+
+		public virtual bool HidesBackButton { get; set; }
+
+		public virtual void SetHidesBackButton (bool hides, bool animated)
+		{
+			HidesBackButton = hides;
+		}
 
 		public virtual UIBarButtonItem[] RightBarButtonItems { get; set; }
 

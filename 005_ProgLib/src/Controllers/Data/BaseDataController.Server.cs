@@ -63,23 +63,58 @@ namespace ProgLib.Controllers.Data
 		/// </summary>
 		ServerResponse ServerService(SearchRequest searchRequest)
 		{
+			return ServerService(searchRequest, searchRequest.SearchString, searchRequest.SearchType.ToString());
+		}
+
+		/// <summary>
+		/// A request to the server through the bridge: the request's kind is the bridge method, its
+		/// values (but its header) the parameters, in their order; answered as above.
+		/// </summary>
+		protected ServerResponse ServerService(object request, DataTimer timer = DataTimer.Normal, ResponseTypeEnum responseType = ResponseTypeEnum.List)
+		{
+			return ServerService(request, request.GetType().GetProperties().Where(p => p.Name != nameof(SearchRequest.RequestHeader)).Select(p => p.GetValue(request)).ToArray());
+		}
+
+		ServerResponse ServerService(object request, params object[] parameters)
+		{
+			return lastAnswer = Answer(request, parameters);
+		}
+
+		ServerResponse Answer(object request, object[] parameters)
+		{
 			var answer = new TaskCompletionSource<BridgeResponse>();
 			BridgeCaller.Execute(new BridgeRequest
 			{
 				RequestType = RequestType.Single,
-				BridgeMethod = nameof(SearchRequest),
-				MethodParameters = new List<object> { searchRequest.SearchString, searchRequest.SearchType.ToString() },
+				BridgeMethod = request.GetType().Name,
+				MethodParameters = parameters.ToList(),
 				SingleRequest = new SingleRequest { Id = "1" },
 				Delegate = ScreenController,
 				BridgeResponseHandler = answer.SetResult
 			});
 			var single = answer.Task.Result.SingleResponse;
 			if (single == null || !single.Success)
-				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoData } };
+				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoData }, Message = single?.Message };
 			if (single.Rows == null)
-				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError } };
-			return new ListResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, List = single.Rows };
+				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError } };
+			return new ListResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, List = single.Rows };
 		}
+
+		/// <summary>The folders of the server's work files, by kind; each is named as its kind.</summary>
+		public Dictionary<Setting, SettingValue> Settings { get; } = Enum.GetValues<Setting>().ToDictionary(setting => setting, setting => new SettingValue { Value = setting.ToString() });
+
+		/// <summary>
+		/// A request that was not answered with rows is shown as an error, with the server's
+		/// reason where it gave one.
+		/// </summary>
+		protected void ShowError(ListResponse response)
+		{
+			if (response == null && lastAnswer?.Header?.ResponseCode != (byte)ResponseCode.NoError)
+				MessageHelper.ShowMessage(lastAnswer?.Message ?? Resources.error, true);
+		}
+
+		/// <summary>The server's last answer to this controller.</summary>
+		ServerResponse lastAnswer;
 
 		/// <summary>
 		/// A command for the app: it goes to the bridge, whose answer decides. Nothing is bought or

@@ -9,7 +9,6 @@ using ProgLib.Model;
 using ProgLib.Controls;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
-using Generic;
 using CoreGraphics;
 
 namespace ProgLib.Controllers.Data

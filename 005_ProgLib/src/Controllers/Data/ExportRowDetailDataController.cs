@@ -1,6 +1,6 @@
-using Generic;using System;using System.Collections.Generic;using System.IO;using System.Linq;
-using ProgLib.Constants;using EvviVio.Constants;using EvviVio.Controllers;using EvviVio.Controllers.DataAccess;using EvviVio.Controllers.Gui;using EvviVio.Controllers.Response.DataAccess;using EvviVio.Database.DataAccess;using EvviVio.Enumeration;using EvviVio.Exceptions;using EvviVio.Instruments.Gui.Converters;using EvviVio.Interfaces;using EvviVio.Language;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Bridges.Menus;using EvviVio.Model.Gui;using EvviVio.Utils;using EvviVio.Domain;using EvviVio.Domain.Data;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using TypeConverter = EvviVio.Instruments.TypeConverter;using SystemFile = System.IO.File;using EvviVio.Utils.FileSecurity;using System.Threading;using System.Threading.Tasks;using ProgLib.Database;using EvviVio.Database;using EvviVio.Model.Database;using EvviVio.Model.Instruments;
-using ProgLib.Controllers.Screen;using ProgLib.Instruments;using ProgLib.Model;using ProgLib.Controls.Popovers;using ProgLib.Mediator;using PropertyPair = ProgLib.Model.PropertyPair;
+using System;using System.Collections.Generic;using System.IO;using System.Linq;
+using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Gui;using EvviVio.Domain;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using SystemFile = System.IO.File;using System.Threading;using System.Threading.Tasks;using EvviVio.Database;using EvviVio.Model.Database;
+using ProgLib.Controllers.Screen;using ProgLib.Instruments;using ProgLib.Model;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 namespace ProgLib.Controllers.Data;
 

@@ -6,7 +6,6 @@ using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
-using Generic;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Data

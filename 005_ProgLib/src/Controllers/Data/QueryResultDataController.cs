@@ -6,11 +6,9 @@ using EvviVio.Messages;
 using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Model;
-using ProgLib.Screens;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.Extensions;
-using Generic;
 
 namespace ProgLib.Controllers.Data
 {

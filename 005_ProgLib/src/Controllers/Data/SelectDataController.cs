@@ -1,10 +1,12 @@
 using System;using System.Collections.Generic;using System.Linq;
-using ProgLib.Constants;using ProgLib.Mediator;using ProgLib.Model;using ProgLib.Controllers.Screen;
-using EvviVio.Model.Bridges;using EvviVio.Model.Bridges.Menus;
+using ProgLib.Enumeration;using ProgLib.Mediator;using ProgLib.Model;using ProgLib.Controllers.Screen;
+using EvviVio.Model.Bridges;
 namespace ProgLib.Controllers.Data;
 
 public class SelectDataController : BaseMetroDataController
-{private SelectScreenController SelectScreenController => (SelectScreenController)ScreenController;
+{/// <summary>The menu's items the rows are of.</summary>
+    public List<MenuItem> MenuItems { get; set; }
+    private SelectScreenController SelectScreenController => (SelectScreenController)ScreenController;
     /// <summary>
     /// Only Menu parents are handled; any other parent leaves the view untouched.
     /// </summary>

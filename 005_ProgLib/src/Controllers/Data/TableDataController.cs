@@ -60,6 +60,8 @@ public class TableDataController : BaseDataController,
         MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, EvviVio.Messages.Resources.deleteRecord, ResourceManager.OkButtonText, EvviVio.Messages.Resources.cancel, () =>
         {Rows.Remove(row);
             GridScreenController.LoadData();});}
+    public virtual void DeleteRow()
+    {DeleteTouched();}
     public override void AddTouched()
     {if (GridScreenController.Screen?.Addable ?? false)
         {AddRow();

@@ -137,6 +137,25 @@ namespace ProgLib.Controllers.Screen
         /// <summary>What the screen keeps for itself, by key.</summary>
         public Newtonsoft.Json.Linq.JObject Session { get; } = new Newtonsoft.Json.Linq.JObject();
 
+        /// <summary>The screen goes: dismissed where it was presented, else taken off its navigation.</summary>
+        public void Close()
+        {
+            if (PresentingViewController != null)
+                DismissViewController(true, null);
+            else
+                NavigationController?.PopViewController(true);
+        }
+
+        /// <summary>What the screen's view shows.</summary>
+        public ProgLib.Controllers.View.ScreenView ViewController => viewController ??= new ProgLib.Controllers.View.ScreenView(this);
+        private ProgLib.Controllers.View.ScreenView viewController;
+
+        /// <summary>The grid's data controller, which the screen's popups act on (add, edit, delete).</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
+
+        /// <summary>The messages the screen shows about what it was asked to do.</summary>
+        public DialogActivity DialogActivity { get; } = new DialogActivity();
+
         public  Parent Parent
         {
             get { return parent; }

@@ -92,10 +92,17 @@ namespace ProgLib.Controllers.Screen
         {
             set { this.homeButton = value; }
         }
+        /// <summary>Whether the detail is pushed rather than shown over its grid.</summary>
+        public Boolean ShouldPushViewController { get; set; } = true;
+        /// <summary>Whether the detail shows its task's input and output.</summary>
+        public Boolean ShowInputOutput { get; set; } = true;
         public Boolean SelectOrder
         {
             set { this.selectOrder = value; }
         }
+
+        /// <summary>What the detail shows: its data source, whose ModelData are its fields.</summary>
+        public DetailScreenDataSource Content => screenDataSource;
 
         public DetailScreenDataSource ScreenDataSource
         {

@@ -66,6 +66,8 @@ namespace ProgLib.Controllers.Screen
         #region Public Methods/Constructor
         public Dictionary<int, List<int>> SectionFields { set => sectionFields = value; }
         public List<EntryField> EntryFields { get; set; }
+
+        public List<EntryField> ModelData => EntryFields;
         public List<UIView> EntryFieldViews => CallingScreenController.DetailScreenCells().Select(c => (UIView)c).ToList();
         public UITableView TableView => CallingScreenController.TableView;
         public List<UIView> TextFields => CallingScreenController.TextFields;

@@ -239,6 +239,28 @@ namespace ProgLib.Controllers.Screen
         }
         #endregion ShowDetail
 
+        #region ShowColumnSelection
+        /// <summary>
+        /// The dialog lists the model's dynamic columns as unselected and the grid's current
+        /// columns as selected. onSave receives the chosen column names.
+        /// </summary>
+        public void ShowColumnSelection(Action<List<string>> onSave)
+        {
+            ColumnService columnService = Mgr.Get<ColumnService>();
+            ColumnSelectOrderScreenController columnArrangementScreenController = ColumnSelectOrderScreenController.Construct();
+
+            columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
+            columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
+            columnArrangementScreenController.OnSave = onSave;
+
+            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
+            PresentViewController(columnArrangementScreenController, true, null);
+        }
+
+        /// <summary>What the grid's columns are of: its data controller.</summary>
+        public BaseDataController Model => DataController;
+        #endregion
+
         #region ChangeRowView
         /// <summary>
         /// Always rebuilds the grid. swapRowView picks a new row adapter from the Rows button;
@@ -457,6 +479,16 @@ namespace ProgLib.Controllers.Screen
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
             }
+        }
+
+        public void ShowQueryStudio(string statement)
+        {
+            // Presents the query screen with the given statement.
+            var queryScreenController = new QueryScreenController();
+
+            queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+            PresentViewController(queryScreenController, true, null);
+            queryScreenController.QueryText = statement;
         }
         #endregion
 

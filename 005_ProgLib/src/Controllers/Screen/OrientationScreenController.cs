@@ -64,6 +64,9 @@ namespace ProgLib.Controllers.Screen
 
         #region | Properties, Variables |
         private SFBusyIndicator hud;
+
+        /// <summary>The busy indicator as the screen's progress display (its text).</summary>
+        public ProgressHud ProgressHud => new ProgressHud(hud);
         private NSObject orientationObserver;
         private UIDeviceOrientation _Orientation;
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using Foundation;
 using QuickLook;
 using ProgLib.Generic;
-using ProgLib.Instances;
+using ProgLib.Enumerations;
 
 namespace ProgLib.Controllers.Screen
 {

@@ -1,9 +1,8 @@
 using System.Runtime.CompilerServices;
-using BrideDex.Bridge;
 using ProgLib.Controllers.Detail;
 using ProgLib.Enumerations;
 using ProgLib.Extensions;
-using EvviVio.Extension;
+using Newtonsoft.Json.Linq;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -15,7 +14,7 @@ namespace ProgLib.Controllers.Screen
         {
             // Title is the location and the input/output value joined by "|", with repeated spaces
             // collapsed and outer spaces trimmed. Without a task the base title is used.
-            var task = Session["Task"].Value<Task>();
+            var task = Session["Task"]?.Value<Task>();
             if (task != null)
                 Title = $"{task.CurrentActivity.FileDefinition.Location}|{task.CurrentActivity.InputOutput.Value}".ReplaceRepeatedSpace().Trim(' ');
             else
@@ -26,6 +25,7 @@ namespace ProgLib.Controllers.Screen
         public override void BeforeViewDidLoad()
         {
             // Set before the view loads.
+            base.BeforeViewDidLoad();
             ShouldPushViewController = false;
             ShowInputOutput = false;
         }

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using ProgLib.Model;
 using CoreGraphics;
 using ProgLib.Controllers.Data;
 using EvviVio.Instruments;
 using EvviVio.Messages;
 using ProgLib.Generic;
 using UIKit;
-using EvviVio.Translate;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -32,5 +33,26 @@ namespace ProgLib.Controllers.Screen
 
 		public Action<string, int> SelectHandler
 		{ set { selectHandler = value; } }
+
+		public SelectScreenController()
+		{
+			DataController = new SelectDataController();
+		}
+
+		/// <summary>
+		/// The rows, each with its image (else the screen's image), are the menu the screen lists.
+		/// </summary>
+		public override void InitState()
+		{
+			Parent = new Menu { Items = rows.Select((row, index) => new MenuItem(row) { IconData = images?.ElementAtOrDefault(index) ?? image }).ToList(), Selected = selectHandler };
+			base.InitState();
+		}
+
+		/// <summary>The row of that index is the caller's choice; the screen closes.</summary>
+		public void Select(int index)
+		{
+			selectHandler?.Invoke(rows[index], index);
+			NavigationController?.PopViewController(true);
+		}
 	}
 }

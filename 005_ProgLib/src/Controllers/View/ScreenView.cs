@@ -1,0 +1,31 @@
+using System.Collections;
+using ProgLib.Controllers.Screen;
+
+namespace ProgLib.Controllers.View
+{
+	/// <summary>
+	/// What a screen's view shows: its rows' data (the data controller's rows), the items behind
+	/// them and their images, a help text, and whether it waits for them.
+	/// </summary>
+	public class ScreenView
+	{
+		private readonly BaseScreenController screenController;
+
+		public ScreenView(BaseScreenController screenController)
+		{
+			this.screenController = screenController;
+		}
+
+		public IList Items { get; set; }
+
+		public IList Data
+		{
+			get => screenController.DataController.Rows;
+			set => screenController.DataController.Rows = value;
+		}
+
+		public IList ImageData { get; set; }
+		public string HelpString { get; set; }
+		public bool ShowLoadingPulse { get; set; }
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+
+namespace ProgLib.Model
+{
+	/// <summary>
+	/// A menu to choose from, handed as a screen's parent: its items, its title, key and help, and
+	/// what is told the text and index of the choice.
+	/// </summary>
+	public class Menu : Parent
+	{
+		public List<MenuItem> Items { get; set; } = new List<MenuItem>();
+		public string Title { get; set; }
+		public string Key { get; set; }
+		public string SelectionHelp { get; set; }
+		public Action<string, int> Selected { get; set; }
+	}
+
+	public class MenuItem
+	{
+		public MenuItem(string text)
+		{
+			Text = text;
+		}
+
+		public string Text { get; set; }
+		/// <summary>The item's image's name.</summary>
+		public string IconData { get; set; }
+	}
+}
