@@ -7,6 +7,10 @@
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     GetDirectoryCotents (folder)           the file manager's (BackOffice.Service.FileManager)
+//                                            listing of that folder of the data folder: its
+//                                            folders, then its files [{Name, IsDirectory, Size,
+//                                            LastModified}]
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -57,6 +61,8 @@ namespace BridgeStandIn
 		static Base Answer (string folder, Request.Matrix request)
 		{
 			try {
+				if (request.Method == "GetDirectoryCotents")
+					return new Single { Id = request.Id, Success = true, Rows = DirectoryContents (Path.Combine (folder, request.Parameters[0]?.ToString () ?? "")) };
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
@@ -93,6 +99,18 @@ namespace BridgeStandIn
 			var header = new Dictionary<string, object> { ["CurrentServer"] = Environment.MachineName, ["DatabaseType"] = "SQLite" };
 			var files = Directory.GetFiles (folder).Select (f => new Dictionary<string, object> { ["DatabaseName"] = Path.GetFileName (f), ["Type"] = "SQLite" }).ToList ();
 			return new List<object> { header, files };
+		}
+
+		static List<object> DirectoryContents (string path)
+		{
+			var directory = new DirectoryInfo (path);
+			return directory.GetDirectories ().OrderBy (d => d.Name).Cast<FileSystemInfo> ().Concat (directory.GetFiles ().OrderBy (f => f.Name))
+				.Select (entry => (object)new Dictionary<string, object> {
+					["Name"] = entry.Name,
+					["IsDirectory"] = entry is DirectoryInfo,
+					["Size"] = (entry as System.IO.FileInfo)?.Length ?? 0,
+					["LastModified"] = entry.LastWriteTimeUtc
+				}).ToList ();
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

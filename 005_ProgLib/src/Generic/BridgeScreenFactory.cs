@@ -3,8 +3,6 @@ using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Structures;
-using EvviVio.Model.Styles;
 using System.Runtime.CompilerServices;
 
 namespace ProgLib.Generic

@@ -1,6 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using ProgLib.Bridge;
+using ProgLib.Instruments;
+using ProgLib.Model;
 using CoreGraphics;
 using EvviVio.Enumeration;
+using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
@@ -17,26 +24,57 @@ namespace ProgLib.Generic
 		/// <summary>
 		/// The popup holds the local file browser, shown over the screen: a grid of the files of
 		/// FileManager's home folder and the name of the file, which starts as defaultFileName and
-		/// is handed to openSaveAction. The remote browser, from startupDir, is not in the build
-		/// yet.
+		/// is handed to openSaveAction. With startupDir, the remote browser lists that folder of the
+		/// server instead, as the bridge's file manager gives it (ListRemoteFolder).
 		/// </summary>
 		public static PopupScreenController New(OrientationScreenController screenController, FileBrowserType fileBrowserType,
 			string defaultFileName, Action<FileInfo> openSaveAction, string title, string startupDir = null)
 		{
+			var fileBrowser = startupDir == null ? new FileBrowserScreenController() : new RemoteFileBrowserScreenController { StartupDir = startupDir };
+			fileBrowser.Title = title;
+			fileBrowser.Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } };
+			fileBrowser.CallingScreenController = screenController;
+			fileBrowser.OpenSave = openSaveAction;
 			if (startupDir != null)
-				throw new NotSupportedException("The remote file browser is not in the build yet.");
-			var fileBrowser = new FileBrowserScreenController
 			{
-				Title = title,
-				Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } },
-				CallingScreenController = screenController,
-				OpenSave = openSaveAction
-			};
-			fileBrowser.DataController = new LocalFileBrowserDataController { ScreenController = fileBrowser };
-			fileBrowser.DataController.LoadData(fileBrowser.Parent);
+				fileBrowser.DataController = new RemoteFileBrowserDataController { ScreenController = fileBrowser, Rows = new List<object>() };
+				ListRemoteFolder(fileBrowser, startupDir);
+			}
+			else
+			{
+				fileBrowser.DataController = new LocalFileBrowserDataController { ScreenController = fileBrowser };
+				fileBrowser.DataController.LoadData(fileBrowser.Parent);
+			}
 			screenController.ShowPopupScreenController(fileBrowser, new CGSize(600, 400), PopupArrowType.Top, screenController.View, CGPoint.Empty, true, true);
 			fileBrowser.FileName = defaultFileName;
 			return screenController.PopupScreenController;
+		}
+
+		/// <summary>
+		/// Asks the bridge's file manager for the folder's entries; they are the browser's rows, a
+		/// row's values by name, shown once they are in. A failure is shown as a message.
+		/// </summary>
+		static void ListRemoteFolder(FileBrowserScreenController fileBrowser, string folder)
+		{
+			BridgeCaller.Execute(new BridgeRequest(BridgeScreenFactory.ClassFileBrowser)
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = BridgeScreenFactory.MethodGetDirectoryContents,
+				MethodParameters = new List<object> { folder },
+				SingleRequest = new SingleRequest { Id = "1" },
+				Delegate = fileBrowser,
+				BridgeResponseHandler = response => fileBrowser.BeginInvokeOnMainThread(() =>
+				{
+					var single = response.SingleResponse;
+					if (single == null || !single.Success)
+					{
+						MessageHelper.ShowMessage(single?.Message ?? response.Exception?.Message, true);
+						return;
+					}
+					fileBrowser.DataController.Rows = single.Rows.Select(row => row is JObject entry ? entry.ToObject<Dictionary<string, object>>() : row).ToList();
+					fileBrowser.LoadData();
+				})
+			});
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the app's in-app store (the App Store's billing service is not rebuilt): its menu
 // sells nothing, so nothing is ever bought or unlocked through it.
+using System;
 using EvviVio.Messages;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
@@ -18,18 +19,31 @@ namespace ProgLib.Instruments
         }
 
         /// <summary>
-        /// The screen in front: the top of the key window's navigation, or what it presents.
+        /// The grid whose row was touched last (GridScreenController.tapOnDisclosure), else the
+        /// screen in front: the top of the key window's navigation, or what it presents.
         /// </summary>
         public static BaseScreenController GridScreen
         {
+            set => gridScreen = new WeakReference<BaseScreenController>(value);
             get
             {
+                if (gridScreen != null && gridScreen.TryGetTarget(out var touched))
+                    return touched;
                 var root = UIApplication.SharedApplication.KeyWindow?.RootViewController;
                 UIViewController screen = (root as UINavigationController)?.TopViewController ?? root;
                 while (screen?.PresentedViewController != null)
                     screen = screen.PresentedViewController;
                 return screen as BaseScreenController;
             }
+        }
+
+        private static WeakReference<BaseScreenController> gridScreen;
+
+        /// <summary>The row of that index of the grid in front, in its row detail.</summary>
+        public static void ShowRowDetailDisplay(int index)
+        {
+            var grid = (GridScreenController)GridScreen;
+            grid.ShowDetail(grid.GridView.ItemAt<object>(index), typeof(RowDetailScreenController));
         }
 
         /// <summary>

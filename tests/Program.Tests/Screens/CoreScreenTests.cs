@@ -92,7 +92,7 @@ namespace Program.Tests.Screens
             var third = NSIndexPath.FromItemSection(2, 0);
             grid.GridView.SelectItem(third, false, UICollectionViewScrollPosition.None);
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
-            var detail = Assert.IsType<DetailScreenController>(grid.PresentedViewController);
+            var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
         }
 

@@ -105,7 +105,7 @@ public class TableDataController : BaseDataController,
     public override void RefreshTouched()
     {GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
-    {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
+    {UIController.ShowRowDetailDisplay(index);}
     /// <summary>
     /// A changed set forces a refresh of all caches before loading, whatever the parent type.
     /// </summary>

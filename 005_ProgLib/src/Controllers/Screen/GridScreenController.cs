@@ -348,6 +348,7 @@ namespace ProgLib.Controllers.Screen
         #region tapOnDisclosure
         public override void tapOnDisclosure(int index)
         {
+            ProgLib.Instruments.UIController.GridScreen = this;
             DataController.TapOnDisclosure(index);
         }
 
