@@ -38,7 +38,6 @@ namespace ProgLib.Generic
 			if (startupDir != null)
 			{
 				fileBrowser.DataController = new RemoteFileBrowserDataController { ScreenController = fileBrowser, Rows = new List<object>() };
-				ListRemoteFolder(fileBrowser, startupDir);
 			}
 			else
 			{
@@ -47,6 +46,9 @@ namespace ProgLib.Generic
 			}
 			screenController.ShowPopupScreenController(fileBrowser, new CGSize(600, 400), PopupArrowType.Top, screenController.View, CGPoint.Empty, true, true);
 			fileBrowser.FileName = defaultFileName;
+			// Asked once the browser is shown, whose busy indicator shows while it waits.
+			if (startupDir != null)
+				ListRemoteFolder(fileBrowser, startupDir);
 			return screenController.PopupScreenController;
 		}
 

@@ -16,7 +16,8 @@ namespace ProgLib.Model
 		public Action<string, int> Selected { get; set; }
 	}
 
-	public class MenuItem
+	/// <summary>A menu's item, a row of the screen that lists the menu, shown by its text (Name).</summary>
+	public class MenuItem : EvviVio.Interfaces.IModel
 	{
 		public MenuItem(string text)
 		{
@@ -24,6 +25,7 @@ namespace ProgLib.Model
 		}
 
 		public string Text { get; set; }
+		public string Name => Text;
 		/// <summary>The item's image's name.</summary>
 		public string IconData { get; set; }
 	}

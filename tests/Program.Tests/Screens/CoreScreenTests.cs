@@ -29,7 +29,7 @@ namespace Program.Tests.Screens
     [Collection("CurrentDirectory")]
     public class CoreScreenTests
     {
-        static UINavigationController ShowInWindow(UIViewController root)
+        internal static UINavigationController ShowInWindow(UIViewController root)
         {
             var navigation = new UINavigationController(root);
             var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = navigation };
@@ -38,7 +38,7 @@ namespace Program.Tests.Screens
             return navigation;
         }
 
-        static MainGridScreenController Grid(int rows, params ButtonType[] buttons)
+        internal static MainGridScreenController Grid(int rows, params ButtonType[] buttons)
         {
             var grid = new MainGridScreenController
             {
@@ -49,12 +49,12 @@ namespace Program.Tests.Screens
             return grid;
         }
 
-        static string[] Shown(GridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
+        internal static string[] Shown(GridScreenController grid) => Enumerable.Range(0, (int)((UICollectionViewSource)grid.GridView.DataSource).GetItemsCount(grid.GridView, 0))
             .Select(i => grid.GridView.CellForItem(NSIndexPath.FromItemSection(i, 0)).ContentView.Subviews.OfType<UILabel>().First().Text).ToArray();
 
-        static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+        internal static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
-        static void Choose(UIViewController presenter, int item)
+        internal static void Choose(UIViewController presenter, int item)
         {
             var menu = presenter.PresentedViewController;
             var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
@@ -97,7 +97,7 @@ namespace Program.Tests.Screens
         }
 
         /// <summary>The alert the key window's root shows, closed by its first action.</summary>
-        static string Alert(int action = 0)
+        internal static string Alert(int action = 0)
         {
             var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
             var alert = (UIAlertController)root.PresentedViewController;
@@ -106,7 +106,7 @@ namespace Program.Tests.Screens
             return alert.Message;
         }
 
-        static UIViewController Presented(UIViewController screen)
+        internal static UIViewController Presented(UIViewController screen)
         {
             var presented = screen.PresentedViewController;
             screen.DismissViewController(false, null);
@@ -255,7 +255,7 @@ namespace Program.Tests.Screens
         }
 
         /// <summary>Runs the main thread's queue until the condition holds.</summary>
-        static void RunUntil(Func<bool> done)
+        internal static void RunUntil(Func<bool> done)
         {
             var end = DateTime.UtcNow.AddSeconds(30);
             while (!done() && DateTime.UtcNow < end)
@@ -387,7 +387,7 @@ namespace Program.Tests.Screens
             }
         }
 
-        static UIViewController Opened(UIViewController screen, ButtonType type)
+        internal static UIViewController Opened(UIViewController screen, ButtonType type)
         {
             Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));
             return Presented(screen);

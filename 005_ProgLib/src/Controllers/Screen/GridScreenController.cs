@@ -252,6 +252,7 @@ namespace ProgLib.Controllers.Screen
             columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
             columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
             columnArrangementScreenController.OnSave = onSave;
+            columnArrangementScreenController.CallingScreenController = this;
 
             ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
             PresentViewController(columnArrangementScreenController, true, null);

@@ -4,8 +4,8 @@ using ProgLib.Controllers.Screen;
 namespace ProgLib.Controllers.View
 {
 	/// <summary>
-	/// What a screen's view shows: its rows' data (the data controller's rows), the items behind
-	/// them and their images, a help text, and whether it waits for them.
+	/// What a screen's view shows: the items behind its rows (the data controller's rows), their
+	/// texts and images, a help text, and whether it waits for them.
 	/// </summary>
 	public class ScreenView
 	{
@@ -16,13 +16,13 @@ namespace ProgLib.Controllers.View
 			this.screenController = screenController;
 		}
 
-		public IList Items { get; set; }
-
-		public IList Data
+		public IList Items
 		{
 			get => screenController.DataController.Rows;
 			set => screenController.DataController.Rows = value;
 		}
+
+		public IList Data { get; set; }
 
 		public IList ImageData { get; set; }
 		public string HelpString { get; set; }
