@@ -11,6 +11,9 @@
 //                                            listing of that folder of the data folder: its
 //                                            folders, then its files [{Name, IsDirectory, Size,
 //                                            LastModified}]
+//     UploadFile (folder, name, base64, replace)  the file manager writes the content as that
+//                                            file of that folder of the data folder (an existing
+//                                            file only when replace is true)
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
 // A failure is answered with Success false and the error's message.
@@ -63,6 +66,8 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "GetDirectoryCotents")
 					return new Single { Id = request.Id, Success = true, Rows = DirectoryContents (Path.Combine (folder, request.Parameters[0]?.ToString () ?? "")) };
+				if (request.Method == "UploadFile")
+					return UploadFile (Path.Combine (folder, request.Parameters[0]?.ToString () ?? ""), request);
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
@@ -111,6 +116,16 @@ namespace BridgeStandIn
 					["Size"] = (entry as System.IO.FileInfo)?.Length ?? 0,
 					["LastModified"] = entry.LastWriteTimeUtc
 				}).ToList ();
+		}
+
+		static Single UploadFile (string folder, Request.Matrix request)
+		{
+			string file = Path.Combine (folder, Path.GetFileName (request.Parameters[1].ToString ()));
+			if (File.Exists (file) && !Convert.ToBoolean (request.Parameters[3]))
+				throw new IOException ("The file " + Path.GetFileName (file) + " is there already.");
+			Directory.CreateDirectory (folder);
+			File.WriteAllBytes (file, Convert.FromBase64String (request.Parameters[2].ToString ()));
+			return new Single { Id = request.Id, Success = true };
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

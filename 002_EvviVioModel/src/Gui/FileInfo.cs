@@ -56,5 +56,51 @@ namespace EvviVio.Model.Gui
         public string LocalFileName { get; set; }
         public OpenTarget OpenTarget { get; set; }
         public ScreenMode ScreenMode { get; set; }
+
+        public FileInfo()
+        {
+        }
+
+        /// <summary>An export's file: the folder it goes to and its name.</summary>
+        public FileInfo(string path, string name)
+        {
+            Path = path;
+            Name = name;
+        }
+
+        /// <summary>A file to send to the server: its name and kind, and where and with what it goes.</summary>
+        public FileInfo(string path, string name, string extension, string[] fileTypes, string uploadUrl, string fileName, System.Collections.Generic.Dictionary<string, object> addData)
+            : this(path, name)
+        {
+            Extension = extension;
+            FileTypes = fileTypes;
+            UploadUrl = uploadUrl;
+            FileName = fileName;
+            AddData = addData;
+        }
+
+        public string[] FileTypes { get; set; }
+        public string UploadUrl { get; set; }
+        public System.Collections.Generic.Dictionary<string, object> AddData { get; set; }
+
+        /// <summary>
+        /// How an export's file goes: to the device or to the server (FileDirection), by which
+        /// method, the server's action and upload path; and the mail form it goes with.
+        /// </summary>
+        public string FileDirection { get; set; }
+        public string ExportMethod { get; set; }
+        public string ServerAction { get; set; }
+        public string UploadPath { get; set; }
+        public bool ClearFirst { get; set; }
+        public string CustomBody { get; set; }
+        public string Subject { get; set; }
+        public string EmailDevAddress { get; set; }
+        public string Recipients { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string ReplyTo { get; set; }
+        public string BeforeFunction { get; set; }
+        public string CompletionFunction { get; set; }
+        public string FromAddress { get; set; }
     }
 }

@@ -8,6 +8,30 @@ namespace ProgLib.Enumeration
     public static class AppConstants
     {
         public const string PERIOD = ".";
+        // The export of a grid (ExportDataController): its menu, files, mail and upload.
+        public const string SPACE = " ";
+        public const string EMPTY_STRING = "";
+        public const string LEFT_PARENTHESIS = "(";
+        public const string RIGHT_PARENTHESIS = ")";
+        public const string POST = "_";
+        public const string TABLE_TAG = "Table";
+        public const string TABLE_EXPORT_MENU = "Mail table";
+        public const string TABLE_EXPORT_CHART_MENU = "Save chart data";
+        public const string MEMO_STRING = "Memo";
+        public const string CSV_FILE_EXTENSION = ".csv";
+        public const string XLS_FILE_EXTENSION = ".xls";
+        public const string PDF_FILE_EXTENSION = ".pdf";
+        public const string TABLE_EMAIL_PROMPT = "Export of";
+        public const string SAVE_FILE = "Save file";
+        public const string EXPORT_FAILED = "The export failed";
+        public const string EXPORT_ERROR_AT = "Export error at {0}";
+        public const string EXCESSIVE_DOWNLOAD = "The file is very large. Export it anyway?";
+        public const string FILE_UPLOAD_SUCCESSFUL = "{0} was sent to the server.";
+        public const string KEY_EXCEPTION = "Exception.{0}";
+        public const string STOREFILE_DEFAULT = "<storefile>";
+        public const int SMALL_ATTACHMENT_BYTES = 1000000;
+        public const int EXCESSIVE_ATTACHMENT_SIZE_MULTIPLE = 5;
+        public static readonly System.DateTime EPOCH_START = new System.DateTime(1970, 1, 1);
         public const string TABLE_SET_NOT_ADDABLE = "Rows cannot be added to this set";
         public const string TABLE_SET_NOT_ADDABLE_DETAILED = "This set does not take new rows.";
         public const string TABLE_SET_NOT_EDITABLE = "This set cannot be edited";

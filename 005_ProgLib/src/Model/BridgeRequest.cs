@@ -15,6 +15,12 @@ namespace ProgLib.Model
     /// </summary>
     public class BridgeRequest
     {
+        /// <summary>The files a request is written to and answered in, its control and its origin.</summary>
+        public string RequestFile { get; set; }
+        public string ResponseFile { get; set; }
+        public string ControlId { get; set; }
+        public string OriginKey { get; set; }
+
         RequestType requestType;
         string bridgeType, bridgeMethod;
         List<object> methodParameters;

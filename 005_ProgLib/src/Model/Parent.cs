@@ -9,7 +9,7 @@ namespace ProgLib.Model
     /// Context handed to LoadData. Screen data and data object are held strongly; the controller
     /// and the parent link are held weakly.
     /// </summary>
-    public class Parent
+    public class Parent : IServer
     {
         WeakReference<Parent> parentParent;
         WeakReference<BaseDataController> baseDataController;
@@ -18,6 +18,19 @@ namespace ProgLib.Model
         object dataObject;
 
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// As a set a grid views: its title, checksum, control, where it is served, and whether
+        /// its custom columns come with it.
+        /// </summary>
+        public string Title { get; set; }
+        public string Checksum { get; set; }
+        public string ControlId { get; set; }
+        public string URL { get; set; }
+        public string RelativeURL { get; set; }
+        public bool IncludesCustom { get; set; }
+
+        public bool GridIncludesCustom() => IncludesCustom;
 
         /// <summary>The item the rows are of, and the event they hang on.</summary>
         public Identified Child { get; set; }

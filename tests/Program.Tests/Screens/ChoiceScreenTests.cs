@@ -34,6 +34,75 @@ namespace Program.Tests.Screens
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
         }
 
+        class ChartTable : IXmlTable
+        {
+            public List<string> ColumnNames => new() { "x", "y" };
+            public List<string> Mask => new() { "X", "Y" };
+            public List<List<string>> Data => new() { new() { "1", "2" } };
+        }
+
+        [Fact]
+        public void TheMailButtonsMenuMailsTheGridAsCsvXlsOrPdfAndSavesTheChartsDataOnTheDeviceAndTheServer()
+        {
+            var grid = Grid(2, ButtonType.Send);
+            var navigation = grid.NavigationController;
+            SelectScreenController Menu(string[] rows)
+            {
+                var menu = Assert.IsType<SelectScreenController>(navigation.TopViewController);
+                Assert.Equal(rows, Shown(menu));
+                return menu;
+            }
+            (byte[], string, string) Mail(int format)
+            {
+                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                TapRow(Menu(new[] { "Mail table" }), 0);
+                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), format);
+                RunUntil(() => grid.PresentedViewController != null);
+                var mail = Assert.IsType<MessageUI.MFMailComposeViewController>(Presented(grid));
+                var attachment = mail.Attachments.Single();
+                return (attachment.Data.ToArray(), attachment.FileName, mail.MessageBody);
+            }
+            var (csv, name, body) = Mail(0);
+            Assert.Equal(("Name\r\nt1\r\nt2\r\n", "Table.csv", EvviVio.Messages.Resources.pleaseFindTheAttachmentAsCsvFile), (System.Text.Encoding.UTF8.GetString(csv), name, body));
+            var (xls, _, _) = Mail(1);
+            Assert.Equal("t2", new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(2).GetCell(0).StringCellValue);
+            var (pdf, pdfName, _) = Mail(2);
+            Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
+
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            var server = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", server);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                grid.Parent.Data = new EvviVio.Model.Bridges.Table();
+                grid.DataController.ChartData = new ChartTable();
+                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                TapRow(Menu(new[] { "Save chart data" }), 0);
+                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
+                RunUntil(() => grid.PresentedViewController != null);
+                var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
+                Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+                var fileName = browser.View.Subviews.OfType<UITextField>().Single();
+                Assert.Equal("Table", fileName.Text);
+                fileName.Text = "chart";
+                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
+                RunUntil(() => File.Exists(Path.Combine(server, "chart.csv")));
+                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(server, "chart.csv"))));
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+                Directory.Delete(server, true);
+            }
+        }
+
         [Fact]
         public void TheColumnSelectionHandsTheChosenColumnsInOrderAndTheQueryStudioOpensWithAStatement()
         {

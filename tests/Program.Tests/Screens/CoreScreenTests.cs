@@ -143,7 +143,8 @@ namespace Program.Tests.Screens
             Assert.True(grid.SearchBar.IsFirstResponder);
 
             Assert.IsType<QueryScreenController>(Opened(grid, ButtonType.Query));
-            Assert.IsType<MessageUI.MFMailComposeViewController>(Opened(grid, ButtonType.Send));
+            Press(ButtonType.Send);
+            Assert.IsType<SelectScreenController>(navigation.PopViewController(false));
             Assert.IsType<EvviVio.Model.Database.Preferences>(((DetailScreenController)Opened(grid, ButtonType.Settings)).Data);
 
             var second = NSIndexPath.FromItemSection(1, 0);

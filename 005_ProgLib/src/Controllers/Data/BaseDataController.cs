@@ -106,6 +106,26 @@ namespace ProgLib.Controllers.Data
 
         public virtual Dictionary<string, Func<object,string>> FormatColumns { get; private set; }
 
+        /// <summary>Whether there are rows for the grid to show.</summary>
+        public bool BaseGridCanBeShown => Rows != null;
+
+        /// <summary>The columns' names as the data has them.</summary>
+        public virtual List<string> CanonicalColumns => ColumnNames;
+
+        /// <summary>The data of the chart the grid showed, as a table (IXmlTable).</summary>
+        public object ChartData { get; set; }
+
+        /// <summary>
+        /// Each row's texts, a column each (ColumnNames): the row's value of the column's name (its
+        /// entry, or else its property), in the column's format where there is one.
+        /// </summary>
+        public List<List<string>> Data => Rows?.Cast<object>().Select(row => ColumnNames.Select(name =>
+        {
+            var value = row is IDictionary<string, object> values ? values.TryGetValue(name, out var entry) ? entry : null : row?.GetType().GetProperty(name)?.GetValue(row);
+            var formats = FormatColumns;
+            return formats != null && formats.TryGetValue(name, out var format) ? format(value) : value?.ToString();
+        }).ToList()).ToList();
+
 		public virtual List<Column> Columns
 		{
 			get

@@ -1,6 +1,6 @@
 using System;using System.Collections.Generic;using System.IO;using System.Linq;
 using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Gui;using EvviVio.Domain;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using SystemFile = System.IO.File;using System.Threading;using System.Threading.Tasks;using EvviVio.Database;using EvviVio.Model.Database;using System.Xml.Serialization;
-using ProgLib.Controllers.Screen;using ProgLib.Instruments;using ProgLib.Model;
+using ProgLib.Controllers.Screen;using ProgLib.Enumeration;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Instruments;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 
@@ -106,36 +106,36 @@ public partial class ExportDataController
                 {MailPdf();
                     break;}}}
     /// <summary>
-    /// The mail variants pass true as the last argument; the Save variants pass false for the same
-    /// table export.
+    /// The mail variants pass true as the last argument and go to the mail with their body; the
+    /// Save variants pass false for the same table export.
     /// </summary>
     private void MailCsv()
-    {Export((title) => GridScreenController.PlatformDataController.ExportAsCsvFileBytes(
+    {Mail((title) => GridScreenController.PlatformDataController.ExportAsCsvFileBytes(
         GridScreenController.GridDataController.ColumnNames,
         GridScreenController.GridDataController.ColumnHeaders, GridScreenController.Viewing.Viewing,
         true,
         GridScreenController.GridDataController.Data,
         GridScreenController.GridDataController.CanonicalColumns,
         GridScreenController.GridDataController.ColumnNames, AppConstants.CSV_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_TAG);}
+        AppConstants.TABLE_TAG, Resources.pleaseFindTheAttachmentAsCsvFile, null);}
     private void MailXls()
-    {Export((title) => GridScreenController.PlatformDataController.ExportAsXlsFileBytes(
+    {Mail((title) => GridScreenController.PlatformDataController.ExportAsXlsFileBytes(
         GridScreenController.GridDataController.ColumnNames,
         GridScreenController.GridDataController.ColumnHeaders, GridScreenController.Viewing.Viewing,
         true,
         GridScreenController.GridDataController.Data,
         GridScreenController.GridDataController.CanonicalColumns,
         GridScreenController.GridDataController.ColumnNames, AppConstants.XLS_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_TAG);}
+        AppConstants.TABLE_TAG, Resources.pleaseFindTheAttachmentAsXlsFile, null);}
     private void MailPdf()
-    {Export((title) => GridScreenController.PlatformDataController.ExportAsPdfFileBytes(
+    {Mail((title) => GridScreenController.PlatformDataController.ExportAsPdfFileBytes(
             GridScreenController.GridDataController.Data,
             GridScreenController.GridDataController.ColumnNames,
             GridScreenController.GridDataController.ColumnHeaders, GridScreenController.Viewing.Viewing,
             true,
             GridScreenController.GridDataController.CanonicalColumns,
             AppConstants.PDF_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_TAG);}
+        AppConstants.TABLE_TAG, Resources.pleaseFindTheAttachmentAsPdfFile, null);}
     private void SaveCsv(string menu)
     {Export((title) =>
         {if (menu == null || menu.StartsWith(AppConstants.TABLE_EXPORT_CHART_MENU))
@@ -181,9 +181,6 @@ public partial class ExportDataController
     {Export((title) =>
         {if(menu==null || menu.StartsWith(AppConstants.TABLE_EXPORT_CHART_MENU))
             {
-                // The PDF script is only scheduled on a background task and is not awaited before
-                // MakePdf supplies the bytes.
-                UIController.TaskFactory.ScheduleBackgroundTask(new ProgLib.BackgroundTask(() => GridScreenController.ChartController.WebView.EvaluateJavascriptAsync(AppConstants.OPEN_PDF_DOCUMENT)));
                 return GridScreenController.ChartController.MakePdf();
             }
             return GridScreenController.PlatformDataController.ExportAsPdfFileBytes(

@@ -24,7 +24,7 @@ public class TableDataController : BaseDataController,
             return;
         screenController.PopScreen();}
     public override void MailTouched()
-    {MailSender.SendMail(GridScreenController.Title, string.Empty, GridScreenController);}
+    {UIController.ShowExportTableMenu(this);}
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);

@@ -135,7 +135,7 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>What the screen keeps for itself, by key.</summary>
-        public Newtonsoft.Json.Linq.JObject Session { get; } = new Newtonsoft.Json.Linq.JObject();
+        public ScreenSession Session { get; } = new ScreenSession();
 
         /// <summary>The screen goes: dismissed where it was presented, else taken off its navigation.</summary>
         public void Close()

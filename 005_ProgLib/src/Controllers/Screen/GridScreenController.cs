@@ -260,6 +260,27 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>What the grid's columns are of: its data controller.</summary>
         public BaseDataController Model => DataController;
+
+        /// <summary>The grid's rows, columns and chart data: its data controller.</summary>
+        public BaseDataController GridDataController => DataController;
+        public BaseDataController GridController => DataController;
+
+        /// <summary>The grid's title.</summary>
+        public string Caption => Title;
+
+        /// <summary>The set the grid views: its parent, under the grid's title.</summary>
+        public SetViewing Viewing => viewing ??= new SetViewing { Viewing = Parent, SetName = Title };
+        private SetViewing viewing;
+
+        /// <summary>Whether the grid showed its chart, the set and the screen of that chart.</summary>
+        public bool ChartWasUsed { get; set; }
+        public ChartViewing ChartViewing { get; } = new ChartViewing();
+        public PlotChartScreenController ChartController { get; set; }
+
+        /// <summary>What the grid does on the device: its files.</summary>
+        public PlatformDataController PlatformDataController { get; } = new PlatformDataController();
+
+        public Requester Requester => Session.Requester;
         #endregion
 
         #region ChangeRowView

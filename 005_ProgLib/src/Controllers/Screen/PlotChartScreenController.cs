@@ -363,6 +363,23 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>
+        /// The chart as a PDF file's bytes: its image on a page (ExportViewController).
+        /// </summary>
+        public byte[] MakePdf()
+        {
+            var file = System.IO.Path.GetTempFileName();
+            try
+            {
+                new ExportViewController(ExportChart(), file).SaveAsPdf();
+                return System.IO.File.ReadAllBytes(file);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// The chart as an image of its size.
         /// </summary>
         public UIImage ExportChart()

@@ -48,11 +48,11 @@ namespace ProgLib.Controllers.Screen
 			base.InitState();
 		}
 
-		/// <summary>The row of that index is the caller's choice; the screen closes.</summary>
+		/// <summary>The screen closes, and the row of that index is the caller's choice.</summary>
 		public void Select(int index)
 		{
-			selectHandler?.Invoke(rows[index], index);
 			NavigationController?.PopViewController(true);
+			selectHandler?.Invoke(rows[index], index);
 		}
 	}
 }

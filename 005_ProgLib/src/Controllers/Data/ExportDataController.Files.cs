@@ -1,0 +1,46 @@
+using System;
+using EvviVio.Enumeration;
+using ProgLib.Enumeration;
+using ProgLib.Enumerations;
+using ProgLib.Instruments;
+using FileInfo = EvviVio.Model.Gui.FileInfo;
+
+namespace ProgLib.Controllers.Data;
+
+public partial class ExportDataController
+{
+    /// <summary>
+    /// The file browser over the grid names the file: the device's (no startup folder) or the
+    /// server's from startupDir. The file named is the selected file; it goes to action, saved on
+    /// the device or sent to the server as the browser is.
+    /// </summary>
+    private void ShowFileSelector(FileInfo fileInfo, string title, string startupDir, Action<FileInfo> action, bool save)
+    {
+        Action<FileInfo> named = chosen =>
+        {
+            UIController.SelectedFile = System.IO.Path.GetFileNameWithoutExtension(chosen.LocalFileName) + System.IO.Path.GetExtension(UIController.SelectedFile);
+            fileInfo.ExportMethod ??= ExportConstants.EXPORT_METHOD_STANDARD;
+            fileInfo.FileDirection = startupDir == null ? Constants.SERVER_TO_DEVICE : Constants.DEVICE_TO_SERVER;
+            fileInfo.Path = startupDir ?? fileInfo.Path;
+            action(fileInfo);
+        };
+        if (startupDir == null)
+            GridScreenController.ShowFileBrowser(FileBrowserType.Save, fileInfo.Name, named, title);
+        else
+            GridScreenController.ShowRemoteFileBrowser(FileBrowserType.Save, fileInfo.Name, startupDir, named, title);
+    }
+
+    /// <summary>The grid's busy indicator shows while the file goes.</summary>
+    private void ShowUploadProgress()
+    {
+        GridScreenController.InvokeOnMainThread(GridScreenController.ProgressActivity.ShowProgressDialog);
+    }
+
+    /// <summary>The busy indicator goes; a failure is the status.</summary>
+    private void EndUploadProgress(bool success)
+    {
+        GridScreenController.BeginInvokeOnMainThread(GridScreenController.ProgressActivity.HideProgressDialog);
+        if (!success)
+            UIController.StatusMessage = AppConstants.EXPORT_FAILED;
+    }
+}
