@@ -17,6 +17,16 @@ namespace ProgLib.Enumeration
         public const string TABLE_TAG = "Table";
         public const string TABLE_EXPORT_MENU = "Mail table";
         public const string TABLE_EXPORT_CHART_MENU = "Save chart data";
+        // A row's detail exported (ExportRowDetailDataController): its menu and its two columns.
+        public const string TABLE_EXPORT_CHART_MENU_DETAIL = "Save row";
+        public const string TABLE_EXPORT_CSV = "CSV file";
+        public const string TABLE_EXPORT = "Excel file";
+        public const string TABLE_EXPORT_PDF_MENU = "PDF file";
+        public const string TABLE_RECORD = "Record";
+        public const string PROPERTY_COLUMN = "Property";
+        public const string VALUE_COLUMN_HEADER = "Value";
+        public const string PROPERTY = "Property";
+        public const string VALUE = "Value";
         public const string MEMO_STRING = "Memo";
         public const string CSV_FILE_EXTENSION = ".csv";
         public const string XLS_FILE_EXTENSION = ".xls";

@@ -12,6 +12,8 @@ namespace ProgLib.Enumeration
 		public const string EXPORT_METHOD_URLENCODED = "urlencoded";
 		public const string EXPORT_METHOD_STANDARD = "standard";
 		public const string EXPORT_STRING_1 = "Export";
+		public const string EXPORT_STRING_TABLE = "ExportTable";
+		public const string POST = "_";
 		public const string KEY_EXPORT_FILENAME = "ExportFileName";
 		public const string KEY_EXPORT_WORKER_URL = "ExportWorkerUrl";
 		public const string KEY_EXPORT_WORKER_TYPE = "ExportWorkerType";

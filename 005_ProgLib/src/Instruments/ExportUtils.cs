@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -38,10 +39,15 @@ namespace ProgLib.Instruments
 	public static class Logger
 	{
 		public static void FormatLogEntry(string format, params object[] values) => FileManager.LogMessage(string.Format(format, values));
+
+		public static void FormatLogResponse(string message, Exception exception) => FileManager.LogMessage(message + ": " + ExtSysUtils.GetStringFromSystemException(exception));
 	}
 
 	public static class StringExtension
 	{
+		/// <summary>Each item made into another.</summary>
+		public static IEnumerable<object> Map(this IEnumerable items, Func<object, object> map) => items.Cast<object>().Select(map);
+
 		public static bool IsNotNullOrEmpty(this string text) => !string.IsNullOrEmpty(text);
 
 		/// <summary>The text read as JSON of that kind; null when it is not.</summary>

@@ -27,8 +27,8 @@ namespace ProgLib.Instruments
 
         /// <summary>
         /// The grid whose row was touched last (GridScreenController.tapOnDisclosure) while it is
-        /// still shown, else the screen in front: the top of the key window's navigation, or what
-        /// it presents.
+        /// still shown, else the grid in front: the top of the key window's navigation, or the last
+        /// grid it presents.
         /// </summary>
         public static GridScreenController GridScreen
         {
@@ -39,10 +39,10 @@ namespace ProgLib.Instruments
                     && (touched.NavigationController != null || touched.ParentViewController != null || touched.PresentingViewController != null))
                     return touched;
                 var root = UIApplication.SharedApplication.KeyWindow?.RootViewController;
-                UIViewController screen = (root as UINavigationController)?.TopViewController ?? root;
-                while (screen?.PresentedViewController != null)
-                    screen = screen.PresentedViewController;
-                return screen as GridScreenController;
+                GridScreenController front = null;
+                for (var screen = (root as UINavigationController)?.TopViewController ?? root; screen != null; screen = screen.PresentedViewController)
+                    front = screen as GridScreenController ?? front;
+                return front;
             }
         }
 
@@ -80,6 +80,20 @@ namespace ProgLib.Instruments
             };
             screenController.NavigationController.PushViewController(Select(menu.Title, menu.Items.Select(item => item.Text).ToList(), (entry, _) =>
                 screenController.NavigationController.PushViewController(Select(entry, formats, (format, index) => menu.Selected(entry, index)), true)), true);
+        }
+
+        /// <summary>The screen in front, over which menus are shown.</summary>
+        public static UIViewController ContentViewController => GridScreen;
+
+        /// <summary>
+        /// The ways a record's file goes to the server: its upload menu, the export formats, the
+        /// one picked handed to selectHandler with the file's name.
+        /// </summary>
+        public static void ShowTableUploadOptionMenu(object mediatorObject, UIViewController contentViewController, Action<string, int> selectHandler, Configuration configuration)
+        {
+            var menu = new Menu { Title = configuration.FileName + configuration.Extension, Selected = selectHandler };
+            menu.Items.Add(new MenuItem(configuration.FileName));
+            ShowMenu((BaseScreenController)contentViewController, menu, MenuFieldController.SELECT_FLAVOR_VIEWMENU, 3);
         }
 
         /// <summary>

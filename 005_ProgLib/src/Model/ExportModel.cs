@@ -16,10 +16,27 @@ namespace ProgLib.Model
 	}
 
 	/// <summary>
-	/// A screen's requests: the errors they left and the properties of the last response.
+	/// A screen's requests: the errors they left and the properties of the last response; for a
+	/// row's detail, the grid the row is of and what that grid does on the device.
 	/// </summary>
 	public class Requester
 	{
+		public Requester()
+		{
+		}
+
+		/// <summary>The properties a request file's response gave, read from the download folder.</summary>
+		public Requester(string requestFile, string directory)
+		{
+			var file = requestFile == null || directory == null ? null : System.IO.Path.Combine(directory, requestFile);
+			ResponsePropertyDictionary = file != null && System.IO.File.Exists(file)
+				? JObject.Parse(System.IO.File.ReadAllText(file)).ToObject<Dictionary<string, object>>()
+				: new Dictionary<string, object>();
+		}
+
+		public Dictionary<string, object> ResponsePropertyDictionary { get; }
+		public ProgLib.Controllers.Screen.GridScreenController GridScreenController { get; set; }
+		public ProgLib.Controllers.Data.PlatformDataController PlatformDataController => GridScreenController?.PlatformDataController;
 		public List<Exception> Exceptions { get; } = new List<Exception>();
 		public Dictionary<string, object> Response { get; set; }
 	}
@@ -105,18 +122,50 @@ namespace ProgLib.Model
 		public void Handle(BridgeResponse response) => handler?.Invoke(response);
 	}
 
-	/// <summary>The properties a request file's response gave, read from the download folder.</summary>
-	public class ServerRequester
+	/// <summary>The server's response to a request file (Requester).</summary>
+	public class ServerRequester : Requester
 	{
-		public ServerRequester(string requestFile, string directory)
+		public ServerRequester(string requestFile, string directory) : base(requestFile, directory)
 		{
-			var file = requestFile == null || directory == null ? null : System.IO.Path.Combine(directory, requestFile);
-			ResponsePropertyDictionary = file != null && System.IO.File.Exists(file)
-				? JObject.Parse(System.IO.File.ReadAllText(file)).ToObject<Dictionary<string, object>>()
-				: new Dictionary<string, object>();
 		}
+	}
 
-		public Dictionary<string, object> ResponsePropertyDictionary { get; }
+	/// <summary>A responder for a record's query (TableResponder).</summary>
+	public class RecordResponder : TableResponder
+	{
+		public RecordResponder(Action<BridgeResponse> handler, string url, string name) : base(handler, url, name)
+		{
+		}
+	}
+
+	/// <summary>A table's row as a record: the control it is shown by and its parameters.</summary>
+	public class Record : Table
+	{
+		public Parent ControlAttributes { get; set; } = new Parent();
+		public Dictionary<string, object> ParameterDictionary { get; set; } = new Dictionary<string, object>();
+	}
+
+	/// <summary>A property of a row and its value.</summary>
+	public class PropertyPair
+	{
+		public string Name { get; set; }
+		public object Value { get; set; }
+	}
+
+	/// <summary>A record's file to upload: where it is, its name and kind, where it goes, its checksum.</summary>
+	public class Configuration
+	{
+		public string FilePath { get; set; }
+		public string FileName { get; set; }
+		public string Extension { get; set; }
+		public string UploadUrl { get; set; }
+		public string Checksum { get; set; }
+	}
+
+	/// <summary>What a detail's row is filtered by: the file it is stored in.</summary>
+	public class FilterAttributes
+	{
+		public string StoreFile { get; set; }
 	}
 
 	/// <summary>The directives of a mail form, by kind.</summary>

@@ -22,6 +22,9 @@ namespace BrideDexLib.Utils
 		public static string GetName(string path) => Path.GetFileName(path);
 
 		public static string Format(string format, params object[] values) => string.Format(format, values);
+
+		/// <summary>The text in angle brackets: "&lt;text&gt;".</summary>
+		public static string AngleBracket(string text) => "<" + text + ">";
 	}
 
 	/// <summary>

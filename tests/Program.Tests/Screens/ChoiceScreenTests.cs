@@ -200,13 +200,37 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void ATappedRowsDetailListsItsValues()
+        public void ATappedRowsDetailListsItsValuesAndItsSendMenuSavesThemAsAFile()
         {
             var grid = Grid(2);
             TapRow(grid, 1);
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal(new[] { "t2" }, detail.TableView.VisibleCells.Where(c => c.TextLabel.Text == "Name").Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
-            Presented(grid);
+
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            try
+            {
+                Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
+                Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
+                TapRow(menu, 0);
+                TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
+                RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
+                Tap(((DetailScreenController)Presented(grid)).Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+                browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
+                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                var lines = File.ReadAllLines(Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv"));
+                Assert.Equal("Property,Value", lines[0]);
+                Assert.Contains("Name,t2", lines);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]

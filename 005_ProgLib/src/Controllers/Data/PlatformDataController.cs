@@ -103,6 +103,12 @@ namespace ProgLib.Controllers.Data
 			return stream.ToArray();
 		}
 
+		/// <summary>As above, of rows that are no set's (a record's properties).</summary>
+		public byte[] ExportAsPdfFileBytes(List<List<string>> data, List<string> columnNames, List<string> columnHeaders, string extension, string title, bool forMail)
+		{
+			return ExportAsPdfFileBytes(data, columnNames, columnHeaders, null, false, columnNames, extension, title, forMail);
+		}
+
 		/// <summary>The headers, then each row, of the columns picked by name, in their order.</summary>
 		static List<List<string>> Table(List<string> columnNames, List<string> columnHeaders, List<List<string>> data, List<string> selectedColumns)
 		{

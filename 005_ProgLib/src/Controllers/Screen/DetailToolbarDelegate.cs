@@ -39,6 +39,13 @@ namespace ProgLib.Controllers.Screen
                 DetailScreenController.CallingScreenController.GridView.RefreshCollectionView();
         }
 
+        /// <summary>A row's detail shows its export menu (ExportRowDetailDataController).</summary>
+        public override void mail(ToolbarButton button)
+        {
+            if (DetailScreenController is RowDetailScreenController rowDetail)
+                new ProgLib.Controllers.Data.ExportRowDetailDataController(rowDetail).ShowMenu();
+        }
+
         /// <summary>Cancel closes the detail and leaves the row as it was.</summary>
         public override void undo(ToolbarButton button)
         {
