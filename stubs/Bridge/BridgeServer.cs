@@ -70,6 +70,8 @@ namespace BridgeStandIn
 					return UploadFile (Path.Combine (folder, request.Parameters[0]?.ToString () ?? ""), request);
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
+				if (request.Tables == null && request.Method != "FetchRows" && request.Method != "ExecuteQuery")
+					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
 				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();

@@ -137,6 +137,12 @@ namespace Program.Tests.Screens
             Assert.Single(navigation.ViewControllers);
         }
 
+        /// <summary>A metro bought: the tests begin behind the purchase check.</summary>
+        class BoughtMetro : MetroDataController
+        {
+            protected override bool CheckBuyOrSelect() => false;
+        }
+
         [Fact]
         public void MetroListsItsThreeViewsForAnOutputAndItsTapAndAQueryResultsChartAreBehindThePurchaseCheck()
         {
@@ -150,6 +156,22 @@ namespace Program.Tests.Screens
             var results = new QueryResultDataController { ScreenController = grid };
             results.ChartTouched();
             Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+
+            // Behind the check, the row's scripts go to the bridge, which runs none: its answer is shown.
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                var bought = new BoughtMetro { ScreenController = grid, Rows = metro.Rows, LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } } };
+                bought.TapOnDisclosure(1);
+                Assert.Equal("The bridge has no method MCMRequest.", Alert());
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

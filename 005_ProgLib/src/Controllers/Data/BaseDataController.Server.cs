@@ -136,7 +136,7 @@ namespace ProgLib.Controllers.Data
 		/// The purchase check before a row opens: while the set is not bought (the store never
 		/// sells it) the tap is refused with the store's message, and this returns true.
 		/// </summary>
-		protected bool CheckBuyOrSelect()
+		protected virtual bool CheckBuyOrSelect()
 		{
 			if (UIController.IsPurchased(this))
 				return false;
