@@ -1,6 +1,6 @@
-// The app's screens' common dialogs and state (the grid in front, a file chosen for export, the
-// status). Its in-app store is a stand-in (the App Store's billing service is not rebuilt): its
-// menu sells nothing, so nothing is ever bought or unlocked through it.
+// The app's UI calls (its menus, the grid in front, a file chosen for export, the status), and a
+// stand-in for its in-app store (the App Store's billing service is not rebuilt): the store's menu
+// sells nothing, so nothing is ever bought or unlocked through it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -159,6 +159,30 @@ namespace ProgLib.Instruments
         {
             var grid = (GridScreenController)GridScreen;
             grid.ShowDetail(grid.GridView.ItemAt<object>(index), typeof(RowDetailScreenController));
+        }
+
+        /// <summary>
+        /// The settings menu, at the button.
+        /// </summary>
+        public static void ShowSettingsMenu(UIKit.UIView button, ProgLib.Generic.PopupMenu settingsMenu)
+        {
+            settingsMenu.ShowAt(button);
+        }
+
+        /// <summary>
+        /// The web page's export: the page goes by mail.
+        /// </summary>
+        public static void ShowWebExportMenu(BaseDataController dataController)
+        {
+            ((WebViewScreenController)dataController.ScreenController).Mail();
+        }
+
+        /// <summary>
+        /// The web page's check-in: the page opens in the system's browser.
+        /// </summary>
+        public static void ShowCheckinMenu(BaseDataController dataController)
+        {
+            ((WebViewScreenController)dataController.ScreenController).OpenInSafari();
         }
 
         /// <summary>

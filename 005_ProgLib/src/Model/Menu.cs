@@ -4,13 +4,12 @@ using System.Collections.Generic;
 namespace ProgLib.Model
 {
 	/// <summary>
-	/// A menu to choose from, handed as a screen's parent: its items, its title, key and help, and
+	/// A menu to choose from, handed as a screen's parent: its items, its title (the parent's), key and help, and
 	/// what is told the text and index of the choice.
 	/// </summary>
 	public class Menu : Parent
 	{
 		public List<MenuItem> Items { get; set; } = new List<MenuItem>();
-		public string Title { get; set; }
 		public string Key { get; set; }
 		public string SelectionHelp { get; set; }
 		public Action<string, int> Selected { get; set; }

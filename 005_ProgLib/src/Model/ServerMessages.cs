@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using EvviVio.Enumeration;
+using System.Collections.Generic;
 
 namespace ProgLib.Model
 {
@@ -16,9 +17,6 @@ namespace ProgLib.Model
 
 	/// <summary>What an answer is opened as: an extra file, a note or a chart.</summary>
 	public enum ResponseTypeEnum { List, ExtraFile, OpenNote, OpenChart }
-
-	/// <summary>The folders of the server's work files (BaseDataController.Settings).</summary>
-	public enum Setting { WpOutput, WpCategory, WpQuery }
 
 	public class SettingValue
 	{
@@ -58,6 +56,28 @@ namespace ProgLib.Model
 		public IList List { get; set; }
 	}
 
+	/// <summary>A failed answer (BridgeDataController.GetToken); its message says why.</summary>
+	public class ErrorResponse : ServerResponse
+	{
+	}
+
+	/// <summary>Asks for the charts of a list.</summary>
+	public class ChartRequest
+	{
+		public int ListId { get; set; }
+	}
+
+	public class ChartResponse : ServerResponse
+	{
+		public List<EvviVio.Model.Database.Chart> Chart { get; set; }
+	}
+
+	/// <summary>Asks the server to run the query of a list (MC).</summary>
+	public class RemoteQuery
+	{
+		public int MC { get; set; }
+	}
+
 	public class SearchRequest
 	{
 		public object RequestHeader { get; set; }
@@ -71,6 +91,13 @@ namespace ProgLib.Model
 
 	public record AlertCommand(byte ResponseCode)
 	{
+		/// <summary>An alert with its own title and message.</summary>
+		public AlertCommand(string title, string message) : this((byte)Model.ResponseCode.NoError)
+		{
+			Title = title;
+			Message = message;
+		}
+
 		/// <summary>An alert with its title and text; the action runs once it is closed.</summary>
 		public AlertCommand(string title, string message, Action action) : this((byte)Model.ResponseCode.CannotDoThat)
 		{
@@ -80,7 +107,9 @@ namespace ProgLib.Model
 		}
 
 		public string Title { get; }
+
 		public string Message { get; }
+
 		public Action Action { get; }
 	}
 
@@ -96,10 +125,15 @@ namespace ProgLib.Model
 		public Identified Event { get; set; }
 	}
 
+	/// <summary>
+	/// A child or an event of the parent: its ids, name and type, and an event's child, the
+	/// event it depends on and its list (ChdId).
+	/// </summary>
 	public class Identified
 	{
 		public int Id { get; set; }
 		public int TableId { get; set; }
+		public string Name { get; set; }
 		/// <summary>Its kind (ItemTypeEnum), its child's id, its child and the event it hangs on.</summary>
 		public byte Type { get; set; }
 		public int ChdId { get; set; }

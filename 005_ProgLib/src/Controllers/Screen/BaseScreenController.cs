@@ -78,6 +78,19 @@ namespace ProgLib.Controllers.Screen
         public virtual void InitState(){
         }
 
+        /// <summary>The screen no longer runs what was set to run after its load and layout.</summary>
+        public void ClearActions()
+        {
+            this.AfterViewDidLoadAction = null;
+            this.AfterViewDidLayoutSubviewsAction = null;
+        }
+
+        /// <summary>The screen shows another over itself.</summary>
+        public void Add(UIViewController screenController)
+        {
+            this.PresentViewController(screenController, true, null);
+        }
+
         public void CreateToolbar()
         {
             this.Toolbar = new Toolbar();
@@ -138,7 +151,7 @@ namespace ProgLib.Controllers.Screen
         public ScreenSession Session { get; } = new ScreenSession();
 
         /// <summary>The screen goes: dismissed where it was presented, else taken off its navigation.</summary>
-        public void Close()
+        public virtual void Close()
         {
             if (PresentingViewController != null)
                 DismissViewController(true, null);
@@ -149,9 +162,6 @@ namespace ProgLib.Controllers.Screen
         /// <summary>What the screen's view shows.</summary>
         public ProgLib.Controllers.View.ScreenView ViewController => viewController ??= new ProgLib.Controllers.View.ScreenView(this);
         private ProgLib.Controllers.View.ScreenView viewController;
-
-        /// <summary>The grid's data controller, which the screen's popups act on (add, edit, delete).</summary>
-        public TableDataController ContentViewController => DataController as TableDataController;
 
         /// <summary>The messages the screen shows about what it was asked to do.</summary>
         public DialogActivity DialogActivity { get; } = new DialogActivity();
@@ -187,6 +197,9 @@ namespace ProgLib.Controllers.Screen
         /// The size of the screen's menus; the normal one unless it is set.
         /// </summary>
         public MenuStyle MenuStyle { get; set; }
+
+        /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
 
         #endregion
 

@@ -52,7 +52,7 @@ namespace ProgLib.Controllers.Screen
         private String detailTitle;
         private Object data;
 
-        private List<EntryField> entryfields;
+        private List<EntryField> entryfields = new List<EntryField>();
 
         private ButtonType[] toolbarButtonsType = { ButtonType.Save, ButtonType.Cancel };
 
@@ -288,15 +288,17 @@ namespace ProgLib.Controllers.Screen
                 {
                     return;
                 }
+                // The row is shown on the detail that stays for the next input; a closed one has
+                // no rows left to show.
                 if (this.IsContinuousInput)
                 {
                     this.LoadData(this.ParentGridScreenController.DataController.NewData());
+                    this.InvokeOnMainThread(() => this.ShowRow(newSelectedRow));
                 }
                 else
                 {
                     this.PopScreen();
                 }
-                this.InvokeOnMainThread(() => this.ShowRow(newSelectedRow));
 
             };
             this.InvokeOnMainThread(action);
@@ -431,6 +433,28 @@ namespace ProgLib.Controllers.Screen
             set { this.toolbarButtonsType = value; }
         }
 
+
+        /// <summary>The name the screen shows its content under (SetNavigationTitle).</summary>
+        protected string screenName;
+
+        /// <summary>The data controller, as a table's.</summary>
+        public TableDataController TableDataController => this.DataController as TableDataController;
+
+        /// <summary>The table view shows its content again, then the action runs.</summary>
+        public void ReloadTable(Action completed)
+        {
+            this.BeginInvokeOnMainThread(() =>
+            {
+                this.TableView.ReloadData();
+                completed?.Invoke();
+            });
+        }
+
+        /// <summary>The title: the screen's name, under what its parent is.</summary>
+        public void SetNavigationTitle(ProgLib.Model.DetailsGroupType groupType)
+        {
+            this.Title = groupType + ": " + this.screenName;
+        }
 
         public virtual void LoadData(object data)
         {
