@@ -13,6 +13,7 @@
 //     GetToken (user, password)              a new token for the login: [{Token}]
 //     ChartRequest (database, list)          the rows of its charts table of that ListId
 //     RemoteQuery (database, list)           the rows of its queries table of that MC
+//     CommandRequest (database, event)       the rows of its results table of that R_Event
 //     GetDirectoryCotents (folder)           the file manager's (BackOffice.Service.FileManager)
 //                                            listing of that folder of the data folder: its
 //                                            folders, then its files [{Name, IsDirectory, Size,
@@ -45,7 +46,7 @@ namespace BridgeStandIn
 		static readonly string[] Operators = { "=", "<>", "!=", "<", "<=", ">", ">=", "LIKE" };
 
 		/// <summary>The single requests answered from a database file (Answer's switch).</summary>
-		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery" };
+		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery", "CommandRequest" };
 
 		public static void Main (string[] args)
 		{
@@ -116,6 +117,10 @@ namespace BridgeStandIn
 					break;
 				case "RemoteQuery":
 					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "CommandRequest":
+					command.CommandText = "SELECT * FROM results WHERE R_Event = @p1";
 					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:

@@ -144,9 +144,9 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void MetroListsItsThreeViewsForAnOutputAndItsTapAndAQueryResultsChartAreBehindThePurchaseCheck()
+        public void MetroAndQueryResultsLoadTheirRowsSearchAndSendTheirRequestsBehindThePurchaseCheck()
         {
-            var grid = Grid(0);
+            var grid = Grid(0, ButtonType.Search);
             var metro = new MetroDataController { ScreenController = grid };
             metro.LoadData(new Parent { Child = new Identified { Type = (byte)ItemTypeEnum.Output } });
             Assert.Equal(new[] { ("List", "1"), ("Graph", "0"), ("Text", "0") }, metro.Rows.Cast<Metro>().Select(m => (m.Name, m.Flag)));
@@ -158,7 +158,16 @@ namespace Program.Tests.Screens
             Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
 
             // Behind the check, the row's scripts go to the bridge, which runs none: its answer is shown.
+            // The query results are the rows of the event's results in the session's database.
             var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');";
+                command.ExecuteNonQuery();
+            }
+            grid.Session["DatabaseName"] = "test.db";
             var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
             BridgeCaller.UrlBridge = bridge.Urls.First();
             try
@@ -166,10 +175,17 @@ namespace Program.Tests.Screens
                 var bought = new BoughtMetro { ScreenController = grid, Rows = metro.Rows, LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } } };
                 bought.TapOnDisclosure(1);
                 Assert.Equal("The bridge has no method MCMRequest.", Alert());
+
+                results.LoadData(new Parent { Event = new Identified { Id = 5 } });
+                Assert.Equal(new[] { "a", "c" }, results.Rows.Cast<IDictionary<string, object>>().Select(row => row["Name"]));
+                grid.Screen.LocalDataSource = true;
+                results.SearchTouched(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Search));
+                Assert.True(grid.SearchBar.IsFirstResponder);
             }
             finally
             {
                 bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
                 Directory.Delete(folder, true);
             }
         }

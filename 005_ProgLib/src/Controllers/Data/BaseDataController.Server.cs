@@ -58,8 +58,8 @@ namespace ProgLib.Controllers.Data
 
 		/// <summary>
 		/// Asks the bridge (the request's method is the request's name) and waits for the answer:
-		/// a list answer holds its rows, an answer without rows is a plain answer, and one that
-		/// failed has no data.
+		/// a list answer holds its rows (each its values by name), an answer without rows is a
+		/// plain answer, and one that failed has no data.
 		/// </summary>
 		ServerResponse ServerService(SearchRequest searchRequest)
 		{
@@ -67,12 +67,13 @@ namespace ProgLib.Controllers.Data
 		}
 
 		/// <summary>
-		/// A request to the server through the bridge: the request's kind is the bridge method, its
-		/// values (but its header) the parameters, in their order; answered as above.
+		/// A request to the server through the bridge: the request's kind is the bridge method; the
+		/// parameters are the database the screen's session names, then the request's values (but
+		/// its header) in their order; answered as above.
 		/// </summary>
 		protected ServerResponse ServerService(object request, DataTimer timer = DataTimer.Normal, ResponseTypeEnum responseType = ResponseTypeEnum.List)
 		{
-			return lastAnswer = Answer(Ask(request.GetType().Name, request.GetType().GetProperties().Where(p => p.Name != nameof(SearchRequest.RequestHeader)).Select(p => p.GetValue(request)).ToList()));
+			return lastAnswer = Answer(Ask(request.GetType().Name, request.GetType().GetProperties().Where(p => p.Name != nameof(SearchRequest.RequestHeader)).Select(p => p.GetValue(request)).Prepend(Database).ToList()));
 		}
 
 		ServerResponse Answer(SingleResponse single)
@@ -81,7 +82,7 @@ namespace ProgLib.Controllers.Data
 				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoData }, Message = single?.Message };
 			if (single.Rows == null)
 				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError } };
-			return new ListResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, List = single.Rows };
+			return new ListResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, List = single.Rows.Select(row => row is Newtonsoft.Json.Linq.JObject values ? values.ToObject<Dictionary<string, object>>() : row).ToList() };
 		}
 
 		/// <summary>The folders of the server's work files, by kind; each is named as its kind.</summary>
