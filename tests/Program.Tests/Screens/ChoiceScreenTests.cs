@@ -190,8 +190,13 @@ namespace Program.Tests.Screens
             }
         }
 
+        class BoughtRemoteFileBrowser : RemoteFileBrowserDataController
+        {
+            protected override bool CheckBuyOrSelect() => false;
+        }
+
         [Fact]
-        public void TheRemoteFileBrowserListsTheBridgesFolderRefusesATapUnboughtAndStaysOnHome()
+        public void TheRemoteFileBrowserListsTheBridgesFolderOpensAnEntryOnceBoughtAndStaysOnHome()
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
@@ -207,6 +212,10 @@ namespace Program.Tests.Screens
                 Assert.Equal(new[] { "docs", "a.txt" }, browser.GridView.ViewData.Cast<IDictionary<string, object>>().Select(row => row["Name"]));
                 browser.tapOnDisclosure(1);
                 Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+                browser.DataController = new BoughtRemoteFileBrowser { ScreenController = browser, Rows = browser.DataController.Rows };
+                browser.tapOnDisclosure(1);
+                var entry = Assert.IsType<RowDetailScreenController>(browser.PresentedViewController);
+                Assert.Equal("a.txt", entry.EntryFields.Single(f => f.ModelField == "Name").Value);
                 browser.DataController.HomeTouched();
                 Assert.False(grid.PopupScreenController.PopWindow.Hidden);
             }

@@ -34,12 +34,22 @@ namespace ProgLib.Controllers.Data
 
 		/// <summary>
 		/// The detail's fields of a row: the form's fields where the screen defines its form, else
-		/// each of the row's readable and writable properties of a plain kind; each with the row's
-		/// value as text.
+		/// each of the row's readable and writable properties of a plain kind (a bridge's row: each
+		/// of its values by name); each with the row's value as text.
 		/// </summary>
 		public virtual void LoadData(object data, List<EntryField> form = null)
 		{
 			DetailScreenDataItems = new List<EntryField>();
+			if (data is IDictionary<string, object> values)
+			{
+				foreach (var entry in values)
+				{
+					var field = form?.FirstOrDefault(f => f.ModelField == entry.Key) ?? new EntryField { Header = entry.Key, ModelField = entry.Key, Editable = true, EntryFieldType = EntryFieldType.Text };
+					field.Value = entry.Value?.ToString();
+					DetailScreenDataItems.Add(field);
+				}
+				return;
+			}
 			foreach (var property in data.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite && (p.PropertyType.IsPrimitive || p.PropertyType == typeof(string))))
 			{
 				var field = form?.FirstOrDefault(f => f.ModelField == property.Name)
