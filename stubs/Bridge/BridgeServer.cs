@@ -13,6 +13,14 @@
 //     GetToken (user, password)              a new token for the login: [{Token}]
 //     ChartRequest (database, list)          the rows of its charts table of that ListId
 //     RemoteQuery (database, list)           the rows of its queries table of that MC
+//     CommandRequest (database, event)       the rows of its results table of that R_Event
+//     GetDirectoryCotents (folder)           the file manager's (BackOffice.Service.FileManager)
+//                                            listing of that folder of the data folder: its
+//                                            folders, then its files [{Name, IsDirectory, Size,
+//                                            LastModified}]
+//     UploadFile (folder, name, base64, replace)  the file manager writes the content as that
+//                                            file of that folder of the data folder (an existing
+//                                            file only when replace is true)
 //     a server kind's message (Delegate.Apply): (database, {name: value…}), its values by name:
 //     LoadServers (), LoadActive ()          the server: {Server, ConnectionMode, User, Password,
 //                                            DatabaseCount}, its databases the files
@@ -53,6 +61,9 @@ namespace BridgeStandIn
 	{
 		static readonly string[] Operators = { "=", "<>", "!=", "<", "<=", ">", ">=", "LIKE" };
 
+		/// <summary>The single requests answered from a database file (Answer's switch).</summary>
+		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery", "CommandRequest" };
+
 		public static void Main (string[] args)
 		{
 			Start (args).WaitForShutdown ();
@@ -79,6 +90,10 @@ namespace BridgeStandIn
 		static Base Answer (string folder, Request.Matrix request)
 		{
 			try {
+				if (request.Method == "GetDirectoryCotents")
+					return new Single { Id = request.Id, Success = true, Rows = DirectoryContents (Path.Combine (folder, request.Parameters[0]?.ToString () ?? "")) };
+				if (request.Method == "UploadFile")
+					return UploadFile (Path.Combine (folder, request.Parameters[0]?.ToString () ?? ""), request);
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
 				if (request.Method == "GetToken")
@@ -86,6 +101,8 @@ namespace BridgeStandIn
 				if (request.Method == "LoadServers" || request.Method == "LoadActive")
 					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
+				if (request.Tables == null && named == null && !DatabaseMethods.Contains (request.Method))
+					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
 				string database = request.Method == "TestConnection" ? (string)named?["connection_string"] : null;
 				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
@@ -121,6 +138,10 @@ namespace BridgeStandIn
 					break;
 				case "RemoteQuery":
 					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "CommandRequest":
+					command.CommandText = "SELECT * FROM results WHERE R_Event = @p1";
 					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:
@@ -229,6 +250,28 @@ namespace BridgeStandIn
 		{
 			return new List<object> { new Dictionary<string, object> { ["Server"] = Environment.MachineName, ["ConnectionMode"] = "SQLite",
 				["User"] = Environment.UserName, ["Password"] = "", ["DatabaseCount"] = Directory.GetFiles (folder).Length.ToString () } };
+		}
+
+		static List<object> DirectoryContents (string path)
+		{
+			var directory = new DirectoryInfo (path);
+			return directory.GetDirectories ().OrderBy (d => d.Name).Cast<FileSystemInfo> ().Concat (directory.GetFiles ().OrderBy (f => f.Name))
+				.Select (entry => (object)new Dictionary<string, object> {
+					["Name"] = entry.Name,
+					["IsDirectory"] = entry is DirectoryInfo,
+					["Size"] = (entry as System.IO.FileInfo)?.Length ?? 0,
+					["LastModified"] = entry.LastWriteTimeUtc
+				}).ToList ();
+		}
+
+		static Single UploadFile (string folder, Request.Matrix request)
+		{
+			string file = Path.Combine (folder, Path.GetFileName (request.Parameters[1].ToString ()));
+			if (File.Exists (file) && !Convert.ToBoolean (request.Parameters[3]))
+				throw new IOException ("The file " + Path.GetFileName (file) + " is there already.");
+			Directory.CreateDirectory (folder);
+			File.WriteAllBytes (file, Convert.FromBase64String (request.Parameters[2].ToString ()));
+			return new Single { Id = request.Id, Success = true };
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

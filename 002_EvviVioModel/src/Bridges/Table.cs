@@ -6,6 +6,8 @@ namespace EvviVio.Model.Bridges
     public class Table : EvviVio.Interfaces.IModel
     {
         public string Name { get; set; }
+        /// <summary>The checksum of the table's content as the server gave it.</summary>
+        public string Checksum { get; set; }
 
         /// <summary>The table a row of a table list names: its first column's value.</summary>
         public void Setting(Row row) => Name = row.Columns?.FirstOrDefault()?.Value?.ToString();

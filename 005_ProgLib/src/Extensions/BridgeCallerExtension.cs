@@ -108,6 +108,15 @@ namespace ProgLib.Extensions
 			return model;
 		}
 
+		extension(Dictionary<EvviVio.Enumeration.Setting, SettingValue> settings)
+		{
+			/// <summary>
+			/// What a data controller's settings take a successful answer's status and message to be
+			/// (BridgeResponse.Status).
+			/// </summary>
+			public string SUCCESS => Settings.SUCCESS;
+		}
+
 		extension(JObject session)
 		{
 			/// <summary>The database the query screen's session runs on.</summary>

@@ -46,12 +46,22 @@ namespace ProgLib.Controllers.Data
 
 		/// <summary>
 		/// The detail's fields of a row: the form's fields where the screen defines its form, else
-		/// each of the row's readable and writable properties of a plain kind; each with the row's
-		/// value as text.
+		/// each of the row's readable and writable properties of a plain kind (a bridge's row: each
+		/// of its values by name); each with the row's value as text.
 		/// </summary>
 		public virtual void LoadData(object data, List<EntryField> form = null)
 		{
 			DetailScreenDataItems = new List<EntryField>();
+			if (data is IDictionary<string, object> values)
+			{
+				foreach (var entry in values)
+				{
+					var field = form?.FirstOrDefault(f => f.ModelField == entry.Key) ?? new EntryField { Header = entry.Key, ModelField = entry.Key, Editable = true, EntryFieldType = EntryFieldType.Text };
+					field.Value = entry.Value?.ToString();
+					DetailScreenDataItems.Add(field);
+				}
+				return;
+			}
 			foreach (var property in data.GetType().GetProperties().Where(p => p.CanRead && p.CanWrite && (p.PropertyType.IsPrimitive || p.PropertyType == typeof(string))))
 			{
 				var field = form?.FirstOrDefault(f => f.ModelField == property.Name)
@@ -70,18 +80,48 @@ namespace ProgLib.Controllers.Data
 
 		/// <summary>
 		/// Asks the bridge (the request's method is the request's name) and waits for the answer:
-		/// a list answer holds its rows, an answer without rows is a plain answer, and one that
-		/// failed has no data.
+		/// a list answer holds its rows (each its values by name), an answer without rows is a
+		/// plain answer, and one that failed has no data.
 		/// </summary>
 		ServerResponse ServerService(SearchRequest searchRequest)
 		{
-			var single = Ask(nameof(SearchRequest), new List<object> { searchRequest.SearchString, searchRequest.SearchType.ToString() });
-			if (single == null || !single.Success)
-				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoData } };
-			if (single.Rows == null)
-				return new ServerResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError } };
-			return new ListResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, List = single.Rows };
+			return Answer(Ask(nameof(SearchRequest), new List<object> { searchRequest.SearchString, searchRequest.SearchType.ToString() }));
 		}
+
+		/// <summary>
+		/// A request to the server through the bridge: the request's kind is the bridge method; the
+		/// parameters are the database the screen's session names, then the request's values (but
+		/// its header) in their order; answered as above.
+		/// </summary>
+		protected ServerResponse ServerService(object request, DataTimer timer = DataTimer.Normal, ResponseTypeEnum responseType = ResponseTypeEnum.List)
+		{
+			return lastAnswer = Answer(Ask(request.GetType().Name, request.GetType().GetProperties().Where(p => p.Name != nameof(SearchRequest.RequestHeader)).Select(p => p.GetValue(request)).Prepend(Database).ToList()));
+		}
+
+		ServerResponse Answer(SingleResponse single)
+		{
+			if (single == null || !single.Success)
+				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoData }, Message = single?.Message };
+			if (single.Rows == null)
+				return new ServerResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError } };
+			return new ListResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, List = single.Rows.Select(row => row is Newtonsoft.Json.Linq.JObject values ? values.ToObject<Dictionary<string, object>>() : row).ToList() };
+		}
+
+		/// <summary>The folders of the server's work files, by kind; each is named as its kind.</summary>
+		public Dictionary<Setting, SettingValue> Settings { get; } = Enum.GetValues<Setting>().ToDictionary(setting => setting, setting => new SettingValue { Value = setting.ToString() });
+
+		/// <summary>
+		/// A request that was not answered with rows is shown as an error, with the server's
+		/// reason where it gave one.
+		/// </summary>
+		protected void ShowError(ListResponse response)
+		{
+			if (response == null && lastAnswer?.Header?.ResponseCode != (byte)ResponseCode.NoError)
+				MessageHelper.ShowMessage(lastAnswer?.Message ?? Resources.error, true);
+		}
+
+		/// <summary>The server's last answer to this controller.</summary>
+		ServerResponse lastAnswer;
 
 		/// <summary>
 		/// The charts of a list, from the database that the screen's session names; null when the
@@ -92,7 +132,7 @@ namespace ProgLib.Controllers.Data
 			var single = Ask(nameof(ChartRequest), new List<object> { Database, chartRequest.ListId });
 			if (single == null || !single.Success)
 				return null;
-			return new ChartResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, Chart = single.Rows.Select(row => Newtonsoft.Json.Linq.JObject.FromObject(row).ToObject<EvviVio.Model.Database.Chart>()).ToList() };
+			return new ChartResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, Chart = single.Rows.Select(row => Newtonsoft.Json.Linq.JObject.FromObject(row).ToObject<EvviVio.Model.Database.Chart>()).ToList() };
 		}
 
 		/// <summary>
@@ -103,8 +143,8 @@ namespace ProgLib.Controllers.Data
 		{
 			var single = Ask(nameof(RemoteQuery), new List<object> { Database, remoteQuery.MC });
 			if (single == null || !single.Success)
-				return new ErrorResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoData }, Message = single?.Message };
-			return new ListResponse { Header = new ResponseHeader { ResponseCode = ResponseCode.NoError }, List = single.Rows };
+				return new ErrorResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoData }, Message = single?.Message };
+			return new ListResponse { Header = new ResponseHeader { ResponseCode = (byte)ResponseCode.NoError }, List = single.Rows };
 		}
 
 		string Database => ScreenController?.Session[BridgeSession.Key.DatabaseName.ToString()]?.ToString();
@@ -184,7 +224,7 @@ namespace ProgLib.Controllers.Data
 		/// The purchase check before a row opens: while the set is not bought (the store never
 		/// sells it) the tap is refused with the store's message, and this returns true.
 		/// </summary>
-		protected bool CheckBuyOrSelect()
+		protected virtual bool CheckBuyOrSelect()
 		{
 			if (UIController.IsPurchased(this))
 				return false;

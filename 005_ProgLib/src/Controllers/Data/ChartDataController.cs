@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using EvviVio.Model.Database;
+using EvviVio.Enumeration;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Data

@@ -26,7 +26,7 @@ public class TableDataController : BaseDataController,
             return;
         screenController.PopScreen();}
     public override void MailTouched()
-    {MailSender.SendMail(GridScreenController.Title, string.Empty, GridScreenController);}
+    {UIController.ShowExportTableMenu(this);}
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);
@@ -66,6 +66,8 @@ public class TableDataController : BaseDataController,
         MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, EvviVio.Messages.Resources.deleteRecord, ResourceManager.OkButtonText, EvviVio.Messages.Resources.cancel, () =>
         {Rows.Remove(row);
             GridScreenController.LoadData();});}
+    public virtual void DeleteRow()
+    {DeleteTouched();}
     public override void AddTouched()
     {if (GridScreenController.Screen?.Addable ?? false)
         {AddRow();
@@ -119,7 +121,7 @@ public class TableDataController : BaseDataController,
             return;}
         GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
-    {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
+    {UIController.ShowRowDetailDisplay(index);}
     /// <summary>
     /// A changed set forces a refresh of all caches before loading, whatever the parent type.
     /// </summary>

@@ -137,7 +137,7 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>Closes the popup the screen has open over it, on the main thread.</summary>
-        public void Close()
+        public override void Close()
         {
             BeginInvokeOnMainThread(() => PopupScreenController?.DismissPopover());
         }
@@ -286,6 +286,50 @@ namespace ProgLib.Controllers.Screen
         }
         #endregion ShowDetail
 
+        #region ShowColumnSelection
+        /// <summary>
+        /// The dialog lists the model's dynamic columns as unselected and the grid's current
+        /// columns as selected. onSave receives the chosen column names.
+        /// </summary>
+        public void ShowColumnSelection(Action<List<string>> onSave)
+        {
+            ColumnService columnService = Mgr.Get<ColumnService>();
+            ColumnSelectOrderScreenController columnArrangementScreenController = ColumnSelectOrderScreenController.Construct();
+
+            columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
+            columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
+            columnArrangementScreenController.OnSave = onSave;
+            columnArrangementScreenController.CallingScreenController = this;
+
+            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
+            PresentViewController(columnArrangementScreenController, true, null);
+        }
+
+        /// <summary>What the grid's columns are of: its data controller.</summary>
+        public BaseDataController Model => DataController;
+
+        /// <summary>The grid's rows, columns and chart data: its data controller.</summary>
+        public BaseDataController GridDataController => DataController;
+        public BaseDataController GridController => DataController;
+
+        /// <summary>The grid's title.</summary>
+        public string Caption => Title;
+
+        /// <summary>The set the grid views: its parent, under the grid's title.</summary>
+        public SetViewing Viewing => viewing ??= new SetViewing { Viewing = Parent, SetName = Title };
+        private SetViewing viewing;
+
+        /// <summary>Whether the grid showed its chart, the set and the screen of that chart.</summary>
+        public bool ChartWasUsed { get; set; }
+        public ChartViewing ChartViewing { get; } = new ChartViewing();
+        public PlotChartScreenController ChartController { get; set; }
+
+        /// <summary>What the grid does on the device: its files.</summary>
+        public PlatformDataController PlatformDataController { get; } = new PlatformDataController();
+
+        public Requester Requester => Session.Requester;
+        #endregion
+
         #region ChangeRowView
         /// <summary>
         /// Always rebuilds the grid. swapRowView picks a new row adapter from the Rows button;
@@ -376,6 +420,7 @@ namespace ProgLib.Controllers.Screen
         #region tapOnDisclosure
         public override void tapOnDisclosure(int index)
         {
+            ProgLib.Instruments.UIController.GridScreen = this;
             DataController.TapOnDisclosure(index);
         }
 
@@ -510,6 +555,16 @@ namespace ProgLib.Controllers.Screen
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
             }
+        }
+
+        public void ShowQueryStudio(string statement)
+        {
+            // Presents the query screen with the given statement.
+            var queryScreenController = new QueryScreenController();
+
+            queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+            PresentViewController(queryScreenController, true, null);
+            queryScreenController.QueryText = statement;
         }
         #endregion
 

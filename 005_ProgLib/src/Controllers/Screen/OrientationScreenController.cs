@@ -73,6 +73,7 @@ namespace ProgLib.Controllers.Screen
 
         #region | Properties, Variables |
         private SFBusyIndicator hud;
+
         private NSObject orientationObserver;
         private UIDeviceOrientation _Orientation;
 
