@@ -199,7 +199,8 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>
         /// Needs a pager, because pagePicker is only created by SetupPager when GridView.Pager is
-        /// set. Reloads the picker so it follows the new text.
+        /// set. Reloads the picker so it follows the new text; a screen with no pager label shows
+        /// no pages.
         /// </summary>
         public void SetPagerText(string pagerText)
         {
