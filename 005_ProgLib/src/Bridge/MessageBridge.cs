@@ -53,17 +53,23 @@ namespace ProgLib.Bridge
 
 		/// <summary>
 		/// Hands the task's result to the action on the main thread when the task ends; a failed
-		/// task's error is shown instead.
+		/// task hands on nothing. The task returned ends as the first did, after the action.
 		/// </summary>
-		public static Task ContinueOnMainThread<T>(this Task<T> task, Action<T> action)
+		public static Task<T> ContinueOnMainThread<T>(this Task<T> task, Action<T> action)
 		{
-			return task.ContinueWith(t => UIKit.UIApplication.SharedApplication.BeginInvokeOnMainThread(() =>
+			var done = new TaskCompletionSource<T>();
+			task.ContinueWith(t =>
 			{
 				if (t.IsFaulted)
-					ProgLib.Helpers.PlatformClient.Instance.ShowAlert(t.Exception.GetBaseException().Message);
+					done.SetException(t.Exception.InnerExceptions);
 				else
-					action(t.Result);
-			}));
+					new Foundation.NSObject().BeginInvokeOnMainThread(() =>
+					{
+						action(t.Result);
+						done.SetResult(t.Result);
+					});
+			});
+			return done.Task;
 		}
 	}
 }

@@ -1,3 +1,10 @@
+﻿using Newtonsoft.Json.Linq;
+using EvviVio.Enumeration;
+using EvviVio.Model.Bridges;
+using EvviVio.Model.Database;
+using EvviVio.Model.Screens;
+using System.Runtime.CompilerServices;
+
 namespace ProgLib.Generic
 {
 	public static class BridgeScreenFactory
@@ -7,6 +14,7 @@ namespace ProgLib.Generic
 		/// compile time.
 		/// </summary>
 		public const string ClassFileBrowser = "BackOffice.Service.FileManager";
-		public const string MethodGetDirectoryContents = "GetDirectoryCotents";	
+		public const string MethodGetDirectoryContents = "GetDirectoryCotents";
+		public const string MethodUploadFile = "UploadFile";	
     }
 }

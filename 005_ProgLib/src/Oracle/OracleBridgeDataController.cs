@@ -3,11 +3,8 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Model;
-using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using ProgLib.Instruments;
-using ProgLib.Controllers.Screen;
-using ProgLib.Factories;
 
 
 namespace ProgLib.Oracle
@@ -22,6 +19,12 @@ namespace ProgLib.Oracle
         {
             // Sends the current message unchanged and only surfaces errors.
             Delegate.Apply(bridgeResponse => BridgeUtils.InterceptErrorMessage(bridgeResponse));
+        }
+
+        /// <summary>A table's row opens the table's rows in the Oracle detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(new OracleDetailScreenController(), index);
         }
 
         public override void AddRow()

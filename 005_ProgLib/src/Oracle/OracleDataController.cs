@@ -1,17 +1,11 @@
-using System;
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
+using ProgLib.Model;
 using ProgLib.Extensions;
 using ProgLib.Controls;
-using Foundation;
-using UIKit;
-using ProgLib.Messages;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
-using EvviVio.Model.Database;
 using EvviVio.Enumeration;
-using ProgLib.Factories;
 
 
 namespace ProgLib.Oracle
@@ -75,8 +69,11 @@ namespace ProgLib.Oracle
 			// token.
 			Delegate.Message = (RequestMessage)data;
 
-			Delegate.Apply(bridgeResponse => 
-                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString(),
+			Delegate.Apply(bridgeResponse =>
+                {
+                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
+                OpenDatabase(((RequestMessage)data).Database, new OracleBridgeDataController(), new OracleBridgeScreenData());
+                },
                            viewController);
 		}
 	}

@@ -1,18 +1,4 @@
-using ProgLib.Builders;
-using ProgLib.Constants;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using ProgLib.Extensions;
-using ProgLib.Messages;
-using ProgLib.Instruments;
-using ProgLib.Services;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Details;
-using EvviVio.Enumeration;
-using ProgLib.Delegates;
-using ProgLib.Controllers.Data;
-using ProgLib.Factories;
-using ProgLib.Model;
 
 
 namespace ProgLib.Oracle

@@ -1,14 +1,10 @@
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
-using ProgLib.Messages;
-using EvviVio.Enumeration;
 using ProgLib.Model;
-using ProgLib.Factories;
-using ProgLib.Services;
+using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {
@@ -50,6 +46,12 @@ namespace ProgLib.Oracle
 			                   TableAddEditScreenController.ScreenData.ColumnWidths = new List<int>() { TableColumnWidth._100px, TableColumnWidth._100px, TableColumnWidth._50px };
 			                   TableAddEditScreenController.LoadData();
 			               }, TableAddEditScreenController);
+        }
+
+        /// <summary>A column's row opens the column's detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index), typeof(OracleColumnDetailScreenController));
         }
 
         public override void EditRow()

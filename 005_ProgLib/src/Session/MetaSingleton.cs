@@ -12,6 +12,9 @@ namespace ProgLib.Session
 
 		public LayoutItem LayoutItem { get; } = new LayoutItem();
 
+		/// <summary>The app's server: where its help pages are.</summary>
+		public EvviVio.Model.Database.Server Server { get; set; } = new EvviVio.Model.Database.Server();
+
 		/// <summary>
 		/// The Plus edition. Nothing in the program sets it: it stays false.
 		/// </summary>

@@ -1,13 +1,9 @@
-using System;
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Extensions;
 using ProgLib.Model;
-using EvviVio.Model.Database;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Factories;
 using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
 
@@ -77,7 +73,10 @@ namespace ProgLib.SqlServer
 
             Delegate.Apply(
                 bridgeResponse =>
-                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString(),
+                {
+                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
+                OpenDatabase(((RequestMessage)data).Database, new SqlServerBridgeDataController(), new SqlServerBridgeScreenData());
+                },
                 viewController);
         }
     }

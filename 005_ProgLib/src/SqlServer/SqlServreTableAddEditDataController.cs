@@ -2,13 +2,9 @@ using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
-using ProgLib.Messages;
 using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Enumeration;
-using ProgLib.Constants;
-using ProgLib.Services;
-using ProgLib.Factories;
+using EvviVio.Model.Screens;
 
 
 namespace ProgLib.SqlServer
@@ -50,6 +46,12 @@ namespace ProgLib.SqlServer
                                TableAddEditScreenController.ScreenData.ColumnWidths = new List<int>() { TableColumnWidth._100px, TableColumnWidth._100px, TableColumnWidth._50px };
                                TableAddEditScreenController.LoadData();
                            }, TableAddEditScreenController);
+        }
+
+        /// <summary>A column's row opens the column's detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index), typeof(SqlServerColumnDetailScreenController));
         }
 
         public override void EditRow()

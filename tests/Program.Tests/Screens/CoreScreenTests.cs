@@ -27,7 +27,7 @@ namespace Program.Tests.Screens
     /// which they share with the other tests of this collection.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class CoreScreenTests
+    public partial class CoreScreenTests
     {
         internal static UINavigationController ShowInWindow(UIViewController root)
         {
@@ -38,7 +38,7 @@ namespace Program.Tests.Screens
             return navigation;
         }
 
-        static MainGridScreenController Grid(int rows, params ButtonType[] buttons)
+        internal static MainGridScreenController Grid(int rows, params ButtonType[] buttons)
         {
             var grid = new MainGridScreenController
             {
@@ -54,7 +54,7 @@ namespace Program.Tests.Screens
 
         internal static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
-        static void Choose(UIViewController presenter, int item)
+        internal static void Choose(UIViewController presenter, int item)
         {
             var menu = presenter.PresentedViewController;
             var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
@@ -92,7 +92,7 @@ namespace Program.Tests.Screens
             var third = NSIndexPath.FromItemSection(2, 0);
             grid.GridView.SelectItem(third, false, UICollectionViewScrollPosition.None);
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
-            var detail = Assert.IsType<DetailScreenController>(grid.PresentedViewController);
+            var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
         }
 
@@ -106,7 +106,7 @@ namespace Program.Tests.Screens
             return alert.Message;
         }
 
-        static UIViewController Presented(UIViewController screen)
+        internal static UIViewController Presented(UIViewController screen)
         {
             var presented = screen.PresentedViewController;
             screen.DismissViewController(false, null);
@@ -117,9 +117,8 @@ namespace Program.Tests.Screens
         public void EachToolbarButtonReachesItsDataControllersHandlerAndHomeClosesTheGrid()
         {
             var grid = Grid(3, ButtonType.Add, ButtonType.Edit, ButtonType.Delete, ButtonType.Refresh, ButtonType.Search,
-                ButtonType.Query, ButtonType.Send, ButtonType.Settings, ButtonType.Preview, ButtonType.HomeButton);
+                ButtonType.Query, ButtonType.Send, ButtonType.Preview, ButtonType.HomeButton);
             var navigation = grid.NavigationController;
-            ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new EvviVio.Model.Database.Preferences();
             void Press(ButtonType type) => Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == type));
 
             Press(ButtonType.Add);
@@ -143,8 +142,8 @@ namespace Program.Tests.Screens
             Assert.True(grid.SearchBar.IsFirstResponder);
 
             Assert.IsType<QueryScreenController>(Opened(grid, ButtonType.Query));
-            Assert.IsType<MessageUI.MFMailComposeViewController>(Opened(grid, ButtonType.Send));
-            Assert.IsType<EvviVio.Model.Database.Preferences>(((DetailScreenController)Opened(grid, ButtonType.Settings)).Data);
+            Press(ButtonType.Send);
+            Assert.IsType<SelectScreenController>(navigation.PopViewController(false));
 
             var second = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
@@ -387,7 +386,7 @@ namespace Program.Tests.Screens
             }
         }
 
-        static UIViewController Opened(UIViewController screen, ButtonType type)
+        internal static UIViewController Opened(UIViewController screen, ButtonType type)
         {
             Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));
             return Presented(screen);

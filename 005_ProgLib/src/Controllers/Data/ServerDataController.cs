@@ -2,8 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
 using ProgLib.Bridge;
+using ProgLib.Extensions;
+using ProgLib.Instruments;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
@@ -61,6 +64,27 @@ Do ^SCRPAW Goto 940";
         {
         }
 
+		/// <summary>
+		/// Logs in: the bridge gives a token for the stored bridge's user and password, which every
+		/// request then carries; a refusal throws with the bridge's message.
+		/// </summary>
+		public async Task<string> GetTokenAsync()
+		{
+			var answer = new TaskCompletionSource<BridgeResponse>();
+			BridgeCaller.Execute(new BridgeRequest
+			{
+				RequestType = RequestType.Single,
+				BridgeMethod = "GetToken",
+				MethodParameters = new List<object> { currentCredential.User, currentCredential.Password },
+				SingleRequest = new SingleRequest { Id = "1" },
+				BridgeResponseHandler = answer.SetResult
+			});
+			var single = (await answer.Task).SingleResponse;
+			if (single?.Success != true)
+				throw new System.InvalidOperationException(single?.Message);
+			return BridgeCaller.Token = Newtonsoft.Json.Linq.JObject.FromObject(single.Rows[0])["Token"].ToString();
+		}
+
 		#region The server's list
 
 		/// <summary>The grid that shows the list; the list goes to it (SetDatabaseList).</summary>
@@ -75,6 +99,9 @@ Do ^SCRPAW Goto 940";
 		protected string DataPath => Foundation.NSBundle.MainBundle.ResourcePath + "/";
 
 		public string ImagePath { get; set; }
+
+		/// <summary>The selected server of a server kind's list; its members name the list's columns.</summary>
+		public ServerItem Server => GridScreenController.GridView.SelectedItem<object>() is object row ? Newtonsoft.Json.Linq.JObject.FromObject(row).ToObject<ServerItem>() : null;
 
 		/// <summary>Orders the rows by the value of the named column.</summary>
 		public void SortColumn(string column)
@@ -113,6 +140,22 @@ Do ^SCRPAW Goto 940";
 				return;
 			}
 			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = parent, Title = parent.DisplayName }, true));
+		}
+
+		/// <summary>
+		/// The database is open (its token in): its tables show in a grid, over this one, with
+		/// the kind's bridge data controller and screen data.
+		/// </summary>
+		protected void OpenDatabase(string database, TableDataController dataController, EvviVio.Model.Screens.BridgeScreenData screenData)
+		{
+			ProgSession.DatabaseName = database;
+			screenData.Properties.ConnectionString = database;
+			dataController.Rows = new List<object>();
+			GridScreenController.BeginInvokeOnMainThread(() =>
+			{
+				GridScreenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenData, DataController = dataController }, true);
+				dataController.RequestScreen(null);
+			});
 		}
 
 		#endregion

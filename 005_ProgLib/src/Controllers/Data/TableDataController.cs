@@ -3,6 +3,7 @@ using ProgLib.Enumeration;
 using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Enumeration;using EvviVio.Model.Bridges;
 using ProgLib.Controls;
+using ProgLib.Extensions;
 using System.Runtime.CompilerServices;using System.Threading.Tasks;using Newtonsoft.Json.Linq;using ProgLib.Bridge;using ProgLib.Helpers;using ProgLib.Session;using CoreGraphics;
 
 namespace ProgLib.Controllers.Data;
@@ -25,11 +26,15 @@ public class TableDataController : BaseDataController,
             return;
         screenController.PopScreen();}
     public override void MailTouched()
-    {MailSender.SendMail(GridScreenController.Title, string.Empty, GridScreenController);}
+    {UIController.ShowExportTableMenu(this);}
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);
-        GridScreenController.ShowPreferences();}
+        UIController.ShowSettingsMenu(button.Button, ((GridScreenController)button.ScreenController).SettingsHandler);}
+    public override void HelpTouched(ToolbarButton button)
+    {new ProgLib.Generic.PopupHelp(GridScreenController).ShowAt(button);}
+    public override void ChartTouched()
+    {GridScreenController.ShowChart();}
     public override void DetailTouched()
     {GridScreenController.ShowRowDetail();}
     public override void HomeTouched()
@@ -61,6 +66,8 @@ public class TableDataController : BaseDataController,
         MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, EvviVio.Messages.Resources.deleteRecord, ResourceManager.OkButtonText, EvviVio.Messages.Resources.cancel, () =>
         {Rows.Remove(row);
             GridScreenController.LoadData();});}
+    public virtual void DeleteRow()
+    {DeleteTouched();}
     public override void AddTouched()
     {if (GridScreenController.Screen?.Addable ?? false)
         {AddRow();
@@ -114,7 +121,7 @@ public class TableDataController : BaseDataController,
             return;}
         GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
-    {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
+    {UIController.ShowRowDetailDisplay(index);}
     /// <summary>
     /// A changed set forces a refresh of all caches before loading, whatever the parent type.
     /// </summary>
@@ -139,6 +146,53 @@ public class TableDataController : BaseDataController,
             GridScreenController.ChangeRowView();
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
+    /// <summary>
+    /// A server kind's response: its rows, each a dictionary of its columns, go to the grid on the
+    /// main thread.
+    /// </summary>
+    protected void TablePageLoader(BridgeResponse bridgeResponse)
+    {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
+            return;
+        var table = Delegate.Tasks(bridgeResponse);
+        if (ScreenData != null)
+        {ScreenData.DataTable = table;
+            ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
+        Rows = table.Rows.Cast<object>().ToList();
+        GridScreenController.SetDatabaseList(this);}
+    /// <summary>
+    /// The columns the screen data names, with their widths (a server kind's table design), else
+    /// the controller's own.
+    /// </summary>
+    public override List<Column> Columns => ScreenData?.ColumnNames != null && ScreenData.ColumnWidths != null
+        ? ScreenData.ColumnNames.Zip(ScreenData.ColumnWidths, (name, width) => new Column { Text = name, Name = name, Width = width }).ToList()
+        : base.Columns;
+    /// <summary>A server kind's table as the bridge gave it.</summary>
+    protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
+    /// <summary>The grid's pages; their button is the pager's label.</summary>
+    protected ProgLib.Controllers.View.Pager Pager => GridScreenController.GridView.Pager;
+    /// <summary>
+    /// A server kind's table row opens the table's rows in the kind's detail screen, pushed over
+    /// the grid with a controller of its own; a failed request shows its error.
+    /// </summary>
+    protected void OpenTable(DetailScreenController detail, int index)
+    {var row = (IDictionary<string, object>)Rows[index];
+        var rows = new TableDataController();
+        detail.CallingScreenController = GridScreenController;
+        detail.DataController = rows;
+        GridScreenController.PushScreen(detail);
+        Delegate.Message.Command = ProgLib.Model.Command.FetchRows;
+        Delegate.Message.Parameters["schema"] = row.TryGetValue("Schema", out var schema) ? schema?.ToString() : null;
+        Delegate.Message.Parameters["table"] = row["Name"]?.ToString();
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            rows.Rows = bridgeResponse.Rows().Cast<object>().ToList();
+            detail.ReloadTable(null);}, detail);}
+    /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
+    public void RequestScreen(Parent parent)
+    {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            TablePageLoader(bridgeResponse);}, viewController);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.

@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BridgeStandIn;
+using EvviVio.Enumeration;
+using EvviVio.Model.Screens;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Enumerations;
+using ProgLib.Generic;
+using ProgLib.Model;
+using UIKit;
+using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
+
+namespace Program.Tests.Screens
+{
+    /// <summary>
+    /// The screens a grid opens to choose or show something (columns, a select list, the remote
+    /// file browser, a preview, a row's detail, the add/edit/delete menu) and the metro and query
+    /// result controllers, on the host's stand-in, in the key window the collection shares.
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class ChoiceScreenTests
+    {
+        static void TapRow(GridScreenController grid, int row)
+        {
+            var path = NSIndexPath.FromItemSection(row, 0);
+            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
+            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
+        }
+
+        class ChartTable : IXmlTable
+        {
+            public List<string> ColumnNames => new() { "x", "y" };
+            public List<string> Mask => new() { "X", "Y" };
+            public List<List<string>> Data => new() { new() { "1", "2" } };
+        }
+
+        [Fact]
+        public void TheMailButtonsMenuMailsTheGridAsCsvXlsOrPdfAndSavesTheChartsDataOnTheDeviceAndTheServer()
+        {
+            var grid = Grid(2, ButtonType.Send);
+            var navigation = grid.NavigationController;
+            SelectScreenController Menu(string[] rows)
+            {
+                var menu = Assert.IsType<SelectScreenController>(navigation.TopViewController);
+                Assert.Equal(rows, Shown(menu));
+                return menu;
+            }
+            (byte[], string, string) Mail(int format)
+            {
+                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                TapRow(Menu(new[] { "Mail table" }), 0);
+                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), format);
+                RunUntil(() => grid.PresentedViewController != null);
+                var mail = Assert.IsType<MessageUI.MFMailComposeViewController>(Presented(grid));
+                var attachment = mail.Attachments.Single();
+                return (attachment.Data.ToArray(), attachment.FileName, mail.MessageBody);
+            }
+            var (csv, name, body) = Mail(0);
+            Assert.Equal(("Name\r\nt1\r\nt2\r\n", "Table.csv", EvviVio.Messages.Resources.pleaseFindTheAttachmentAsCsvFile), (System.Text.Encoding.UTF8.GetString(csv), name, body));
+            var (xls, _, _) = Mail(1);
+            Assert.Equal("t2", new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(2).GetCell(0).StringCellValue);
+            var (pdf, pdfName, _) = Mail(2);
+            Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
+
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            var server = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", server);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                grid.Parent.Data = new EvviVio.Model.Bridges.Table();
+                grid.DataController.ChartData = new ChartTable();
+                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                TapRow(Menu(new[] { "Save chart data" }), 0);
+                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
+                RunUntil(() => grid.PresentedViewController != null);
+                var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
+                Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+                var fileName = browser.View.Subviews.OfType<UITextField>().Single();
+                Assert.Equal("Table", fileName.Text);
+                fileName.Text = "chart";
+                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
+                RunUntil(() => File.Exists(Path.Combine(server, "chart.csv")));
+                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(server, "chart.csv"))));
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+                Directory.Delete(server, true);
+            }
+        }
+
+        [Fact]
+        public void TheColumnSelectionHandsTheChosenColumnsInOrderAndTheQueryStudioOpensWithAStatement()
+        {
+            var grid = new MainGridScreenController { Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } }, DataController = new FileBrowserDataController { Rows = new List<object>() } };
+            ShowInWindow(new UIViewController()).PushViewController(grid, false);
+            List<string> saved = null;
+            grid.ShowColumnSelection(names => saved = names);
+            var columns = Assert.IsType<ColumnSelectOrderScreenController>(grid.PresentedViewController);
+            var names = grid.DataController.ColumnNames;
+            Assert.Equal(names, columns.TableView.VisibleCells.Select(c => c.TextLabel.Text));
+            columns.Set(names[1], "");
+            Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Assert.Equal(names.Where((_, i) => i != 1), saved);
+            Presented(grid);
+
+            grid.ShowQueryStudio("SELECT name FROM people");
+            var query = Assert.IsType<QueryScreenController>(grid.PresentedViewController);
+            RunUntil(() => query.QueryText != "");
+            Assert.Equal("SELECT name FROM people", query.QueryText);
+        }
+
+        [Fact]
+        public void TheSelectScreenListsItsRowsAndATapHandsThePickedRowToItsCaller()
+        {
+            var navigation = ShowInWindow(new UIViewController());
+            var picked = new List<(string, int)>();
+            var select = new SelectScreenController { Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } }, Rows = new List<string> { "csv", "xls", "pdf" }, SelectHandler = (row, index) => picked.Add((row, index)) };
+            navigation.PushViewController(select, false);
+            Assert.Equal(new[] { "csv", "xls", "pdf" }, Shown(select));
+            TapRow(select, 1);
+            Assert.Equal(new[] { ("xls", 1) }, picked);
+            Assert.Single(navigation.ViewControllers);
+        }
+
+        /// <summary>A metro bought: the tests begin behind the purchase check.</summary>
+        class BoughtMetro : MetroDataController
+        {
+            protected override bool CheckBuyOrSelect() => false;
+        }
+
+        [Fact]
+        public void MetroAndQueryResultsLoadTheirRowsSearchAndSendTheirRequestsBehindThePurchaseCheck()
+        {
+            var grid = Grid(0, ButtonType.Search);
+            var metro = new MetroDataController { ScreenController = grid };
+            metro.LoadData(new Parent { Child = new Identified { Type = (byte)ItemTypeEnum.Output } });
+            Assert.Equal(new[] { ("List", "1"), ("Graph", "0"), ("Text", "0") }, metro.Rows.Cast<Metro>().Select(m => (m.Name, m.Flag)));
+            metro.TapOnDisclosure(1);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+
+            var results = new QueryResultDataController { ScreenController = grid };
+            results.ChartTouched();
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+
+            // Behind the check, the row's scripts go to the bridge, which runs none: its answer is shown.
+            // The query results are the rows of the event's results in the session's database.
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');";
+                command.ExecuteNonQuery();
+            }
+            grid.Session["DatabaseName"] = "test.db";
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                var bought = new BoughtMetro { ScreenController = grid, Rows = metro.Rows, LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } } };
+                bought.TapOnDisclosure(1);
+                Assert.Equal("The bridge has no method MCMRequest.", Alert());
+
+                results.LoadData(new Parent { Event = new Identified { Id = 5 } });
+                Assert.Equal(new[] { "a", "c" }, results.Rows.Cast<IDictionary<string, object>>().Select(row => row["Name"]));
+                grid.Screen.LocalDataSource = true;
+                results.SearchTouched(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Search));
+                Assert.True(grid.SearchBar.IsFirstResponder);
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        class BoughtRemoteFileBrowser : RemoteFileBrowserDataController
+        {
+            protected override bool CheckBuyOrSelect() => false;
+        }
+
+        [Fact]
+        public void TheRemoteFileBrowserListsTheBridgesFolderOpensAnEntryOnceBoughtAndStaysOnHome()
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+            Directory.CreateDirectory(Path.Combine(folder, "docs"));
+            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                var grid = Grid(0);
+                grid.ShowRemoteFileBrowser(FileBrowserType.Save, "Table", "", info => { }, "Server");
+                var browser = Assert.IsType<RemoteFileBrowserScreenController>(grid.PopupScreenController.ChildViewControllers.Single());
+                RunUntil(() => browser.Count > 0);
+                Assert.Equal(new[] { "docs", "a.txt" }, browser.GridView.ViewData.Cast<IDictionary<string, object>>().Select(row => row["Name"]));
+                browser.tapOnDisclosure(1);
+                Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
+                browser.DataController = new BoughtRemoteFileBrowser { ScreenController = browser, Rows = browser.DataController.Rows };
+                browser.tapOnDisclosure(1);
+                var entry = Assert.IsType<RowDetailScreenController>(browser.PresentedViewController);
+                Assert.Equal("a.txt", entry.EntryFields.Single(f => f.ModelField == "Name").Value);
+                browser.DataController.HomeTouched();
+                Assert.False(grid.PopupScreenController.PopWindow.Hidden);
+            }
+            finally
+            {
+                bridge.DisposeAsync().AsTask().Wait();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void APreviewShowsItsFileInAPopupOrSaysTheFileIsNotThere()
+        {
+            var grid = Grid(0);
+            PreviewScreenController.New("nowhere.pdf", grid);
+            Assert.Equal(EvviVio.Messages.Resources.fileNotFound, Alert());
+
+            var file = Path.GetTempFileName();
+            try
+            {
+                PreviewScreenController.New(file, grid);
+                var preview = Assert.IsType<PreviewScreenController>(UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single());
+                Assert.Equal((Path.GetFileName(file), new Uri(file).AbsoluteUri), (preview.CurrentPreviewItem.ItemTitle, preview.CurrentPreviewItem.ItemUrl.AbsoluteString));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ATappedRowsDetailListsItsValuesAndItsSendMenuSavesThemAsAFile()
+        {
+            var grid = Grid(2);
+            TapRow(grid, 1);
+            var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
+            Assert.Equal(new[] { "t2" }, detail.TableView.VisibleCells.Where(c => c.TextLabel.Text == "Name").Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
+
+            var previous = Directory.GetCurrentDirectory();
+            var root = Directory.CreateTempSubdirectory().FullName;
+            Directory.SetCurrentDirectory(root);
+            try
+            {
+                Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
+                Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
+                TapRow(menu, 0);
+                TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
+                RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
+                Tap(((DetailScreenController)Presented(grid)).Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+                browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
+                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                var lines = File.ReadAllLines(Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv"));
+                Assert.Equal("Property,Value", lines[0]);
+                Assert.Contains("Name,t2", lines);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(previous);
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void TheAddEditDeleteMenuReachesItsGridsHandlersAndEditAndDeleteCloseIt()
+        {
+            var grid = Grid(2);
+            grid.Screen.Addable = grid.Screen.Editable = true;
+            UIViewController popup = null;
+            string[] Show(out Action<int> choose)
+            {
+                new PopupAddEditDelete(grid).ShowAt(grid.View);
+                popup = UIApplication.SharedApplication.KeyWindow.RootViewController;
+                var menu = (VerticalMenuScreenController)popup.ChildViewControllers.Single();
+                var items = menu.View.Subviews.OfType<UICollectionView>().Single();
+                choose = item => ((UICollectionViewSource)items.Delegate).ItemSelected(items, NSIndexPath.FromItemSection(item, 0));
+                return menu.PopupItems.Select(i => i.Menu).ToArray();
+            }
+            Assert.Equal(new[] { "Add", "Edit", "Delete" }, Show(out var choose));
+            choose(0);
+            Assert.IsType<DetailScreenController>(Presented(grid));
+            Assert.IsType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+            // The popup shows the grid's alerts; Edit and Delete close it.
+            choose(1);
+            Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", ((UIAlertController)popup.PresentedViewController).Message);
+            Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            Show(out choose);
+            choose(2);
+            Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+            ((UIAlertController)popup.PresentedViewController).Actions[1].Tap();
+            Assert.Equal(new[] { "t2" }, Shown(grid));
+        }
+    }
+}

@@ -1,0 +1,266 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BridgeStandIn;
+using EvviVio.Model.Details;
+using EvviVio.Model.Screens;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Data.Sqlite;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Model;
+using ProgLib.Oracle;
+using ProgLib.SqlServer;
+using Xunit;
+
+namespace Program.Tests.Screens
+{
+    /// <summary>
+    /// The SQL Server and Oracle screens, started as a sibling app starts its first screen, on the
+    /// bridge stand-in with a database of people.
+    /// </summary>
+    public partial class CoreScreenTests
+    {
+        /// <summary>Runs the test with the bridge stand-in on a folder holding test.db.</summary>
+        static async Task OnBridge(Action<string> test)
+        {
+            var folder = Directory.CreateTempSubdirectory().FullName;
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');"
+                    + "CREATE INDEX people_name ON people (name); CREATE TABLE pets (name TEXT, owner INTEGER REFERENCES people (id));";
+                command.ExecuteNonQuery();
+            }
+            WebApplication bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            try
+            {
+                test(folder);
+            }
+            finally
+            {
+                await bridge.DisposeAsync();
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController))]
+        public Task AServerKindsFirstScreenListsTheBridgesServerWithItsDatabasesOrShowsTheError(Type screenData, Type dataController) => OnBridge(folder =>
+        {
+            MainGridScreenController Start()
+            {
+                var grid = new MainGridScreenController { Screen = (ScreenData)Activator.CreateInstance(screenData), DataController = (BaseDataController)Activator.CreateInstance(dataController) };
+                ShowInWindow(new UIKit.UIViewController()).PushViewController(grid, false);
+                return grid;
+            }
+            var grid = Start();
+            RunUntil(() => grid.GridView.ViewData != null);
+            Assert.Equal(new[] { Environment.MachineName }, Shown(grid));
+            Assert.Equal("1", ((ServerDataController)grid.DataController).Collection.Cast<System.Collections.Generic.IDictionary<string, object>>().Single()["DatabaseCount"]);
+
+            BridgeCaller.UrlBridge = "http://127.0.0.1:1/";
+            grid = Start();
+            RunUntil(() => UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
+            Assert.Contains("127.0.0.1:1", Alert());
+            Assert.Null(grid.GridView.ViewData);
+        });
+
+        /// <summary>The kind's first screen, the bridge's server listed, and its database opened (behind the purchase check).</summary>
+        static MainGridScreenController OpenDatabase(ServerDataController server, ScreenData screenData)
+        {
+            var grid = new MainGridScreenController { Screen = screenData, DataController = server };
+            var navigation = ShowInWindow(new UIKit.UIViewController());
+            navigation.PushViewController(grid, false);
+            RunUntil(() => grid.GridView.ViewData != null);
+            server.GetToken(new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.GetToken, Database = "test.db" });
+            RunUntil(() => navigation.TopViewController != grid && ((GridScreenController)navigation.TopViewController).GridView.ViewData?.Count > 0);
+            return (MainGridScreenController)navigation.TopViewController;
+        }
+
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerBridgeDataController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleBridgeDataController))]
+        public Task GetTokenOpensTheDatabasesTablesInAGridWithTheKindsBridgeDataController(Type screenData, Type dataController, Type bridgeDataController) => OnBridge(folder =>
+        {
+            var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
+            Assert.IsType(bridgeDataController, tables.DataController);
+            Assert.IsType(screenData, tables.Screen);
+            Assert.Equal(new[] { "people", "pets" }, Shown(tables));
+            Assert.Equal("test.db", ProgLib.Instruments.ProgSession.DatabaseName);
+        });
+
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerDetailScreenController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleDetailScreenController))]
+        public Task ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(folder =>
+        {
+            var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
+            tables.tapOnDisclosure(0);
+            var detail = (DetailScreenController)tables.NavigationController.TopViewController;
+            Assert.IsType(detailScreen, detail);
+            RunUntil(() => detail.TableDataController.Rows?.Count > 0);
+            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<System.Collections.Generic.IDictionary<string, object>>().Select(row => row["name"]));
+
+            tables.NavigationController.PopViewController(false);
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP TABLE pets";
+                command.ExecuteNonQuery();
+            }
+            tables.tapOnDisclosure(1);
+            Assert.Contains("no such table: main.pets", AlertShown());
+        });
+
+        [Fact]
+        public Task TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(folder =>
+        {
+            var screen = new QueryScreenController();
+            screen.Session["DatabaseName"] = "test.db";
+            screen.Session["SqlServers"] = "test.db";
+            ShowInWindow(new UIKit.UIViewController()).PushViewController(screen, false);
+            string Run(Action<Action<BridgeResponse>> send)
+            {
+                var answer = new TaskCompletionSource<BridgeResponse>();
+                send(answer.SetResult);
+                RunUntil(() => answer.Task.IsCompleted);
+                return answer.Task.Result.Data.ToString();
+            }
+            var query = new Query { QueryText = "SELECT COUNT(*) FROM people WHERE id > 1" };
+            Assert.Equal("1", Run(handler => new SqlServerQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
+            Assert.Equal("1", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
+            Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT name FROM people", handler, screen)));
+            Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT * FROM nowhere", handler, screen)));
+        });
+
+        static UIKit.UIViewController Root => UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
+
+        static string AlertShown()
+        {
+            RunUntil(() => Root.PresentedViewController is UIKit.UIAlertController);
+            return Alert();
+        }
+
+        [Fact]
+        public Task TheBridgeDataControllersScriptRunsTheScreensScriptOnTheOpenDatabase() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            ((SqlServerBridgeScreenData)tables.Screen).ScriptParameters = new EvviVio.Instruments.OrderedDictionary<string, string> { ["query"] = "CREATE TABLE orders (id INTEGER)" };
+            tables.DataController.ScriptTouched();
+            Assert.Equal("Operation completed successfully", AlertShown());
+            ((TableDataController)tables.DataController).RequestScreen(null);
+            RunUntil(() => Shown(tables).Length == 3);
+            Assert.Equal(new[] { "orders", "people", "pets" }, Shown(tables));
+        });
+
+        [Fact]
+        public Task SqlServersAgentSizeAndHelpButtonsActOnTheOpenDatabase() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            var controller = (SqlServerBridgeDataController)tables.DataController;
+            var screen = (SqlServerBridgeScreenData)tables.Screen;
+            controller.ShowAgentAction(EvviVio.Enumeration.ButtonType.StartAgent);
+            Assert.Equal((EvviVio.Enumeration.ButtonType.StopAgent, "StopAgent"), (screen.Properties.ButtonType, tables.LabelPager.Text));
+            Assert.Equal("Started: Operation completed successfully", AlertShown());
+            controller.ShowAgentAction(EvviVio.Enumeration.ButtonType.StopAgent);
+            Assert.Equal("Stopped: Operation completed successfully", AlertShown());
+
+            controller.SizeTouched();
+            Assert.Equal("people: 2\npets: 0", AlertShown());
+
+            Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
+            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Help));
+            Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
+        });
+
+        [Fact]
+        public Task OraclesDependencyAndReferenceButtonsListWhatUsesTheSelectedTableAndItsKeys() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
+            Select(tables, 0);
+            tables.DataController.DependecyTouched();
+            Assert.Equal("index people_name\ntable pets", AlertShown());
+            Select(tables, 1);
+            tables.DataController.ReferenceTouched();
+            Assert.Equal("people owner id", AlertShown());
+        });
+
+        [Fact]
+        public Task SqlServersEditOpensTheTablesDesignWithItsColumnsSchemaPickerAndColumnScreensAndDeleteDropsTheTable() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
+            var navigation = tables.NavigationController;
+            Select(tables, 1);
+            tables.DataController.EditTouched();
+            Assert.Equal("pets already exists.", AlertShown());
+            RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
+            var design = (SqlServerTableAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("main.pets", design.TableName);
+            Assert.Equal(new[] { "name TEXT YES", "owner INTEGER YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
+            Assert.Equal(new[] { "name", "owner" }, Shown(design));
+
+            design.tapOnDisclosure(1);
+            Assert.IsType<SqlServerColumnDetailScreenController>(Presented(design));
+
+            ((UIKit.UIPickerView)design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().InputView).Pick(1);
+            Assert.Equal("opa2", design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().Text);
+
+            ((TableDataController)design.DataController).AddRow();
+            Assert.Equal("Add", design.Action);
+            RunUntil(() => navigation.TopViewController is TableColumnAddEditScreenController column && column.GridView.ViewData?.Count > 0);
+            var column = (TableColumnAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("main.pets", column.TableName);
+            column.DataController.ScriptTouched();
+            Choose(Root, 15);
+            RunUntil(() => column.TypeSize != null);
+            Assert.Equal("varchar", column.TypeSize);
+
+            navigation.PopViewController(false);
+            navigation.PopViewController(false);
+            tables.DataController.DeleteTouched();
+            Assert.Equal("main.pets", Alert(1));
+            RunUntil(() => Shown(tables).Length == 1);
+            Assert.Equal(new[] { "people" }, Shown(tables));
+        });
+
+        [Fact]
+        public Task OraclesTablesGridOpensTheTablesDesignWithItsColumnsAndColumnScreens() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
+            var navigation = tables.NavigationController;
+            Select(tables, 0);
+            ((TableDataController)tables.DataController).AddRow();
+            RunUntil(() => navigation.TopViewController is OracleTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
+            var design = (OracleTableAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", design.Table.Text);
+            Assert.Equal(new[] { "id INTEGER YES", "name TEXT YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
+            design.tapOnDisclosure(1);
+            Assert.IsType<OracleColumnDetailScreenController>(Presented(design));
+
+            ((TableDataController)design.DataController).AddRow();
+            Assert.Equal("Add", design.Action);
+            RunUntil(() => navigation.TopViewController is OracleColumnAddEditScreenController column && column.GridView.ViewData?.Count > 0);
+            var column = (OracleColumnAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", column.Table.Text);
+            column.DataController.ScriptTouched();
+            Choose(Root, 0);
+            RunUntil(() => column.TypeSize != null);
+            Assert.Equal("bigint", column.TypeSize);
+
+            navigation.PopViewController(false);
+            navigation.PopViewController(false);
+            tables.DataController.AddTouched();
+            RunUntil(() => navigation.TopViewController is OracleColumnDetailScreenController);
+            var model = (ProgLib.Model.TableColumnModel)((OracleColumnDetailScreenController)navigation.TopViewController).Data;
+            Assert.Equal(("test.db", "main", "people"), (model.Database, model.Schema, model.Table));
+        });
+    }
+}
