@@ -186,11 +186,14 @@ namespace ProgLib.Instruments
         }
 
         /// <summary>
-        /// Whether the set is bought: never, as the store sells nothing.
+        /// Whether the set is bought: never, as the store sells nothing. Nothing in the program
+        /// sets Purchased; only a test's own call does, to begin behind the check.
         /// </summary>
         public static bool IsPurchased(BaseDataController dataController)
         {
-            return false;
+            return Purchased;
         }
+
+        public static bool Purchased { private get; set; }
     }
 }

@@ -14,6 +14,7 @@ using ProgLib.Enumerations;
 using ProgLib.Generic;
 using ProgLib.Model;
 using UIKit;
+using ProgLib.Instruments;
 using Xunit;
 using static Program.Tests.Screens.CoreScreenTests;
 
@@ -137,12 +138,6 @@ namespace Program.Tests.Screens
             Assert.Single(navigation.ViewControllers);
         }
 
-        /// <summary>A metro bought: the tests begin behind the purchase check.</summary>
-        class BoughtMetro : MetroDataController
-        {
-            protected override bool CheckBuyOrSelect() => false;
-        }
-
         [Fact]
         public void MetroAndQueryResultsLoadTheirRowsSearchAndSendTheirRequestsBehindThePurchaseCheck()
         {
@@ -172,8 +167,10 @@ namespace Program.Tests.Screens
             BridgeCaller.UrlBridge = bridge.Urls.First();
             try
             {
-                var bought = new BoughtMetro { ScreenController = grid, Rows = metro.Rows, LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } } };
-                bought.TapOnDisclosure(1);
+                // The test buys the set itself: the tests begin behind the purchase check.
+                UIController.Purchased = true;
+                metro.LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } };
+                metro.TapOnDisclosure(1);
                 Assert.Equal("The bridge has no method MCMRequest.", Alert());
 
                 results.LoadData(new Parent { Event = new Identified { Id = 5 } });
@@ -184,15 +181,11 @@ namespace Program.Tests.Screens
             }
             finally
             {
+                UIController.Purchased = false;
                 bridge.DisposeAsync().AsTask().Wait();
                 SqliteConnection.ClearAllPools();
                 Directory.Delete(folder, true);
             }
-        }
-
-        class BoughtRemoteFileBrowser : RemoteFileBrowserDataController
-        {
-            protected override bool CheckBuyOrSelect() => false;
         }
 
         [Fact]
@@ -212,7 +205,7 @@ namespace Program.Tests.Screens
                 Assert.Equal(new[] { "docs", "a.txt" }, browser.GridView.ViewData.Cast<IDictionary<string, object>>().Select(row => row["Name"]));
                 browser.tapOnDisclosure(1);
                 Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
-                browser.DataController = new BoughtRemoteFileBrowser { ScreenController = browser, Rows = browser.DataController.Rows };
+                UIController.Purchased = true;
                 browser.tapOnDisclosure(1);
                 var entry = Assert.IsType<RowDetailScreenController>(browser.PresentedViewController);
                 Assert.Equal("a.txt", entry.EntryFields.Single(f => f.ModelField == "Name").Value);
@@ -221,6 +214,7 @@ namespace Program.Tests.Screens
             }
             finally
             {
+                UIController.Purchased = false;
                 bridge.DisposeAsync().AsTask().Wait();
                 Directory.Delete(folder, true);
             }

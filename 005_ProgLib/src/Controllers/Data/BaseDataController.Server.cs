@@ -224,7 +224,7 @@ namespace ProgLib.Controllers.Data
 		/// The purchase check before a row opens: while the set is not bought (the store never
 		/// sells it) the tap is refused with the store's message, and this returns true.
 		/// </summary>
-		protected virtual bool CheckBuyOrSelect()
+		protected bool CheckBuyOrSelect()
 		{
 			if (UIController.IsPurchased(this))
 				return false;
