@@ -81,9 +81,9 @@ namespace Program.Tests.Start
                 navigation.DismissViewController(false, null);
 
                 // The bridge's detail applies the edit it is opened with to the local database.
-                grid.ShowDetail(new Bridge { Id = ((Bridge)stored[0]).Id, LocalIP = "127.0.0.2", Port = 5081 }, typeof(BridgeDetailScreenController));
+                grid.ShowDetail(new Bridge { Id = ((Bridge)stored[0]).Id, LocalIP = "127.0.0.1", Port = 1 }, typeof(BridgeDetailScreenController));
                 Assert.IsType<BridgeDetailScreenController>(grid.PresentedViewController);
-                Assert.Equal("http://127.0.0.2:5081/", Start(database => { }).UrlBridge);
+                Assert.Equal("http://127.0.0.1:1/", Start(database => { }).UrlBridge);
             }
             finally
             {
