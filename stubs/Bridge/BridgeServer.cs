@@ -4,6 +4,10 @@
 //   single request: Parameters[0] names the database file; the method runs with the others:
 //     FetchRows (database, table)            the table's rows
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
+//     InsertRow (database, table, row)      puts the row (JSON, its values by column) in the table;
+//                                            the table's rows
+//     GetDatabaseToken (database, table, server)  the tables of the database the server (JSON)
+//                                            names in its "database" field, as [{Name}]
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
@@ -59,7 +63,8 @@ namespace BridgeStandIn
 			try {
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
-				string file = Path.Combine (folder, Path.GetFileName (request.Parameters[0].ToString ()));
+				string database = request.Method == "GetDatabaseToken" ? Fields (request.Parameters[2])["database"]?.ToString () : request.Parameters[0].ToString ();
+				string file = Path.Combine (folder, Path.GetFileName (database));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
 				if (request.Tables != null)
@@ -75,6 +80,16 @@ namespace BridgeStandIn
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
 					break;
+				case "InsertRow":
+					var row = Fields (request.Parameters[2]);
+					command.CommandText = "INSERT INTO " + Name (request.Parameters[1].ToString ()) + " (" + string.Join (", ", row.Keys.Select (Name)) + ") VALUES ("
+						+ string.Join (", ", row.Keys.Select ((k, i) => "@v" + i)) + "); SELECT * FROM " + Name (request.Parameters[1].ToString ());
+					foreach (var (value, i) in row.Values.Select ((v, i) => (v, i)))
+						command.Parameters.AddWithValue ("@v" + i, value ?? DBNull.Value);
+					break;
+				case "GetDatabaseToken":
+					command.CommandText = "SELECT name AS Name FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					break;
 				default:
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
 				}
@@ -86,6 +101,11 @@ namespace BridgeStandIn
 			} catch (Exception exception) {
 				return new Single { Id = request?.Id, Success = false, Message = exception.Message };
 			}
+		}
+
+		static Dictionary<string, object> Fields (object json)
+		{
+			return JsonConvert.DeserializeObject<Dictionary<string, object>> (json.ToString ());
 		}
 
 		static List<object> Databases (string folder)

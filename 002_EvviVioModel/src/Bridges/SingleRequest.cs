@@ -4,6 +4,18 @@ namespace EvviVio.Model.Bridges
 {
     public class SingleRequest
     {
+        public SingleRequest()
+        {
+        }
+
+        /// <summary>
+        /// A request on a table of a database: the two go first among its parameters.
+        /// </summary>
+        public SingleRequest(string database, string table)
+        {
+            Parameters = new List<object> { database, table };
+        }
+
         /// <summary>
         /// Base of MatrixRequest. Parameters is untyped, so values of any type may be passed.
         /// </summary>

@@ -27,5 +27,15 @@ namespace EvviVio.Model.Database
         public int PlatformServerId { get; set; }
         public string UserName { get; set; }
         public string Destination { get; set; }
+        /// <summary>The key the bridge gave this server's connection.</summary>
+        public string AuthKey { get; set; }
+
+        /// <summary>Copies this server's values onto the given one.</summary>
+        public void Copy(Server server)
+        {
+            foreach (var property in typeof(Server).GetProperties())
+                if (property.CanWrite)
+                    property.SetValue(server, property.GetValue(this));
+        }
     }
 }

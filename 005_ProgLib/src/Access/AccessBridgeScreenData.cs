@@ -2,7 +2,6 @@ using ProgLib.Model;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Structures;
 using System.Runtime.CompilerServices;
 
 namespace ProgLib.Access

@@ -7,7 +7,6 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using EvviVio.Model.Gui;
 using ProgLib.Generic;
-using EvviVio.Model.Flags;
 using ProgLib.Model;
 using ProgLib.Controls;
 using Newtonsoft.Json;

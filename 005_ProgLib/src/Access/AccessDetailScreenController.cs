@@ -1,8 +1,6 @@
 using UIKit;
 using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controllers.Collection;
-using EvviVio.Model.Flags;
 using EvviVio.Model.Database;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;

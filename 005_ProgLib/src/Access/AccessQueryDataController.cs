@@ -13,15 +13,15 @@ using ProgLib.Model;
 namespace ProgLib.Access
 {
     /// <summary>
-    /// Access backend for queries. It overrides ExecuteQuery, which does nothing in
-    /// QueryDataController; the result arrives through the handler.
+    /// Access backend for queries. Its ExecuteQuery runs the text on the bridge, as
+    /// QueryDataController does; the result arrives through the handler.
     /// </summary>
     public class AccessQueryDataController : QueryDataController
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ExecuteQuery(Query query, Action<Response> handler)
         {
-            
+            base.ExecuteQuery(query, handler);
         }
     }
 }

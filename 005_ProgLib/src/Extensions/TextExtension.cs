@@ -10,6 +10,12 @@ namespace ProgLib.Extensions
 	/// </summary>
 	public static class TextExtension
 	{
+		/// <summary>Whether both texts are the same, case aside.</summary>
+		public static bool EqualsIgnoreCase(this string text, string other)
+		{
+			return string.Equals(text, other, System.StringComparison.OrdinalIgnoreCase);
+		}
+
 		public static int LengthStripped(this string text)
 		{
 			return text?.Count(c => !char.IsWhiteSpace(c)) ?? 0;

@@ -5,7 +5,6 @@ using ProgLib.Model;
 using EvviVio.Model.Details;
 using ProgLib.Controllers.Screen;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Views;
 using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Database;
 

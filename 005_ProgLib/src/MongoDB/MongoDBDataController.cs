@@ -134,8 +134,15 @@ namespace ProgLib.MongoDB
         {
         }
 
+        /// <summary>
+        /// A database's token opens its collections; the other answers list the servers.
+        /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
         {
+            if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
+                OpenDatabase(bridgeResponse, new MongoDBBridgeDataController());
+            else
+                ShowList(bridgeResponse);
         }
     }
 }

@@ -6,7 +6,6 @@ using ProgLib.Model;
 using EvviVio.Model.Details;
 using ProgLib.Controllers.Screen;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Views;
 using static ProgLib.Enumeration.Constants;
 
 namespace ProgLib.MySql
@@ -19,6 +18,7 @@ namespace ProgLib.MySql
 	{ 
 		public override void ExecuteQuery(EvviVio.Model.Details.Query query, Action<BridgeResponse> handler)
 		{
+			base.ExecuteQuery(query, handler);
 		}
     }
 }

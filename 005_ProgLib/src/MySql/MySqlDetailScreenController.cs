@@ -1,6 +1,4 @@
 using EvviVio.Model.Bridges;
-using ProgLib.Builders;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;

@@ -14,6 +14,7 @@ namespace ProgLib.MySql
 	{
 		public override void ExecuteQuery(EvviVio.Model.Details.Query query, Action<BridgeResponse> handler)
 		{
+			base.ExecuteQuery(query, handler);
 		}
     }
 }

@@ -161,8 +161,15 @@ namespace ProgLib.MySql
                 });
             }
         }
+        /// <summary>
+        /// A database's token opens its tables; the other answers list the servers.
+        /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
         {
+            if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
+                OpenDatabase(bridgeResponse, new MySqlBridgeDataController());
+            else
+                ShowList(bridgeResponse);
         }
     }
 }

@@ -4,8 +4,6 @@ using UIKit;
 using ProgLib.Controllers.Screen;
 using ProgLib.Extensions;
 using EvviVio.Model.Details;
-using ProgLib.Services;
-using ProgLib.Factories;
 using ProgLib.Controls;
 using EvviVio.Model.Bridges;
 using ProgLib.Controllers.Data;

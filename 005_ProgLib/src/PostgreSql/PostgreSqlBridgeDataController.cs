@@ -1,10 +1,8 @@
 using ProgLib.Controllers.Data;
 using EvviVio.Model.Bridges;
-using EvviVio.Model.Parameters;
 using ProgLib.Instruments;
 using UIKit;
 using EvviVio.Model.Details;
-using EvviVio.Model.Messages;
 using EvviVio.Enumeration;
 using ProgLib.Model;
 

@@ -1,7 +1,6 @@
 using Foundation;
 using UIKit;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Messages;
 
 using ProgLib.Controllers.Screen;
 using ProgLib.Instruments;

@@ -10,10 +10,11 @@ namespace ProgLib.PostgreSql
 	public class PostgreSqlQueryDataController : QueryDataController
 	{
 		/// <summary>
-		/// Empty override: no query runs and the handler is never called.
+		/// Runs the query on the bridge; the handler gets the response.
 		/// </summary>
 		public override void ExecuteQuery (Query query, Action<BridgeResponse> handler)
 		{
+			base.ExecuteQuery(query, handler);
 		}
 	}
 }

@@ -3,8 +3,6 @@ using ProgLib.Controllers.Data;
 using ProgLib.Instruments;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
-using EvviVio.Model.Parameters;
-using EvviVio.Model.Messages;
 using EvviVio.Enumeration;
 using UIKit;
 using ProgLib.Model;

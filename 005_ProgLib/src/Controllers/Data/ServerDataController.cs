@@ -7,6 +7,7 @@ using ProgLib.Bridge;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
+using ProgLib.Helpers;
 
 namespace ProgLib.Controllers.Data
 {
@@ -105,8 +106,80 @@ Do ^SCRPAW Goto 940";
 		{
 			if (response?.Single?.Success != true)
 				return;
-			dataController.Rows = response.Single.Rows;
+			dataController.Rows = response.Single.Rows.Select(BDictionary.From).ToList();
 			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = dataController.SelectedParentItem }, true));
+		}
+
+		#endregion
+
+		#region A server's connection
+
+		/// <summary>The server's fields in the order of the server list's columns (ColumnNames).</summary>
+		static readonly string[] ServerFields = { nameof(Server.Name), nameof(Server.ServerName), nameof(Server.Port), nameof(Server.UserName), nameof(Server.Password), nameof(Server.Database), nameof(Server.Type) };
+
+		/// <summary>The server's field at the index (Server's own where it hides its base's).</summary>
+		static System.Reflection.PropertyInfo Field(int index) => typeof(Server).GetProperties().First(p => p.Name == ServerFields[index]);
+
+		/// <summary>The row typed for the list (AddRow), a TableRow of its columns.</summary>
+		public object DataObject { get; set; }
+
+		/// <summary>Sets the server's field of the column at the index (its value as the field's kind).</summary>
+		protected void SetProperty(Server server, int index, string name, object data)
+		{
+			var property = Field(index);
+			property.SetValue(server, data == null ? null : System.Convert.ChangeType(data, property.PropertyType));
+		}
+
+		/// <summary>The server as the bridge takes it: its fields under the list's column names, in JSON.</summary>
+		protected string MethodParameterWithServer(Server server)
+		{
+			return Newtonsoft.Json.JsonConvert.SerializeObject(ColumnNames.Select((name, i) => (name, i)).ToDictionary(c => c.name, c => Field(c.i).GetValue(server)));
+		}
+
+		/// <summary>The server of the grid's selected row (an empty one when none is).</summary>
+		protected Server Server
+		{
+			get
+			{
+				var server = new Server();
+				if (GridScreenController.GridView.SelectedItem<object>() is IDictionary<string, object> row)
+					for (int i = 0; i < ColumnNames.Count; i++)
+						if (row.TryGetValue(ColumnNames[i], out var value))
+							SetProperty(server, i, ColumnNames[i], value);
+				return server;
+			}
+		}
+
+		/// <summary>
+		/// Shows what the bridge answered: its error, else its rows in the grid (SetDatabaseList).
+		/// </summary>
+		protected void ShowList(BridgeResponse response)
+		{
+			if (response.Discriminator == BridgeResponseDiscriminator.Error)
+			{
+				PlatformClient.Instance.ShowAlert(response.Data.ToString());
+				return;
+			}
+			Rows = (response.SingleResponse.Rows ?? new List<object>()).Select(BDictionary.From).ToList();
+			Channel.SetDatabaseList(this);
+		}
+
+		/// <summary>
+		/// A database opened: its error is shown, else its tables go to a new grid with the given
+		/// bridge data controller (ProcessFinalResponse).
+		/// </summary>
+		protected void OpenDatabase(BridgeResponse response, TableDataController dataController)
+		{
+			if (response.Discriminator == BridgeResponseDiscriminator.Error)
+				PlatformClient.Instance.ShowAlert(response.Data.ToString());
+			else
+				ProcessFinalResponse(TableScreenController, dataController, response);
+		}
+
+		/// <summary>The request is done: the screen's progress indicator goes.</summary>
+		protected void Close()
+		{
+			ProgressHelper.Close();
 		}
 
 		#endregion

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using BridgeStandIn;
+using EvviVio.Model.Database;
+using EvviVio.Model.Details;
+using EvviVio.Model.Screens;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib;
+using ProgLib.Access;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Screen;
+using ProgLib.Model;
+using ProgLib.MongoDB;
+using ProgLib.MySql;
+using ProgLib.PostgreSql;
+using UIKit;
+using Xunit;
+
+namespace Program.Tests.Kinds
+{
+    /// <summary>
+    /// The MySQL, PostgreSQL, Access and MongoDB screens, started as a sibling app starts them, on
+    /// the bridge stand-in with a server list ("database", table servers) and a database (shop.db).
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class KindTests : IAsyncLifetime
+    {
+        readonly string folder = Directory.CreateTempSubdirectory().FullName;
+        Microsoft.AspNetCore.Builder.WebApplication bridge;
+
+        public Task InitializeAsync()
+        {
+            Sql("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
+                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)");
+            Sql("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')");
+            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            return Task.CompletedTask;
+        }
+
+        public async Task DisposeAsync()
+        {
+            await bridge.DisposeAsync();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(folder, true);
+        }
+
+        void Sql(string file, string sql)
+        {
+            using var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, file));
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = sql;
+            command.ExecuteNonQuery();
+        }
+
+        static void RunUntil(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!done() && DateTime.UtcNow < end)
+                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.02));
+        }
+
+        /// <summary>A kind's first screen, as its app's start shows it in the key window.</summary>
+        static MainGridScreenController Start(BridgeScreenData screen, Type dataController)
+        {
+            screen.DataController = dataController;
+            screen.ButtonsType = new[] { EvviVio.Enumeration.ButtonType.Rows, EvviVio.Enumeration.ButtonType.Refresh, EvviVio.Enumeration.ButtonType.Query };
+            return Show(new MainGridScreenController { Screen = screen });
+        }
+
+        static T Show<T>(T screen) where T : UIViewController
+        {
+            var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = new UINavigationController(screen) };
+            UIApplication.SharedApplication.Delegate = new ProgLibApplication { Window = window, Theme = new ProgLib.Instruments.Theme() };
+            window.MakeKeyAndVisible();
+            return screen;
+        }
+
+        static IEnumerable<object> Column(BaseScreenController screen, string name) =>
+            ((GridScreenController)screen).GridView.ViewData.Cast<IDictionary<string, object>>().Select(row => row[name]);
+
+        /// <summary>The alert up over the key window's root, closed.</summary>
+        static string Alert()
+        {
+            var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            RunUntil(() => root.PresentedViewController != null);
+            var alert = (UIAlertController)root.PresentedViewController;
+            root.DismissViewController(false, null);
+            return alert.Message;
+        }
+
+        [Fact]
+        public void EachKindsFirstScreenListsTheServersItsLoadDataAsksTheBridgeForOrShowsTheError()
+        {
+            foreach (var (screen, type) in new (BridgeScreenData, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController)), (new MongoDBBridgeScreenData(), typeof(MongoDBDataController)) })
+            {
+                var grid = Start(screen, type);
+                RunUntil(() => grid.GridView.ViewData != null);
+                Assert.Equal(new object[] { "local" }, Column(grid, "name"));
+                Assert.Equal(new object[] { "shop.db" }, Column(grid, "database"));
+            }
+            // PostgreSQL's and Access's LoadData ask for nothing.
+            Assert.Empty(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows ?? new List<object>());
+
+            Sql("database", "DROP TABLE servers");
+            Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            Assert.Contains("no such table: servers", Alert());
+        }
+
+        [Fact]
+        public void MySqlsGetTokenOpensTheServersDatabaseTablesInAGridWithTheMySqlBridgeDataController()
+        {
+            var grid = Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            RunUntil(() => grid.GridView.ViewData != null);
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "LOCAL", Database = "shop.db" });
+            RunUntil(() => grid.NavigationController.ViewControllers.Length == 2);
+            var tables = (GridScreenController)grid.NavigationController.TopViewController;
+            Assert.IsType<MySqlBridgeDataController>(tables.DataController);
+            Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
+
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "none.db" });
+            Assert.Contains("unable to open database file", Alert());
+        }
+
+        [Fact]
+        public async Task EachKindsQueryDataControllerRunsTheQueryOnTheBridgeAndHandsBackTheAnswer()
+        {
+            foreach (var controller in new QueryDataController[] { new MySqlQueryDataController(), new PostgreSqlQueryDataController(), new AccessQueryDataController(), new MongoDBQueryDataController() })
+            {
+                var screen = Show(new QueryScreenController());
+                screen.Session["DatabaseName"] = "shop.db";
+                controller.ScreenController = screen;
+                var answer = new TaskCompletionSource<BridgeResponse>();
+                controller.ExecuteQuery(new Query { QueryText = "SELECT name FROM people WHERE id = 2" }, answer.SetResult);
+                Assert.Equal("bob", (await answer.Task.WaitAsync(TimeSpan.FromSeconds(30))).Data);
+            }
+        }
+    }
+}
