@@ -34,6 +34,8 @@ namespace ProgLib.Generic
 
 		private bool disableAutoClose;
 
+		private Action closeActions;
+
 		public PopupScreenController(UIViewController viewController, CGSize contentSize, bool withBorder = false, bool doneButton = false)
 		{
 			Init(viewController, contentSize, withBorder);
@@ -55,9 +57,23 @@ namespace ProgLib.Generic
 		public bool DisableAutoClose { set { disableAutoClose = value; } }
 
 		/// <summary>
+		/// The action runs when a tap outside closes the popup; it is handed back.
+		/// </summary>
+		public Action SubscribeTo(Action action)
+		{
+			closeActions += action;
+			return action;
+		}
+
+		/// <summary>
 		/// The window the popup is shown in, made on first use with the popup as its root; a touch
 		/// on its overlay is an overlay tap.
 		/// </summary>
+		/// <summary>
+		/// The content controller, shown as a popover (see Init).
+		/// </summary>
+		public UIViewController PresentablePopover => viewController;
+
 		public PopupWindow PopWindow
 		{
 			get
@@ -82,6 +98,7 @@ namespace ProgLib.Generic
 		void Init(UIViewController contentViewController, CGSize contentSize, bool withBorder)
 		{
 			viewController = contentViewController;
+			viewController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
 			isWithBorder = withBorder;
 	 
 			CreateViewRect(contentSize);
@@ -223,6 +240,7 @@ namespace ProgLib.Generic
 			if (disableAutoClose) return;
 
 			PopWindow.DismissPopover();
+			closeActions?.Invoke();
 			if (OnCloseAction == null || touchView == null) return;
 
 			touchView.Layer.MasksToBounds = false;

@@ -1,17 +1,9 @@
-using EvviVio.Additional.Service;
-using EvviVio.Model.Database;
-using EvviVio.Model.Details;
 using EvviVio.Model.Gui;
-using EvviVio.Enumeration;
-using EvviVio.Business;
-using EvviVio.Helpers;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controllers.Data;
-using ProgLib.Generic;
 using ProgLib.Helpers;
-using ProgLib.Session;
-using ProgLib.Controls;
+using System.Linq;
 using UIKit;
+using BrideDex.MacrosLib;
 
 namespace ProgLib.Generic
 {
@@ -19,9 +11,15 @@ namespace ProgLib.Generic
 	{
 		public GridScreenController GridScreenController => ScreenController as GridScreenController;
 
+		/// <summary>
+		/// The grid's tables are its items, by name.
+		/// </summary>
 		public PopupTable(BaseScreenController screenController)
 			: base(screenController)
-		{ }
+		{
+			foreach (var table in GridScreenController.TableDataController.Collection.OfType<System.Collections.Generic.IDictionary<string, object>>())
+				AddPopupItem(table[ProgLib.Enumeration.Constants.Name]?.ToString(), null, GotoTable);
+		}
 
 		/// <summary>
 		/// A disabled item shows the create-definition alert as an action sheet and stops. Only an

@@ -164,6 +164,14 @@ namespace ProgLib.Controllers.Screen
             set { this.dataRefresh = value; }
         }
 
+        /// <summary>
+        /// The size of the screen's menus; the normal one unless it is set.
+        /// </summary>
+        public MenuStyle MenuStyle { get; set; }
+
+        /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
+        public TableDataController ContentViewController => DataController as TableDataController;
+
         #endregion
 
         #region IBridgeCaller implementation
