@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using EvviVio.Enumeration;
 using EvviVio.Instruments;
@@ -28,6 +29,8 @@ namespace EvviVio.Model.Screens
         private string _DetermineChildScreen;
         private string _SelectMethod;
         private string _ToolbarMethod;
+        private ShowButtons _ShowButtons;
+        private string _TableName;
         /// <summary>
         /// Runs the empty base constructor, so every base field keeps its default (null or false)
         /// until set.
@@ -43,6 +46,37 @@ namespace EvviVio.Model.Screens
         public string DetermineChildScreen { get => _DetermineChildScreen; set => _DetermineChildScreen = value; }
         public string SelectMethod { set => _SelectMethod = value; }
         public string ToolbarMethod { set => _ToolbarMethod = value; }
+        /// <summary>
+        /// The toolbar's buttons as flags; they are the screen's buttons (ButtonsType), View being
+        /// the rows' layout (Rows).
+        /// </summary>
+        /// <summary>
+        /// A server kind's grid: its table data, the row selected in it, its columns by name (the
+        /// column labels) and widths, the theme's name, the table it is of and its properties.
+        /// </summary>
+        public TableData DataTable { get; set; }
+        public int SelectedRow { get; set; }
+        public System.Collections.Generic.List<string> ColumnNames { get; set; }
+        public System.Collections.Generic.List<string> ColumnLabels => ColumnNames;
+        public System.Collections.Generic.List<int> ColumnWidths { get; set; }
+        public string Theme { get; set; }
+        /// <summary>The table the screen is of: the one set, else the selected row's (its Name).</summary>
+        public string TableName
+        {
+            get => _TableName ?? (DataTable?.Rows.Count > SelectedRow ? System.Collections.Generic.CollectionExtensions.GetValueOrDefault(DataTable.Rows[SelectedRow], "Name")?.ToString() : null);
+            set => _TableName = value;
+        }
+        public Properties Properties { get; set; } = new Properties();
+        public ShowButtons ShowButtons
+        {
+            get => _ShowButtons;
+            set
+            {
+                _ShowButtons = value;
+                ButtonsType = new[] { (ShowButtons.View, ButtonType.Rows), (ShowButtons.Help, ButtonType.Help), (ShowButtons.Query, ButtonType.Query), (ShowButtons.Add, ButtonType.Add), (ShowButtons.Edit, ButtonType.Edit) }
+                    .Where(button => value.HasFlag(button.Item1)).Select(button => button.Item2).ToArray();
+            }
+        }
     }
 
 	/// <summary>

@@ -27,7 +27,7 @@ namespace ProgLib.Model
 	/// A command of a script: its query at its position in the script, with the result's columns
 	/// (the first array, their names) and rows.
 	/// </summary>
-	public class Command
+	public partial class Command
 	{
 		readonly Query query;
 		readonly int position;

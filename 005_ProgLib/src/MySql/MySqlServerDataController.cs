@@ -6,6 +6,7 @@ using ProgLib.Extensions;
 using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Model;
+using System.Linq;
 using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Table;
@@ -76,6 +77,20 @@ namespace ProgLib.MySql
                 };
             }
         }
+        /// <summary>The server of the grid's selected row (an empty one when none is).</summary>
+        protected new Server Server
+        {
+            get
+            {
+                var server = new Server();
+                if (GridScreenController.GridView.SelectedItem<object>() is IDictionary<string, object> row)
+                    for (int i = 0; i < ColumnNames.Count; i++)
+                        if (row.TryGetValue(ColumnNames[i], out var value))
+                            SetProperty(server, i, ColumnNames[i], value);
+                return server;
+            }
+        }
+
         public override void LoadData(Model.Parent parent)
         {
             SingleRequest request = new SingleRequest("database", "servers");

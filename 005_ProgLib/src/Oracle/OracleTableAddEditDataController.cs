@@ -1,14 +1,11 @@
 using System.Collections.Generic;
-using ProgLib.Constants;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
-using ProgLib.Messages;
 using EvviVio.Enumeration;
 using ProgLib.Model;
-using ProgLib.Factories;
-using ProgLib.Services;
+using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {

@@ -1,14 +1,14 @@
+using System.Linq;
 using Foundation;
 using System.CodeDom.Compiler;
 using UIKit;
 using ProgLib.Controllers.Screen;
 using ProgLib.Extensions;
 using EvviVio.Model.Details;
-using ProgLib.Services;
-using ProgLib.Factories;
 using ProgLib.Controls;
 using EvviVio.Model.Bridges;
 using ProgLib.Controllers.Data;
+using ProgLib.Instruments;
 using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
@@ -30,6 +30,31 @@ namespace ProgLib.Oracle
 		public override UIView MainView => _mainView;
 
 		public string TableName { set => _textTable.Text = value; }
+
+		/// <summary>The screen names its data controller; Add and Edit of a column are allowed on it.</summary>
+		public OracleTableAddEditScreenController() : base(nameof(OracleTableAddEditScreenController), null)
+		{
+			Screen = new OracleBridgeScreenData { DataController = typeof(OracleTableAddEditDataController), Addable = true, Editable = true };
+		}
+
+		/// <summary>What the screen does to the column: Add or Modify.</summary>
+		public string Action { get; set; }
+
+		public UIView TableView => _tableView;
+
+		[Outlet]
+		[GeneratedCode("iOS Designer", "1.0")]
+		NSLayoutConstraint labelWidthConstraint { get; set; }
+
+		/// <summary>The grid shows the table's columns as the data controller last loaded them.</summary>
+		new void Load()
+		{
+			if (ScreenData?.DataTable == null)
+				return;
+			DataController.Rows = ScreenData.DataTable.Rows.Cast<object>().ToList();
+			ChangeRowView();
+			LocalLoadData();
+		}
 
 		public override void ApplyTheme()
 		{

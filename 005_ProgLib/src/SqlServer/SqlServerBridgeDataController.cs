@@ -6,7 +6,6 @@ using ProgLib.Model;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
 using ProgLib.Controllers.Screen;
-using ProgLib.Factories;
 
 
 namespace ProgLib.SqlServer
@@ -20,6 +19,7 @@ namespace ProgLib.SqlServer
         public override void ScriptTouched()
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
+            Delegate.Message = screen.ScriptMessage;
 
             Delegate.Apply(response => BridgeUtils.ParseScriptResponse(screen, response));
         }

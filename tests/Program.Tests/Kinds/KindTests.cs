@@ -140,7 +140,7 @@ namespace Program.Tests.Kinds
                 controller.ScreenController = screen;
                 var answer = new TaskCompletionSource<BridgeResponse>();
                 controller.ExecuteQuery(new Query { QueryText = "SELECT name FROM people WHERE id = 2" }, answer.SetResult);
-                Assert.Equal("bob", (await answer.Task.WaitAsync(TimeSpan.FromSeconds(30))).Data);
+                Assert.Equal("bob", (await answer.Task.WaitAsync(TimeSpan.FromSeconds(30))).Data.ToString());
             }
         }
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using EvviVio.Model.Details;
 using EvviVio.Model.Bridges;
+using EvviVio.Model.Screens;
 using BridgeResponse = ProgLib.Model.BridgeResponse;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 using System.Runtime.CompilerServices;
@@ -34,6 +35,12 @@ namespace ProgLib.Controllers.Data
 			.MultiTabScreenController;
 
 		public QueryScreenController QueryScreenController => this.ScreenController as QueryScreenController;
+
+		/// <summary>The query screen, under the name the server kinds' controllers use.</summary>
+		public QueryScreenController QueryScreen => QueryScreenController;
+
+		/// <summary>The table data whose last evaluation a server kind's query goes with.</summary>
+		protected TableData tableData = new TableData();
 
 		/// <summary>What a script run here gave, when no handler took it.</summary>
 		public List<BDictionary> AllBridgeMethods { get; set; }

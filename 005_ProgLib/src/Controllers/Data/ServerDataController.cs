@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using EvviVio.Model.Database;
 using ProgLib.Bridge;
+using ProgLib.Extensions;
+using ProgLib.Instruments;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;
 using ProgLib.Session;
@@ -76,6 +78,9 @@ Do ^SCRPAW Goto 940";
 
 		public string ImagePath { get; set; }
 
+		/// <summary>The selected server of a server kind's list; its members name the list's columns.</summary>
+		public ServerItem Server => Newtonsoft.Json.Linq.JObject.FromObject(GridScreenController.GridView.SelectedItem<object>()).ToObject<ServerItem>();
+
 		/// <summary>Orders the rows by the value of the named column.</summary>
 		public void SortColumn(string column)
 		{
@@ -115,12 +120,28 @@ Do ^SCRPAW Goto 940";
 			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenController.Screen, DataController = dataController, Parent = parent, Title = parent.DisplayName }, true));
 		}
 
+		/// <summary>
+		/// The database is open (its token in): its tables show in a grid, over this one, with
+		/// the kind's bridge data controller and screen data.
+		/// </summary>
+		protected void OpenDatabase(string database, TableDataController dataController, EvviVio.Model.Screens.BridgeScreenData screenData)
+		{
+			ProgSession.DatabaseName = database;
+			screenData.Properties.ConnectionString = database;
+			dataController.Rows = new List<object>();
+			GridScreenController.BeginInvokeOnMainThread(() =>
+			{
+				GridScreenController.NavigationController.PushViewController(new MainGridScreenController { Screen = screenData, DataController = dataController }, true);
+				dataController.RequestScreen(null);
+			});
+		}
+
 		#endregion
 
 		#region A server's connection
 
 		/// <summary>The server's fields in the order of the server list's columns (ColumnNames).</summary>
-		static readonly string[] ServerFields = { nameof(Server.Name), nameof(Server.ServerName), nameof(Server.Port), nameof(Server.UserName), nameof(Server.Password), nameof(Server.Database), nameof(Server.Type) };
+		static readonly string[] ServerFields = { nameof(EvviVio.Model.Database.Server.Name), nameof(EvviVio.Model.Database.Server.ServerName), nameof(EvviVio.Model.Database.Server.Port), nameof(EvviVio.Model.Database.Server.UserName), nameof(EvviVio.Model.Database.Server.Password), nameof(EvviVio.Model.Database.Server.Database), nameof(EvviVio.Model.Database.Server.Type) };
 
 		/// <summary>The server's field at the index (Server's own where it hides its base's).</summary>
 		static System.Reflection.PropertyInfo Field(int index) => typeof(Server).GetProperties().First(p => p.Name == ServerFields[index]);
@@ -139,20 +160,6 @@ Do ^SCRPAW Goto 940";
 		protected string MethodParameterWithServer(Server server)
 		{
 			return Newtonsoft.Json.JsonConvert.SerializeObject(ColumnNames.Select((name, i) => (name, i)).ToDictionary(c => c.name, c => Field(c.i).GetValue(server)));
-		}
-
-		/// <summary>The server of the grid's selected row (an empty one when none is).</summary>
-		protected Server Server
-		{
-			get
-			{
-				var server = new Server();
-				if (GridScreenController.GridView.SelectedItem<object>() is IDictionary<string, object> row)
-					for (int i = 0; i < ColumnNames.Count; i++)
-						if (row.TryGetValue(ColumnNames[i], out var value))
-							SetProperty(server, i, ColumnNames[i], value);
-				return server;
-			}
 		}
 
 		/// <summary>

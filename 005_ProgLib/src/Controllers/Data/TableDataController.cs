@@ -3,6 +3,7 @@ using ProgLib.Enumeration;
 using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Enumeration;using EvviVio.Model.Bridges;
 using ProgLib.Controls;
+using ProgLib.Extensions;
 using System.Runtime.CompilerServices;using System.Threading.Tasks;using Newtonsoft.Json.Linq;using ProgLib.Bridge;using ProgLib.Helpers;using ProgLib.Session;using CoreGraphics;
 
 namespace ProgLib.Controllers.Data;
@@ -139,6 +140,36 @@ public class TableDataController : BaseDataController,
             GridScreenController.ChangeRowView();
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
+    /// <summary>
+    /// A server kind's response: its rows, each a dictionary of its columns, go to the grid on the
+    /// main thread.
+    /// </summary>
+    protected void TablePageLoader(BridgeResponse bridgeResponse)
+    {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
+            return;
+        var table = Delegate.Tasks(bridgeResponse);
+        if (ScreenData != null)
+        {ScreenData.DataTable = table;
+            ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
+        Rows = table.Rows.Cast<object>().ToList();
+        GridScreenController.SetDatabaseList(this);}
+    /// <summary>
+    /// The columns the screen data names, with their widths (a server kind's table design), else
+    /// the controller's own.
+    /// </summary>
+    public override List<Column> Columns => ScreenData?.ColumnNames != null && ScreenData.ColumnWidths != null
+        ? ScreenData.ColumnNames.Zip(ScreenData.ColumnWidths, (name, width) => new Column { Text = name, Name = name, Width = width }).ToList()
+        : base.Columns;
+    /// <summary>A server kind's table as the bridge gave it.</summary>
+    protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
+    /// <summary>The grid's pages; their button is the pager's label.</summary>
+    protected ProgLib.Controllers.View.Pager Pager => GridScreenController.GridView.Pager;
+    /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
+    public void RequestScreen(Parent parent)
+    {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            TablePageLoader(bridgeResponse);}, viewController);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.

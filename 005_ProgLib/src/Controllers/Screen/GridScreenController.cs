@@ -100,6 +100,15 @@ namespace ProgLib.Controllers.Screen
 
         public string ImagePath { get; set; }
 
+        /// <summary>The screen its data controllers act on (a server kind's list).</summary>
+        public GridScreenController ViewController => this;
+
+        /// <summary>What the grid reloads: Properties.Active for the active servers only.</summary>
+        public string GridReload { get; set; } = string.Empty;
+
+        /// <summary>The screen's definition, where it is a bridge screen's (a server kind's).</summary>
+        public EvviVio.Model.Screens.BridgeScreenData ScreenData => Screen as EvviVio.Model.Screens.BridgeScreenData;
+
         /// <summary>The title; the same as ParentTitle.</summary>
         public string CurrentTitle { get => Title; set => Title = value; }
 
@@ -144,6 +153,9 @@ namespace ProgLib.Controllers.Screen
         #region SetupPager
         private void SetupPager()
         {
+            // A screen with no pager label (a table's add/edit screen) has no page picker.
+            if (LabelPager == null)
+                return;
             // With no pager, the label is hidden and LabelWidthConstraint is turned on. With a
             // pager, the constraint is turned off and the label is shown.
             if (GridView.Pager == null)
@@ -190,6 +202,8 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public void SetPagerText(string pagerText)
         {
+            if (LabelPager == null)
+                return;
             LabelPager.Text = pagerText;
             pagePicker.ReloadData();
         }
@@ -319,7 +333,7 @@ namespace ProgLib.Controllers.Screen
                 // the grid's row count and the count given to the pager.
                 gridView.Rows = Convert.ToInt32(GetButton(ButtonType.Rows).Tag);
                 gridView.CreateDynamicView();
-                gridView.Pager = new Pager(Convert.ToInt32(GetButton(ButtonType.Rows).Tag), GridView.ViewData);
+                gridView.Pager = new Pager(Convert.ToInt32(GetButton(ButtonType.Rows).Tag), GridView.ViewData) { Button = LabelPager };
             }
             gridView.BuildArrangement();
            
