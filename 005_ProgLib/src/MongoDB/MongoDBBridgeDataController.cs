@@ -11,10 +11,14 @@ using EvviVio.Model.Database;
 namespace ProgLib.MongoDB
 {
 	/// <summary>
-	/// Table controller for the MongoDB bridge screen; it uses TableDataController as it is.
+	/// Table controller for the MongoDB bridge screen; its rows open in the MongoDB detail screen.
 	/// </summary>
 	public class MongoDBBridgeDataController : TableDataController
 	{
-
+		/// <summary>A collection's row opens its documents in the MongoDB detail screen.</summary>
+		public override void TapOnDisclosure(int index)
+		{
+			OpenTable(index, new MongoDBBridgeDataController(), new MongoDBDetailScreenController());
+		}
 	}
 }

@@ -130,8 +130,21 @@ namespace ProgLib.MongoDB
             MakeDatabaseCall(bridgeRequest, HandleResult);
         }
 
+        /// <summary>
+        /// A server's database opens (GetDatabaseToken, as MySQL's): its collections show in a
+        /// grid; anything other than a Server is ignored.
+        /// </summary>
         public override void GetToken(object data)
         {
+            if (data is Server server)
+                MakeDatabaseCall(new BridgeRequest()
+                {
+                    RequestType = RequestType.Single,
+                    MethodParameters = new List<object>() { MethodParameterWithServer(server) },
+                    BridgeType = "mongodb",
+                    BridgeMethod = "GetDatabaseToken",
+                    SingleRequest = new SingleRequest("database", "servers")
+                }, HandleResult);
         }
 
         /// <summary>

@@ -59,6 +59,12 @@ namespace ProgLib.MySql
             }
         }
 
+        /// <summary>A table's row opens its rows in the MySQL detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(index, new MySqlBridgeDataController(), new MySqlDetailScreenController());
+        }
+
         public override void AddTouched()
         {
         }

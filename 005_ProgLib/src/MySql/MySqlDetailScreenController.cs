@@ -7,13 +7,13 @@ using ProgLib.Extensions;
 namespace ProgLib.MySql
 {
     /// <summary>
-    /// The empty override ignores the given data; loading comes from elsewhere.
+    /// Shows the rows of the table its data controller's parent names (LoadTable).
     /// </summary>
     public class MySqlDetailScreenController : DetailScreenController
     {
         public override void LoadData(object data)
         {
-            
+            LoadTable();
         }
     }
 }

@@ -113,21 +113,54 @@ namespace Program.Tests.Kinds
             Assert.Contains("no such table: servers", Alert());
         }
 
-        [Fact]
-        public void MySqlsGetTokenOpensTheServersDatabaseTablesInAGridWithTheMySqlBridgeDataController()
+        /// <summary>The tables grid the kind's GetToken opens for the listed server.</summary>
+        static GridScreenController Open(BridgeScreenData screen, Type dataController)
         {
-            var grid = Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            var grid = Start(screen, dataController);
             RunUntil(() => grid.GridView.ViewData != null);
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
-            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "LOCAL", Database = "shop.db" });
+            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "shop.db" });
             RunUntil(() => grid.NavigationController.ViewControllers.Length == 2);
             var tables = (GridScreenController)grid.NavigationController.TopViewController;
-            Assert.IsType<MySqlBridgeDataController>(tables.DataController);
-            Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
+            RunUntil(() => tables.GridView.ViewData != null);
+            return tables;
+        }
 
+        [Fact]
+        public void GetTokenOpensTheServersDatabaseTablesInAGridWithTheKindsBridgeDataControllerOrShowsTheError()
+        {
+            foreach (var (screen, type, bridgeType) in new (BridgeScreenData, Type, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController), typeof(MySqlBridgeDataController)),
+                (new MongoDBBridgeScreenData(), typeof(MongoDBDataController), typeof(MongoDBBridgeDataController)) })
+            {
+                var tables = Open(screen, type);
+                Assert.IsType(bridgeType, tables.DataController);
+                Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
+                Assert.Equal("shop.db", tables.Title);
+            }
+            var grid = (GridScreenController)((UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController).ViewControllers[0];
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
             ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "none.db" });
             Assert.Contains("unable to open database file", Alert());
+        }
+
+        [Fact]
+        public void ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError()
+        {
+            foreach (var (screen, type, detailType) in new (BridgeScreenData, Type, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController), typeof(MySqlDetailScreenController)),
+                (new MongoDBBridgeScreenData(), typeof(MongoDBDataController), typeof(MongoDBDetailScreenController)) })
+            {
+                var tables = Open(screen, type);
+                tables.tapOnDisclosure(1);
+                var detail = (DetailScreenController)tables.NavigationController.TopViewController;
+                Assert.IsType(detailType, detail);
+                RunUntil(() => detail.Title != null);
+                Assert.Equal("DatabaseTable: people", detail.Title);
+                Assert.Equal(new object[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            }
+            var mysql = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            Sql("shop.db", "DROP TABLE orders");
+            mysql.tapOnDisclosure(0);
+            Assert.Contains("no such table: orders", Alert());
         }
 
         [Fact]

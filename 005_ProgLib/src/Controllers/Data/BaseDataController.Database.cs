@@ -20,6 +20,22 @@ namespace ProgLib.Controllers.Data
 			BridgeCaller.Execute(bridgeRequest);
 		}
 
+		/// <summary>
+		/// The tables grid's row at the index opens the table's rows in the detail screen, pushed
+		/// over the grid, with the data controller given, whose parent is the table in the database
+		/// of this controller's parent.
+		/// </summary>
+		protected void OpenTable(int index, TableDataController dataController, DetailScreenController detail)
+		{
+			var grid = (GridScreenController)ScreenController;
+			var parent = ((TableDataController)this).SelectedParentItem;
+			var table = grid.GridView.ItemAt<System.Collections.Generic.IDictionary<string, object>>(index)[Enumeration.Constants.Name].ToString();
+			dataController.SelectedParentItem = new Parent { DisplayName = table, ParentName = parent.ParentName, Method = nameof(CommandType.Select), ParentParent = parent };
+			detail.CallingScreenController = grid;
+			detail.DataController = dataController;
+			grid.PushScreen(detail);
+		}
+
 		/// <summary>The table screen this controller is on when a table is selected in it, else null.</summary>
 		protected TableScreenController GetRowSelectedTable()
 		{

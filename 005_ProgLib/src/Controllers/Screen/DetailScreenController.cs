@@ -17,6 +17,8 @@ using System.Collections.Generic;
 using ProgLib.Controls;
 using ProgLib.Controllers.View;
 using EvviVio.Model.Screens;
+using ProgLib.Bridge;
+using ProgLib.Model;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -438,6 +440,27 @@ namespace ProgLib.Controllers.Screen
             {
                 this.TableView.ReloadData();
                 completed?.Invoke();
+            });
+        }
+
+        /// <summary>
+        /// The rows of the table the data controller's parent names, in its database, come from the
+        /// bridge and show, titled by the parent; a failing request shows its error.
+        /// </summary>
+        public void LoadTable()
+        {
+            var dataController = TableDataController;
+            var parent = dataController.SelectedParentItem;
+            screenName = parent.DisplayName;
+            dataController.ExecuteBridgeMethodAsync().ContinueOnAnyThread(t =>
+            {
+                if (t.IsFaulted)
+                {
+                    dataController.CheckExceptionTask(t);
+                    return;
+                }
+                dataController.SetResponse(t.Result, parent, CommandType.Select);
+                ReloadTable(() => SetNavigationTitle(parent.Method.ToGroupType()));
             });
         }
 
