@@ -11,6 +11,7 @@
 //                                            the table's rows
 //     GetDatabaseToken (database, table, server)  the tables of the database the server (JSON)
 //                                            names in its "database" field, as [{Name}]
+//     SendToServer (file)                    makes the file an empty database; its name
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
@@ -87,7 +88,7 @@ namespace BridgeStandIn
 				string database = request.Method == "TestConnection" ? (string)named?["connection_string"]
 					: request.Method == "GetDatabaseToken" ? Fields (request.Parameters[2])["database"]?.ToString () : null;
 				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
-				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
+				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = request.Method == "SendToServer" ? SqliteOpenMode.ReadWriteCreate : SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
 				if (request.Tables != null)
 					return new Matrix { Id = request.Id, Success = true, Tables = request.Tables.Select (t => Page (connection, t, request.PageSize)).ToList () };
@@ -120,6 +121,10 @@ namespace BridgeStandIn
 						+ string.Join (", ", row.Keys.Select ((k, i) => "@v" + i)) + "); SELECT * FROM " + Name (request.Parameters[1].ToString ());
 					foreach (var (value, i) in row.Values.Select ((v, i) => (v, i)))
 						command.Parameters.AddWithValue ("@v" + i, value ?? DBNull.Value);
+					break;
+				case "SendToServer":
+					command.CommandText = "SELECT @file AS File";
+					command.Parameters.AddWithValue ("@file", Path.GetFileName (file));
 					break;
 				case "GetDatabaseToken":
 					command.CommandText = "SELECT name AS Name FROM sqlite_master WHERE type = 'table' ORDER BY name";

@@ -46,6 +46,7 @@ namespace EvviVio.Model.Gui
         public long Size { get; set; }
         public DateTime Created { get; set; }
         public DateTime LastModified { get; set; }
+        public DateTime Modified { get => LastModified; set => LastModified = value; }
         public DateTime LastUsed { get; set; }
         public StorageDirectory StorageDirectory { get; set; }
         public Action<FileInfo> OpenSelected { get; set; }

@@ -19,6 +19,9 @@ namespace ProgLib.Access
 	/// </summary>
 	public class AccessBridgeDataController : TableDataController
 	{
+		/// <summary>What a cipher's value shows as.</summary>
+		public const string Mask = "******";
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void ScriptTouched()
         {

@@ -66,6 +66,12 @@ namespace ProgLib.Access
 
         #region Utilities
 
+        /// <summary>The new file is saved: it goes to the server (AddToServer).</summary>
+        private void Save(FileInfo fileInfo)
+        {
+            AddToServer(fileInfo);
+        }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddToServer(FileInfo fileInfo)
 		{

@@ -14,6 +14,9 @@ namespace ProgLib.Access
 	/// </summary>
 	public class AccessDetailScreenController : DetailScreenController
 	{
+		/// <summary>The entries the screen holds (none: null).</summary>
+		public System.Collections.Generic.List<AccessField> Test { get; set; }
+
 		#region Actions
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -21,6 +21,9 @@ namespace ProgLib.Model
 
         public string ParentName { get; set; }
 
+        /// <summary>The parent's name: the name it shows.</summary>
+        public string Name => DisplayName;
+
         public string ParentLabel { get; set; }
 
         /// <summary>The bridge method that opened the parent (ToGroupType tells its kind).</summary>

@@ -13,7 +13,9 @@ using ProgLib;
 using ProgLib.Access;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
 using ProgLib.Model;
 using ProgLib.MongoDB;
 using ProgLib.MySql;
@@ -106,7 +108,8 @@ namespace Program.Tests.Kinds
                 Assert.Equal(new object[] { "shop.db" }, Column(grid, "database"));
             }
             // PostgreSQL's and Access's LoadData ask for nothing.
-            Assert.Empty(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows ?? new List<object>());
+            Assert.Null(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows);
+            Assert.Null(Start(new AccessBridgeScreenData(), typeof(AccessDataController)).DataController.Rows);
 
             Sql("database", "DROP TABLE servers");
             Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
@@ -175,6 +178,57 @@ namespace Program.Tests.Kinds
                 controller.ExecuteQuery(new Query { QueryText = "SELECT name FROM people WHERE id = 2" }, answer.SetResult);
                 Assert.Equal("bob", (await answer.Task.WaitAsync(TimeSpan.FromSeconds(30))).Data.ToString());
             }
+        }
+
+        [Fact]
+        public void TheAccessGridAddsTheTypedNameAsANewMasterFileAndSendsItThroughTheDetailScreensDataController()
+        {
+            var opener = Start(new AccessBridgeScreenData(), typeof(AccessDataController));
+            opener.PresentViewController(new DetailScreenController { Data = new EvviVio.Model.Gui.FileInfo(), DataController = new AccessBridgeDataController() }, false, null);
+            var files = new MainGridScreenController { Screen = new AccessBridgeScreenData { DataController = typeof(AccessDataController), ButtonsType = opener.Screen.ButtonsType } };
+            opener.NavigationController.PushViewController(files, false);
+            files.SearchBar.Text = "My Sales";
+            ((TableDataController)files.DataController).AddRow();
+            var file = Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.Single(files.Data));
+            Assert.Equal(("My Sales", "mysales.master"), (file.Name, file.File));
+            Assert.Equal((1, ControllerState.Add), (files.dataBinder.ActiveRow, files.ControllerState));
+            RunUntil(() => File.Exists(Path.Combine(folder, "mysales.master")));
+            Assert.True(File.Exists(Path.Combine(folder, "mysales.master")));
+        }
+
+        [Fact]
+        public void OnAnAccessDetailScreenFiltersSortsAndFormFieldsListItsEntriesAndAddRowInsertsAfterTheActiveOne()
+        {
+            var access = Show(new AccessDetailScreenController { Test = new List<AccessField> {
+                new() { Key = "Order.id", Value = "{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }" },
+                new() { Key = "Order.pin", Value = "{ \"Column\": \"pin\", \"Operator\": \"=\" }", IsCipher = true },
+                new() { Key = "Person.name", Value = "{ \"Column\": \"name\" }" } } });
+            var filters = new FilterDataController { ScreenController = access };
+            filters.LoadData(null);
+            Assert.Equal(new[] { "id", "pin", "name" }, filters.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Filter>().Select(f => f.Column));
+            filters.ActiveRow = 0;
+            filters.AddRow();
+            Assert.Equal(new[] { "id", "id", "pin", "name" }, filters.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Filter>().Select(f => f.Column));
+            Assert.Equal((1, 1, true, true), (filters.ActiveRow, filters.DataBinder.ActiveRow, filters.ShouldSave, access.HasLocalChange));
+
+            var sorts = new SortDataController { ScreenController = access };
+            sorts.LoadData(null);
+            sorts.AddRow();
+            Assert.Equal(new[] { "id", "pin", "name", null }, sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>().Select(s => s.Column));
+            sorts.ScreenController = Show(new AccessDetailScreenController());
+            sorts.LoadData(null);
+            Assert.Null(Assert.Single(sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>()).Column);
+
+            var form = Show(new FormFieldDetailScreenController { Data = access, Parent = new Parent { DisplayName = "Order" } });
+            var fields = new FormFieldDataController { ScreenController = form };
+            fields.LoadData(null);
+            fields.AddRow();
+            Assert.Equal(new[] { ("Order.id", "'{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }'", ""), ("Order.pin", "'{ \"Column\": \"pin\", \"Operator\": \"=\" }'", "******"), (null, null, null) },
+                fields.DataBinder.DataCollection.Cast<ProgLib.Access.FormField>().Select(f => (f.Id, f.Value, f.Mask)));
+
+            var detail = Show(new FilterDetailScreenController { Data = filters.DataBinder.DataCollection.Cast<object>().First() });
+            Assert.Contains("Column", detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
+            Assert.Contains("id", detail.TableView.VisibleCells.Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
         }
     }
 }

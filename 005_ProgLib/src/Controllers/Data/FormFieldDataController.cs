@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UIKit;
-using EvviVio.Model.Database;
 using System.Runtime.CompilerServices;
 using ProgLib.Model;
 using ProgLib.Access;

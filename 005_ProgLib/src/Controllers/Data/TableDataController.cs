@@ -250,9 +250,10 @@ public class TableDataController : BaseDataController,
     public void DeleteSelectedItem()
     {Rows.Remove(SelectedQueryItem);
         ScreenController.BeginInvokeOnMainThread(GridScreenController.LoadData);}
-    /// <summary>Selects the grid's row at the index (none at -1) once the grid shows its rows.</summary>
+    /// <summary>The grid's selected row's index (-1: none); set, the row is selected once the grid shows its rows.</summary>
     public int SelectedIndex
-    {set => ScreenController.BeginInvokeOnMainThread(() => GridScreenController.GridView.SelectItem(NSIndexPathOf(value), false, UIKit.UICollectionViewScrollPosition.None));}
+    {get => (int)((ScreenController as GridScreenController)?.GridView.GetIndexPathsForSelectedItems().FirstOrDefault()?.Row ?? -1);
+        set => ScreenController.BeginInvokeOnMainThread(() => GridScreenController.GridView.SelectItem(NSIndexPathOf(value), false, UIKit.UICollectionViewScrollPosition.None));}
     static Foundation.NSIndexPath NSIndexPathOf(int index) => index < 0 ? null : Foundation.NSIndexPath.FromItemSection(index, 0);
     /// <summary>Shows the screen in a popup over this one, at its centre.</summary>
     public void ShowPopupView(GridScreenController screenController)

@@ -323,6 +323,33 @@ namespace ProgLib.Controllers.Screen
 
             #region IBridgeCaller
 
+            /// <summary>The screen this one was opened from: the one under it, else the one presenting it.</summary>
+            public BaseScreenController Controller => (NavigationController?.ViewControllers.TakeWhile(screen => screen != this).LastOrDefault() ?? PresentingViewController) as BaseScreenController;
+
+            /// <summary>The detail screen this one is, else the one it presents.</summary>
+            public DetailScreenController DetailScreenController => this as DetailScreenController ?? PresentedViewController as DetailScreenController;
+
+            /// <summary>What a detail screen shows.</summary>
+            public object Data => (this as DetailScreenController)?.Data;
+
+            /// <summary>Whether the screen's entries were changed here and are not saved yet.</summary>
+            public bool HasLocalChange { get; set; }
+
+            public void OnLocalChange()
+            {
+                HasLocalChange = true;
+            }
+
+            /// <summary>A delete is done: a grid leaves its deleting state and shows its rows.</summary>
+            public void OnDeleteCompleted()
+            {
+                if (this is GridScreenController grid)
+                {
+                    grid.ControllerState = ProgLib.Controls.ControllerState.None;
+                    grid.LoadData();
+                }
+            }
+
             public void RequestStarted(BridgeRequest bridgeRequest)
             {
             // The screen's busy indicator shows until the response is in.

@@ -77,6 +77,13 @@ namespace ProgLib.Controllers.View
 
         public void Refresh() => ReloadData();
 
+        /// <summary>The grid shows no rows.</summary>
+        public void RemoveAllRows()
+        {
+            ViewData = new System.Collections.Generic.List<object>();
+            ReloadData();
+        }
+
         public void RefreshCollectionView() => ReloadData();
 
         public T ItemAt<T>(int index) => (T)PageRows[index];

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using ProgLib.Access;
+
+namespace ProgLib.Model
+{
+	public static class Serializer
+	{
+		/// <summary>
+		/// The entries' values, each read from its JSON (with all it holds), as T; none for no
+		/// entries.
+		/// </summary>
+		public static T DeserializeRecursively<T>(IEnumerable<AccessField> entries)
+		{
+			return new JArray((entries ?? Enumerable.Empty<AccessField>()).Select(entry => JToken.Parse(entry.Value))).ToObject<T>();
+		}
+	}
+}
