@@ -9,8 +9,8 @@
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
 //     InsertRow (database, table, row)      puts the row (JSON, its values by column) in the table;
 //                                            the table's rows
-//     GetDatabaseToken (database, table, server)  the tables of the database the server (JSON)
-//                                            names in its "database" field, as [{Name}]
+//     GetDatabaseToken (…, server)           the tables of the database the server (JSON, the last
+//                                            parameter) names in its "database" field, as [{Name}]
 //     SendToServer (file)                    makes the file an empty database; its name
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
@@ -86,7 +86,7 @@ namespace BridgeStandIn
 					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
 				string database = request.Method == "TestConnection" ? (string)named?["connection_string"]
-					: request.Method == "GetDatabaseToken" ? Fields (request.Parameters[2])["database"]?.ToString () : null;
+					: request.Method == "GetDatabaseToken" ? Fields (request.Parameters.Last ())["database"]?.ToString () : null;
 				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
 				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = request.Method == "SendToServer" ? SqliteOpenMode.ReadWriteCreate : SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();

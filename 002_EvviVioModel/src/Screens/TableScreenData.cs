@@ -14,5 +14,13 @@ namespace EvviVio.Model.Screens
         public ButtonGroup AddEditButtonGroup { get; set; } = new ButtonGroup();
         public List<TextField> AddEditTextFields { get; } = new List<TextField>();
         public List<DropDown> AddEditDropDowns { get; } = new List<DropDown>();
+
+        /// <summary>The group's table view is the screen's control of the new rows.</summary>
+        public TableScreenData()
+        {
+            var tableView = new TableView();
+            AddEditButtonGroup.TableViewGuid = tableView.Guid;
+            GuidWithView[tableView.Guid] = tableView;
+        }
     }
 }

@@ -28,6 +28,7 @@ namespace ProgLib.Controls
 		public static string Job => "Job";
 		public static string Table => Resources.table;
 		public static string Oracle => Resources.oracle;
+		public static string MySql => Resources.mysqlServer;
 	}
 
 	/// <summary>The kinds of control a style is for (UIViewExtension.SetStyle).</summary>

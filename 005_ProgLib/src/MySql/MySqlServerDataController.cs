@@ -9,6 +9,9 @@ using ProgLib.Model;
 using System.Linq;
 using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Bridges;
+using EvviVio.Model.Screens;
+using EvviVio.Enumeration;
+using ProgLib.Controllers.Screen;
 using EvviVio.Model.Table;
 
 namespace ProgLib.MySql
@@ -177,12 +180,18 @@ namespace ProgLib.MySql
             }
         }
         /// <summary>
-        /// A database's token opens its tables; the other answers list the servers.
+        /// A database's token opens its tables in a table screen, whose Add and Edit open the table
+        /// designer; the other answers list the servers.
         /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
         {
             if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
-                OpenDatabase(bridgeResponse, new MySqlBridgeDataController());
+                OpenDatabase(bridgeResponse, new MySqlBridgeDataController(), new TableScreenController { Screen = new TableScreenData
+                {
+                    ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Add, ButtonType.Edit, ButtonType.Query },
+                    Addable = true,
+                    Editable = true
+                } });
             else
                 ShowList(bridgeResponse);
         }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using ProgLib.Helpers;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Model;
@@ -17,7 +19,10 @@ namespace ProgLib.MySql
     /// </summary>
     public class MySqlTableAddEditDataController : TableDataController
     {
-        public MySqlTableAddEditScreenController TableAddEditScreenController { get; }
+        public MySqlTableAddEditScreenController TableAddEditScreenController => (MySqlTableAddEditScreenController)ScreenController;
+
+        /// <summary>The screen's definition (a TableScreenData).</summary>
+        object Data => DataInfo;
         List<string> dataTypes;
         public override void LoadData(Parent parent)
         {
@@ -33,6 +38,15 @@ namespace ProgLib.MySql
                     Constants.COLUMN_FLOAT
                 };
             }
+            // A column's detail edits its name and picks its type among the drop-down's.
+            TableAddEditScreenController.Screen.FormDefinition = new List<EvviVio.Model.Gui.EntryField>
+            {
+                new EvviVio.Model.Gui.EntryField { Header = Constants.COLUMN_NAME_COLUMN_HEADER, ModelField = "Name", EntryFieldType = EvviVio.Enumeration.EntryFieldType.Text, Editable = true },
+                new EvviVio.Model.Gui.EntryField { Header = Constants.COLUMN_TYPE_COLUMN_HEADER, ModelField = "Type", EntryFieldType = EvviVio.Enumeration.EntryFieldType.Combo, Editable = true, SelectList = dataTypes.Cast<object>().ToList() }
+            };
+            // An edited table's name comes from the table chosen.
+            if (parent?.Data is IDictionary<string, object> table)
+                TableAddEditScreenController.TableName = table[Constants.Name]?.ToString();
             // Set before the request goes out, so it already holds while the call is pending.
             TableAddEditScreenController.AlreadyCrreated = true;
             SingleRequest request = new SingleRequest("database", "database_columns");
@@ -46,16 +60,64 @@ namespace ProgLib.MySql
             };
             MakeDatabaseCall(bridgeRequest, HandleResult);
         }
+        /// <summary>The selected column opens in the column's detail.</summary>
         public override void EditRow()
         {
+            var column = GridScreenController.GridView.SelectedItem<object>();
+            if (column != null)
+                GridScreenController.ShowDetail(column, typeof(MySqlColumnDetailScreenController));
         }
 
+        /// <summary>
+        /// A new column, named by its place and of the first type, goes in after the others and
+        /// opens in the column's detail.
+        /// </summary>
         public override void AddRow()
         {
-            
+            TableScreenData tableScreenData = (TableScreenData)Data;
+            TableView tableView = (TableView)tableScreenData.GuidWithView[tableScreenData.AddEditButtonGroup.TableViewGuid];
+            string name = "column" + (tableView.TableRows.Count + 1);
+            DropDown dropDown = new DropDown() { Text = dataTypes[0], Choices = dataTypes };
+            tableScreenData.AddEditTextFields.Add(new TextField() { FieldName = "Name", Text = name });
+            tableScreenData.AddEditDropDowns.Add(dropDown);
+            TableRow tableRow = new TableRow();
+            tableRow.ColumnHeaderAndData[tableScreenData.AddEditButtonGroup.ColumnHeaders[0]] = name;
+            tableRow.ColumnHeaderAndData[tableScreenData.AddEditButtonGroup.ColumnHeaders[1]] = dropDown;
+            tableView.TableRows.Add(tableRow);
+            GridScreenController.LoadData();
+            GridScreenController.ShowDetail(Rows[Rows.Count - 1], typeof(MySqlColumnDetailScreenController), push: false);
         }
+
+        /// <summary>
+        /// The table's script, a CREATE TABLE of the grid's columns, runs on the database of the
+        /// tables grid it was opened from; done, the designer closes and that grid refreshes, else
+        /// the error shows.
+        /// </summary>
         public override void ScriptTouched()
         {
+            var tables = (TableDataController)TableAddEditScreenController.Parent.DataController;
+            string script = "CREATE TABLE `" + TableAddEditScreenController.Table.Text + "` ("
+                + string.Join(", ", Rows.Cast<EvviVio.Model.Bridges.Column>().Select(column => "`" + column.Name + "` " + column.Type)) + ")";
+            MakeDatabaseCall(new BridgeRequest()
+            {
+                RequestType = RequestType.Single,
+                MethodParameters = new List<object>() { tables.SelectedParentItem.ParentName, script },
+                BridgeType = "mysql",
+                BridgeMethod = "ExecuteQuery",
+                SingleRequest = new SingleRequest() { Id = "1" }
+            }, bridgeResponse =>
+            {
+                if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
+                {
+                    PlatformClient.Instance.ShowAlert(bridgeResponse.Data.ToString());
+                    return;
+                }
+                GridScreenController.BeginInvokeOnMainThread(() =>
+                {
+                    GridScreenController.NavigationController.PopViewController(true);
+                    tables.RefreshTouched();
+                });
+            });
         }
         private void HandleResult(BridgeResponse bridgeResponse)
         {

@@ -3,11 +3,13 @@ using System.CodeDom.Compiler;
 using UIKit;
 using ProgLib.Controllers.Screen;
 using ProgLib.Extensions;
-using EvviVio.Model.Details;
 using ProgLib.Controls;
-using EvviVio.Model.Bridges;
-using ProgLib.Controllers.Data;
 using EvviVio.Model.Screens;
+using System.Collections.Generic;
+using System.Linq;
+using ProgLib.Instruments;
+using EvviVio.Model.Views;
+using EvviVio.Enumeration;
 
 namespace ProgLib.MySql
 {
@@ -28,6 +30,57 @@ namespace ProgLib.MySql
 		public override UIView MainView => _mainView;
 
 		public string TableName { set => _textTable.Text = value; }
+
+		/// <summary>
+		/// The screen is a table screen whose data controller lays out its columns; its columns can
+		/// be added and edited, and its script sent.
+		/// </summary>
+		public MySqlTableAddEditScreenController() : base(nameof(MySqlTableAddEditScreenController), null)
+		{
+			Screen = new TableScreenData { DataController = typeof(MySqlTableAddEditDataController), Addable = true, Editable = true,
+				ButtonsType = new[] { ButtonType.Rows, ButtonType.Add, ButtonType.Edit } };
+		}
+
+		public TableScreenData TableScreenData => (TableScreenData)Screen;
+
+		/// <summary>Whether the columns were asked for (the data controller's LoadData).</summary>
+		public bool AlreadyCrreated { get; set; }
+
+		/// <summary>Set when the columns are laid out: the grid shows them.</summary>
+		public bool RequestReload
+		{
+			set
+			{
+				if (value)
+					BeginInvokeOnMainThread(LoadData);
+			}
+		}
+
+		[Outlet]
+		[GeneratedCode("iOS Designer", "1.0")]
+		NSLayoutConstraint labelWidthConstraint { get; set; }
+
+		/// <summary>A column of the table view, one each of its rows, kept while the screen is.</summary>
+		readonly Dictionary<EvviVio.Model.Table.TableRow, EvviVio.Model.Bridges.Column> columns = new Dictionary<EvviVio.Model.Table.TableRow, EvviVio.Model.Bridges.Column>();
+
+		/// <summary>
+		/// The grid shows the table view's rows under the group's headers: each column's name and
+		/// its drop-down's type.
+		/// </summary>
+		new void Load()
+		{
+			var group = TableScreenData.AddEditButtonGroup;
+			var view = (TableView)TableScreenData.GuidWithView[group.TableViewGuid];
+			ScreenData.ColumnNames = group.ColumnHeaders;
+			ScreenData.ColumnWidths = group.ColumnHeaders.Select(header => 150).ToList();
+			DataController.Rows = view.TableRows.Select(row => (object)(columns.TryGetValue(row, out var column) ? column : columns[row] = new EvviVio.Model.Bridges.Column
+			{
+				Name = row.ColumnHeaderAndData.Values.OfType<string>().FirstOrDefault(),
+				Type = row.ColumnHeaderAndData.Values.OfType<DropDown>().FirstOrDefault()?.Text
+			})).ToList();
+			ChangeRowView();
+			LocalLoadData();
+		}
 
 		public override void ApplyTheme()
 		{

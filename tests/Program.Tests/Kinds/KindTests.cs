@@ -230,5 +230,58 @@ namespace Program.Tests.Kinds
             Assert.Contains("Column", detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             Assert.Contains("id", detail.TableView.VisibleCells.Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
         }
+
+        static void Press(BaseScreenController screen, EvviVio.Enumeration.ButtonType type) =>
+            screen.Toolbar.Buttons.Single(b => b.ButtonType == type).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+        [Fact]
+        public void MySqlsAddAndEditOpenTheTableDesignerWhoseColumnsTypesDetailAndScriptWork()
+        {
+            Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
+            var tables = Assert.IsType<TableScreenController>(Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController)));
+            // The tables grid's Add and Edit touches do nothing as written; its AddRow and EditRow open the designer.
+            MySqlTableAddEditScreenController Designer(Action open)
+            {
+                open();
+                var designer = Assert.IsType<MySqlTableAddEditScreenController>(tables.NavigationController.TopViewController);
+                RunUntil(() => designer.DataController.Rows?.Count > 0);
+                return designer;
+            }
+            tables.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            var edited = Designer(((TableDataController)tables.DataController).EditRow);
+            Assert.Equal("people", edited.Table.Text);
+            edited.NavigationController.PopViewController(false);
+
+            var designer = Designer(((TableDataController)tables.DataController).AddRow);
+            (string, string)[] Columns() => designer.DataController.Rows.Cast<EvviVio.Model.Bridges.Column>().Select(c => (c.Name, c.Type)).ToArray();
+            Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)") }, Columns());
+            Assert.Equal(new[] { "VARCHAR(255)", "TEXT", "INT", "FLOAT" }, designer.TableScreenData.AddEditDropDowns[0].Choices);
+
+            Press(designer, EvviVio.Enumeration.ButtonType.Add);
+            var column = Assert.IsType<MySqlColumnDetailScreenController>(designer.PresentedViewController);
+            var cells = column.TableView.VisibleCells;
+            var name = (TextField)cells[0].ContentView.Subviews[1];
+            name.Text = "price";
+            name.SendActionForControlEvents(UIControlEvent.EditingChanged);
+            column.TableView.Delegate.RowSelected(column.TableView, NSIndexPath.FromRowSection(3, 0));
+            var menu = column.PresentedViewController.View.Subviews.OfType<UICollectionView>().Single();
+            ((UICollectionViewSource)menu.Delegate).ItemSelected(menu, NSIndexPath.FromItemSection(3, 0));
+            column.DismissViewController(false, null);
+            column.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)"), ("price", "FLOAT") }, Columns());
+
+            designer.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Press(designer, EvviVio.Enumeration.ButtonType.Edit);
+            Assert.Equal("title", ((EvviVio.Model.Bridges.Column)Assert.IsType<MySqlColumnDetailScreenController>(designer.PresentedViewController).Data).Name);
+            designer.DismissViewController(false, null);
+
+            designer.Table.Text = "items";
+            designer.DataController.ScriptTouched();
+            RunUntil(() => Column(tables, "Name").Contains("items"));
+            Assert.Same(tables, tables.NavigationController.TopViewController);
+            Assert.Equal(new object[] { "items", "orders", "people" }, Column(tables, "Name"));
+            designer.DataController.ScriptTouched();
+            Assert.Contains("table `items` already exists", Alert());
+        }
     }
 }

@@ -179,17 +179,29 @@ Do ^SCRPAW Goto 940";
 		/// <summary>
 		/// The database of the server the request sent opened: its error is shown, else its tables
 		/// go to a new grid with the given bridge data controller, the database its parent
-		/// (ProcessFinalResponse).
+		/// (ProcessFinalResponse), or to the tables grid given, titled with the database.
 		/// </summary>
-		protected void OpenDatabase(BridgeResponse response, TableDataController dataController)
+		protected void OpenDatabase(BridgeResponse response, TableDataController dataController, GridScreenController tables = null)
 		{
 			var database = Newtonsoft.Json.Linq.JObject.Parse(response.BridgeRequest.Parameters.Last().ToString())[ColumnNames[5]]?.ToString();
 			if (response.Discriminator == BridgeResponseDiscriminator.Error)
 				PlatformClient.Instance.ShowAlert(response.Data.ToString());
 			else
 			{
-				dataController.SelectedParentItem = new Parent { DisplayName = database, ParentName = database };
-				ProcessFinalResponse(TableScreenController, dataController, response);
+				dataController.SelectedParentItem = new Parent { DisplayName = database, ParentName = database, Method = response.BridgeRequest.Request.Method };
+				if (tables == null)
+				{
+					ProcessFinalResponse(TableScreenController, dataController, response);
+					return;
+				}
+				dataController.SetResponse(response, dataController.SelectedParentItem, CommandType.Access);
+				tables.DataController = dataController;
+				tables.Parent = dataController.SelectedParentItem;
+				tables.BeginInvokeOnMainThread(() =>
+				{
+					tables.Title = database;
+					TableScreenController.NavigationController.PushViewController(tables, true);
+				});
 			}
 		}
 

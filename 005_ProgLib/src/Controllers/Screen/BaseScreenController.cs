@@ -373,6 +373,7 @@ namespace ProgLib.Controllers.Screen
                 { "ItemGridScreenController", new AppScreenItem(typeof(MainGridScreenController), "Grid", "Item") },
                 { "DetailScreenController", new AppScreenItem(typeof(DetailScreenController), "Detail") },
                 { "QueryStudioScreenController", new AppScreenItem(typeof(QueryStudioScreenController), "Query") },
+                { Enumeration.Constants.MYSQL_ADD_TO_TABLE_KEY, new AppScreenItem(typeof(MySql.MySqlTableAddEditScreenController), "TableAddEdit") },
             };
 
             /// <summary>
