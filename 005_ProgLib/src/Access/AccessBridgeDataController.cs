@@ -25,7 +25,7 @@ namespace ProgLib.Access
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void ScriptTouched()
         {
-            
+            RunScript();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,6 +22,7 @@ namespace ProgLib.MySql
 
         public override void ScriptTouched()
         {
+            RunScript();
         }
         public override void AddRow()
         {

@@ -9,12 +9,15 @@ using ProgLib.Model;
 namespace ProgLib.PostgreSql
 {
 	/// <summary>
-	/// Every touch and row handler here is an empty override, so these actions do nothing.
+	/// The script runs on the parent's database; every other touch and row handler here is an
+	/// empty override, so those actions do nothing.
 	/// </summary>
 	public class PostgreSqlBridgeDataController : TableDataController
 	{
 		public override void ScriptTouched ()
-		{ }
+		{
+			RunScript();
+		}
 
 		public override void AddRow ()
 		{

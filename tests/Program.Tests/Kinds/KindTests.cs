@@ -283,5 +283,49 @@ namespace Program.Tests.Kinds
             designer.DataController.ScriptTouched();
             Assert.Contains("table `items` already exists", Alert());
         }
+
+        [Fact]
+        public void EachKindsBridgeDataControllersScriptTouchedRunsTheScriptOnTheDatabaseAndRefreshesItsGridOrShowsTheError()
+        {
+            var tables = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            var mysql = (TableDataController)tables.DataController;
+            int id = 2;
+            foreach (var controller in new TableDataController[] { mysql, new PostgreSqlBridgeDataController(), new AccessBridgeDataController() })
+            {
+                controller.SetResponse(mysql.Response, mysql.SelectedParentItem, CommandType.Access);
+                controller.CurrentScript = "CREATE TABLE t" + ++id + " (id INTEGER)";
+                controller.ScreenController = tables;
+                tables.DataController = controller;
+                controller.ScriptTouched();
+                RunUntil(() => Column(tables, "Name").Contains("t" + id));
+                Assert.Contains("t" + id, Column(tables, "Name"));
+            }
+            mysql.ScriptTouched();
+            Assert.Contains("table t3 already exists", Alert());
+        }
+
+        [Fact]
+        public void TheAccessBridgeGridsAddClearsItsRowsToAddOneAndItsDeleteAsksASecondTouchToDelete()
+        {
+            var grid = Start(new AccessBridgeScreenData { Addable = true }, typeof(AccessBridgeDataController));
+            grid.DataController.Rows = new List<object> { new EvviVio.Model.Gui.FileInfo { Name = "a" }, new EvviVio.Model.Gui.FileInfo { Name = "b" } };
+            grid.LoadData();
+            var controller = (TableDataController)grid.DataController;
+            controller.AddTouched();
+            Assert.Equal((ControllerState.Adding, 0), (grid.ControllerState, grid.GridView.ViewData.Count));
+            Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.IsType<DetailScreenController>(grid.PresentedViewController).Data);
+            grid.DismissViewController(false, null);
+
+            grid.ControllerState = ControllerState.None;
+            grid.LoadData();
+            controller.DeleteTouched();
+            Assert.Equal(ControllerState.None, grid.ControllerState);
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            controller.DeleteTouched();
+            Assert.Equal(ControllerState.Deleting, grid.ControllerState);
+            grid.HasLocalChange = true;
+            controller.DeleteTouched();
+            Assert.Equal((ControllerState.None, true, false), (grid.ControllerState, controller.IsModified, grid.HasLocalChange));
+        }
     }
 }

@@ -79,6 +79,21 @@ namespace ProgLib.Controllers.Data
 			grid.PushScreen(detail);
 		}
 
+		/// <summary>
+		/// The current script runs on the parent's database (ExecuteQueryAsync); its error shows,
+		/// else the grid's rows are asked for again.
+		/// </summary>
+		protected void RunScript()
+		{
+			var table = (TableDataController)this;
+			table.ExecuteQueryAsync().ContinueOnAnyThread(t =>
+			{
+				table.CheckExceptionTask(t);
+				if (!t.IsFaulted)
+					ScreenController.BeginInvokeOnMainThread(table.RefreshTouched);
+			});
+		}
+
 		/// <summary>The table screen this controller is on when a table is selected in it, else null.</summary>
 		protected TableScreenController GetRowSelectedTable()
 		{
