@@ -1,14 +1,7 @@
-using Foundation;
-using UIKit;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
-using ProgLib.Model;
-using ProgLib.Generic;
 using Response = ProgLib.Model.BridgeResponse;
 using System.Runtime.CompilerServices;
-using System.Net.Http;
-using EvviVio.Domain;
-using ProgLib.Controllers.Screen;
 
 
 namespace ProgLib.Access

@@ -1,6 +1,3 @@
-using ProgLib.Model;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using System.Runtime.CompilerServices;
 

@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UIKit;
-using EvviVio.Model.Database;
 using ProgLib.Controllers.Data;
-using ProgLib.Controllers.Screen;
 using EvviVio.Model.Gui;
-using ProgLib.Generic;
 using ProgLib.Model;
 using ProgLib.Controls;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 
 namespace ProgLib.Access

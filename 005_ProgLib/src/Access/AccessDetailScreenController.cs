@@ -1,10 +1,5 @@
-using UIKit;
-using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
-using EvviVio.Model.Database;
 using System.Runtime.CompilerServices;
-using Newtonsoft.Json.Linq;
-using ProgLib.Controllers.Data;
 
 namespace ProgLib.Access
 {

@@ -1,14 +1,8 @@
 using ProgLib.Controllers.Data;
 using Response = ProgLib.Model.BridgeResponse;
-using System.Net.Http;
-using Newtonsoft.Json;
 using System;
 using EvviVio.Model.Details;
-using ProgLib.Generic;
-using EvviVio.Enumeration;
 using System.Runtime.CompilerServices;
-using ProgLib.Controllers.Screen;
-using ProgLib.Model;
 
 namespace ProgLib.Access
 {

@@ -1,12 +1,4 @@
 using ProgLib.Controllers.Data;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
-using ProgLib.Model;
-using EvviVio.Model.Details;
-using ProgLib.Controllers.Screen;
-using EvviVio.Model.Screens;
-using static ProgLib.Enumeration.Constants;
-using EvviVio.Model.Database;
 
 namespace ProgLib.MongoDB
 {

@@ -1,9 +1,4 @@
-using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
-using ProgLib.Model;
-using static ProgLib.Enumeration.Constants;
 
 namespace ProgLib.MongoDB
 {

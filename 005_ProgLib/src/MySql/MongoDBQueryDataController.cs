@@ -1,12 +1,6 @@
 using System;
 using ProgLib.Controllers.Data;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Details;
-using ProgLib.Controllers.Screen;
-using EvviVio.Model.Screens;
-using static ProgLib.Enumeration.Constants;
 
 namespace ProgLib.MySql
 {

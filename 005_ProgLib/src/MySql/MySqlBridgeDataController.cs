@@ -2,14 +2,9 @@ using System;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Model;
-using EvviVio.Model.Details;
 using ProgLib.Controllers.Screen;
 using System.Collections.Generic;
-using EvviVio.Model.Screens;
 using EvviVio.Model.Views;
-using static ProgLib.Enumeration.Constants;
-using EvviVio.Model.Database;
 
 namespace ProgLib.MySql
 {

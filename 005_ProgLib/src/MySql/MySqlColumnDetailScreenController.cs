@@ -1,7 +1,4 @@
-using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
-using ProgLib.Extensions;
-using EvviVio.Model.Bridges;
 
 namespace ProgLib.MySql
 {

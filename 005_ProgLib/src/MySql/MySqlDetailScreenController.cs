@@ -1,8 +1,4 @@
-using EvviVio.Model.Bridges;
-using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using ProgLib.Extensions;
 
 namespace ProgLib.MySql
 {

@@ -1,9 +1,6 @@
 using System;
 using ProgLib.Controllers.Data;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Details;
 
 namespace ProgLib.MySql
 {

@@ -1,13 +1,9 @@
-using System;
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Extensions;
-using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Model;
-using System.Linq;
-using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using EvviVio.Enumeration;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using ProgLib.Helpers;
@@ -6,7 +5,6 @@ using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Model;
 using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using EvviVio.Model.Table;
 using EvviVio.Model.Views;

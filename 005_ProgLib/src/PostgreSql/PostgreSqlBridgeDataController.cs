@@ -1,10 +1,4 @@
 using ProgLib.Controllers.Data;
-using EvviVio.Model.Bridges;
-using ProgLib.Instruments;
-using UIKit;
-using EvviVio.Model.Details;
-using EvviVio.Enumeration;
-using ProgLib.Model;
 
 namespace ProgLib.PostgreSql
 {

@@ -1,10 +1,4 @@
-using Foundation;
-using UIKit;
-using EvviVio.Model.Screens;
-
 using ProgLib.Controllers.Screen;
-using ProgLib.Instruments;
-using System.CodeDom.Compiler;
 
 namespace ProgLib.PostgreSql
 {

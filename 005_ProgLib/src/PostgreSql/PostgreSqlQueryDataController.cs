@@ -1,6 +1,4 @@
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
-using ProgLib.Instruments;
 using ProgLib.Model;
 using EvviVio.Model.Details;
 using System;

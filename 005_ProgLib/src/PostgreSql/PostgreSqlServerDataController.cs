@@ -1,11 +1,5 @@
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
-using ProgLib.Instruments;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
-using EvviVio.Enumeration;
-using UIKit;
-using ProgLib.Model;
 
 namespace ProgLib.PostgreSql
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UIKit;
 using EvviVio.Model.Bridges;
 using System.Runtime.CompilerServices;
 using ProgLib.Model;

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using UIKit;
 using System.Runtime.CompilerServices;
 using ProgLib.Model;
 using ProgLib.Access;

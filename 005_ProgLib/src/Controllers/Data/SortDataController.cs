@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UIKit;
 using EvviVio.Model.Bridges;
 using System.Runtime.CompilerServices;
 using ProgLib.Model;

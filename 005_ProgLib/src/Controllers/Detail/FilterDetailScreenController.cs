@@ -1,5 +1,3 @@
-using ProgLib.Controllers.Screen;
-
 namespace ProgLib.Controllers.Detail
 {
 	/// <summary>

@@ -1,4 +1,3 @@
-using ProgLib.Controllers.Screen;
 using ProgLib.Controllers.Data;
 
 namespace ProgLib.Controllers.Detail
