@@ -15,12 +15,24 @@
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
+//     GetToken (user, password)              a new token for the login: [{Token}]
+//     ChartRequest (database, list)          the rows of its charts table of that ListId
+//     RemoteQuery (database, list)           the rows of its queries table of that MC
+//     CommandRequest (database, event)       the rows of its results table of that R_Event
+//     GetDirectoryCotents (folder)           the file manager's (BackOffice.Service.FileManager)
+//                                            listing of that folder of the data folder: its
+//                                            folders, then its files [{Name, IsDirectory, Size,
+//                                            LastModified}]
+//     UploadFile (folder, name, base64, replace)  the file manager writes the content as that
+//                                            file of that folder of the data folder (an existing
+//                                            file only when replace is true)
 //     a server kind's message (Delegate.Apply): (database, {name: value…}), its values by name:
 //     LoadServers (), LoadActive ()          the server: {Server, ConnectionMode, User, Password,
 //                                            DatabaseCount}, its databases the files
 //     ExecuteQuery, ExecuteScript (database, {query})  the text; with no database, the file the
 //                                            connection's properties name
-//     GetToken, Schema, LoadTables, Size     a token; the schema; the tables {Schema, Name}; each
+//     FetchRows ({schema, table})            the table's rows
+//     Schema, LoadTables, Size               the schema; the tables {Schema, Name}; each
 //                                            table's count of rows
 //     LoadTableAddEdit, LoadTableCreateQuery, TypeSize ({table} / {type})  the table's columns
 //                                            {Column, Type, Null}; its CREATE text; the types used
@@ -54,6 +66,9 @@ namespace BridgeStandIn
 	{
 		static readonly string[] Operators = { "=", "<>", "!=", "<", "<=", ">", ">=", "LIKE" };
 
+		/// <summary>The single requests answered from a database file (Answer's switch).</summary>
+		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery", "CommandRequest", "InsertRow", "GetDatabaseToken", "SendToServer" };
+
 		public static void Main (string[] args)
 		{
 			Start (args).WaitForShutdown ();
@@ -80,11 +95,19 @@ namespace BridgeStandIn
 		static Base Answer (string folder, Request.Matrix request)
 		{
 			try {
+				if (request.Method == "GetDirectoryCotents")
+					return new Single { Id = request.Id, Success = true, Rows = DirectoryContents (Path.Combine (folder, request.Parameters[0]?.ToString () ?? "")) };
+				if (request.Method == "UploadFile")
+					return UploadFile (Path.Combine (folder, request.Parameters[0]?.ToString () ?? ""), request);
 				if (request.Method == "Command")
 					return new Single { Id = request.Id, Success = true, Rows = Databases (folder) };
+				if (request.Method == "GetToken")
+					return new Single { Id = request.Id, Success = true, Rows = new List<object> { new Dictionary<string, object> { ["Token"] = Guid.NewGuid ().ToString ("N") } } };
 				if (request.Method == "LoadServers" || request.Method == "LoadActive")
 					return new Single { Id = request.Id, Success = true, Rows = Servers (folder) };
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
+				if (request.Tables == null && named == null && !DatabaseMethods.Contains (request.Method))
+					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
 				string database = request.Method == "TestConnection" ? (string)named?["connection_string"]
 					: request.Method == "GetDatabaseToken" ? Fields (request.Parameters.Last ())["database"]?.ToString () : null;
 				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
@@ -128,6 +151,18 @@ namespace BridgeStandIn
 					break;
 				case "GetDatabaseToken":
 					command.CommandText = "SELECT name AS Name FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					break;
+				case "ChartRequest":
+					command.CommandText = "SELECT * FROM charts WHERE ListId = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "RemoteQuery":
+					command.CommandText = "SELECT * FROM queries WHERE MC = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
+					break;
+				case "CommandRequest":
+					command.CommandText = "SELECT * FROM results WHERE R_Event = @p1";
+					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
 					break;
 				default:
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
@@ -173,8 +208,8 @@ namespace BridgeStandIn
 			case "ExecuteScript":
 				command.CommandText = (string)named["query"];
 				break;
-			case "GetToken":
-				command.CommandText = "SELECT lower(hex(randomblob(16))) AS Token";
+			case "FetchRows":
+				command.CommandText = "SELECT * FROM " + Name (schema) + "." + Name (table);
 				break;
 			case "Schema":
 				command.CommandText = "SELECT name AS Schema FROM pragma_database_list WHERE seq = 0";
@@ -240,6 +275,28 @@ namespace BridgeStandIn
 		{
 			return new List<object> { new Dictionary<string, object> { ["Server"] = Environment.MachineName, ["ConnectionMode"] = "SQLite",
 				["User"] = Environment.UserName, ["Password"] = "", ["DatabaseCount"] = Directory.GetFiles (folder).Length.ToString () } };
+		}
+
+		static List<object> DirectoryContents (string path)
+		{
+			var directory = new DirectoryInfo (path);
+			return directory.GetDirectories ().OrderBy (d => d.Name).Cast<FileSystemInfo> ().Concat (directory.GetFiles ().OrderBy (f => f.Name))
+				.Select (entry => (object)new Dictionary<string, object> {
+					["Name"] = entry.Name,
+					["IsDirectory"] = entry is DirectoryInfo,
+					["Size"] = (entry as System.IO.FileInfo)?.Length ?? 0,
+					["LastModified"] = entry.LastWriteTimeUtc
+				}).ToList ();
+		}
+
+		static Single UploadFile (string folder, Request.Matrix request)
+		{
+			string file = Path.Combine (folder, Path.GetFileName (request.Parameters[1].ToString ()));
+			if (File.Exists (file) && !Convert.ToBoolean (request.Parameters[3]))
+				throw new IOException ("The file " + Path.GetFileName (file) + " is there already.");
+			Directory.CreateDirectory (folder);
+			File.WriteAllBytes (file, Convert.FromBase64String (request.Parameters[2].ToString ()));
+			return new Single { Id = request.Id, Success = true };
 		}
 
 		static Table Page (SqliteConnection connection, Request.Table table, int pageSize)

@@ -27,6 +27,9 @@ namespace EvviVio.Model.Database
         public int PlatformServerId { get; set; }
         public string UserName { get; set; }
         public string Destination { get; set; }
+        /// <summary>The addresses of the app's quick start and user guide pages.</summary>
+        public string UrlQuickstart { get; set; }
+        public string UrlUserGuide { get; set; }
         /// <summary>The key the bridge gave this server's connection.</summary>
         public string AuthKey { get; set; }
 

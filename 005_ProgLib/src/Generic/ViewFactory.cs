@@ -1,12 +1,16 @@
 using CoreGraphics;
+using UIKit;
 using EvviVio.Enumeration;
 using EvviVio.Model.Screens;
+using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
+using ProgLib.Session;
 
 namespace ProgLib.Generic
 {
 	/// <summary>
-	/// The screens that the data controllers open (MetaSingleton.ViewFactory), each new.
+	/// The screens that the data controllers and menus open (MetaSingleton.ViewFactory), each new;
+	/// the screen on top and the login's state.
 	/// </summary>
 	public class ViewFactory
 	{
@@ -21,5 +25,16 @@ namespace ProgLib.Generic
 
 		/// <summary>The size a popup starts at.</summary>
 		public CGSize PopupRectangleSize => new CGSize(600, 400);
+
+		/// <summary>The configuration: the app's preferences, as their detail.</summary>
+		public UIViewController ConfigurationScreenController
+			=> new PreferencesDetailScreenController { Data = ProgLibApplication.CurrentApplication.Preferences };
+
+		/// <summary>The screen on top of the app's navigation.</summary>
+		public BaseScreenController BurgerScreenController
+			=> ((UINavigationController)ProgLibApplication.CurrentApplication.Window.RootViewController).TopViewController as BaseScreenController;
+
+		/// <summary>The login's state.</summary>
+		public LayoutMigrationController LayoutMigrationController { get; } = new LayoutMigrationController();
 	}
 }

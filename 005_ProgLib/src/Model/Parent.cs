@@ -9,7 +9,7 @@ namespace ProgLib.Model
     /// Context handed to LoadData. Screen data and data object are held strongly; the controller
     /// and the parent link are held weakly.
     /// </summary>
-    public class Parent
+    public class Parent : IServer
     {
         WeakReference<Parent> parentParent;
         WeakReference<BaseDataController> baseDataController;
@@ -19,10 +19,31 @@ namespace ProgLib.Model
 
         public string DisplayName { get; set; }
 
+        /// <summary>
+        /// As a set a grid views: its title, checksum, control, where it is served, and whether
+        /// its custom columns come with it.
+        /// </summary>
+        public string Title { get; set; }
+        public string Checksum { get; set; }
+        public string ControlId { get; set; }
+        public string URL { get; set; }
+        public string RelativeURL { get; set; }
+        public bool IncludesCustom { get; set; }
+
+        public bool GridIncludesCustom() => IncludesCustom;
+
+        /// <summary>The item the rows are of, and the event they hang on.</summary>
+        public Identified Child { get; set; }
+
+        public Identified Event { get; set; }
+
         public string ParentName { get; set; }
 
         /// <summary>The parent's name: the name it shows.</summary>
         public string Name => DisplayName;
+
+        /// <summary>What else the parent names for its screen (a colour grid: its dictionary).</summary>
+        public object Details { get; set; }
 
         public string ParentLabel { get; set; }
 

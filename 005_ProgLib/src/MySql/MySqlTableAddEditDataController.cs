@@ -43,8 +43,8 @@ namespace ProgLib.MySql
                 new EvviVio.Model.Gui.EntryField { Header = Constants.COLUMN_TYPE_COLUMN_HEADER, ModelField = "Type", EntryFieldType = EvviVio.Enumeration.EntryFieldType.Combo, Editable = true, SelectList = dataTypes.Cast<object>().ToList() }
             };
             // An edited table's name comes from the table chosen.
-            if (parent?.Data is IDictionary<string, object> table)
-                TableAddEditScreenController.TableName = table[Constants.Name]?.ToString();
+            if (parent?.Data is EvviVio.Model.Bridges.Table table)
+                TableAddEditScreenController.TableName = table.Name;
             // Set before the request goes out, so it already holds while the call is pending.
             TableAddEditScreenController.AlreadyCrreated = true;
             SingleRequest request = new SingleRequest("database", "database_columns");

@@ -5,7 +5,6 @@ using ProgLib.Extensions;
 using ProgLib.Model;
 using EvviVio.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Controllers.Screen;
 
 
 namespace ProgLib.SqlServer
@@ -82,6 +81,12 @@ namespace ProgLib.SqlServer
 			// Caption joins two tab labels with a slash, e.g. "Job" and "Table" give "Job/Table".
 			string caption = $"{Tabs.Job}/{Tabs.Table}";
 			DialogFactory.CreateTableList().ShowList(viewController, caption, screenData.Properties.Server, screenData.Properties.Port, screenData.ServerType);
+        }
+
+        /// <summary>A table's row opens the table's rows in the SQL Server detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(new SqlServerDetailScreenController(), index);
         }
 
         public override void EditRow()

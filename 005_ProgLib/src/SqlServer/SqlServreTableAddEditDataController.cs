@@ -5,7 +5,6 @@ using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
 using EvviVio.Model.Screens;
-using EvviVio.Enumeration;
 
 
 namespace ProgLib.SqlServer
@@ -47,6 +46,12 @@ namespace ProgLib.SqlServer
                                TableAddEditScreenController.ScreenData.ColumnWidths = new List<int>() { TableColumnWidth._100px, TableColumnWidth._100px, TableColumnWidth._50px };
                                TableAddEditScreenController.LoadData();
                            }, TableAddEditScreenController);
+        }
+
+        /// <summary>A column's row opens the column's detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index), typeof(SqlServerColumnDetailScreenController));
         }
 
         public override void EditRow()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
 using BridgeStandIn;
 using EvviVio.Model.Database;
 using EvviVio.Model.Details;
@@ -85,7 +86,7 @@ namespace Program.Tests.Kinds
         }
 
         static IEnumerable<object> Column(BaseScreenController screen, string name) =>
-            ((GridScreenController)screen).GridView.ViewData.Cast<IDictionary<string, object>>().Select(row => row[name]);
+            ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => row is IDictionary<string, object> values ? values[name] : row.GetType().GetProperty(name).GetValue(row));
 
         /// <summary>The alert up over the key window's root, closed.</summary>
         static string Alert()

@@ -96,6 +96,30 @@ namespace Program.Tests.Screens
             Assert.Equal("test.db", ProgLib.Instruments.ProgSession.DatabaseName);
         });
 
+        [Theory]
+        [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerDetailScreenController))]
+        [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleDetailScreenController))]
+        public Task ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(folder =>
+        {
+            var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
+            tables.tapOnDisclosure(0);
+            var detail = (DetailScreenController)tables.NavigationController.TopViewController;
+            Assert.IsType(detailScreen, detail);
+            RunUntil(() => detail.TableDataController.Rows?.Count > 0);
+            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<System.Collections.Generic.IDictionary<string, object>>().Select(row => row["name"]));
+
+            tables.NavigationController.PopViewController(false);
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP TABLE pets";
+                command.ExecuteNonQuery();
+            }
+            tables.tapOnDisclosure(1);
+            Assert.Contains("no such table: main.pets", AlertShown());
+        });
+
         [Fact]
         public Task TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(folder =>
         {
@@ -123,13 +147,6 @@ namespace Program.Tests.Screens
         {
             RunUntil(() => Root.PresentedViewController is UIKit.UIAlertController);
             return Alert();
-        }
-
-        static void Select(GridScreenController grid, int row)
-        {
-            var path = Foundation.NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UIKit.UICollectionViewScrollPosition.None);
-            ((UIKit.UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
         }
 
         [Fact]
@@ -160,7 +177,7 @@ namespace Program.Tests.Screens
             Assert.Equal("people: 2\npets: 0", AlertShown());
 
             Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
-            controller.HelpTouched(null);
+            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Help));
             Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
         });
 
@@ -190,6 +207,9 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "name TEXT YES", "owner INTEGER YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
             Assert.Equal(new[] { "name", "owner" }, Shown(design));
 
+            design.tapOnDisclosure(1);
+            Assert.IsType<SqlServerColumnDetailScreenController>(Presented(design));
+
             ((UIKit.UIPickerView)design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().InputView).Pick(1);
             Assert.Equal("opa2", design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().Text);
 
@@ -209,6 +229,38 @@ namespace Program.Tests.Screens
             Assert.Equal("main.pets", Alert(1));
             RunUntil(() => Shown(tables).Length == 1);
             Assert.Equal(new[] { "people" }, Shown(tables));
+        });
+
+        [Fact]
+        public Task OraclesTablesGridOpensTheTablesDesignWithItsColumnsAndColumnScreens() => OnBridge(folder =>
+        {
+            var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
+            var navigation = tables.NavigationController;
+            Select(tables, 0);
+            ((TableDataController)tables.DataController).AddRow();
+            RunUntil(() => navigation.TopViewController is OracleTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
+            var design = (OracleTableAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", design.Table.Text);
+            Assert.Equal(new[] { "id INTEGER YES", "name TEXT YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
+            design.tapOnDisclosure(1);
+            Assert.IsType<OracleColumnDetailScreenController>(Presented(design));
+
+            ((TableDataController)design.DataController).AddRow();
+            Assert.Equal("Add", design.Action);
+            RunUntil(() => navigation.TopViewController is OracleColumnAddEditScreenController column && column.GridView.ViewData?.Count > 0);
+            var column = (OracleColumnAddEditScreenController)navigation.TopViewController;
+            Assert.Equal("people", column.Table.Text);
+            column.DataController.ScriptTouched();
+            Choose(Root, 0);
+            RunUntil(() => column.TypeSize != null);
+            Assert.Equal("bigint", column.TypeSize);
+
+            navigation.PopViewController(false);
+            navigation.PopViewController(false);
+            tables.DataController.AddTouched();
+            RunUntil(() => navigation.TopViewController is OracleColumnDetailScreenController);
+            var model = (ProgLib.Model.TableColumnModel)((OracleColumnDetailScreenController)navigation.TopViewController).Data;
+            Assert.Equal(("test.db", "main", "people"), (model.Database, model.Schema, model.Table));
         });
     }
 }

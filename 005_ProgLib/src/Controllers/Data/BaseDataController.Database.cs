@@ -14,8 +14,8 @@ namespace ProgLib.Controllers.Data
 	/// </summary>
 	public partial class BaseDataController
 	{
-		/// <summary>The screen this controller is on.</summary>
-		public BaseScreenController Controller => ScreenController;
+		/// <summary>The screen this controller is on (its Controller).</summary>
+		internal BaseScreenController ScreenOn => ScreenController;
 
 		/// <summary>The detail screen this controller is on.</summary>
 		public DetailScreenController DetailScreenController => ScreenController as DetailScreenController;
@@ -72,7 +72,7 @@ namespace ProgLib.Controllers.Data
 		{
 			var grid = (GridScreenController)ScreenController;
 			var parent = ((TableDataController)this).SelectedParentItem;
-			var table = grid.GridView.ItemAt<System.Collections.Generic.IDictionary<string, object>>(index)[Enumeration.Constants.Name].ToString();
+			var table = grid.GridView.ItemAt<EvviVio.Model.Bridges.Table>(index).Name;
 			dataController.SelectedParentItem = new Parent { DisplayName = table, ParentName = parent.ParentName, Method = nameof(CommandType.Select), ParentParent = parent };
 			detail.CallingScreenController = grid;
 			detail.DataController = dataController;
@@ -110,6 +110,18 @@ namespace ProgLib.Controllers.Data
 			var screen = (BaseScreenController)ScreenController.LoadScreen(key);
 			screen.Parent = new Parent { Data = GetRowSelectedTable()?.GridView.SelectedItem<object>(), DataController = this, DisplayName = type, ParentParent = ScreenController.Parent };
 			ScreenController.NavigationController.PushViewController(screen, true);
+		}
+	}
+
+	/// <summary>
+	/// A data controller's Controller: the screen it is on. An extension, so that the plain name
+	/// Controller in a data controller stays the work files' (ProgLib.Model.Controller).
+	/// </summary>
+	public static class DataControllerExtension
+	{
+		extension(BaseDataController dataController)
+		{
+			public BaseScreenController Controller => dataController.ScreenOn;
 		}
 	}
 }

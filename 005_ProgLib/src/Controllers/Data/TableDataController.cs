@@ -26,11 +26,15 @@ public class TableDataController : BaseDataController,
             return;
         screenController.PopScreen();}
     public override void MailTouched()
-    {MailSender.SendMail(GridScreenController.Title, string.Empty, GridScreenController);}
+    {UIController.ShowExportTableMenu(this);}
     public override void SettingsTouched(ToolbarButton button)
     {
         base.SettingsTouched(button);
-        GridScreenController.ShowPreferences();}
+        UIController.ShowSettingsMenu(button.Button, ((GridScreenController)button.ScreenController).SettingsHandler);}
+    public override void HelpTouched(ToolbarButton button)
+    {new ProgLib.Generic.PopupHelp(GridScreenController).ShowAt(button);}
+    public override void ChartTouched()
+    {GridScreenController.ShowChart();}
     public override void DetailTouched()
     {GridScreenController.ShowRowDetail();}
     public override void HomeTouched()
@@ -62,6 +66,8 @@ public class TableDataController : BaseDataController,
         MessageHelper.ConfirmMessage(EvviVio.Messages.Resources.confirmation, EvviVio.Messages.Resources.deleteRecord, ResourceManager.OkButtonText, EvviVio.Messages.Resources.cancel, () =>
         {Rows.Remove(row);
             GridScreenController.LoadData();});}
+    public virtual void DeleteRow()
+    {DeleteTouched();}
     public override void AddTouched()
     {if (GridScreenController.Screen?.Addable ?? false)
         {AddRow();
@@ -110,12 +116,12 @@ public class TableDataController : BaseDataController,
         {BridgeAsync(request.Request.Method, request.Parameters.ToArray()).ContinueOnAnyThread(t =>
             {CheckExceptionTask(t);
                 if (t.IsFaulted) return;
-                SetResponse(t.Result, SelectedParentItem, CommandType.Select);
+                SetResponse(t.Result, SelectedParentItem, RowsCommand);
                 ScreenController.BeginInvokeOnMainThread(GridScreenController.LoadData);});
             return;}
         GridScreenController.LoadData();}
     public override void TapOnDisclosure(int index)
-    {GridScreenController.ShowDetail(GridScreenController.GridView.ItemAt<object>(index));}
+    {UIController.ShowRowDetailDisplay(index);}
     /// <summary>
     /// A changed set forces a refresh of all caches before loading, whatever the parent type.
     /// </summary>
@@ -164,6 +170,23 @@ public class TableDataController : BaseDataController,
     protected EvviVio.Model.Screens.TableData tableData = new EvviVio.Model.Screens.TableData();
     /// <summary>The grid's pages; their button is the pager's label.</summary>
     protected ProgLib.Controllers.View.Pager Pager => GridScreenController.GridView.Pager;
+    /// <summary>
+    /// A server kind's table row opens the table's rows in the kind's detail screen, pushed over
+    /// the grid with a controller of its own; a failed request shows its error.
+    /// </summary>
+    protected void OpenTable(DetailScreenController detail, int index)
+    {var row = (IDictionary<string, object>)Rows[index];
+        var rows = new TableDataController();
+        detail.CallingScreenController = GridScreenController;
+        detail.DataController = rows;
+        GridScreenController.PushScreen(detail);
+        Delegate.Message.Command = ProgLib.Model.Command.FetchRows;
+        Delegate.Message.Parameters["schema"] = row.TryGetValue("Schema", out var schema) ? schema?.ToString() : null;
+        Delegate.Message.Parameters["table"] = row["Name"]?.ToString();
+        Delegate.Apply(bridgeResponse =>
+        {BridgeUtils.InterceptErrorMessage(bridgeResponse);
+            rows.Rows = bridgeResponse.Rows().Cast<object>().ToList();
+            detail.ReloadTable(null);}, detail);}
     /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
     public void RequestScreen(Parent parent)
     {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
@@ -198,16 +221,17 @@ public class TableDataController : BaseDataController,
     public IList Collection => Rows ?? (Rows = new List<object>());
     /// <summary>The grid's selected row.</summary>
     public object SelectedQueryItem => (ScreenController as GridScreenController)?.GridView.SelectedItem<object>();
-    /// <summary>The selected row's name, else the parent's (a table opened).</summary>
-    public string TableName => (SelectedQueryItem as IDictionary<string, object>)?[Constants.Name]?.ToString() ?? SelectedParentItem?.DisplayName;
+    /// <summary>The selected table's name, else the parent's (a table opened).</summary>
+    public string TableName => (SelectedQueryItem as Table)?.Name ?? SelectedParentItem?.DisplayName;
     /// <summary>The script that ScriptTouched runs on the parent's database.</summary>
     public string CurrentScript { get; set; }
     public TableType CurrentTableMode { get; set; }
     /// <summary>The last response SetResponse kept, and what it held (SetBridgeType).</summary>
     public BridgeResponse Response { get; private set; }
     public BridgeResponseDiscriminator BridgeType { get; private set; }
-    /// <summary>The request that brought the rows (RefreshTouched sends it again).</summary>
+    /// <summary>The request that brought the rows, and its command (RefreshTouched sends it again).</summary>
     public BridgeRequest RowsRequest { get; private set; }
+    public CommandType RowsCommand { get; private set; }
     /// <summary>
     /// Sends the caller's command to the bridge for the parent's database (its ParentName):
     /// DeleteTouched drops the selected table; any other caller reads the parent table's rows. A
@@ -234,8 +258,9 @@ public class TableDataController : BaseDataController,
     {if (task.IsFaulted)
             PlatformClient.Instance.ShowAlert(task.Exception.GetBaseException().Message);}
     /// <summary>
-    /// Keeps the command's response for the parent; what a select or a script brought back
-    /// becomes the rows, a row a dictionary of its columns.
+    /// Keeps the command's response for the parent; what it brought back becomes the rows: a
+    /// database's tables (Access) a Table each, else a row a dictionary of its columns. A Delete
+    /// leaves the rows as they are.
     /// </summary>
     public void SetResponse(BridgeResponse response, Parent parent, CommandType commandType)
     {Response = response;
@@ -243,7 +268,9 @@ public class TableDataController : BaseDataController,
         if (commandType == CommandType.Delete)
             return;
         RowsRequest = response.BridgeRequest;
-        Rows = (response.SingleResponse?.Rows ?? new List<object>()).Select(row => (object)((JObject)row).ToObject<Dictionary<string, object>>()).ToList();}
+        RowsCommand = commandType;
+        Rows = (response.SingleResponse?.Rows ?? new List<object>()).Select(row => commandType == CommandType.Access ? new Table { Name = ((JObject)row)[Constants.Name]?.ToString() }
+            : (object)((JObject)row).ToObject<Dictionary<string, object>>()).ToList();}
     public void SetBridgeType()
     {BridgeType = Response.Discriminator;}
     /// <summary>The selected row leaves the rows; the grid shows the rows left.</summary>

@@ -12,6 +12,7 @@ using ProgLib.Controllers.View;
 using CoreGraphics;
 using ProgLib.Controls.HorizontalPicker;
 using ProgLib.Model;
+using ProgLib.Controllers.Detail;
 
 
 namespace ProgLib.Controllers.Screen
@@ -53,11 +54,11 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         public override void InitState()
         {
-            // A data controller with no rows yet loads them for the screen's parent; they come to
-            // the grid when they are in (SetDatabaseList).
+            ChangeRowView();
+            // A data controller with no rows yet loads them for the screen's parent, once the grid
+            // is built; they come to the grid when they are in (SetDatabaseList).
             if (DataController.Rows == null)
                 DataController.LoadData(Parent);
-            ChangeRowView();
             SetupSearchBar();
             base.InitState();
 
@@ -136,7 +137,7 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>Closes the popup the screen has open over it, on the main thread.</summary>
-        public void Close()
+        public override void Close()
         {
             BeginInvokeOnMainThread(() => PopupScreenController?.DismissPopover());
         }
@@ -198,7 +199,8 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>
         /// Needs a pager, because pagePicker is only created by SetupPager when GridView.Pager is
-        /// set. Reloads the picker so it follows the new text.
+        /// set. Reloads the picker so it follows the new text; a screen with no pager label shows
+        /// no pages.
         /// </summary>
         public void SetPagerText(string pagerText)
         {
@@ -285,6 +287,50 @@ namespace ProgLib.Controllers.Screen
         }
         #endregion ShowDetail
 
+        #region ShowColumnSelection
+        /// <summary>
+        /// The dialog lists the model's dynamic columns as unselected and the grid's current
+        /// columns as selected. onSave receives the chosen column names.
+        /// </summary>
+        public void ShowColumnSelection(Action<List<string>> onSave)
+        {
+            ColumnService columnService = Mgr.Get<ColumnService>();
+            ColumnSelectOrderScreenController columnArrangementScreenController = ColumnSelectOrderScreenController.Construct();
+
+            columnArrangementScreenController.UnselectedColumns = columnService.GetDynamicColumns(Model);
+            columnArrangementScreenController.SelectedColumns = columnService.GetColumnNames(GridView.Columns,Model);
+            columnArrangementScreenController.OnSave = onSave;
+            columnArrangementScreenController.CallingScreenController = this;
+
+            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
+            PresentViewController(columnArrangementScreenController, true, null);
+        }
+
+        /// <summary>What the grid's columns are of: its data controller.</summary>
+        public BaseDataController Model => DataController;
+
+        /// <summary>The grid's rows, columns and chart data: its data controller.</summary>
+        public BaseDataController GridDataController => DataController;
+        public BaseDataController GridController => DataController;
+
+        /// <summary>The grid's title.</summary>
+        public string Caption => Title;
+
+        /// <summary>The set the grid views: its parent, under the grid's title.</summary>
+        public SetViewing Viewing => viewing ??= new SetViewing { Viewing = Parent, SetName = Title };
+        private SetViewing viewing;
+
+        /// <summary>Whether the grid showed its chart, the set and the screen of that chart.</summary>
+        public bool ChartWasUsed { get; set; }
+        public ChartViewing ChartViewing { get; } = new ChartViewing();
+        public PlotChartScreenController ChartController { get; set; }
+
+        /// <summary>What the grid does on the device: its files.</summary>
+        public PlatformDataController PlatformDataController { get; } = new PlatformDataController();
+
+        public Requester Requester => Session.Requester;
+        #endregion
+
         #region ChangeRowView
         /// <summary>
         /// Always rebuilds the grid. swapRowView picks a new row adapter from the Rows button;
@@ -345,9 +391,12 @@ namespace ProgLib.Controllers.Screen
         #region ShowPreferences
         internal void ShowPreferences()
         {
-            // The app's preferences open as a detail.
-            ShowDetail(ProgLibApplication.CurrentApplication.Preferences);
+            // The app's preferences open as their detail.
+            ShowDetail(ProgLibApplication.CurrentApplication.Preferences, typeof(PreferencesDetailScreenController));
         }
+
+        /// <summary>The screen's settings menu.</summary>
+        public ProgLib.Generic.PopupSettings SettingsHandler => new ProgLib.Generic.PopupSettings(this);
         #endregion
 
         #region RefreshGrid
@@ -372,6 +421,7 @@ namespace ProgLib.Controllers.Screen
         #region tapOnDisclosure
         public override void tapOnDisclosure(int index)
         {
+            ProgLib.Instruments.UIController.GridScreen = this;
             DataController.TapOnDisclosure(index);
         }
 
@@ -505,6 +555,47 @@ namespace ProgLib.Controllers.Screen
                 queryScreenController.Session[BridgeSession.Key.DatabaseName.ToString()] = Parent?.ParentName ?? GridView.SelectedItem<TableModel>()?.Name;
                 PresentViewController(queryScreenController, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
+            }
+        }
+
+        public void ShowQueryStudio(string statement)
+        {
+            // Presents the query screen with the given statement.
+            var queryScreenController = new QueryScreenController();
+
+            queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+            PresentViewController(queryScreenController, true, null);
+            queryScreenController.QueryText = statement;
+        }
+        #endregion
+
+
+
+        #region ShowChart
+        public void ShowChart()
+        {
+            // push is fixed to true, so the chart is always pushed onto the navigation stack with
+            // the grid's current data.
+            bool push = true;
+
+            // The grid's rows as the chart's points: its first column is the X axis, the next
+            // three its series, in columns by the grid's headers.
+            var columns = DataController.Columns;
+            object Value(object row, int column) => column < columns.Count ? row.GetType().GetProperty(columns[column].Name)?.GetValue(row) : null;
+            var chart = new EvviVio.Model.Database.Chart { Name = Title, Description = Title, Type = EvviVio.Model.Chart.ChartNames.Column, XAxis = columns[0].Name,
+                Series1 = columns.ElementAtOrDefault(1)?.Name, Series2 = columns.ElementAtOrDefault(2)?.Name, Series3 = columns.ElementAtOrDefault(3)?.Name };
+            var chartScreenController = new PlotChartScreenController(chart, GridView.ViewData.Cast<object>().Select(row => new EvviVio.Model.Chart.ChartData(Value(row, 0), Value(row, 1), Value(row, 2), Value(row, 3))).ToList(),
+                columns.Select(c => new Column { Name = c.Name, Header = c.Text }).ToList());
+            if (push)
+                NavigationController.PushViewController(chartScreenController, true);
+            else
+            {
+                chartScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
+                chartScreenController.ModalTransitionStyle = UIModalTransitionStyle.CoverVertical;
+                chartScreenController.PreferredContentSize = new CGSize(600.0f, 400.0f);
+                chartScreenController.View.AccessibilityValue = GetButton(ButtonType.Chart)?.AccessibilityValue;
+                PresentViewController(chartScreenController, true, null);
+                  
             }
         }
         #endregion
