@@ -5,10 +5,11 @@ namespace ProgLib.PostgreSql
 	public class PostgreSqlDetailScreenController : DetailScreenController
 	{
 		/// <summary>
-		/// Empty override, so loading data on this screen does nothing.
+		/// Shows the rows of the table its data controller's parent names (LoadTable).
 		/// </summary>
 		public override void LoadData (object data)
 		{
+			LoadTable ();
 		}
 	}
 }

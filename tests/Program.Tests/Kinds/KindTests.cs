@@ -162,6 +162,15 @@ namespace Program.Tests.Kinds
                 Assert.Equal(new object[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
             }
             var mysql = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            // PostgreSQL's GetToken opens nothing as written; its bridge data controller on a tables grid opens a table.
+            var postgreSql = new PostgreSqlBridgeDataController { ScreenController = mysql };
+            postgreSql.SetResponse(((TableDataController)mysql.DataController).Response, ((TableDataController)mysql.DataController).SelectedParentItem, CommandType.Access);
+            mysql.DataController = postgreSql;
+            mysql.tapOnDisclosure(1);
+            var rows = Assert.IsType<PostgreSqlDetailScreenController>(mysql.NavigationController.TopViewController);
+            RunUntil(() => rows.Title != null);
+            Assert.Equal(new object[] { "ann", "bob" }, rows.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            mysql.NavigationController.PopViewController(false);
             Sql("shop.db", "DROP TABLE orders");
             mysql.tapOnDisclosure(0);
             Assert.Contains("no such table: orders", Alert());
