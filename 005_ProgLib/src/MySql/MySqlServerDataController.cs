@@ -176,7 +176,7 @@ namespace ProgLib.MySql
             }
         }
         /// <summary>
-        /// A database's token opens its tables in a table screen, whose Add and Edit open the table
+        /// A database's token opens its tables in a table screen, whose AddRow and EditRow open the table
         /// designer; the other answers list the servers.
         /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
