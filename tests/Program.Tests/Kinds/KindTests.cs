@@ -236,9 +236,14 @@ namespace Program.Tests.Kinds
             Assert.Equal(new[] { ("Order.id", "'{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }'", ""), ("Order.pin", "'{ \"Column\": \"pin\", \"Operator\": \"=\" }'", "******"), (null, null, null) },
                 fields.DataBinder.DataCollection.Cast<ProgLib.Access.FormField>().Select(f => (f.Id, f.Value, f.Mask)));
 
-            var detail = Show(new FilterDetailScreenController { Data = filters.DataBinder.DataCollection.Cast<object>().First() });
-            Assert.Contains("Column", detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
-            Assert.Contains("id", detail.TableView.VisibleCells.Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
+            foreach (var (detail, field, value) in new (DetailScreenController, string, string)[] {
+                (new FilterDetailScreenController { Data = filters.DataBinder.DataCollection.Cast<object>().First() }, "Column", "id"),
+                (new SortDetailScreenController { Data = sorts.DataBinder.DataCollection.Cast<object>().First() }, "Ascending", "0"),
+                (new FormFieldDetailScreenController { Data = fields.DataBinder.DataCollection.Cast<object>().ElementAt(1) }, "Mask", "******") })
+            {
+                var cells = Show(detail).TableView.VisibleCells;
+                Assert.Equal(value, ((UILabel)cells.Single(c => c.TextLabel.Text == field).ContentView.Subviews[0]).Text);
+            }
         }
 
         static void Press(BaseScreenController screen, EvviVio.Enumeration.ButtonType type) =>
