@@ -7,6 +7,11 @@
 //     Delete (database, table)               drops the table
 //     Create (database, table, name, type…)  creates the table with its columns
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
+//     InsertRow (database, table, row)      puts the row (JSON, its values by column) in the table;
+//                                            the table's rows
+//     GetDatabaseToken (…, server)           the tables of the database the server (JSON, the last
+//                                            parameter) names in its "database" field, as [{Name}]
+//     SendToServer (file)                    makes the file an empty database; its name
 //     Command ()                             the server's databases (TableCommandMessage): a header
 //                                            {CurrentServer, DatabaseType}, then the list of files
 //                                            [{DatabaseName, Type}]
@@ -62,7 +67,7 @@ namespace BridgeStandIn
 		static readonly string[] Operators = { "=", "<>", "!=", "<", "<=", ">", ">=", "LIKE" };
 
 		/// <summary>The single requests answered from a database file (Answer's switch).</summary>
-		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery", "CommandRequest" };
+		static readonly string[] DatabaseMethods = { "FetchRows", "Select", "Access", "Delete", "Create", "ExecuteQuery", "ChartRequest", "RemoteQuery", "CommandRequest", "InsertRow", "GetDatabaseToken", "SendToServer" };
 
 		public static void Main (string[] args)
 		{
@@ -103,9 +108,10 @@ namespace BridgeStandIn
 				var named = request.Parameters.Count > 1 ? request.Parameters[1] as JObject : null;
 				if (request.Tables == null && named == null && !DatabaseMethods.Contains (request.Method))
 					throw new NotSupportedException ("The bridge has no method " + request.Method + ".");
-				string database = request.Method == "TestConnection" ? (string)named?["connection_string"] : null;
+				string database = request.Method == "TestConnection" ? (string)named?["connection_string"]
+					: request.Method == "GetDatabaseToken" ? Fields (request.Parameters.Last ())["database"]?.ToString () : null;
 				string file = Path.Combine (folder, Path.GetFileName ((database ?? request.Parameters[0] ?? named?["properties"]).ToString ()));
-				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = SqliteOpenMode.ReadWrite }.ToString ());
+				using var connection = new SqliteConnection (new SqliteConnectionStringBuilder { DataSource = file, Mode = request.Method == "SendToServer" ? SqliteOpenMode.ReadWriteCreate : SqliteOpenMode.ReadWrite }.ToString ());
 				connection.Open ();
 				if (request.Tables != null)
 					return new Matrix { Id = request.Id, Success = true, Tables = request.Tables.Select (t => Page (connection, t, request.PageSize)).ToList () };
@@ -132,6 +138,20 @@ namespace BridgeStandIn
 					for (int i = 2; i < request.Parameters.Count; i++)
 						command.Parameters.AddWithValue ("@p" + (i - 1), request.Parameters[i] ?? DBNull.Value);
 					break;
+				case "InsertRow":
+					var row = Fields (request.Parameters[2]);
+					command.CommandText = "INSERT INTO " + Name (request.Parameters[1].ToString ()) + " (" + string.Join (", ", row.Keys.Select (Name)) + ") VALUES ("
+						+ string.Join (", ", row.Keys.Select ((k, i) => "@v" + i)) + "); SELECT * FROM " + Name (request.Parameters[1].ToString ());
+					foreach (var (value, i) in row.Values.Select ((v, i) => (v, i)))
+						command.Parameters.AddWithValue ("@v" + i, value ?? DBNull.Value);
+					break;
+				case "SendToServer":
+					command.CommandText = "SELECT @file AS File";
+					command.Parameters.AddWithValue ("@file", Path.GetFileName (file));
+					break;
+				case "GetDatabaseToken":
+					command.CommandText = "SELECT name AS Name FROM sqlite_master WHERE type = 'table' ORDER BY name";
+					break;
 				case "ChartRequest":
 					command.CommandText = "SELECT * FROM charts WHERE ListId = @p1";
 					command.Parameters.AddWithValue ("@p1", request.Parameters[1]);
@@ -155,6 +175,11 @@ namespace BridgeStandIn
 			} catch (Exception exception) {
 				return new Single { Id = request?.Id, Success = false, Message = exception.Message };
 			}
+		}
+
+		static Dictionary<string, object> Fields (object json)
+		{
+			return JsonConvert.DeserializeObject<Dictionary<string, object>> (json.ToString ());
 		}
 
 		static List<object> Databases (string folder)

@@ -30,5 +30,15 @@ namespace EvviVio.Model.Database
         /// <summary>The addresses of the app's quick start and user guide pages.</summary>
         public string UrlQuickstart { get; set; }
         public string UrlUserGuide { get; set; }
+        /// <summary>The key the bridge gave this server's connection.</summary>
+        public string AuthKey { get; set; }
+
+        /// <summary>Copies this server's values onto the given one.</summary>
+        public void Copy(Server server)
+        {
+            foreach (var property in typeof(Server).GetProperties())
+                if (property.CanWrite)
+                    property.SetValue(server, property.GetValue(this));
+        }
     }
 }

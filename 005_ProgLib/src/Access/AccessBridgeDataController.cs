@@ -1,14 +1,7 @@
-using Foundation;
-using UIKit;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
-using ProgLib.Model;
-using ProgLib.Generic;
 using Response = ProgLib.Model.BridgeResponse;
 using System.Runtime.CompilerServices;
-using System.Net.Http;
-using EvviVio.Domain;
-using ProgLib.Controllers.Screen;
 
 
 namespace ProgLib.Access
@@ -19,10 +12,13 @@ namespace ProgLib.Access
 	/// </summary>
 	public class AccessBridgeDataController : TableDataController
 	{
+		/// <summary>What a cipher's value shows as.</summary>
+		public const string Mask = "******";
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override void ScriptTouched()
         {
-            
+            RunScript();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

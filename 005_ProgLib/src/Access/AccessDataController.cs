@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UIKit;
-using EvviVio.Model.Database;
 using ProgLib.Controllers.Data;
-using ProgLib.Controllers.Screen;
 using EvviVio.Model.Gui;
-using ProgLib.Generic;
-using EvviVio.Model.Flags;
 using ProgLib.Model;
 using ProgLib.Controls;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 
 namespace ProgLib.Access
@@ -66,6 +59,12 @@ namespace ProgLib.Access
 		}
 
         #region Utilities
+
+        /// <summary>The new file is saved: it goes to the server (AddToServer).</summary>
+        private void Save(FileInfo fileInfo)
+        {
+            AddToServer(fileInfo);
+        }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddToServer(FileInfo fileInfo)

@@ -1,12 +1,5 @@
-using UIKit;
-using ProgLib.Controls;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controllers.Collection;
-using EvviVio.Model.Flags;
-using EvviVio.Model.Database;
 using System.Runtime.CompilerServices;
-using Newtonsoft.Json.Linq;
-using ProgLib.Controllers.Data;
 
 namespace ProgLib.Access
 {
@@ -16,6 +9,9 @@ namespace ProgLib.Access
 	/// </summary>
 	public class AccessDetailScreenController : DetailScreenController
 	{
+		/// <summary>The entries the screen holds (none: null).</summary>
+		public System.Collections.Generic.List<AccessField> Test { get; set; }
+
 		#region Actions
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -39,6 +39,9 @@ namespace ProgLib.Model
 
         public string ParentName { get; set; }
 
+        /// <summary>The parent's name: the name it shows.</summary>
+        public string Name => DisplayName;
+
         /// <summary>What else the parent names for its screen (a colour grid: its dictionary).</summary>
         public object Details { get; set; }
 

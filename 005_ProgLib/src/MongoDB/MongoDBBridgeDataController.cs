@@ -1,21 +1,16 @@
 using ProgLib.Controllers.Data;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
-using ProgLib.Model;
-using EvviVio.Model.Details;
-using ProgLib.Controllers.Screen;
-using EvviVio.Model.Screens;
-using EvviVio.Model.Views;
-using static ProgLib.Enumeration.Constants;
-using EvviVio.Model.Database;
 
 namespace ProgLib.MongoDB
 {
 	/// <summary>
-	/// Table controller for the MongoDB bridge screen; it uses TableDataController as it is.
+	/// Table controller for the MongoDB bridge screen; its rows open in the MongoDB detail screen.
 	/// </summary>
 	public class MongoDBBridgeDataController : TableDataController
 	{
-
+		/// <summary>A collection's row opens its documents in the MongoDB detail screen.</summary>
+		public override void TapOnDisclosure(int index)
+		{
+			OpenTable(index, new MongoDBBridgeDataController(), new MongoDBDetailScreenController());
+		}
 	}
 }

@@ -1,12 +1,9 @@
-using System;
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Extensions;
-using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Model;
-using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Table;
 
@@ -130,12 +127,32 @@ namespace ProgLib.MongoDB
             MakeDatabaseCall(bridgeRequest, HandleResult);
         }
 
+        /// <summary>
+        /// A server's database opens (GetDatabaseToken, as MySQL's): its collections show in a
+        /// grid; anything other than a Server is ignored.
+        /// </summary>
         public override void GetToken(object data)
         {
+            if (data is Server server)
+                MakeDatabaseCall(new BridgeRequest()
+                {
+                    RequestType = RequestType.Single,
+                    MethodParameters = new List<object>() { MethodParameterWithServer(server) },
+                    BridgeType = "mongodb",
+                    BridgeMethod = "GetDatabaseToken",
+                    SingleRequest = new SingleRequest("database", "servers")
+                }, HandleResult);
         }
 
+        /// <summary>
+        /// A database's token opens its collections; the other answers list the servers.
+        /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
         {
+            if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
+                OpenDatabase(bridgeResponse, new MongoDBBridgeDataController());
+            else
+                ShowList(bridgeResponse);
         }
     }
 }

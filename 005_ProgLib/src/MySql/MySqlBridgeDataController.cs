@@ -2,14 +2,9 @@ using System;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Instruments;
-using ProgLib.Model;
-using EvviVio.Model.Details;
 using ProgLib.Controllers.Screen;
 using System.Collections.Generic;
-using EvviVio.Model.Screens;
 using EvviVio.Model.Views;
-using static ProgLib.Enumeration.Constants;
-using EvviVio.Model.Database;
 
 namespace ProgLib.MySql
 {
@@ -22,6 +17,7 @@ namespace ProgLib.MySql
 
         public override void ScriptTouched()
         {
+            RunScript();
         }
         public override void AddRow()
         {
@@ -57,6 +53,12 @@ namespace ProgLib.MySql
                 }
                 ShowTableAddEditScreen(type);
             }
+        }
+
+        /// <summary>A table's row opens its rows in the MySQL detail screen.</summary>
+        public override void TapOnDisclosure(int index)
+        {
+            OpenTable(index, new MySqlBridgeDataController(), new MySqlDetailScreenController());
         }
 
         public override void AddTouched()

@@ -1,9 +1,6 @@
 using System;
 using ProgLib.Controllers.Data;
-using ProgLib.Enumeration;
-using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Details;
 
 namespace ProgLib.MySql
 {
@@ -14,6 +11,7 @@ namespace ProgLib.MySql
 	{
 		public override void ExecuteQuery(EvviVio.Model.Details.Query query, Action<BridgeResponse> handler)
 		{
+			base.ExecuteQuery(query, handler);
 		}
     }
 }

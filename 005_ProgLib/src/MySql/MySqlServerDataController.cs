@@ -1,13 +1,13 @@
-using System;
 using System.Collections.Generic;
 using ProgLib.Controllers.Data;
 using ProgLib.Enumeration;
 using ProgLib.Extensions;
-using EvviVio.Model;
 using EvviVio.Model.Database;
 using ProgLib.Model;
-using static ProgLib.Enumeration.Constants;
 using EvviVio.Model.Bridges;
+using EvviVio.Model.Screens;
+using EvviVio.Enumeration;
+using ProgLib.Controllers.Screen;
 using EvviVio.Model.Table;
 
 namespace ProgLib.MySql
@@ -76,6 +76,20 @@ namespace ProgLib.MySql
                 };
             }
         }
+        /// <summary>The server of the grid's selected row (an empty one when none is).</summary>
+        protected new Server Server
+        {
+            get
+            {
+                var server = new Server();
+                if (GridScreenController.GridView.SelectedItem<object>() is IDictionary<string, object> row)
+                    for (int i = 0; i < ColumnNames.Count; i++)
+                        if (row.TryGetValue(ColumnNames[i], out var value))
+                            SetProperty(server, i, ColumnNames[i], value);
+                return server;
+            }
+        }
+
         public override void LoadData(Model.Parent parent)
         {
             SingleRequest request = new SingleRequest("database", "servers");
@@ -161,8 +175,21 @@ namespace ProgLib.MySql
                 });
             }
         }
+        /// <summary>
+        /// A database's token opens its tables in a table screen, whose AddRow and EditRow open the table
+        /// designer; the other answers list the servers.
+        /// </summary>
         private void HandleResult(BridgeResponse bridgeResponse)
         {
+            if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
+                OpenDatabase(bridgeResponse, new MySqlBridgeDataController(), new TableScreenController { Screen = new TableScreenData
+                {
+                    ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Add, ButtonType.Edit, ButtonType.Query },
+                    Addable = true,
+                    Editable = true
+                } });
+            else
+                ShowList(bridgeResponse);
         }
     }
 }

@@ -1,22 +1,23 @@
 using ProgLib.Controllers.Data;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Parameters;
-using ProgLib.Instruments;
-using UIKit;
-using EvviVio.Model.Details;
-using EvviVio.Model.Messages;
-using EvviVio.Enumeration;
-using ProgLib.Model;
 
 namespace ProgLib.PostgreSql
 {
 	/// <summary>
-	/// Every touch and row handler here is an empty override, so these actions do nothing.
+	/// The script runs on the parent's database and a table's row opens its rows; every other
+	/// touch and row handler here is an empty override, so those actions do nothing.
 	/// </summary>
 	public class PostgreSqlBridgeDataController : TableDataController
 	{
 		public override void ScriptTouched ()
-		{ }
+		{
+			RunScript ();
+		}
+
+		/// <summary>A table's row opens its rows in the PostgreSQL detail screen.</summary>
+		public override void TapOnDisclosure (int index)
+		{
+			OpenTable (index, new PostgreSqlBridgeDataController (), new PostgreSqlDetailScreenController ());
+		}
 
 		public override void AddRow ()
 		{

@@ -159,5 +159,80 @@ Do ^SCRPAW Goto 940";
 		}
 
 		#endregion
+
+		#region A server's connection
+
+		/// <summary>The server's fields in the order of the server list's columns (ColumnNames).</summary>
+		static readonly string[] ServerFields = { nameof(EvviVio.Model.Database.Server.Name), nameof(EvviVio.Model.Database.Server.ServerName), nameof(EvviVio.Model.Database.Server.Port), nameof(EvviVio.Model.Database.Server.UserName), nameof(EvviVio.Model.Database.Server.Password), nameof(EvviVio.Model.Database.Server.Database), nameof(EvviVio.Model.Database.Server.Type) };
+
+		/// <summary>The server's field at the index (Server's own where it hides its base's).</summary>
+		static System.Reflection.PropertyInfo Field(int index) => typeof(Server).GetProperties().First(p => p.Name == ServerFields[index]);
+
+		/// <summary>The row typed for the list (AddRow), a TableRow of its columns.</summary>
+		public object DataObject { get; set; }
+
+		/// <summary>Sets the server's field of the column at the index (its value as the field's kind).</summary>
+		protected void SetProperty(Server server, int index, string name, object data)
+		{
+			var property = Field(index);
+			property.SetValue(server, data == null ? null : System.Convert.ChangeType(data, property.PropertyType));
+		}
+
+		/// <summary>The server as the bridge takes it: its fields under the list's column names, in JSON.</summary>
+		protected string MethodParameterWithServer(Server server)
+		{
+			return Newtonsoft.Json.JsonConvert.SerializeObject(ColumnNames.Select((name, i) => (name, i)).ToDictionary(c => c.name, c => Field(c.i).GetValue(server)));
+		}
+
+		/// <summary>
+		/// Shows what the bridge answered: its error, else its rows in the grid (SetDatabaseList).
+		/// </summary>
+		protected void ShowList(BridgeResponse response)
+		{
+			if (response.Discriminator == BridgeResponseDiscriminator.Error)
+			{
+				PlatformClient.Instance.ShowAlert(response.Data.ToString());
+				return;
+			}
+			Rows = (response.SingleResponse.Rows ?? new List<object>()).Select(BDictionary.From).ToList();
+			Channel.SetDatabaseList(this);
+		}
+
+		/// <summary>
+		/// The database of the server the request sent opened: its error is shown, else its tables
+		/// go to a new grid with the given bridge data controller, the database its parent
+		/// (ProcessFinalResponse), or to the tables grid given, titled with the database.
+		/// </summary>
+		protected void OpenDatabase(BridgeResponse response, TableDataController dataController, GridScreenController tables = null)
+		{
+			var database = Newtonsoft.Json.Linq.JObject.Parse(response.BridgeRequest.Parameters.Last().ToString())[ColumnNames[5]]?.ToString();
+			if (response.Discriminator == BridgeResponseDiscriminator.Error)
+				PlatformClient.Instance.ShowAlert(response.Data.ToString());
+			else
+			{
+				dataController.SelectedParentItem = new Parent { DisplayName = database, ParentName = database, Method = response.BridgeRequest.Request.Method };
+				if (tables == null)
+				{
+					ProcessFinalResponse(TableScreenController, dataController, response);
+					return;
+				}
+				dataController.SetResponse(response, dataController.SelectedParentItem, CommandType.Access);
+				tables.DataController = dataController;
+				tables.Parent = dataController.SelectedParentItem;
+				tables.BeginInvokeOnMainThread(() =>
+				{
+					tables.Title = database;
+					TableScreenController.NavigationController.PushViewController(tables, true);
+				});
+			}
+		}
+
+		/// <summary>The request is done: the screen's progress indicator goes.</summary>
+		protected void Close()
+		{
+			ProgressHelper.Close();
+		}
+
+		#endregion
 	}
 }

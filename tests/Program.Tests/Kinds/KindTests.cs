@@ -1,0 +1,346 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Task = System.Threading.Tasks.Task;
+using BridgeStandIn;
+using EvviVio.Model.Database;
+using EvviVio.Model.Details;
+using EvviVio.Model.Screens;
+using Foundation;
+using Microsoft.Data.Sqlite;
+using ProgLib;
+using ProgLib.Access;
+using ProgLib.Bridge;
+using ProgLib.Controllers.Data;
+using ProgLib.Controllers.Detail;
+using ProgLib.Controllers.Screen;
+using ProgLib.Controls;
+using ProgLib.Model;
+using ProgLib.MongoDB;
+using ProgLib.MySql;
+using ProgLib.PostgreSql;
+using UIKit;
+using Xunit;
+
+namespace Program.Tests.Kinds
+{
+    /// <summary>
+    /// The MySQL, PostgreSQL, Access and MongoDB screens, started as a sibling app starts them, on
+    /// the bridge stand-in with a server list ("database", table servers) and a database (shop.db).
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class KindTests : IAsyncLifetime
+    {
+        readonly string folder = Directory.CreateTempSubdirectory().FullName;
+        Microsoft.AspNetCore.Builder.WebApplication bridge;
+
+        public Task InitializeAsync()
+        {
+            Sql("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
+                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)");
+            Sql("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')");
+            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
+            BridgeCaller.UrlBridge = bridge.Urls.First();
+            return Task.CompletedTask;
+        }
+
+        public async Task DisposeAsync()
+        {
+            await bridge.DisposeAsync();
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(folder, true);
+        }
+
+        void Sql(string file, string sql)
+        {
+            using var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, file));
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = sql;
+            command.ExecuteNonQuery();
+        }
+
+        static void RunUntil(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!done() && DateTime.UtcNow < end)
+                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.02));
+        }
+
+        /// <summary>A kind's first screen, as its app's start shows it in the key window.</summary>
+        static MainGridScreenController Start(BridgeScreenData screen, Type dataController)
+        {
+            screen.DataController = dataController;
+            screen.ButtonsType = new[] { EvviVio.Enumeration.ButtonType.Rows, EvviVio.Enumeration.ButtonType.Refresh, EvviVio.Enumeration.ButtonType.Query };
+            return Show(new MainGridScreenController { Screen = screen });
+        }
+
+        static T Show<T>(T screen) where T : UIViewController
+        {
+            var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = new UINavigationController(screen) };
+            UIApplication.SharedApplication.Delegate = new ProgLibApplication { Window = window, Theme = new ProgLib.Instruments.Theme() };
+            window.MakeKeyAndVisible();
+            return screen;
+        }
+
+        static IEnumerable<object> Column(BaseScreenController screen, string name) =>
+            ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => row is IDictionary<string, object> values ? values[name] : row.GetType().GetProperty(name).GetValue(row));
+
+        /// <summary>The alert up over the key window's root, closed.</summary>
+        static string Alert()
+        {
+            var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            RunUntil(() => root.PresentedViewController != null);
+            var alert = (UIAlertController)root.PresentedViewController;
+            root.DismissViewController(false, null);
+            return alert.Message;
+        }
+
+        [Fact]
+        public void EachKindsFirstScreenListsTheServersItsLoadDataAsksTheBridgeForOrShowsTheError()
+        {
+            foreach (var (screen, type) in new (BridgeScreenData, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController)), (new MongoDBBridgeScreenData(), typeof(MongoDBDataController)) })
+            {
+                var grid = Start(screen, type);
+                RunUntil(() => grid.GridView.ViewData != null);
+                Assert.Equal(new object[] { "local" }, Column(grid, "name"));
+                Assert.Equal(new object[] { "shop.db" }, Column(grid, "database"));
+            }
+            // PostgreSQL's and Access's LoadData ask for nothing.
+            Assert.Null(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows);
+            Assert.Null(Start(new AccessBridgeScreenData(), typeof(AccessDataController)).DataController.Rows);
+
+            Sql("database", "DROP TABLE servers");
+            Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            Assert.Contains("no such table: servers", Alert());
+        }
+
+        /// <summary>The tables grid the kind's GetToken opens for the listed server.</summary>
+        static GridScreenController Open(BridgeScreenData screen, Type dataController)
+        {
+            var grid = Start(screen, dataController);
+            RunUntil(() => grid.GridView.ViewData != null);
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "shop.db" });
+            RunUntil(() => grid.NavigationController.ViewControllers.Length == 2);
+            var tables = (GridScreenController)grid.NavigationController.TopViewController;
+            RunUntil(() => tables.GridView.ViewData != null);
+            return tables;
+        }
+
+        [Fact]
+        public void GetTokenOpensTheServersDatabaseTablesInAGridWithTheKindsBridgeDataControllerOrShowsTheError()
+        {
+            foreach (var (screen, type, bridgeType) in new (BridgeScreenData, Type, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController), typeof(MySqlBridgeDataController)),
+                (new MongoDBBridgeScreenData(), typeof(MongoDBDataController), typeof(MongoDBBridgeDataController)) })
+            {
+                var tables = Open(screen, type);
+                Assert.IsType(bridgeType, tables.DataController);
+                Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
+                Assert.Equal("shop.db", tables.Title);
+            }
+            var grid = (GridScreenController)((UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController).ViewControllers[0];
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
+            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "none.db" });
+            Assert.Contains("unable to open database file", Alert());
+        }
+
+        [Fact]
+        public void ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError()
+        {
+            foreach (var (screen, type, detailType) in new (BridgeScreenData, Type, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController), typeof(MySqlDetailScreenController)),
+                (new MongoDBBridgeScreenData(), typeof(MongoDBDataController), typeof(MongoDBDetailScreenController)) })
+            {
+                var tables = Open(screen, type);
+                tables.tapOnDisclosure(1);
+                var detail = (DetailScreenController)tables.NavigationController.TopViewController;
+                Assert.IsType(detailType, detail);
+                RunUntil(() => detail.Title != null);
+                Assert.Equal("DatabaseTable: people", detail.Title);
+                Assert.Equal(new object[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            }
+            var mysql = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            // PostgreSQL's GetToken opens nothing as written; its bridge data controller on a tables grid opens a table.
+            var postgreSql = new PostgreSqlBridgeDataController { ScreenController = mysql };
+            postgreSql.SetResponse(((TableDataController)mysql.DataController).Response, ((TableDataController)mysql.DataController).SelectedParentItem, CommandType.Access);
+            mysql.DataController = postgreSql;
+            mysql.tapOnDisclosure(1);
+            var rows = Assert.IsType<PostgreSqlDetailScreenController>(mysql.NavigationController.TopViewController);
+            RunUntil(() => rows.Title != null);
+            Assert.Equal(new object[] { "ann", "bob" }, rows.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            mysql.NavigationController.PopViewController(false);
+            Sql("shop.db", "DROP TABLE orders");
+            mysql.tapOnDisclosure(0);
+            Assert.Contains("no such table: orders", Alert());
+        }
+
+        [Fact]
+        public async Task EachKindsQueryDataControllerRunsTheQueryOnTheBridgeAndHandsBackTheAnswer()
+        {
+            foreach (var controller in new QueryDataController[] { new MySqlQueryDataController(), new PostgreSqlQueryDataController(), new AccessQueryDataController(), new MongoDBQueryDataController() })
+            {
+                var screen = Show(new QueryScreenController());
+                screen.Session["DatabaseName"] = "shop.db";
+                controller.ScreenController = screen;
+                var answer = new TaskCompletionSource<BridgeResponse>();
+                controller.ExecuteQuery(new Query { QueryText = "SELECT name FROM people WHERE id = 2" }, answer.SetResult);
+                Assert.Equal("bob", (await answer.Task.WaitAsync(TimeSpan.FromSeconds(30))).Data.ToString());
+            }
+        }
+
+        [Fact]
+        public void TheAccessGridAddsTheTypedNameAsANewMasterFileAndSendsItThroughTheDetailScreensDataController()
+        {
+            var opener = Start(new AccessBridgeScreenData(), typeof(AccessDataController));
+            opener.PresentViewController(new DetailScreenController { Data = new EvviVio.Model.Gui.FileInfo(), DataController = new AccessBridgeDataController() }, false, null);
+            var files = new MainGridScreenController { Screen = new AccessBridgeScreenData { DataController = typeof(AccessDataController), ButtonsType = opener.Screen.ButtonsType } };
+            opener.NavigationController.PushViewController(files, false);
+            files.SearchBar.Text = "My Sales";
+            ((TableDataController)files.DataController).AddRow();
+            var file = Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.Single(files.Data));
+            Assert.Equal(("My Sales", "mysales.master"), (file.Name, file.File));
+            Assert.Equal((1, ControllerState.Add), (files.dataBinder.ActiveRow, files.ControllerState));
+            RunUntil(() => File.Exists(Path.Combine(folder, "mysales.master")));
+            Assert.True(File.Exists(Path.Combine(folder, "mysales.master")));
+        }
+
+        [Fact]
+        public void OnAnAccessDetailScreenFiltersSortsAndFormFieldsListItsEntriesAndAddRowInsertsAfterTheActiveOne()
+        {
+            var access = Show(new AccessDetailScreenController { Test = new List<AccessField> {
+                new() { Key = "Order.id", Value = "{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }" },
+                new() { Key = "Order.pin", Value = "{ \"Column\": \"pin\", \"Operator\": \"=\" }", IsCipher = true },
+                new() { Key = "Person.name", Value = "{ \"Column\": \"name\" }" } } });
+            var filters = new FilterDataController { ScreenController = access };
+            filters.LoadData(null);
+            Assert.Equal(new[] { "id", "pin", "name" }, filters.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Filter>().Select(f => f.Column));
+            filters.ActiveRow = 0;
+            filters.AddRow();
+            Assert.Equal(new[] { "id", "id", "pin", "name" }, filters.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Filter>().Select(f => f.Column));
+            Assert.Equal((1, 1, true, true), (filters.ActiveRow, filters.DataBinder.ActiveRow, filters.ShouldSave, access.HasLocalChange));
+
+            var sorts = new SortDataController { ScreenController = access };
+            sorts.LoadData(null);
+            sorts.AddRow();
+            Assert.Equal(new[] { "id", "pin", "name", null }, sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>().Select(s => s.Column));
+            sorts.ScreenController = Show(new AccessDetailScreenController());
+            sorts.LoadData(null);
+            Assert.Null(Assert.Single(sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>()).Column);
+
+            var form = Show(new FormFieldDetailScreenController { Data = access, Parent = new Parent { DisplayName = "Order" } });
+            var fields = new FormFieldDataController { ScreenController = form };
+            fields.LoadData(null);
+            fields.AddRow();
+            Assert.Equal(new[] { ("Order.id", "'{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }'", ""), ("Order.pin", "'{ \"Column\": \"pin\", \"Operator\": \"=\" }'", "******"), (null, null, null) },
+                fields.DataBinder.DataCollection.Cast<ProgLib.Access.FormField>().Select(f => (f.Id, f.Value, f.Mask)));
+
+            foreach (var (detail, field, value) in new (DetailScreenController, string, string)[] {
+                (new FilterDetailScreenController { Data = filters.DataBinder.DataCollection.Cast<object>().First() }, "Column", "id"),
+                (new SortDetailScreenController { Data = sorts.DataBinder.DataCollection.Cast<object>().First() }, "Ascending", "0"),
+                (new FormFieldDetailScreenController { Data = fields.DataBinder.DataCollection.Cast<object>().ElementAt(1) }, "Mask", "******") })
+            {
+                var cells = Show(detail).TableView.VisibleCells;
+                Assert.Equal(value, ((UILabel)cells.Single(c => c.TextLabel.Text == field).ContentView.Subviews[0]).Text);
+            }
+        }
+
+        static void Press(BaseScreenController screen, EvviVio.Enumeration.ButtonType type) =>
+            screen.Toolbar.Buttons.Single(b => b.ButtonType == type).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+
+        [Fact]
+        public void MySqlsAddAndEditOpenTheTableDesignerWhoseColumnsTypesDetailAndScriptWork()
+        {
+            Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
+            var tables = Assert.IsType<TableScreenController>(Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController)));
+            // The tables grid's Add and Edit touches do nothing as written; its AddRow and EditRow open the designer.
+            MySqlTableAddEditScreenController Designer(Action open)
+            {
+                open();
+                var designer = Assert.IsType<MySqlTableAddEditScreenController>(tables.NavigationController.TopViewController);
+                RunUntil(() => designer.DataController.Rows?.Count > 0);
+                return designer;
+            }
+            tables.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            var edited = Designer(((TableDataController)tables.DataController).EditRow);
+            Assert.Equal("people", edited.Table.Text);
+            edited.NavigationController.PopViewController(false);
+
+            var designer = Designer(((TableDataController)tables.DataController).AddRow);
+            (string, string)[] Columns() => designer.DataController.Rows.Cast<EvviVio.Model.Bridges.Column>().Select(c => (c.Name, c.Type)).ToArray();
+            Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)") }, Columns());
+            Assert.Equal(new[] { "VARCHAR(255)", "TEXT", "INT", "FLOAT" }, designer.TableScreenData.AddEditDropDowns[0].Choices);
+
+            Press(designer, EvviVio.Enumeration.ButtonType.Add);
+            var column = Assert.IsType<MySqlColumnDetailScreenController>(designer.PresentedViewController);
+            var cells = column.TableView.VisibleCells;
+            var name = (TextField)cells[0].ContentView.Subviews[1];
+            name.Text = "price";
+            name.SendActionForControlEvents(UIControlEvent.EditingChanged);
+            column.TableView.Delegate.RowSelected(column.TableView, NSIndexPath.FromRowSection(3, 0));
+            var menu = column.PresentedViewController.View.Subviews.OfType<UICollectionView>().Single();
+            ((UICollectionViewSource)menu.Delegate).ItemSelected(menu, NSIndexPath.FromItemSection(3, 0));
+            column.DismissViewController(false, null);
+            column.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)"), ("price", "FLOAT") }, Columns());
+
+            designer.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Press(designer, EvviVio.Enumeration.ButtonType.Edit);
+            Assert.Equal("title", ((EvviVio.Model.Bridges.Column)Assert.IsType<MySqlColumnDetailScreenController>(designer.PresentedViewController).Data).Name);
+            designer.DismissViewController(false, null);
+
+            designer.Table.Text = "items";
+            designer.DataController.ScriptTouched();
+            RunUntil(() => Column(tables, "Name").Contains("items"));
+            Assert.Same(tables, tables.NavigationController.TopViewController);
+            Assert.Equal(new object[] { "items", "orders", "people" }, Column(tables, "Name"));
+            designer.DataController.ScriptTouched();
+            Assert.Contains("table `items` already exists", Alert());
+        }
+
+        [Fact]
+        public void EachKindsBridgeDataControllersScriptTouchedRunsTheScriptOnTheDatabaseAndRefreshesItsGridOrShowsTheError()
+        {
+            var tables = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
+            var mysql = (TableDataController)tables.DataController;
+            int id = 2;
+            foreach (var controller in new TableDataController[] { mysql, new PostgreSqlBridgeDataController(), new AccessBridgeDataController() })
+            {
+                controller.SetResponse(mysql.Response, mysql.SelectedParentItem, CommandType.Access);
+                controller.CurrentScript = "CREATE TABLE t" + ++id + " (id INTEGER)";
+                controller.ScreenController = tables;
+                tables.DataController = controller;
+                controller.ScriptTouched();
+                RunUntil(() => Column(tables, "Name").Contains("t" + id));
+                Assert.Contains("t" + id, Column(tables, "Name"));
+            }
+            mysql.ScriptTouched();
+            Assert.Contains("table t3 already exists", Alert());
+        }
+
+        [Fact]
+        public void TheAccessBridgeGridsAddClearsItsRowsToAddOneAndItsDeleteAsksASecondTouchToDelete()
+        {
+            var grid = Start(new AccessBridgeScreenData { Addable = true }, typeof(AccessBridgeDataController));
+            grid.DataController.Rows = new List<object> { new EvviVio.Model.Gui.FileInfo { Name = "a" }, new EvviVio.Model.Gui.FileInfo { Name = "b" } };
+            grid.LoadData();
+            var controller = (TableDataController)grid.DataController;
+            controller.AddTouched();
+            Assert.Equal((ControllerState.Adding, 0), (grid.ControllerState, grid.GridView.ViewData.Count));
+            Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.IsType<DetailScreenController>(grid.PresentedViewController).Data);
+            grid.DismissViewController(false, null);
+
+            grid.ControllerState = ControllerState.None;
+            grid.LoadData();
+            controller.DeleteTouched();
+            Assert.Equal(ControllerState.None, grid.ControllerState);
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            controller.DeleteTouched();
+            Assert.Equal(ControllerState.Deleting, grid.ControllerState);
+            grid.HasLocalChange = true;
+            controller.DeleteTouched();
+            Assert.Equal((ControllerState.None, true, false), (grid.ControllerState, controller.IsModified, grid.HasLocalChange));
+        }
+    }
+}
