@@ -156,12 +156,7 @@ namespace ProgLib.DB2
 		/// </summary>
 		public override void TapOnDisclosure(int index)
 		{
-			var table = GridScreenController.GridView.ItemAt<EvviVio.Model.Bridges.Table>(index).Name;
-			var dataController = new DB2BridgeDataController
-			{
-				SelectedParentItem = new Parent { DisplayName = table, ParentName = SelectedParentItem.ParentName, Method = nameof(CommandType.Select), ParentParent = SelectedParentItem }
-			};
-			GridScreenController.PushScreen(new DB2DetailScreenController { CallingScreenController = GridScreenController, DataController = dataController });
+			OpenTable(index, new DB2BridgeDataController(), new DB2DetailScreenController());
 		}
         
 		/// <summary>

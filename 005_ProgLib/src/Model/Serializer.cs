@@ -8,12 +8,11 @@ namespace ProgLib.Model
 	public static class Serializer
 	{
 		/// <summary>
-		/// The entries' values, each read from its JSON (with all it holds), as T; none for no
-		/// entries.
+		/// The entries' values, each read from its JSON (with all it holds), as T.
 		/// </summary>
 		public static T DeserializeRecursively<T>(IEnumerable<AccessField> entries)
 		{
-			return new JArray((entries ?? Enumerable.Empty<AccessField>()).Select(entry => JToken.Parse(entry.Value))).ToObject<T>();
+			return new JArray(entries.Select(entry => JToken.Parse(entry.Value))).ToObject<T>();
 		}
 	}
 }

@@ -87,21 +87,20 @@ namespace ProgLib.MySql
         }
 
         /// <summary>
-        /// The table's script, a CREATE TABLE of the grid's columns, runs on the database of the
-        /// tables grid it was opened from; done, the designer closes and that grid refreshes, else
-        /// the error shows.
+        /// The table is created, with the grid's columns (a name and a type each), on the database
+        /// of the tables grid it was opened from; done, the designer closes and that grid
+        /// refreshes, else the error shows.
         /// </summary>
         public override void ScriptTouched()
         {
             var tables = (TableDataController)TableAddEditScreenController.Parent.DataController;
-            string script = "CREATE TABLE `" + TableAddEditScreenController.Table.Text + "` ("
-                + string.Join(", ", Rows.Cast<EvviVio.Model.Bridges.Column>().Select(column => "`" + column.Name + "` " + column.Type)) + ")";
             MakeDatabaseCall(new BridgeRequest()
             {
                 RequestType = RequestType.Single,
-                MethodParameters = new List<object>() { tables.SelectedParentItem.ParentName, script },
+                MethodParameters = new List<object>() { tables.SelectedParentItem.ParentName, TableAddEditScreenController.Table.Text }
+                    .Concat(Rows.Cast<EvviVio.Model.Bridges.Column>().SelectMany(column => new object[] { column.Name, column.Type })).ToList(),
                 BridgeType = "mysql",
-                BridgeMethod = "ExecuteQuery",
+                BridgeMethod = nameof(CommandType.Create),
                 SingleRequest = new SingleRequest() { Id = "1" }
             }, bridgeResponse =>
             {

@@ -225,7 +225,7 @@ namespace Program.Tests.Kinds
             sorts.LoadData(null);
             sorts.AddRow();
             Assert.Equal(new[] { "id", "pin", "name", null }, sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>().Select(s => s.Column));
-            sorts.ScreenController = Show(new AccessDetailScreenController());
+            sorts.ScreenController = Show(new AccessDetailScreenController { Test = new() });
             sorts.LoadData(null);
             Assert.Null(Assert.Single(sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>()).Column);
 
@@ -296,7 +296,7 @@ namespace Program.Tests.Kinds
             Assert.Same(tables, tables.NavigationController.TopViewController);
             Assert.Equal(new object[] { "items", "orders", "people" }, Column(tables, "Name"));
             designer.DataController.ScriptTouched();
-            Assert.Contains("table `items` already exists", Alert());
+            Assert.Contains("table \"items\" already exists", Alert());
         }
 
         [Fact]
