@@ -77,18 +77,7 @@ namespace ProgLib.MySql
             }
         }
         /// <summary>The server of the grid's selected row (an empty one when none is).</summary>
-        protected new Server Server
-        {
-            get
-            {
-                var server = new Server();
-                if (GridScreenController.GridView.SelectedItem<object>() is IDictionary<string, object> row)
-                    for (int i = 0; i < ColumnNames.Count; i++)
-                        if (row.TryGetValue(ColumnNames[i], out var value))
-                            SetProperty(server, i, ColumnNames[i], value);
-                return server;
-            }
-        }
+        protected new Server Server => GridScreenController.GridView.SelectedItem<Server>() ?? new Server();
 
         public override void LoadData(Model.Parent parent)
         {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
 using BridgeStandIn;
-using EvviVio.Model.Database;
 using EvviVio.Model.Details;
 using EvviVio.Model.Screens;
 using Foundation;
@@ -86,7 +85,7 @@ namespace Program.Tests.Kinds
         }
 
         static IEnumerable<object> Column(BaseScreenController screen, string name) =>
-            ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => row is IDictionary<string, object> values ? values[name] : row.GetType().GetProperty(name).GetValue(row));
+            ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => screen.DataController.ValueOf(row, name));
 
         /// <summary>The alert up over the key window's root, closed.</summary>
         static string Alert()
@@ -117,13 +116,29 @@ namespace Program.Tests.Kinds
             Assert.Contains("no such table: servers", Alert());
         }
 
-        /// <summary>The tables grid the kind's GetToken opens for the listed server.</summary>
-        static GridScreenController Open(BridgeScreenData screen, Type dataController)
+        /// <summary>A tap on the first screen's listed server, the set bought (the purchase check passed).</summary>
+        static MainGridScreenController Tap(BridgeScreenData screen, Type dataController)
         {
             var grid = Start(screen, dataController);
             RunUntil(() => grid.GridView.ViewData != null);
-            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
-            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "shop.db" });
+            var path = NSIndexPath.FromItemSection(0, 0);
+            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
+            ProgLib.Instruments.UIController.Purchased = true;
+            try
+            {
+                ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
+            }
+            finally
+            {
+                ProgLib.Instruments.UIController.Purchased = false;
+            }
+            return grid;
+        }
+
+        /// <summary>The tables grid the kind's GetToken opens for the tapped server.</summary>
+        static GridScreenController Open(BridgeScreenData screen, Type dataController)
+        {
+            var grid = Tap(screen, dataController);
             RunUntil(() => grid.NavigationController.ViewControllers.Length == 2);
             var tables = (GridScreenController)grid.NavigationController.TopViewController;
             RunUntil(() => tables.GridView.ViewData != null);
@@ -131,7 +146,7 @@ namespace Program.Tests.Kinds
         }
 
         [Fact]
-        public void GetTokenOpensTheServersDatabaseTablesInAGridWithTheKindsBridgeDataControllerOrShowsTheError()
+        public void ATapOnAServerOpensItsDatabaseTablesInAGridWithTheKindsBridgeDataControllerOrShowsTheError()
         {
             foreach (var (screen, type, bridgeType) in new (BridgeScreenData, Type, Type)[] { (new MySqlBridgeScreenData(), typeof(MySqlServerDataController), typeof(MySqlBridgeDataController)),
                 (new MongoDBBridgeScreenData(), typeof(MongoDBDataController), typeof(MongoDBBridgeDataController)) })
@@ -141,9 +156,8 @@ namespace Program.Tests.Kinds
                 Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
                 Assert.Equal("shop.db", tables.Title);
             }
-            var grid = (GridScreenController)((UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController).ViewControllers[0];
-            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
-            ((ServerDataController)grid.DataController).GetToken(new Server { Name = "local", Database = "none.db" });
+            Sql("database", "UPDATE servers SET database = 'none.db'");
+            Tap(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
             Assert.Contains("unable to open database file", Alert());
         }
 

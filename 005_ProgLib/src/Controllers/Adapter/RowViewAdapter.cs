@@ -57,9 +57,7 @@ namespace ProgLib.Controllers.Adapter
 		/// </summary>
 		protected string ValueOf(object row, EvviVio.Model.Bridges.Column column)
 		{
-			var value = row is System.Collections.Generic.IDictionary<string, object> values
-				? values.TryGetValue(column.Name, out var entry) ? entry : null
-				: row?.GetType().GetProperty(column.Name)?.GetValue(row);
+			var value = GridScreenController.DataController.ValueOf(row, column.Name);
 			var formats = GridScreenController.DataController.FormatColumns;
 			if (formats != null && formats.TryGetValue(column.Name, out var format))
 				return format(value);

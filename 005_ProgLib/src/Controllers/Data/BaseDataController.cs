@@ -121,10 +121,14 @@ namespace ProgLib.Controllers.Data
         /// </summary>
         public List<List<string>> Data => Rows?.Cast<object>().Select(row => ColumnNames.Select(name =>
         {
-            var value = row is IDictionary<string, object> values ? values.TryGetValue(name, out var entry) ? entry : null : row?.GetType().GetProperty(name)?.GetValue(row);
+            var value = ValueOf(row, name);
             var formats = FormatColumns;
             return formats != null && formats.TryGetValue(name, out var format) ? format(value) : value?.ToString();
         }).ToList()).ToList();
+
+        /// <summary>A row's value of the column's name: its entry, or else its property.</summary>
+        public virtual object ValueOf(object row, string name) =>
+            row is IDictionary<string, object> values ? values.TryGetValue(name, out var entry) ? entry : null : row?.GetType().GetProperty(name)?.GetValue(row);
 
 		public virtual List<Column> Columns
 		{

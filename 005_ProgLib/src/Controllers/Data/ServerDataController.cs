@@ -184,8 +184,13 @@ Do ^SCRPAW Goto 940";
 			return Newtonsoft.Json.JsonConvert.SerializeObject(ColumnNames.Select((name, i) => (name, i)).ToDictionary(c => c.name, c => Field(c.i).GetValue(server)));
 		}
 
+		/// <summary>A server row's value of a list's column is its field of that column.</summary>
+		public override object ValueOf(object row, string name) =>
+			row is Server server && ColumnNames.IndexOf(name) is var index and >= 0 ? Field(index).GetValue(server) : base.ValueOf(row, name);
+
 		/// <summary>
-		/// Shows what the bridge answered: its error, else its rows in the grid (SetDatabaseList).
+		/// Shows what the bridge answered: its error, else its rows in the grid (SetDatabaseList),
+		/// each the Server of its columns, as GetToken takes a tapped row.
 		/// </summary>
 		protected void ShowList(BridgeResponse response)
 		{
@@ -194,7 +199,14 @@ Do ^SCRPAW Goto 940";
 				PlatformClient.Instance.ShowAlert(response.Data.ToString());
 				return;
 			}
-			Rows = (response.SingleResponse.Rows ?? new List<object>()).Select(BDictionary.From).ToList();
+			Rows = (response.SingleResponse.Rows ?? new List<object>()).Select(BDictionary.From).Select(row =>
+			{
+				var server = new Server();
+				for (int i = 0; i < ColumnNames.Count; i++)
+					if (((IDictionary<string, object>)row).TryGetValue(ColumnNames[i], out var value))
+						SetProperty(server, i, ColumnNames[i], value);
+				return (object)server;
+			}).ToList();
 			Channel.SetDatabaseList(this);
 		}
 
