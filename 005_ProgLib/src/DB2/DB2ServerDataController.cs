@@ -71,6 +71,13 @@ namespace ProgLib.DB2
 
 
 
+		/// <summary>Refresh asks the bridge for the list again.</summary>
+		public override void RefreshTouched()
+		{
+			Rows = null;
+			LoadData(GridScreenController.Parent);
+		}
+
 		/// <summary>
 		/// Rows cannot be added to the server list, so a not-available message is shown instead.
 		/// </summary>

@@ -27,7 +27,7 @@ namespace ProgLib.Instruments
 
         /// <summary>
         /// The grid whose row was touched last (GridScreenController.tapOnDisclosure) while it is
-        /// still shown, else the grid in front: the top of the key window's navigation, or the last
+        /// still shown (on top of its navigation, or presented), else the grid in front: the top of the key window's navigation, or the last
         /// grid it presents.
         /// </summary>
         public static GridScreenController GridScreen
@@ -36,7 +36,7 @@ namespace ProgLib.Instruments
             get
             {
                 if (gridScreen != null && gridScreen.TryGetTarget(out var touched)
-                    && (touched.NavigationController != null || touched.ParentViewController != null || touched.PresentingViewController != null))
+                    && (touched.NavigationController?.TopViewController == touched || touched.ParentViewController != null || touched.PresentingViewController != null))
                     return touched;
                 var root = UIApplication.SharedApplication.KeyWindow?.RootViewController;
                 GridScreenController front = null;

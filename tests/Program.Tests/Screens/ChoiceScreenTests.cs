@@ -120,7 +120,7 @@ namespace Program.Tests.Screens
             Presented(grid);
 
             grid.ShowQueryStudio("SELECT name FROM people");
-            var query = Assert.IsType<QueryScreenController>(grid.PresentedViewController);
+            var query = Assert.IsType<QueryScreenController>(((UINavigationController)grid.PresentedViewController).TopViewController);
             RunUntil(() => query.QueryText != "");
             Assert.Equal("SELECT name FROM people", query.QueryText);
         }

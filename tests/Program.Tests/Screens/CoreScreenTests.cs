@@ -141,7 +141,7 @@ namespace Program.Tests.Screens
             Press(ButtonType.Search);
             Assert.True(grid.SearchBar.IsFirstResponder);
 
-            Assert.IsType<QueryScreenController>(Opened(grid, ButtonType.Query));
+            Assert.IsType<QueryScreenController>(((UINavigationController)Opened(grid, ButtonType.Query)).TopViewController);
             Press(ButtonType.Send);
             Assert.IsType<SelectScreenController>(navigation.PopViewController(false));
 

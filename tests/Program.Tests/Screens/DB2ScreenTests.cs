@@ -107,6 +107,9 @@ namespace Program.Tests.Screens
             Assert.Equal("DatabaseTable: people", detail.Title);
             Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
             Assert.False(detail.View.Subviews.OfType<Syncfusion.SfBusyIndicator.iOS.SFBusyIndicator>().Single().IsVisible);
+            // The table's rows are no row of the tables grid: Save hands it nothing.
+            detail.Save();
+            Assert.Equal(2, tables.DataController.Rows.Count);
 
             tables.NavigationController.PopViewController(false);
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))

@@ -72,7 +72,7 @@ namespace Program.Tests.Start
         /// <summary>
         /// Starts the program on a bridge stand-in serving sales.db (customers, orders) and hr.db.
         /// </summary>
-        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController> tryIt)
+        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController, string> tryIt)
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             foreach (var name in new[] { "sales.db", "hr.db" })
@@ -87,7 +87,7 @@ namespace Program.Tests.Start
             try
             {
                 var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port }));
-                tryIt(app, FirstScreen(app));
+                tryIt(app, FirstScreen(app), folder);
             }
             finally
             {
@@ -98,14 +98,14 @@ namespace Program.Tests.Start
         }
 
         [Fact]
-        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid) =>
+        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid, folder) =>
         {
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
         });
 
         [Fact]
-        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid) =>
+        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, folder) =>
         {
             var sales = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
@@ -120,13 +120,23 @@ namespace Program.Tests.Start
 
             grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
             Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Query));
-            var query = Assert.IsType<QueryScreenController>(grid.PresentedViewController);
+            var query = Assert.IsType<QueryScreenController>(((UINavigationController)grid.PresentedViewController).TopViewController);
             query.QueryText = "SELECT name FROM customers ORDER BY id";
             Screens.CoreScreenTests.RunUntil(() => query.QueryText != "");
             var views = query.View.Subviews.SelectMany(v => v.Subviews.Prepend(v)).ToList();
             views.OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
             Screens.CoreScreenTests.RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
             Assert.Equal("Success", views.OfType<UITextView>().Last().Text);
+            views.OfType<UIButton>().Last().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Assert.Equal(new[] { "al", "bo" }, Screens.CoreScreenTests.Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
+            grid.DismissViewController(false, null);
+
+            // Refresh asks the bridge for the list again.
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "new.db")))
+                connection.Open();
+            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Refresh));
+            Screens.CoreScreenTests.RunUntil(() => grid.GridView.ViewData?.Count == 3);
+            Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
         });
     }
 }

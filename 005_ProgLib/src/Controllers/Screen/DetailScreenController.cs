@@ -490,11 +490,13 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>
-        /// Hands the edited values back to the calling grid.
+        /// Hands the edited values back to the calling grid; a screen that holds none (a table's
+        /// rows) hands nothing.
         /// </summary>
         public virtual void Save()
         {
-            this.CompleteAfterSave(0);
+            if (this.Data != null)
+                this.CompleteAfterSave(0);
         }
 
         /// <summary>

@@ -553,7 +553,8 @@ namespace ProgLib.Controllers.Screen
                 // The query runs on the database the grid stands for: its parent's, or on the
                 // server's list the selected one.
                 queryScreenController.Session[BridgeSession.Key.DatabaseName.ToString()] = Parent?.ParentName ?? GridView.SelectedItem<TableModel>()?.Name;
-                PresentViewController(queryScreenController, true, null);
+                // In its own navigation, so that its Table button can push the result's table.
+                PresentViewController(new UINavigationController(queryScreenController) { ModalPresentationStyle = UIModalPresentationStyle.FormSheet }, true, null);
                 SetNeedsStatusBarAppearanceUpdate();
             }
         }
@@ -564,7 +565,7 @@ namespace ProgLib.Controllers.Screen
             var queryScreenController = new QueryScreenController();
 
             queryScreenController.ModalPresentationStyle = UIModalPresentationStyle.FormSheet;
-            PresentViewController(queryScreenController, true, null);
+            PresentViewController(new UINavigationController(queryScreenController) { ModalPresentationStyle = UIModalPresentationStyle.FormSheet }, true, null);
             queryScreenController.QueryText = statement;
         }
         #endregion
