@@ -1,20 +1,13 @@
-// Stand-in for Foundation.NSDictionary (Xamarin.iOS): only named here, as the type of the launch
-// options; the stand-in launches with none (null), as a launch by the user does.
+// Stand-in for Foundation.NSDictionary (Xamarin.iOS): values by key. The stand-in's launch
+// options are none (null), as a launch by the user's are, and no notification is posted, so none
+// carries one: no key has a value.
 namespace Foundation
 {
 	public class NSDictionary : NSObject
 	{
-
-		readonly System.Collections.Generic.Dictionary<string, NSObject> values = new System.Collections.Generic.Dictionary<string, NSObject> ();
-
 		public virtual NSObject ObjectForKey (NSObject key)
 		{
-			return values.TryGetValue (key.ToString (), out NSObject value) ? value : null;
-		}
-
-		internal void SetObject (NSObject value, NSObject key)
-		{
-			values[key.ToString ()] = value;
+			return null;
 		}
 	}
 }

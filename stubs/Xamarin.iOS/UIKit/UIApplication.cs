@@ -1,6 +1,7 @@
 // Stand-in for UIKit.UIApplication (Xamarin.iOS): the running app. Main plays the launch and
 // returns, as nothing is drawn and no event comes on this machine.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Foundation;
@@ -23,7 +24,7 @@ namespace UIKit
 		public UIWindow KeyWindow { get; internal set; }
 
 		/// <summary>The URLs handed to the system to open, in order.</summary>
-		public System.Collections.Generic.List<NSUrl> OpenedUrls { get; } = new System.Collections.Generic.List<NSUrl> ();
+		public List<NSUrl> OpenedUrls { get; } = new List<NSUrl> ();
 
 		public virtual bool OpenUrl (NSUrl url)
 		{

@@ -12,6 +12,8 @@ namespace UIKit
 	{
 		readonly Dictionary<string, Type> cellClasses = new Dictionary<string, Type> ();
 		readonly Dictionary<(nint, nint), UICollectionViewCell> cells = new Dictionary<(nint, nint), UICollectionViewCell> ();
+		readonly List<NSIndexPath> selectedItems = new List<NSIndexPath> ();
+		readonly Dictionary<string, UINib> cellNibs = new Dictionary<string, UINib> ();
 
 		public UICollectionView (CGRect frame, UICollectionViewLayout layout) : base (frame)
 		{
@@ -56,9 +58,6 @@ namespace UIKit
 			}
 			return cell;
 		}
-
-		readonly List<NSIndexPath> selectedItems = new List<NSIndexPath> ();
-		readonly Dictionary<string, UINib> cellNibs = new Dictionary<string, UINib> ();
 
 		/// <summary>The cells are asked of the data source again.</summary>
 		public virtual void ReloadData ()

@@ -1,7 +1,8 @@
 // Stand-in for UIKit.UIControl (Xamarin.iOS): a view the user works, as a button. A touch is
 // played by SendActionForControlEvents, which raises the events of what was done.
-using CoreGraphics;
 using System;
+using System.Collections.Generic;
+using CoreGraphics;
 
 namespace UIKit
 {
@@ -17,7 +18,7 @@ namespace UIKit
 
 		public event EventHandler TouchUpInside;
 
-		readonly static System.Collections.Generic.Dictionary<string, UIViewAppearance> containedAppearances = new System.Collections.Generic.Dictionary<string, UIViewAppearance> ();
+		static readonly Dictionary<string, UIViewAppearance> containedAppearances = new Dictionary<string, UIViewAppearance> ();
 
 		/// <summary>The defaults set for the controls inside views of the given kinds, one proxy a set of kinds.</summary>
 		public static UIViewAppearance AppearanceWhenContainedIn (params Type[] containers)

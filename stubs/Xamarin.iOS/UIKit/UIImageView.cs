@@ -1,4 +1,6 @@
 // Stand-in for UIKit.UIImageView (Xamarin.iOS): a view that holds an image; nothing is drawn.
+using CoreGraphics;
+
 namespace UIKit
 {
 	public class UIImageView : UIView
@@ -10,7 +12,7 @@ namespace UIKit
 		}
 
 		/// <summary>The view takes the image's size.</summary>
-		public UIImageView (UIImage image) : base (new CoreGraphics.CGRect (0, 0, image.Size.Width, image.Size.Height))
+		public UIImageView (UIImage image) : base (new CGRect (0, 0, image.Size.Width, image.Size.Height))
 		{
 			Image = image;
 		}

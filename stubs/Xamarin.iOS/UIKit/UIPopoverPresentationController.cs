@@ -1,5 +1,6 @@
 // Stand-in for UIKit.UIPopoverPresentationController (Xamarin.iOS): the popover a controller is
 // presented in.
+using CoreGraphics;
 using Foundation;
 
 namespace UIKit
@@ -13,17 +14,8 @@ namespace UIKit
 
 		public virtual UIViewController PresentedViewController { get; }
 
-		public virtual UIPopoverPresentationControllerDelegate Delegate { get; set; }
-
 		public virtual UIView SourceView { get; set; }
 
-		public virtual CoreGraphics.CGRect SourceRect { get; set; }
-	}
-}
-
-namespace UIKit
-{
-	public class UIPopoverPresentationControllerDelegate : Foundation.NSObject
-	{
+		public virtual CGRect SourceRect { get; set; }
 	}
 }

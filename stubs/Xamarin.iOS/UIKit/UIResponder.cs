@@ -42,8 +42,8 @@ namespace UIKit
 		}
 
 		/// <summary>The views shown over the keyboard and in its place while this one is first.</summary>
-		public virtual UIKit.UIView InputAccessoryView { get; set; }
+		public virtual UIView InputAccessoryView { get; set; }
 
-		public virtual UIKit.UIView InputView { get; set; }
+		public virtual UIView InputView { get; set; }
 	}
 }

@@ -1,4 +1,6 @@
 // Stand-in for UIKit.UIScrollView (Xamarin.iOS): a view whose content scrolls; nothing scrolls.
+using CoreGraphics;
+
 namespace UIKit
 {
 	public class UIScrollView : UIView
@@ -7,17 +9,17 @@ namespace UIKit
 		{
 		}
 
-		public UIScrollView (CoreGraphics.CGRect frame) : base (frame)
+		public UIScrollView (CGRect frame) : base (frame)
 		{
 		}
 
 		public virtual bool AlwaysBounceHorizontal { get; set; }
 
-		public virtual CoreGraphics.CGPoint ContentOffset { get; set; }
+		public virtual CGPoint ContentOffset { get; set; }
 
 		public virtual UIEdgeInsets ContentInset { get; set; }
 
-		public virtual CoreGraphics.CGSize ContentSize { get; set; }
+		public virtual CGSize ContentSize { get; set; }
 
 		public virtual nfloat ZoomScale { get; set; } = 1;
 
@@ -29,7 +31,7 @@ namespace UIKit
 
 		public virtual bool ShowsVerticalScrollIndicator { get; set; } = true;
 
-		public virtual void SetContentOffset (CoreGraphics.CGPoint contentOffset, bool animated)
+		public virtual void SetContentOffset (CGPoint contentOffset, bool animated)
 		{
 			ContentOffset = contentOffset;
 		}

@@ -1,6 +1,6 @@
-// Stand-in for UIKit.UISearchBar (Xamarin.iOS): a search field (its text field read by key), its text and its Cancel button.
-// The user's typing and the Cancel tap are told to the delegate (TextChanged,
-// CancelButtonClicked).
+// Stand-in for UIKit.UISearchBar (Xamarin.iOS): a search field (its text field read by key), its
+// text and its Cancel button. The user's typing and the Cancel tap are told to the delegate
+// (TextChanged, CancelButtonClicked).
 using CoreGraphics;
 
 namespace UIKit

@@ -1,5 +1,6 @@
 // Stand-in for UIKit.UITextView (Xamarin.iOS): a text input of many lines, its text and the
 // selected range in it.
+using System;
 using Foundation;
 
 namespace UIKit
@@ -20,7 +21,7 @@ namespace UIKit
 		public virtual NSRange SelectedRange { get; set; }
 
 		/// <summary>Raised when the user's typing changes the text.</summary>
-		public event System.EventHandler Changed;
+		public event EventHandler Changed;
 
 		public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize (12);
 
@@ -36,7 +37,7 @@ namespace UIKit
 			int start = (int)SelectedRange.Location;
 			this.text = this.text.Substring (0, start) + text + this.text.Substring (start + (int)SelectedRange.Length);
 			SelectedRange = new NSRange (start + text.Length, 0);
-			Changed?.Invoke (this, System.EventArgs.Empty);
+			Changed?.Invoke (this, EventArgs.Empty);
 		}
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for UIKit.UIToolbar (Xamarin.iOS): a bar of buttons; Appearance holds the defaults
 // set for every toolbar.
+using CoreGraphics;
+
 namespace UIKit
 {
 	public class UIToolbar : UIView
@@ -14,7 +16,7 @@ namespace UIKit
 		{
 		}
 
-		public UIToolbar (CoreGraphics.CGRect frame) : base (frame)
+		public UIToolbar (CGRect frame) : base (frame)
 		{
 		}
 
