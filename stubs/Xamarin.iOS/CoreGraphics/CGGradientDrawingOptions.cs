@@ -7,8 +7,6 @@ namespace CoreGraphics
 	[Flags]
 	public enum CGGradientDrawingOptions
 	{
-		None = 0,
-		DrawsBeforeStartLocation = 1,
-		DrawsAfterEndLocation = 2
+		None = 0
 	}
 }

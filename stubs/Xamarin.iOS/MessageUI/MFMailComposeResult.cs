@@ -4,8 +4,6 @@ namespace MessageUI
 	public enum MFMailComposeResult : long
 	{
 		Cancelled = 0,
-		Saved = 1,
-		Sent = 2,
-		Failed = 3
+		Sent = 2
 	}
 }

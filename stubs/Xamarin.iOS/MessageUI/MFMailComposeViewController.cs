@@ -26,8 +26,6 @@ namespace MessageUI
 
 		public string MessageBody { get; private set; }
 
-		public bool IsHtml { get; private set; }
-
 		public (NSData Data, string MimeType, string FileName)[] Attachments {
 			get { return attachments.ToArray (); }
 		}
@@ -45,7 +43,6 @@ namespace MessageUI
 		public virtual void SetMessageBody (string body, bool isHtml)
 		{
 			MessageBody = body;
-			IsHtml = isHtml;
 		}
 
 		public virtual void AddAttachmentData (NSData attachment, string mimeType, string fileName)

@@ -4,7 +4,6 @@ namespace UIKit
 	public enum UIAlertActionStyle : long
 	{
 		Default = 0,
-		Cancel = 1,
-		Destructive = 2
+		Cancel = 1
 	}
 }

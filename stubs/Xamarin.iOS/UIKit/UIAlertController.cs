@@ -1,5 +1,5 @@
-// Stand-in for UIKit.UIAlertController (Xamarin.iOS): an alert holds its title, message, style
-// and actions (its buttons); nothing is drawn.
+// Stand-in for UIKit.UIAlertController (Xamarin.iOS): an alert holds its title, message and
+// actions (its buttons); nothing is drawn.
 using System.Collections.Generic;
 
 namespace UIKit
@@ -10,12 +10,10 @@ namespace UIKit
 
 		public static UIAlertController Create (string title, string message, UIAlertControllerStyle preferredStyle)
 		{
-			return new UIAlertController { Title = title, Message = message, PreferredStyle = preferredStyle };
+			return new UIAlertController { Title = title, Message = message };
 		}
 
 		public virtual string Message { get; set; }
-
-		public virtual UIAlertControllerStyle PreferredStyle { get; private set; }
 
 		public virtual UIAlertAction[] Actions {
 			get { return actions.ToArray (); }

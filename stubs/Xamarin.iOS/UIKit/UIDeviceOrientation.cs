@@ -7,8 +7,6 @@ namespace UIKit
 		Portrait,
 		PortraitUpsideDown,
 		LandscapeLeft,
-		LandscapeRight,
-		FaceUp,
-		FaceDown
+		LandscapeRight
 	}
 }

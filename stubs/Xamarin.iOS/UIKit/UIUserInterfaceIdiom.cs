@@ -3,8 +3,6 @@ namespace UIKit
 {
 	public enum UIUserInterfaceIdiom : long
 	{
-		Unspecified = -1,
-		Phone = 0,
 		Pad = 1
 	}
 }
