@@ -47,10 +47,6 @@ namespace EvviVio.Model.Screens
         public string SelectMethod { set => _SelectMethod = value; }
         public string ToolbarMethod { set => _ToolbarMethod = value; }
         /// <summary>
-        /// The toolbar's buttons as flags; they are the screen's buttons (ButtonsType), View being
-        /// the rows' layout (Rows).
-        /// </summary>
-        /// <summary>
         /// A server kind's grid: its table data, the row selected in it, its columns by name (the
         /// column labels) and widths, the theme's name, the table it is of and its properties.
         /// </summary>
@@ -67,6 +63,10 @@ namespace EvviVio.Model.Screens
             set => _TableName = value;
         }
         public Properties Properties { get; set; } = new Properties();
+        /// <summary>
+        /// The toolbar's buttons as flags; they are the screen's buttons (ButtonsType), View being
+        /// the rows' layout (Rows).
+        /// </summary>
         public ShowButtons ShowButtons
         {
             get => _ShowButtons;
