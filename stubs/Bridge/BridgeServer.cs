@@ -7,7 +7,7 @@
 //     Delete (database, table)               drops the table
 //     Create (database, table, name, type…)  creates the table with its columns
 //     ExecuteQuery (database, sql, values…)  the SQL text, its values bound to @p1, @p2…
-//     InsertRow (database, table, row)      puts the row (JSON, its values by column) in the table;
+//     InsertRow (database, table, row)       puts the row (JSON, its values by column) in the table;
 //                                            the table's rows
 //     GetDatabaseToken (…, server)           the tables of the database the server (JSON, the last
 //                                            parameter) names in its "database" field, as [{Name}]
@@ -117,8 +117,7 @@ namespace BridgeStandIn
 					return new Matrix { Id = request.Id, Success = true, Tables = request.Tables.Select (t => Page (connection, t, request.PageSize)).ToList () };
 
 				using var command = connection.CreateCommand ();
-				if (named != null && KindMethod (connection, command, request.Method, named)) {
-				} else switch (request.Method) {
+				if (named == null || !KindMethod (connection, command, request.Method, named)) switch (request.Method) {
 				case "FetchRows":
 				case "Select":
 					command.CommandText = "SELECT * FROM " + Name (request.Parameters[1].ToString ());
