@@ -199,7 +199,36 @@ namespace ProgLib.Controllers.Screen
         public MenuStyle MenuStyle { get; set; }
 
         /// <summary>The data controller the screen's content is driven by, as a table's.</summary>
-        public TableDataController ContentViewController => DataController as TableDataController;
+        public TableDataController TableDataController => DataController as TableDataController;
+
+        public TableDataController ContentViewController => TableDataController;
+
+        /// <summary>The screen this one was opened from: the one under it, else the one presenting it.</summary>
+        public BaseScreenController Controller => (NavigationController?.ViewControllers.TakeWhile(screen => screen != this).LastOrDefault() ?? PresentingViewController) as BaseScreenController;
+
+        /// <summary>The detail screen this one is, else the one it presents.</summary>
+        public DetailScreenController DetailScreenController => this as DetailScreenController ?? PresentedViewController as DetailScreenController;
+
+        /// <summary>What a detail screen shows.</summary>
+        public object Data => (this as DetailScreenController)?.Data;
+
+        /// <summary>Whether the screen's entries were changed here and are not saved yet.</summary>
+        public bool HasLocalChange { get; set; }
+
+        public void OnLocalChange()
+        {
+            HasLocalChange = true;
+        }
+
+        /// <summary>A delete is done: a grid leaves its deleting state and shows its rows.</summary>
+        public void OnDeleteCompleted()
+        {
+            if (this is GridScreenController grid)
+            {
+                grid.ControllerState = ProgLib.Controls.ControllerState.None;
+                grid.LoadData();
+            }
+        }
 
         #endregion
 
@@ -351,33 +380,6 @@ namespace ProgLib.Controllers.Screen
             #endregion
 
             #region IBridgeCaller
-
-            /// <summary>The screen this one was opened from: the one under it, else the one presenting it.</summary>
-            public BaseScreenController Controller => (NavigationController?.ViewControllers.TakeWhile(screen => screen != this).LastOrDefault() ?? PresentingViewController) as BaseScreenController;
-
-            /// <summary>The detail screen this one is, else the one it presents.</summary>
-            public DetailScreenController DetailScreenController => this as DetailScreenController ?? PresentedViewController as DetailScreenController;
-
-            /// <summary>What a detail screen shows.</summary>
-            public object Data => (this as DetailScreenController)?.Data;
-
-            /// <summary>Whether the screen's entries were changed here and are not saved yet.</summary>
-            public bool HasLocalChange { get; set; }
-
-            public void OnLocalChange()
-            {
-                HasLocalChange = true;
-            }
-
-            /// <summary>A delete is done: a grid leaves its deleting state and shows its rows.</summary>
-            public void OnDeleteCompleted()
-            {
-                if (this is GridScreenController grid)
-                {
-                    grid.ControllerState = ProgLib.Controls.ControllerState.None;
-                    grid.LoadData();
-                }
-            }
 
             public void RequestStarted(BridgeRequest bridgeRequest)
             {

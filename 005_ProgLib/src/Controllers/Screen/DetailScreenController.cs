@@ -439,9 +439,6 @@ namespace ProgLib.Controllers.Screen
         /// <summary>The name the screen shows its content under (SetNavigationTitle).</summary>
         protected string screenName;
 
-        /// <summary>The data controller, as a table's.</summary>
-        public TableDataController TableDataController => this.DataController as TableDataController;
-
         /// <summary>The table view shows its content again, then the action runs.</summary>
         public void ReloadTable(Action completed)
         {

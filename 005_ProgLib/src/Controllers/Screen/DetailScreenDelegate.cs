@@ -166,8 +166,8 @@ namespace ProgLib.Controllers.Screen
 		{
             var buttons = new List<string>
                 {
-                    ApplicationHelper.TextHelper.GetByIndex(1786),
-                    ApplicationHelper.TextHelper.GetByIndex(1762)
+                    ApplicationHelper.TextHelper.Format(1786),
+                    ApplicationHelper.TextHelper.Format(1762)
                 };
             Action<int, List<string>> tapAction = (index, menus) =>
                  {
@@ -184,7 +184,7 @@ namespace ProgLib.Controllers.Screen
                  };
             var popupMenu = new VerticalMenuScreenController(buttons.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, buttons) }).ToList())
             {
-				Title = ApplicationHelper.TextHelper.GetByIndex(1785),
+				Title = ApplicationHelper.TextHelper.Format(1785),
                 ModalPresentationStyle = UIModalPresentationStyle.Popover
             };
             CallingScreenController.PresentViewController(popupMenu, true, null);
@@ -267,7 +267,7 @@ namespace ProgLib.Controllers.Screen
             {
                 alert.View.AddSubview(textView);
 
-                alert.AddAction(UIAlertAction.Create(ApplicationHelper.TextHelper.GetByIndex(4),
+                alert.AddAction(UIAlertAction.Create(ApplicationHelper.TextHelper.Format(4),
                                                      UIAlertActionStyle.Default, obj =>
                                                      {
                                                          label.Text = textView.Text;

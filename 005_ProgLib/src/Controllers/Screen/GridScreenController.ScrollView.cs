@@ -22,7 +22,7 @@ namespace ProgLib.Controllers.Screen
 		public string EditText => SearchBar?.Text ?? string.Empty;
 
 		/// <summary>The data controller's rows, made on first use.</summary>
-		public List<object> Data => (List<object>)(DataController.Rows ??= new List<object>());
+		public new List<object> Data => (List<object>)(DataController.Rows ??= new List<object>());
 
 		/// <summary>The rows and the bound entries go.</summary>
 		public void ClearDataSource()

@@ -102,7 +102,7 @@ namespace ProgLib.Controllers.Screen
         public string ImagePath { get; set; }
 
         /// <summary>The screen its data controllers act on (a server kind's list).</summary>
-        public GridScreenController ViewController => this;
+        public new GridScreenController ViewController => this;
 
         /// <summary>What the grid reloads: Properties.Active for the active servers only.</summary>
         public string GridReload { get; set; } = string.Empty;
@@ -115,8 +115,6 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>What the grid's menu may do (PopupPager).</summary>
         public EvviVio.Model.Gui.ActionSet ActionSet { get; set; } = new EvviVio.Model.Gui.ActionSet();
-
-        public TableDataController TableDataController => DataController as TableDataController;
 
         /// <summary>Whether the screen shows its toolbar; set once its view is loaded (SetLayout).</summary>
         public bool HasToolbar

@@ -50,10 +50,10 @@ namespace ProgLib.Controllers.Screen
 		/// <summary>The heights of the toolbar and of the navigation bar.</summary>
 		public nfloat ToolbarHeight => (nfloat)EvviVio.Constants.IOSConstants.ToolBar.ToolbarHeight;
 
-		public nfloat NavigationBarHeight => NavigationController?.NavigationBar.Frame.Height ?? ToolbarHeight;
+		public new nfloat NavigationBarHeight => NavigationController?.NavigationBar.Frame.Height ?? ToolbarHeight;
 
 		/// <summary>The page loads again: its address is requested anew.</summary>
-		public void Load()
+		public new void Load()
 		{
 			Refresh();
 		}
