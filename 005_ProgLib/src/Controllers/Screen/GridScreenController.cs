@@ -580,7 +580,7 @@ namespace ProgLib.Controllers.Screen
             // The grid's rows as the chart's points: its first column is the X axis, the next
             // three its series, in columns by the grid's headers.
             var columns = DataController.Columns;
-            object Value(object row, int column) => column < columns.Count ? row.GetType().GetProperty(columns[column].Name)?.GetValue(row) : null;
+            object Value(object row, int column) => column < columns.Count ? DataController.ValueOf(row, columns[column].Name) : null;
             var chart = new EvviVio.Model.Database.Chart { Name = Title, Description = Title, Type = EvviVio.Model.Chart.ChartNames.Column, XAxis = columns[0].Name,
                 Series1 = columns.ElementAtOrDefault(1)?.Name, Series2 = columns.ElementAtOrDefault(2)?.Name, Series3 = columns.ElementAtOrDefault(3)?.Name };
             var chartScreenController = new PlotChartScreenController(chart, GridView.ViewData.Cast<object>().Select(row => new EvviVio.Model.Chart.ChartData(Value(row, 0), Value(row, 1), Value(row, 2), Value(row, 3))).ToList(),

@@ -51,7 +51,7 @@ namespace ProgLib.Controllers.Screen
         /// <summary>
         /// A key's background and title while it is touched: the blue of the bars, with white.
         /// </summary>
-        UIColor BtnColorSelected => new UIColor(red: (float)0.22, green: (float)0.49, blue: (float)0.61, alpha: (float)1);
+        UIColor BtnColorSelected => ColorPalette.MainTextColor;
 
         UIColor BtnTextColorSelected => UIColor.White;
 
