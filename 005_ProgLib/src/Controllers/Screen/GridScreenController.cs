@@ -102,7 +102,7 @@ namespace ProgLib.Controllers.Screen
         public string ImagePath { get; set; }
 
         /// <summary>The screen its data controllers act on (a server kind's list).</summary>
-        public GridScreenController ViewController => this;
+        public new GridScreenController ViewController => this;
 
         /// <summary>What the grid reloads: Properties.Active for the active servers only.</summary>
         public string GridReload { get; set; } = string.Empty;
@@ -115,8 +115,6 @@ namespace ProgLib.Controllers.Screen
 
         /// <summary>What the grid's menu may do (PopupPager).</summary>
         public EvviVio.Model.Gui.ActionSet ActionSet { get; set; } = new EvviVio.Model.Gui.ActionSet();
-
-        public TableDataController TableDataController => DataController as TableDataController;
 
         /// <summary>Whether the screen shows its toolbar; set once its view is loaded (SetLayout).</summary>
         public bool HasToolbar
@@ -582,7 +580,7 @@ namespace ProgLib.Controllers.Screen
             // The grid's rows as the chart's points: its first column is the X axis, the next
             // three its series, in columns by the grid's headers.
             var columns = DataController.Columns;
-            object Value(object row, int column) => column < columns.Count ? row.GetType().GetProperty(columns[column].Name)?.GetValue(row) : null;
+            object Value(object row, int column) => column < columns.Count ? DataController.ValueOf(row, columns[column].Name) : null;
             var chart = new EvviVio.Model.Database.Chart { Name = Title, Description = Title, Type = EvviVio.Model.Chart.ChartNames.Column, XAxis = columns[0].Name,
                 Series1 = columns.ElementAtOrDefault(1)?.Name, Series2 = columns.ElementAtOrDefault(2)?.Name, Series3 = columns.ElementAtOrDefault(3)?.Name };
             var chartScreenController = new PlotChartScreenController(chart, GridView.ViewData.Cast<object>().Select(row => new EvviVio.Model.Chart.ChartData(Value(row, 0), Value(row, 1), Value(row, 2), Value(row, 3))).ToList(),
