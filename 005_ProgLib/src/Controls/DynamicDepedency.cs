@@ -30,7 +30,7 @@ namespace ProgLib.Controls
 
 		public void DependecyDelegate(Properties properties, Action<BridgeResponse> action, Action cancel)
 		{
-			BridgeCallerExtension.Send(Message(properties), action, null);
+			DynamicDepedencyList(properties, action, cancel);
 		}
 
 		/// <summary>Sends the command and shows the list it gives, a line an item.</summary>

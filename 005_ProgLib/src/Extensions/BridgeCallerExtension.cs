@@ -85,9 +85,6 @@ namespace ProgLib.Extensions
 			bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error ? new List<Dictionary<string, object>>()
 				: (bridgeResponse.SingleResponse.Rows ?? new List<object>()).Select(row => ((JObject)row).ToObject<Dictionary<string, object>>()).ToList();
 
-		/// <summary>The values with the item after them.</summary>
-		public static IEnumerable<object> Append(this IEnumerable<object> values, object item) => Enumerable.Append(values, item);
-
 		/// <summary>The parameters with the pair added.</summary>
 		public static Dictionary<string, string> Append(this Dictionary<string, string> parameters, KeyValuePair<string, string> pair)
 		{

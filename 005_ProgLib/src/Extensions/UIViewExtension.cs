@@ -7,22 +7,6 @@ namespace ProgLib.Extensions
 	{
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		/// <summary>
-		/// Styles a server kind's control by the app's theme: a text's colour is the theme's tint;
-		/// a field's span takes the label colour, a row the bar colour, as background.
-		/// </summary>
-		public static void SetStyle(this UIView view, ProgLib.Controls.ControlType controlType, string themeScheme, string style)
-		{
-			var theme = ProgLibApplication.CurrentApplication?.Theme;
-			if (theme == null)
-				return;
-			if (view is UILabel label)
-				label.TextColor = theme.TintColor;
-			else if (view is UITextField field)
-				field.TextColor = theme.TintColor;
-			view.BackgroundColor = style == ProgLib.Instruments.Theme.PropControlSpan ? theme.LabelColor : theme.BarColor;
-		}
-
 		public static void FillParent(this UIView subView)
 		{
 			// Precondition: the view must already have a superview; otherwise parent is null and
@@ -35,6 +19,23 @@ namespace ProgLib.Extensions
 			subView.LeftAnchor.ConstraintEqualTo(parent.LeftAnchor).Active = true;
 			subView.RightAnchor.ConstraintEqualTo(parent.RightAnchor).Active = true;
 			subView.BottomAnchor.ConstraintEqualTo(parent.BottomAnchor).Active = true;
+		}
+
+		/// <summary>
+		/// Styles a server kind's control by the app's theme: a text's colour is the theme's tint;
+		/// a field's span takes the label colour, a row the bar colour, as background.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void SetStyle(this UIView view, ProgLib.Controls.ControlType controlType, string themeScheme, string style)
+		{
+			var theme = ProgLibApplication.CurrentApplication?.Theme;
+			if (theme == null)
+				return;
+			if (view is UILabel label)
+				label.TextColor = theme.TintColor;
+			else if (view is UITextField field)
+				field.TextColor = theme.TintColor;
+			view.BackgroundColor = style == ProgLib.Instruments.Theme.PropControlSpan ? theme.LabelColor : theme.BarColor;
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace ProgLib.Helpers
 	/// </summary>
 	public static class ProgressHelper
 	{
-		static OrientationScreenController Screen => ((UIApplication.SharedApplication.Delegate as ProgLibApplication)?.Window?.RootViewController as UINavigationController)?.TopViewController as OrientationScreenController;
+		static OrientationScreenController Screen => Stage.TopScreen as OrientationScreenController;
 
 		/// <summary>
 		/// Shows the screen's progress indicator and starts the work; the work calls Close when it

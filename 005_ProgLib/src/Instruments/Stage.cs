@@ -8,6 +8,8 @@ namespace ProgLib.Instruments
 	/// </summary>
 	public static class Stage
 	{
-		public static BaseScreenController ScreenController => ((UIApplication.SharedApplication.Delegate as ProgLibApplication)?.Window?.RootViewController as UINavigationController)?.TopViewController as BaseScreenController;
+		public static BaseScreenController ScreenController => TopScreen as BaseScreenController;
+
+		internal static UIViewController TopScreen => ((UIApplication.SharedApplication.Delegate as ProgLibApplication)?.Window?.RootViewController as UINavigationController)?.TopViewController;
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ProgLib.Controllers.Data;
 using ProgLib.Controls;
 using ProgLib.Extensions;
