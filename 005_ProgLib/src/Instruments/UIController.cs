@@ -27,8 +27,8 @@ namespace ProgLib.Instruments
 
         /// <summary>
         /// The grid whose row was touched last (GridScreenController.tapOnDisclosure) while it is
-        /// still shown (on top of its navigation, or presented), else the grid in front: the top of the key window's navigation, or the last
-        /// grid it presents.
+        /// still shown (on top of its navigation, or presented), else the grid in front: the top of
+        /// the key window's navigation, or the last grid it presents.
         /// </summary>
         public static GridScreenController GridScreen
         {
@@ -157,7 +157,7 @@ namespace ProgLib.Instruments
         /// <summary>The row of that index of the grid in front, in its row detail.</summary>
         public static void ShowRowDetailDisplay(int index)
         {
-            var grid = (GridScreenController)GridScreen;
+            var grid = GridScreen;
             grid.ShowDetail(grid.GridView.ItemAt<object>(index), typeof(RowDetailScreenController));
         }
 

@@ -43,11 +43,8 @@ namespace ProgLib.Model
         public BridgeResponse(ResponseMessage responseMessage, BridgeRequest bridgeRequest)
         {
             this.bridgeRequest = bridgeRequest;
-            ResponseMessage = responseMessage;
             singleResponse = new SingleResponse { Success = true, Rows = responseMessage.AllBridgeMethods.Select(method => (object)JObject.FromObject(method)).ToList() };
         }
-
-        public ResponseMessage ResponseMessage { get; }
 
         public SingleResponse SingleResponse
         {
