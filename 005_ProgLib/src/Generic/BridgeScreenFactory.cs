@@ -1,4 +1,4 @@
-﻿using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Linq;
 using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
@@ -14,7 +14,7 @@ namespace ProgLib.Generic
 		/// compile time.
 		/// </summary>
 		public const string ClassFileBrowser = "BackOffice.Service.FileManager";
-		public const string MethodGetDirectoryContents = "GetDirectoryCotents";
-		public const string MethodUploadFile = "UploadFile";	
+		public const string MethodGetDirectoryContents = "GetDirectoryCotents";	
+		public const string MethodUploadFile = "UploadFile";
     }
 }

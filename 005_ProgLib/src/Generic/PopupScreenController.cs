@@ -87,14 +87,14 @@ namespace ProgLib.Generic
 		}
 
 		/// <summary>
-		/// The window the popup is shown in, made on first use with the popup as its root; a touch
-		/// on its overlay is an overlay tap.
-		/// </summary>
-		/// <summary>
 		/// The content controller, shown as a popover (see Init).
 		/// </summary>
 		public UIViewController PresentablePopover => viewController;
 
+		/// <summary>
+		/// The window the popup is shown in, made on first use with the popup as its root; a touch
+		/// on its overlay is an overlay tap.
+		/// </summary>
 		public PopupWindow PopWindow
 		{
 			get

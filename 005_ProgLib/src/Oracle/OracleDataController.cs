@@ -69,11 +69,11 @@ namespace ProgLib.Oracle
 			// token.
 			Delegate.Message = (RequestMessage)data;
 
-			Delegate.Apply(bridgeResponse =>
-                {
-                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
-                OpenDatabase(((RequestMessage)data).Database, new OracleBridgeDataController(), new OracleBridgeScreenData());
-                },
+			Delegate.Apply(bridgeResponse => 
+						   {
+							   ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
+							   OpenDatabase(((RequestMessage)data).Database, new OracleBridgeDataController(), new OracleBridgeScreenData());
+						   },
                            viewController);
 		}
 	}

@@ -12,7 +12,7 @@ namespace ProgLib.PostgreSql
 		/// </summary>
 		public override void ExecuteQuery (Query query, Action<BridgeResponse> handler)
 		{
-			base.ExecuteQuery(query, handler);
+			base.ExecuteQuery (query, handler);
 		}
 	}
 }

@@ -74,8 +74,8 @@ namespace ProgLib.SqlServer
             Delegate.Apply(
                 bridgeResponse =>
                 {
-                ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
-                OpenDatabase(((RequestMessage)data).Database, new SqlServerBridgeDataController(), new SqlServerBridgeScreenData());
+                    ProgSession.AccessToken = bridgeResponse.Data[nameof(AccessToken.Token)].ToString();
+                    OpenDatabase(((RequestMessage)data).Database, new SqlServerBridgeDataController(), new SqlServerBridgeScreenData());
                 },
                 viewController);
         }
