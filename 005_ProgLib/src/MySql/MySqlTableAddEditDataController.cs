@@ -20,7 +20,7 @@ namespace ProgLib.MySql
         public MySqlTableAddEditScreenController TableAddEditScreenController => (MySqlTableAddEditScreenController)ScreenController;
 
         /// <summary>The screen's definition (a TableScreenData).</summary>
-        object Data => DataInfo;
+        new object Data => DataInfo;
         List<string> dataTypes;
         public override void LoadData(Parent parent)
         {
