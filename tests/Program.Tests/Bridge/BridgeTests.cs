@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using BridgeStandIn;
 using EvviVio.Model.Bridges;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Data.Sqlite;
 using Newtonsoft.Json.Linq;
 using ProgLib.Bridge;
 using ProgLib.Interfaces;
@@ -30,31 +27,16 @@ namespace Program.Tests.BridgeRequests
     [Collection(nameof(BridgeTests))]
     public sealed class BridgeTests : IDisposable, IBridgeCaller
     {
-        readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        readonly WebApplication bridge;
+        readonly TestBridge bridge = new TestBridge(("test.db", "CREATE TABLE people (id INTEGER, name TEXT, age INTEGER);"
+            + string.Concat(Enumerable.Range(1, 7).Select(i => $"INSERT INTO people VALUES ({i}, 'p{i}', {20 + i});"))));
         readonly List<string> calls = new List<string>();
 
         public BridgeTests()
         {
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT, age INTEGER);"
-                    + string.Concat(Enumerable.Range(1, 7).Select(i => $"INSERT INTO people VALUES ({i}, 'p{i}', {20 + i});"));
-                command.ExecuteNonQuery();
-            }
-            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            BridgeCaller.UrlBridgeMatrix = bridge.Urls.First();
+            BridgeCaller.UrlBridgeMatrix = bridge.Server.Urls.First();
         }
 
-        public void Dispose()
-        {
-            bridge.DisposeAsync().AsTask().Wait();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
+        public void Dispose() => bridge.Dispose();
 
         void IBridgeCaller.RequestStarted(BridgeRequest bridgeRequest) => calls.Add("started");
 
@@ -115,7 +97,7 @@ namespace Program.Tests.BridgeRequests
             };
 
             // JsonPost, the other way to send, gives the same answer.
-            foreach (var response in new[] { await Send(request), await Send(request, r => JsonPost.ExecuteAsync(bridge.Urls.First(), r)) })
+            foreach (var response in new[] { await Send(request), await Send(request, r => JsonPost.ExecuteAsync(bridge.Server.Urls.First(), r)) })
             {
                 // Ages 22 to 27 without p5, highest first: p7 p6 | p4 p3 | p2.
                 var table = response.MatrixResponse.Tables.Single();
@@ -146,7 +128,7 @@ namespace Program.Tests.BridgeRequests
         [Fact]
         public async Task UnreachableBridgeGivesTheExceptionAndStillCompletes()
         {
-            await bridge.StopAsync();
+            await bridge.Server.StopAsync();
 
             var response = await Send(Ask("FetchRows", "people"));
 

@@ -4,14 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
-using BridgeStandIn;
 using EvviVio.Model.Details;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Access;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
@@ -22,6 +19,7 @@ using ProgLib.MySql;
 using ProgLib.PostgreSql;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Kinds
 {
@@ -30,43 +28,14 @@ namespace Program.Tests.Kinds
     /// the bridge stand-in with a server list ("database", table servers) and a database (shop.db).
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class KindTests : IAsyncLifetime
+    public class KindTests : IDisposable
     {
-        readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        Microsoft.AspNetCore.Builder.WebApplication bridge;
+        readonly TestBridge bridge = new TestBridge(
+            ("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
+                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)"),
+            ("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')"));
 
-        public Task InitializeAsync()
-        {
-            Sql("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
-                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)");
-            Sql("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')");
-            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            return Task.CompletedTask;
-        }
-
-        public async Task DisposeAsync()
-        {
-            await bridge.DisposeAsync();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
-
-        void Sql(string file, string sql)
-        {
-            using var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, file));
-            connection.Open();
-            var command = connection.CreateCommand();
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
-        }
-
-        static void RunUntil(Func<bool> done)
-        {
-            var end = DateTime.UtcNow.AddSeconds(30);
-            while (!done() && DateTime.UtcNow < end)
-                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.02));
-        }
+        public void Dispose() => bridge.Dispose();
 
         /// <summary>A kind's first screen, as its app's start shows it in the key window.</summary>
         static MainGridScreenController Start(BridgeScreenData screen, Type dataController)
@@ -111,7 +80,7 @@ namespace Program.Tests.Kinds
             Assert.Null(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows);
             Assert.Null(Start(new AccessBridgeScreenData(), typeof(AccessDataController)).DataController.Rows);
 
-            Sql("database", "DROP TABLE servers");
+            bridge.Sql("database", "DROP TABLE servers");
             Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
             Assert.Contains("no such table: servers", Alert());
         }
@@ -156,7 +125,7 @@ namespace Program.Tests.Kinds
                 Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
                 Assert.Equal("shop.db", tables.Title);
             }
-            Sql("database", "UPDATE servers SET database = 'none.db'");
+            bridge.Sql("database", "UPDATE servers SET database = 'none.db'");
             Tap(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
             Assert.Contains("unable to open database file", Alert());
         }
@@ -185,7 +154,7 @@ namespace Program.Tests.Kinds
             RunUntil(() => rows.Title != null);
             Assert.Equal(new object[] { "ann", "bob" }, rows.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
             mysql.NavigationController.PopViewController(false);
-            Sql("shop.db", "DROP TABLE orders");
+            bridge.Sql("shop.db", "DROP TABLE orders");
             mysql.tapOnDisclosure(0);
             Assert.Contains("no such table: orders", Alert());
         }
@@ -216,8 +185,8 @@ namespace Program.Tests.Kinds
             var file = Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.Single(files.Data));
             Assert.Equal(("My Sales", "mysales.master"), (file.Name, file.File));
             Assert.Equal((1, ControllerState.Add), (files.dataBinder.ActiveRow, files.ControllerState));
-            RunUntil(() => File.Exists(Path.Combine(folder, "mysales.master")));
-            Assert.True(File.Exists(Path.Combine(folder, "mysales.master")));
+            RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "mysales.master")));
+            Assert.True(File.Exists(Path.Combine(bridge.Folder, "mysales.master")));
         }
 
         [Fact]
@@ -266,7 +235,7 @@ namespace Program.Tests.Kinds
         [Fact]
         public void MySqlsAddAndEditOpenTheTableDesignerWhoseColumnsTypesDetailAndScriptWork()
         {
-            Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
+            bridge.Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
             var tables = Assert.IsType<TableScreenController>(Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController)));
             // The tables grid's Add and Edit touches do nothing as written; its AddRow and EditRow open the designer.
             MySqlTableAddEditScreenController Designer(Action open)

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Enumerations;
@@ -28,13 +25,6 @@ namespace Program.Tests.Screens
     [Collection("CurrentDirectory")]
     public class ChoiceScreenTests
     {
-        static void TapRow(GridScreenController grid, int row)
-        {
-            var path = NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
-        }
-
         class ChartTable : IXmlTable
         {
             public List<string> ColumnNames => new() { "x", "y" };
@@ -72,10 +62,8 @@ namespace Program.Tests.Screens
 
             var previous = Directory.GetCurrentDirectory();
             var root = Directory.CreateTempSubdirectory().FullName;
-            var server = Directory.CreateTempSubdirectory().FullName;
             Directory.SetCurrentDirectory(root);
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", server);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
+            using var bridge = new TestBridge();
             try
             {
                 grid.Parent.Data = new EvviVio.Model.Bridges.Table();
@@ -92,15 +80,13 @@ namespace Program.Tests.Screens
                 fileName.Text = "chart";
                 browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
                 var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
-                RunUntil(() => File.Exists(Path.Combine(server, "chart.csv")));
-                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(server, "chart.csv"))));
+                RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "chart.csv")));
+                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(bridge.Folder, "chart.csv"))));
             }
             finally
             {
-                bridge.DisposeAsync().AsTask().Wait();
                 Directory.SetCurrentDirectory(previous);
                 Directory.Delete(root, true);
-                Directory.Delete(server, true);
             }
         }
 
@@ -154,17 +140,8 @@ namespace Program.Tests.Screens
 
             // Behind the check, the row's scripts go to the bridge, which runs none: its answer is shown.
             // The query results are the rows of the event's results in the session's database.
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');";
-                command.ExecuteNonQuery();
-            }
+            using var bridge = new TestBridge(("test.db", "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');"));
             grid.Session["DatabaseName"] = "test.db";
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
             try
             {
                 // The test buys the set itself: the tests begin behind the purchase check.
@@ -182,20 +159,15 @@ namespace Program.Tests.Screens
             finally
             {
                 UIController.Purchased = false;
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
             }
         }
 
         [Fact]
         public void TheRemoteFileBrowserListsTheBridgesFolderOpensAnEntryOnceBoughtAndStaysOnHome()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
-            Directory.CreateDirectory(Path.Combine(folder, "docs"));
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
+            using var bridge = new TestBridge();
+            File.WriteAllText(Path.Combine(bridge.Folder, "a.txt"), "a");
+            Directory.CreateDirectory(Path.Combine(bridge.Folder, "docs"));
             try
             {
                 var grid = Grid(0);
@@ -215,8 +187,6 @@ namespace Program.Tests.Screens
             finally
             {
                 UIController.Purchased = false;
-                bridge.DisposeAsync().AsTask().Wait();
-                Directory.Delete(folder, true);
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Messages;
 using EvviVio.Model.Chart;
@@ -11,7 +9,6 @@ using EvviVio.Model.Database;
 using Chart = EvviVio.Model.Database.Chart;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
@@ -45,7 +42,8 @@ namespace Program.Tests.Screens
             return items;
         }
 
-        static void Select(GridScreenController grid, int row)
+        /// <summary>A tap on the grid's row.</summary>
+        internal static void TapRow(GridScreenController grid, int row)
         {
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
@@ -73,7 +71,7 @@ namespace Program.Tests.Screens
                 return detail;
             }
 
-            Select(grid, 1);
+            TapRow(grid, 1);
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
             Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Edit));
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
@@ -97,12 +95,12 @@ namespace Program.Tests.Screens
             // The variant maps the tapped row through the rows shown.
             grid = ColorGrid(new MainGridScreenController(), new ColorDataController1());
             navigation = grid.NavigationController;
-            Select(grid, 2);
+            TapRow(grid, 2);
             Assert.Equal("Red Color", ((ThemeColor)Pushed().Data).Description);
 
             ThemeColor chosen = null;
             var picker = ColorGrid(new ColorScreenController(color => chosen = color), new ColorDataController());
-            Select(picker, 0);
+            TapRow(picker, 0);
             Assert.Equal("Green Color", chosen.Description);
         }
 
@@ -128,34 +126,6 @@ namespace Program.Tests.Screens
             menu.DismissPopup();
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
         }
-    
-        /// <summary>A bridge stand-in on a free port, answering from test.db made by the SQL.</summary>
-        static IDisposable Bridge(string sql)
-        {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = sql;
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            return new Cleanup(() =>
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            });
-        }
-
-        sealed class Cleanup : IDisposable
-        {
-            readonly Action action;
-            public Cleanup(Action action) => this.action = action;
-            public void Dispose() => action();
-        }
 
         static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
 
@@ -165,8 +135,8 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheChartGridListsTheListsChartsByPlaceBehindThePurchaseCheckAndChartsAreDrawnFromTablesAndRows()
         {
-            using var bridge = Bridge("CREATE TABLE charts (ListId INTEGER, Name TEXT, Position INTEGER, TableId INTEGER, XChgId INTEGER);"
-                + "INSERT INTO charts VALUES (5, 'second', 2, 16, 42), (5, 'first', 1, 3, 7), (6, 'other', 1, 16, 1);");
+            using var bridge = new TestBridge(("test.db", "CREATE TABLE charts (ListId INTEGER, Name TEXT, Position INTEGER, TableId INTEGER, XChgId INTEGER);"
+                + "INSERT INTO charts VALUES (5, 'second', 2, 16, 42), (5, 'first', 1, 3, 7), (6, 'other', 1, 16, 1);"));
             var grid = new MainGridScreenController
             {
                 Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows, ButtonType.Chart } },
@@ -178,7 +148,7 @@ namespace Program.Tests.Screens
             navigation.PushViewController(grid, false);
             Assert.Equal(new[] { "first", "second" }, grid.GridView.ViewData.Cast<Chart>().Select(c => c.Name));
             Assert.Equal(("Cond", "Height / Age"), (grid.DataController.Columns[0].Text, grid.DataController.Columns[1].Text));
-            Select(grid, 0);
+            TapRow(grid, 0);
             Assert.Equal(Resources.pleaseTouchStoreButton, Alert());
 
             Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Chart));
@@ -197,7 +167,7 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheSettingsMenuOpensThePreferencesLogsInOnTheBridgeAndLogsOutOnce()
         {
-            using var bridge = Bridge("");
+            using var bridge = new TestBridge(("test.db", ""));
             var grid = Grid(1, ButtonType.Settings);
             var preferences = ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new Preferences();
             string[] Settings(int item)

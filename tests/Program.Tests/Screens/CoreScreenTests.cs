@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Adapter;
@@ -89,9 +87,7 @@ namespace Program.Tests.Screens
             Assert.Equal(Enumerable.Range(1, 6).Select(i => "t" + i), Shown(grid));
             Assert.Equal("1 2 3 4 5", grid.LabelPager.Text);
 
-            var third = NSIndexPath.FromItemSection(2, 0);
-            grid.GridView.SelectItem(third, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
+            TapRow(grid, 2);
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
         }
@@ -200,8 +196,7 @@ namespace Program.Tests.Screens
             grid.Screen.FormDefinition[3].SelectList = new() { "a", "b" };
             DetailScreenController Open(int row)
             {
-                grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
-                ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
+                TapRow(grid, row);
                 return (DetailScreenController)grid.PresentedViewController;
             }
 
@@ -262,19 +257,9 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
+        public void TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');";
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            try
+            using (new TestBridge(("test.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');")))
             {
                 var studio = new QueryStudioScreenController();
                 studio.Session["DatabaseName"] = "test.db";
@@ -333,12 +318,6 @@ namespace Program.Tests.Screens
                 second.View.Subviews.SelectMany(v => v.Subviews).OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
                 RunUntil(() => navigation.PresentedViewController != null);
                 Assert.Contains("no such table: nowhere", Alert());
-            }
-            finally
-            {
-                await bridge.DisposeAsync();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
             }
         }
 

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Gui;
 using Foundation;
-using Microsoft.Data.Sqlite;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.DB2;
@@ -25,8 +21,7 @@ namespace Program.Tests.Screens
     [Collection("CurrentDirectory")]
     public class DB2ScreenTests : IDisposable
     {
-        readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        readonly Microsoft.AspNetCore.Builder.WebApplication bridge;
+        readonly TestBridge bridge = new TestBridge(("sales.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);"), ("empty.db", ""));
         /// <summary>The first screen, as the start shows it: the bridge's databases.</summary>
         readonly MainGridScreenController databases;
 
@@ -36,28 +31,12 @@ namespace Program.Tests.Screens
         /// </summary>
         public DB2ScreenTests()
         {
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);";
-                command.ExecuteNonQuery();
-            }
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "empty.db")))
-                connection.Open();
-            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
             databases = new MainGridScreenController { Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh } } };
             ShowInWindow(new UIViewController()).PushViewController(databases, false);
             RunUntil(() => databases.GridView.ViewData != null);
         }
 
-        public void Dispose()
-        {
-            bridge.DisposeAsync().AsTask().Wait();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
+        public void Dispose() => bridge.Dispose();
 
         /// <summary>
         /// Opens the database of the first screen's row as its tap does once bought: the tap stays
@@ -70,14 +49,6 @@ namespace Program.Tests.Screens
             ((DB2ServerDataController)databases.DataController).GetToken(null);
             RunUntil(() => databases.NavigationController.TopViewController != databases || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
             return databases.NavigationController.TopViewController as MainGridScreenController;
-        }
-
-        /// <summary>A tap on the grid's row.</summary>
-        static void TapRow(GridScreenController grid, int row)
-        {
-            var path = NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
         }
 
         [Fact]
@@ -112,13 +83,7 @@ namespace Program.Tests.Screens
             Assert.Equal(2, tables.DataController.Rows.Count);
 
             tables.NavigationController.PopViewController(false);
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "DROP TABLE things";
-                command.ExecuteNonQuery();
-            }
+            bridge.Sql("sales.db", "DROP TABLE things");
             TapRow(tables, 1);
             RunUntil(() => tables.NavigationController.PresentedViewController != null || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
             Assert.Contains("no such table: things", Alert());

@@ -1,12 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using BridgeStandIn;
 using EvviVio.Model.Details;
 using EvviVio.Model.Screens;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.Data.Sqlite;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
@@ -24,35 +20,17 @@ namespace Program.Tests.Screens
     public partial class CoreScreenTests
     {
         /// <summary>Runs the test with the bridge stand-in on a folder holding test.db.</summary>
-        static async Task OnBridge(Action<string> test)
+        static void OnBridge(Action<TestBridge> test)
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');"
-                    + "CREATE INDEX people_name ON people (name); CREATE TABLE pets (name TEXT, owner INTEGER REFERENCES people (id));";
-                command.ExecuteNonQuery();
-            }
-            WebApplication bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            try
-            {
-                test(folder);
-            }
-            finally
-            {
-                await bridge.DisposeAsync();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            }
+            using var bridge = new TestBridge(("test.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');"
+                + "CREATE INDEX people_name ON people (name); CREATE TABLE pets (name TEXT, owner INTEGER REFERENCES people (id));"));
+            test(bridge);
         }
 
         [Theory]
         [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController))]
         [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController))]
-        public Task AServerKindsFirstScreenListsTheBridgesServerWithItsDatabasesOrShowsTheError(Type screenData, Type dataController) => OnBridge(folder =>
+        public void AServerKindsFirstScreenListsTheBridgesServerWithItsDatabasesOrShowsTheError(Type screenData, Type dataController) => OnBridge(bridge =>
         {
             MainGridScreenController Start()
             {
@@ -87,7 +65,7 @@ namespace Program.Tests.Screens
         [Theory]
         [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerBridgeDataController))]
         [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleBridgeDataController))]
-        public Task GetTokenOpensTheDatabasesTablesInAGridWithTheKindsBridgeDataController(Type screenData, Type dataController, Type bridgeDataController) => OnBridge(folder =>
+        public void GetTokenOpensTheDatabasesTablesInAGridWithTheKindsBridgeDataController(Type screenData, Type dataController, Type bridgeDataController) => OnBridge(bridge =>
         {
             var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
             Assert.IsType(bridgeDataController, tables.DataController);
@@ -99,7 +77,7 @@ namespace Program.Tests.Screens
         [Theory]
         [InlineData(typeof(SqlServerBridgeScreenData), typeof(SqlServerDataController), typeof(SqlServerDetailScreenController))]
         [InlineData(typeof(OracleBridgeScreenData), typeof(OracleDataController), typeof(OracleDetailScreenController))]
-        public Task ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(folder =>
+        public void ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(bridge =>
         {
             var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
             tables.tapOnDisclosure(0);
@@ -109,19 +87,13 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<System.Collections.Generic.IDictionary<string, object>>().Select(row => row["name"]));
 
             tables.NavigationController.PopViewController(false);
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "DROP TABLE pets";
-                command.ExecuteNonQuery();
-            }
+            bridge.Sql("test.db", "DROP TABLE pets");
             tables.tapOnDisclosure(1);
             Assert.Contains("no such table: main.pets", AlertShown());
         });
 
         [Fact]
-        public Task TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(folder =>
+        public void TheServerKindsQueryControllersRunTheQueryOnTheBridgeAndHandBackItsAnswer() => OnBridge(bridge =>
         {
             var screen = new QueryScreenController();
             screen.Session["DatabaseName"] = "test.db";
@@ -150,7 +122,7 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public Task TheBridgeDataControllersScriptRunsTheScreensScriptOnTheOpenDatabase() => OnBridge(folder =>
+        public void TheBridgeDataControllersScriptRunsTheScreensScriptOnTheOpenDatabase() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
             ((SqlServerBridgeScreenData)tables.Screen).ScriptParameters = new EvviVio.Instruments.OrderedDictionary<string, string> { ["query"] = "CREATE TABLE orders (id INTEGER)" };
@@ -162,7 +134,7 @@ namespace Program.Tests.Screens
         });
 
         [Fact]
-        public Task SqlServersAgentSizeAndHelpButtonsActOnTheOpenDatabase() => OnBridge(folder =>
+        public void SqlServersAgentSizeAndHelpButtonsActOnTheOpenDatabase() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
             var controller = (SqlServerBridgeDataController)tables.DataController;
@@ -182,23 +154,23 @@ namespace Program.Tests.Screens
         });
 
         [Fact]
-        public Task OraclesDependencyAndReferenceButtonsListWhatUsesTheSelectedTableAndItsKeys() => OnBridge(folder =>
+        public void OraclesDependencyAndReferenceButtonsListWhatUsesTheSelectedTableAndItsKeys() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
-            Select(tables, 0);
+            TapRow(tables, 0);
             tables.DataController.DependecyTouched();
             Assert.Equal("index people_name\ntable pets", AlertShown());
-            Select(tables, 1);
+            TapRow(tables, 1);
             tables.DataController.ReferenceTouched();
             Assert.Equal("people owner id", AlertShown());
         });
 
         [Fact]
-        public Task SqlServersEditOpensTheTablesDesignWithItsColumnsSchemaPickerAndColumnScreensAndDeleteDropsTheTable() => OnBridge(folder =>
+        public void SqlServersEditOpensTheTablesDesignWithItsColumnsSchemaPickerAndColumnScreensAndDeleteDropsTheTable() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
             var navigation = tables.NavigationController;
-            Select(tables, 1);
+            TapRow(tables, 1);
             tables.DataController.EditTouched();
             Assert.Equal("pets already exists.", AlertShown());
             RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
@@ -232,11 +204,11 @@ namespace Program.Tests.Screens
         });
 
         [Fact]
-        public Task OraclesTablesGridOpensTheTablesDesignWithItsColumnsAndColumnScreens() => OnBridge(folder =>
+        public void OraclesTablesGridOpensTheTablesDesignWithItsColumnsAndColumnScreens() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
             var navigation = tables.NavigationController;
-            Select(tables, 0);
+            TapRow(tables, 0);
             ((TableDataController)tables.DataController).AddRow();
             RunUntil(() => navigation.TopViewController is OracleTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
             var design = (OracleTableAddEditScreenController)navigation.TopViewController;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Messages;
 using EvviVio.Model;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
@@ -38,18 +35,9 @@ namespace Program.Tests.Start
         [Fact]
         public void TheBridgesGridListsTheStoredBridgesAsksTheBridgeForAReportAndKeepsAnEditAfterARestart()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            using (var bridge = new TestBridge(("test.db", "CREATE TABLE queries (MC INTEGER, Name TEXT); INSERT INTO queries VALUES (5, 'report');")))
             {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE queries (MC INTEGER, Name TEXT); INSERT INTO queries VALUES (5, 'report');";
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            try
-            {
-                var app = Start(database => database.Bridges.Add(new Bridge { Name = "main", LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port, LastEDate = new DateTime(2024, 5, 6, 7, 8, 0) }));
+                var app = Start(database => database.Bridges.Add(new Bridge { Name = "main", LocalIP = "127.0.0.1", Port = bridge.Port, LastEDate = new DateTime(2024, 5, 6, 7, 8, 0) }));
                 var navigation = (UINavigationController)app.Window.RootViewController;
                 List<object> stored;
                 using (var database = new EvviVioContext())
@@ -84,12 +72,6 @@ namespace Program.Tests.Start
                 grid.ShowDetail(new Bridge { Id = ((Bridge)stored[0]).Id, LocalIP = "127.0.0.1", Port = 1 }, typeof(BridgeDetailScreenController));
                 Assert.IsType<BridgeDetailScreenController>(grid.PresentedViewController);
                 Assert.Equal("http://127.0.0.1:1/", Start(database => { }).UrlBridge);
-            }
-            finally
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
             }
         }
 

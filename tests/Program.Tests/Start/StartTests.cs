@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
-using System.IO;
 using System.Reflection;
-using BridgeStandIn;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib.Controllers.Screen;
 using ProgLib.DB2;
 using ProgLib.Model;
@@ -72,40 +69,22 @@ namespace Program.Tests.Start
         /// <summary>
         /// Starts the program on a bridge stand-in serving sales.db (customers, orders) and hr.db.
         /// </summary>
-        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController, string> tryIt)
+        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController, TestBridge> tryIt)
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            foreach (var name in new[] { "sales.db", "hr.db" })
-                using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, name)))
-                {
-                    connection.Open();
-                    var command = connection.CreateCommand();
-                    command.CommandText = name == "hr.db" ? "" : "CREATE TABLE customers (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO customers VALUES (2, 'bo'), (1, 'al');";
-                    command.ExecuteNonQuery();
-                }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            try
-            {
-                var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port }));
-                tryIt(app, FirstScreen(app), folder);
-            }
-            finally
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            }
+            using var bridge = new TestBridge(("sales.db", "CREATE TABLE customers (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO customers VALUES (2, 'bo'), (1, 'al');"), ("hr.db", ""));
+            var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = bridge.Port }));
+            tryIt(app, FirstScreen(app), bridge);
         }
 
         [Fact]
-        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid, folder) =>
+        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid, bridge) =>
         {
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
         });
 
         [Fact]
-        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, folder) =>
+        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, bridge) =>
         {
             var sales = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
@@ -132,8 +111,7 @@ namespace Program.Tests.Start
             grid.DismissViewController(false, null);
 
             // Refresh asks the bridge for the list again.
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "new.db")))
-                connection.Open();
+            bridge.Sql("new.db", "");
             Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Refresh));
             Screens.CoreScreenTests.RunUntil(() => grid.GridView.ViewData?.Count == 3);
             Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
