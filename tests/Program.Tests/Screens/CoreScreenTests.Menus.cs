@@ -127,7 +127,7 @@ namespace Program.Tests.Screens
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
         }
 
-        static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
+        internal static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
 
         static List<ChartData> Plotted(UIViewController screen)
             => (List<ChartData>)Descendants(Assert.IsType<PlotChartScreenController>(screen).View).OfType<SFChart>().Single().Series.Single().ItemsSource;

@@ -21,6 +21,7 @@ using Syncfusion.SfBusyIndicator.iOS;
 using Syncfusion.SfChart.iOS;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Screens
 {
@@ -48,9 +49,6 @@ namespace Program.Tests.Screens
             public override void save(ToolbarButton button) => Taps.Add(("save", button));
             public override void home(ToolbarButton button) => Taps.Add(("home", button));
         }
-
-        private static IEnumerable<UIView> Descendants(UIView view)
-            => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
 
         private static void Tap(UIView control)
             => ((UIControl)control).SendActionForControlEvents(UIControlEvent.TouchUpInside);

@@ -77,15 +77,11 @@ namespace Program.Tests.Start
         }
 
         [Fact]
-        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid, bridge) =>
+        public void StartShowsTheStoredBridgesDatabasesWhereARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, bridge) =>
         {
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
-        });
 
-        [Fact]
-        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, bridge) =>
-        {
             var sales = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
             ((GridScreenDelegate)grid.GridView.Delegate).ItemSelected(grid.GridView, sales);
