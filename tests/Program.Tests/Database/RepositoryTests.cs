@@ -16,15 +16,15 @@ namespace Program.Tests.Database
     public class CurrentDirectoryCollection { }
 
     /// <summary>
-    /// Each test runs in a new temporary folder: from its working directory a/b, Repository.DbPath
-    /// is EvviVio/EvviVio.db two levels up.
+    /// Each test (of a class derived from it, or inside its using) runs in a new temporary folder:
+    /// from its working directory a/b, Repository.DbPath is EvviVio/EvviVio.db two levels up.
     /// </summary>
-    public abstract class WorkingFolder : IDisposable
+    public class WorkingFolder : IDisposable
     {
         private readonly string previous = Directory.GetCurrentDirectory();
         protected readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-        protected WorkingFolder()
+        public WorkingFolder()
         {
             Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(root, "a", "b")).FullName);
         }

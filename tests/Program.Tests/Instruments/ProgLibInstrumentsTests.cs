@@ -11,8 +11,7 @@ using FileInfo = EvviVio.Model.Gui.FileInfo;
 namespace Program.Tests.Instruments
 {
     /// <summary>
-    /// FileManager takes the working directory as its home once, on first use: this is the only
-    /// test that uses it.
+    /// FileManager takes the working directory as its home once, on first use.
     /// </summary>
     [Collection("CurrentDirectory")]
     public class FileManagerTests
@@ -20,10 +19,7 @@ namespace Program.Tests.Instruments
         [Fact]
         public void FileManagerWritesLogsToAndDeletesFilesUnderItsHomeFolder()
         {
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            Directory.SetCurrentDirectory(root);
-            try
+            using (new Database.WorkingFolder())
             {
                 string home = FileManager.HomeDirectory.FullName;
                 FileInfo File(string name, bool isDirectory = false) => new FileInfo { Name = name, FullName = Path.Combine(home, name), IsDirectory = isDirectory };
@@ -48,11 +44,6 @@ namespace Program.Tests.Instruments
                 FileManager.DeleteFile(File("setup.txt"));
                 Assert.Equal(new[] { "b.bin", "setup.txt" }, Directory.GetFiles(home).Select(Path.GetFileName).OrderBy(x => x));
                 Assert.Equal(new[] { "Log" }, Directory.GetDirectories(home).Select(Path.GetFileName));
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
     }

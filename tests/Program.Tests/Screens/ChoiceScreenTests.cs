@@ -60,34 +60,24 @@ namespace Program.Tests.Screens
             var (pdf, pdfName, _) = Mail(2);
             Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
 
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
+            using var folder = new Database.WorkingFolder();
             using var bridge = new TestBridge();
-            try
-            {
-                grid.Parent.Data = new EvviVio.Model.Bridges.Table();
-                grid.DataController.ChartData = new ChartTable();
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
-                TapRow(Menu(new[] { "Save chart data" }), 0);
-                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
-                RunUntil(() => grid.PresentedViewController != null);
-                var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
-                Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
-                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
-                var fileName = browser.View.Subviews.OfType<UITextField>().Single();
-                Assert.Equal("Table", fileName.Text);
-                fileName.Text = "chart";
-                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-                var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
-                RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "chart.csv")));
-                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(bridge.Folder, "chart.csv"))));
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
-            }
+            grid.Parent.Data = new EvviVio.Model.Bridges.Table();
+            grid.DataController.ChartData = new ChartTable();
+            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+            TapRow(Menu(new[] { "Save chart data" }), 0);
+            TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
+            RunUntil(() => grid.PresentedViewController != null);
+            var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
+            Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+            var fileName = browser.View.Subviews.OfType<UITextField>().Single();
+            Assert.Equal("Table", fileName.Text);
+            fileName.Text = "chart";
+            browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
+            RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "chart.csv")));
+            Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(bridge.Folder, "chart.csv"))));
         }
 
         [Fact]
@@ -218,10 +208,7 @@ namespace Program.Tests.Screens
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal(new[] { "t2" }, detail.TableView.VisibleCells.Where(c => c.TextLabel.Text == "Name").Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
 
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            try
+            using (new Database.WorkingFolder())
             {
                 Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
                 var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
@@ -236,11 +223,6 @@ namespace Program.Tests.Screens
                 var lines = File.ReadAllLines(Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv"));
                 Assert.Equal("Property,Value", lines[0]);
                 Assert.Contains("Name,t2", lines);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
 

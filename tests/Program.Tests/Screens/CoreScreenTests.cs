@@ -324,12 +324,9 @@ namespace Program.Tests.Screens
         [Fact]
         public void AQueryTabSavesItsTextInAFileNamedInTheFileBrowserAndOpensItAgain()
         {
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            var saved = Path.Combine(Directory.CreateDirectory(ProgLib.Instruments.FileManager.HomeDirectory.FullName).FullName, "mine.html");
-            try
+            using (new Database.WorkingFolder())
             {
+                var saved = Path.Combine(Directory.CreateDirectory(ProgLib.Instruments.FileManager.HomeDirectory.FullName).FullName, "mine.html");
                 var studio = new QueryStudioScreenController();
                 ShowInWindow(new UIViewController()).PushViewController(studio, false);
                 var tab = (QueryScreenController)studio.ActiveTab.ScreenController;
@@ -356,12 +353,6 @@ namespace Program.Tests.Screens
                 Assert.Contains(opened.GridView.ViewData.Cast<IDictionary<string, object>>(), row => (string)row["File"] == "mine");
                 RunUntil(() => tab.QueryText != "");
                 Assert.Equal("SELECT 1", tab.QueryText);
-            }
-            finally
-            {
-                File.Delete(saved);
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
 

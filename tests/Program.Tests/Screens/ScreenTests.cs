@@ -204,12 +204,9 @@ namespace Program.Tests.Screens
             Assert.Equal(new object[] { null }, posted);
 
             // Save names the file in the file browser, over the screen, in FileManager's home folder.
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            var pdf = Path.Combine(Directory.CreateDirectory(FileManager.HomeDirectory.FullName).FullName, "sales.pdf");
-            try
+            using (new Database.WorkingFolder())
             {
+                var pdf = Path.Combine(Directory.CreateDirectory(FileManager.HomeDirectory.FullName).FullName, "sales.pdf");
                 new ProgLibApplication { Window = UIApplication.SharedApplication.KeyWindow };
                 Tap(Button(screen, ButtonType.SaveButton).CustomView);
                 var browser = screen.PopupScreenController.ChildViewControllers.Single().View;
@@ -217,12 +214,6 @@ namespace Program.Tests.Screens
                 Tap(browser.Subviews.OfType<UIButton>().Single());
                 Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
                 Assert.NotSame(screen, navigation.TopViewController);
-            }
-            finally
-            {
-                File.Delete(pdf);
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
     }
