@@ -229,9 +229,6 @@ namespace Program.Tests.Kinds
             }
         }
 
-        static void Press(BaseScreenController screen, EvviVio.Enumeration.ButtonType type) =>
-            screen.Toolbar.Buttons.Single(b => b.ButtonType == type).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
-
         [Fact]
         public void MySqlsAddAndEditOpenTheTableDesignerWhoseColumnsTypesDetailAndScriptWork()
         {
@@ -265,7 +262,7 @@ namespace Program.Tests.Kinds
             var menu = column.PresentedViewController.View.Subviews.OfType<UICollectionView>().Single();
             ((UICollectionViewSource)menu.Delegate).ItemSelected(menu, NSIndexPath.FromItemSection(3, 0));
             column.DismissViewController(false, null);
-            column.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Press(column, EvviVio.Enumeration.ButtonType.Save);
             Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)"), ("price", "FLOAT") }, Columns());
 
             designer.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);

@@ -45,7 +45,7 @@ namespace Program.Tests.Screens
             }
             (byte[], string, string) Mail(int format)
             {
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                Press(grid, ButtonType.Send);
                 TapRow(Menu(new[] { "Mail table" }), 0);
                 TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), format);
                 RunUntil(() => grid.PresentedViewController != null);
@@ -64,12 +64,12 @@ namespace Program.Tests.Screens
             using var bridge = new TestBridge();
             grid.Parent.Data = new EvviVio.Model.Bridges.Table();
             grid.DataController.ChartData = new ChartTable();
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+            Press(grid, ButtonType.Send);
             TapRow(Menu(new[] { "Save chart data" }), 0);
             TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
             RunUntil(() => grid.PresentedViewController != null);
             var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
-            Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(columns, ButtonType.Save);
             var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
             var fileName = browser.View.Subviews.OfType<UITextField>().Single();
             Assert.Equal("Table", fileName.Text);
@@ -91,7 +91,7 @@ namespace Program.Tests.Screens
             var names = grid.DataController.ColumnNames;
             Assert.Equal(names, columns.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             columns.Set(names[1], "");
-            Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(columns, ButtonType.Save);
             Assert.Equal(names.Where((_, i) => i != 1), saved);
             Presented(grid);
 
@@ -210,13 +210,13 @@ namespace Program.Tests.Screens
 
             using (new Database.WorkingFolder())
             {
-                Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                Press(detail, ButtonType.Send);
                 var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
                 Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
                 TapRow(menu, 0);
                 TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
                 RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
-                Tap(((DetailScreenController)Presented(grid)).Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                Press((DetailScreenController)Presented(grid), ButtonType.Save);
                 var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
                 browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
                 browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);

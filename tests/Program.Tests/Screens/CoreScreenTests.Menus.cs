@@ -73,9 +73,9 @@ namespace Program.Tests.Screens
 
             TapRow(grid, 1);
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Edit));
+            Press(grid, ButtonType.Edit);
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Delete));
+            Press(grid, ButtonType.Delete);
             grid.LoadData();
             Assert.Equal(new[] { "Green Color", "Red Color" }, Shown(grid));
             ((ColorDataController)grid.DataController).AddRow();
@@ -85,10 +85,10 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "Green Color", "Blue Color", "Red Color" }, Shown(grid));
 
             // A new colour's detail hands the colour back to the grid when saved.
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Add));
+            Press(grid, ButtonType.Add);
             var added = (ColorDetailScreenController)navigation.TopViewController;
             added.Set("Description", "Pink Color");
-            Tap(added.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(added, ButtonType.Save);
             Assert.DoesNotContain(added, navigation.ViewControllers);
             Assert.Equal(new[] { "Green Color", "Blue Color", "Red Color", "Pink Color" }, Shown(grid));
 
@@ -151,7 +151,7 @@ namespace Program.Tests.Screens
             TapRow(grid, 0);
             Assert.Equal(Resources.pleaseTouchStoreButton, Alert());
 
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Chart));
+            Press(grid, ButtonType.Chart);
             Assert.Equal(2, Plotted(navigation.TopViewController).Count);
 
             var table = new Table
@@ -172,7 +172,7 @@ namespace Program.Tests.Screens
             var preferences = ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new Preferences();
             string[] Settings(int item)
             {
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Settings));
+                Press(grid, ButtonType.Settings);
                 return Menu(item);
             }
 
@@ -195,7 +195,7 @@ namespace Program.Tests.Screens
             MetaSingleton.Instance.Server.UrlQuickstart = "http://127.0.0.1/start";
             MetaSingleton.Instance.Server.UrlUserGuide = "http://127.0.0.1/guide";
             var grid = Grid(1, ButtonType.Help);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Help));
+            Press(grid, ButtonType.Help);
             Assert.Equal(new[] { "QuickStart", "UserGuide", "Youtube" }, Menu(0));
             Assert.Equal("http://127.0.0.1/start", ((WebViewScreenController)Presented(grid)).View.Subviews.OfType<UIWebView>().Single().Url.AbsoluteString);
 

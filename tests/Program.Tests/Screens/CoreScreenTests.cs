@@ -52,6 +52,9 @@ namespace Program.Tests.Screens
 
         internal static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
+        /// <summary>A tap on the screen's toolbar button of the type.</summary>
+        internal static void Press(BaseScreenController screen, ButtonType type) => Tap(screen.Toolbar.Buttons.Single(b => b.ButtonType == type));
+
         internal static void Choose(UIViewController presenter, int item)
         {
             var menu = presenter.PresentedViewController;
@@ -81,7 +84,7 @@ namespace Program.Tests.Screens
             grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
             Assert.Equal(Enumerable.Range(1, 10).Select(i => "t" + i), Shown(grid));
 
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Rows));
+            Press(grid, ButtonType.Rows);
             Choose(grid, 4);
             Assert.IsType<MetroAdapter>(grid.GridView.RowViewAdapter);
             Assert.Equal(Enumerable.Range(1, 6).Select(i => "t" + i), Shown(grid));
@@ -115,44 +118,43 @@ namespace Program.Tests.Screens
             var grid = Grid(3, ButtonType.Add, ButtonType.Edit, ButtonType.Delete, ButtonType.Refresh, ButtonType.Search,
                 ButtonType.Query, ButtonType.Send, ButtonType.Preview, ButtonType.HomeButton);
             var navigation = grid.NavigationController;
-            void Press(ButtonType type) => Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == type));
 
-            Press(ButtonType.Add);
+            Press(grid, ButtonType.Add);
             Assert.Equal("Rows cannot be added to this set,This set does not take new rows.", Alert());
-            Press(ButtonType.Edit);
+            Press(grid, ButtonType.Edit);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
             // The store is open to an editable set alone (its menu is the store's stand-in).
             grid.DataController.store(null);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
             grid.Screen.Addable = grid.Screen.Editable = true;
-            Press(ButtonType.Add);
+            Press(grid, ButtonType.Add);
             Assert.Null(((Table)((DetailScreenController)Presented(grid)).Data).Name);
-            Press(ButtonType.Edit);
+            Press(grid, ButtonType.Edit);
             Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", Alert());
             grid.DataController.store(null);
             Assert.Equal("Purchases", Alert());
-            Press(ButtonType.Search);
+            Press(grid, ButtonType.Search);
             Assert.Equal("Searching this set is not supported,Searching with local options is unavailable for now.", Alert());
             grid.Screen.LocalDataSource = true;
-            Press(ButtonType.Search);
+            Press(grid, ButtonType.Search);
             Assert.True(grid.SearchBar.IsFirstResponder);
 
             Assert.IsType<QueryScreenController>(((UINavigationController)Opened(grid, ButtonType.Query)).TopViewController);
-            Press(ButtonType.Send);
+            Press(grid, ButtonType.Send);
             Assert.IsType<SelectScreenController>(navigation.PopViewController(false));
 
             var second = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
             Assert.Equal("t2", ((Table)((DetailScreenController)Opened(grid, ButtonType.Preview)).Data).Name);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
-            Press(ButtonType.Delete);
+            Press(grid, ButtonType.Delete);
             Alert(1);
             Assert.Equal(new[] { "t1", "t3" }, Shown(grid));
             grid.DataController.Rows.Add(new Table { Name = "t4" });
-            Press(ButtonType.Refresh);
+            Press(grid, ButtonType.Refresh);
             Assert.Equal(new[] { "t1", "t3", "t4" }, Shown(grid));
 
-            Press(ButtonType.HomeButton);
+            Press(grid, ButtonType.HomeButton);
             Assert.Single(navigation.ViewControllers);
         }
 
@@ -163,14 +165,14 @@ namespace Program.Tests.Screens
             grid.Screen.ChildScreens = new List<KeyValuePair<ButtonType, string>> { new(ButtonType.Select, "Query.Open") };
             var navigation = grid.NavigationController;
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            Press(grid, ButtonType.Select);
             var studio = Assert.IsType<QueryStudioScreenController>(navigation.TopViewController);
             Assert.Equal("t2", ((Table)studio.Parent.Data).Name);
             Assert.Same(grid.DataController, studio.Parent.DataController);
 
             grid = Grid(3, ButtonType.Select);
             navigation = grid.NavigationController;
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            Press(grid, ButtonType.Select);
             Assert.Single(navigation.ViewControllers);
         }
 
@@ -233,7 +235,7 @@ namespace Program.Tests.Screens
             detail.DismissViewController(false, null);
             Assert.Equal(new[] { "1", "b", "#FF0000" }, cells.Skip(2).Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
 
-            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(detail, ButtonType.Save);
             Assert.Null(grid.PresentedViewController);
             var saved = (Person)grid.DataController.Rows[0];
             Assert.Equal(("amy", "n more", true, "b", "#FF0000"), (saved.Name, saved.Notes, saved.Active, saved.Kind, saved.BackColor));
@@ -243,7 +245,7 @@ namespace Program.Tests.Screens
             name = (TextField)detail.TableView.VisibleCells[0].ContentView.Subviews[1];
             name.Text = "zed";
             name.SendActionForControlEvents(UIControlEvent.EditingChanged);
-            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Cancel));
+            Press(detail, ButtonType.Cancel);
             Assert.Null(grid.PresentedViewController);
             Assert.Equal("bob", ((Person)grid.DataController.Rows[1]).Name);
         }
@@ -358,7 +360,7 @@ namespace Program.Tests.Screens
 
         internal static UIViewController Opened(UIViewController screen, ButtonType type)
         {
-            Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));
+            Press((BaseScreenController)screen, type);
             return Presented(screen);
         }
     }

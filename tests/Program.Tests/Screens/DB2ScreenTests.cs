@@ -143,7 +143,7 @@ namespace Program.Tests.Screens
                 Assert.Equal(ActionSet.Caption.Add, designer.ActionSet.CaptionType);
                 designer.CurrentDataController.NewTableName = "orders";
                 designer.CurrentDataController.Rows.Add(new Dictionary<string, object> { ["Name"] = "id", ["Type"] = "INTEGER" });
-                Tap(designer.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                Press(designer, ButtonType.Save);
                 RunUntil(() => popup.PopWindow.Hidden);
                 Assert.True(popup.PopWindow.Hidden);
             }
@@ -151,7 +151,7 @@ namespace Program.Tests.Screens
             {
                 ProgLib.Session.MetaSingleton.Instance.IsPlus = false;
             }
-            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Refresh));
+            Press(tables, ButtonType.Refresh);
             RunUntil(() => Shown(tables).Length == 3);
             Assert.Equal(new[] { "orders", "people", "things" }, Shown(tables));
         }

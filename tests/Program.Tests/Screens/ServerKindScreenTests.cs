@@ -149,7 +149,7 @@ namespace Program.Tests.Screens
             Assert.Equal("people: 2\npets: 0", AlertShown());
 
             Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
-            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Help));
+            Press(tables, EvviVio.Enumeration.ButtonType.Help);
             Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
         });
 

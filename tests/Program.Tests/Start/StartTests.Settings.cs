@@ -91,7 +91,7 @@ namespace Program.Tests.Start
             Choose("ImageTheme", "Dark");
             Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
             detail.Set("TilesTheme", "Tiles");
-            detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Screens.CoreScreenTests.Press(detail, ButtonType.Save);
 
             var preferences = Start(database => { }).Preferences;
             Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));

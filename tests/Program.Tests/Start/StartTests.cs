@@ -94,7 +94,7 @@ namespace Program.Tests.Start
             Assert.Equal(new[] { "hr.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
 
             grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
-            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Query));
+            Screens.CoreScreenTests.Press(grid, EvviVio.Enumeration.ButtonType.Query);
             var query = Assert.IsType<QueryScreenController>(((UINavigationController)grid.PresentedViewController).TopViewController);
             query.QueryText = "SELECT name FROM customers ORDER BY id";
             Screens.CoreScreenTests.RunUntil(() => query.QueryText != "");
@@ -108,7 +108,7 @@ namespace Program.Tests.Start
 
             // Refresh asks the bridge for the list again.
             bridge.Sql("new.db", "");
-            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Refresh));
+            Screens.CoreScreenTests.Press(grid, EvviVio.Enumeration.ButtonType.Refresh);
             Screens.CoreScreenTests.RunUntil(() => grid.GridView.ViewData?.Count == 3);
             Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
         });
