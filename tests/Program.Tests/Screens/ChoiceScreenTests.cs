@@ -236,10 +236,7 @@ namespace Program.Tests.Screens
             {
                 new PopupAddEditDelete(grid).ShowAt(grid.View);
                 popup = UIApplication.SharedApplication.KeyWindow.RootViewController;
-                var menu = (VerticalMenuScreenController)popup.ChildViewControllers.Single();
-                var items = menu.View.Subviews.OfType<UICollectionView>().Single();
-                choose = item => ((UICollectionViewSource)items.Delegate).ItemSelected(items, NSIndexPath.FromItemSection(item, 0));
-                return menu.PopupItems.Select(i => i.Menu).ToArray();
+                return MenuItems(out choose);
             }
             Assert.Equal(new[] { "Add", "Edit", "Delete" }, Show(out var choose));
             choose(0);

@@ -31,14 +31,21 @@ namespace Program.Tests.Screens
     /// </summary>
     public partial class CoreScreenTests
     {
+        /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
+        internal static string[] MenuItems(out Action<int> choose)
+        {
+            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
+            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            choose = item => ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
+            return menu.PopupItems.Select(i => i.Menu).ToArray();
+        }
+
         /// <summary>The items of the menu shown in the key window's popup; the given one is chosen.</summary>
         static string[] Menu(int? item = null)
         {
-            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
-            var items = menu.PopupItems.Select(i => i.Menu).ToArray();
-            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            var items = MenuItems(out var choose);
             if (item != null)
-                ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item.Value, 0));
+                choose(item.Value);
             return items;
         }
 

@@ -89,15 +89,6 @@ namespace Program.Tests.Screens
             Assert.Contains("no such table: things", Alert());
         }
 
-        /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
-        static string[] MenuItems(out Action<int> choose)
-        {
-            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
-            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
-            choose = item => ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
-            return menu.PopupItems.Select(i => i.Menu).ToArray();
-        }
-
         [Fact]
         public void AScriptShowsWhatItBroughtInAPopupTableAndTheQueryControllerMakesItsOwnScriptResponse()
         {
