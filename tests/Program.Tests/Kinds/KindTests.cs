@@ -56,16 +56,6 @@ namespace Program.Tests.Kinds
         static IEnumerable<object> Column(BaseScreenController screen, string name) =>
             ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => screen.DataController.ValueOf(row, name));
 
-        /// <summary>The alert up over the key window's root, closed.</summary>
-        static string Alert()
-        {
-            var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
-            RunUntil(() => root.PresentedViewController != null);
-            var alert = (UIAlertController)root.PresentedViewController;
-            root.DismissViewController(false, null);
-            return alert.Message;
-        }
-
         [Fact]
         public void EachKindsFirstScreenListsTheServersItsLoadDataAsksTheBridgeForOrShowsTheError()
         {
@@ -82,7 +72,7 @@ namespace Program.Tests.Kinds
 
             bridge.Sql("database", "DROP TABLE servers");
             Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
-            Assert.Contains("no such table: servers", Alert());
+            Assert.Contains("no such table: servers", AlertShown());
         }
 
         /// <summary>A tap on the first screen's listed server, the set bought (the purchase check passed).</summary>
@@ -127,7 +117,7 @@ namespace Program.Tests.Kinds
             }
             bridge.Sql("database", "UPDATE servers SET database = 'none.db'");
             Tap(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
-            Assert.Contains("unable to open database file", Alert());
+            Assert.Contains("unable to open database file", AlertShown());
         }
 
         [Fact]
@@ -156,7 +146,7 @@ namespace Program.Tests.Kinds
             mysql.NavigationController.PopViewController(false);
             bridge.Sql("shop.db", "DROP TABLE orders");
             mysql.tapOnDisclosure(0);
-            Assert.Contains("no such table: orders", Alert());
+            Assert.Contains("no such table: orders", AlertShown());
         }
 
         [Fact]
@@ -276,7 +266,7 @@ namespace Program.Tests.Kinds
             Assert.Same(tables, tables.NavigationController.TopViewController);
             Assert.Equal(new object[] { "items", "orders", "people" }, Column(tables, "Name"));
             designer.DataController.ScriptTouched();
-            Assert.Contains("table \"items\" already exists", Alert());
+            Assert.Contains("table \"items\" already exists", AlertShown());
         }
 
         [Fact]
@@ -296,7 +286,7 @@ namespace Program.Tests.Kinds
                 Assert.Contains("t" + id, Column(tables, "Name"));
             }
             mysql.ScriptTouched();
-            Assert.Contains("table t3 already exists", Alert());
+            Assert.Contains("table t3 already exists", AlertShown());
         }
 
         [Fact]

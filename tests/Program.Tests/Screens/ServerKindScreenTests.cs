@@ -115,7 +115,8 @@ namespace Program.Tests.Screens
 
         static UIKit.UIViewController Root => UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
 
-        static string AlertShown()
+        /// <summary>The alert up over the key window's root, once it is there, closed by its first action.</summary>
+        internal static string AlertShown()
         {
             RunUntil(() => Root.PresentedViewController is UIKit.UIAlertController);
             return Alert();
