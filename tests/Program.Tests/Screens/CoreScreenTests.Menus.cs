@@ -111,10 +111,13 @@ namespace Program.Tests.Screens
             Assert.Equal("Green Color", chosen.Description);
         }
 
-        private class RecordingToolbarDelegate : ToolbarDelegate
+        internal class RecordingToolbarDelegate : ToolbarDelegate
         {
-            public readonly List<ToolbarButton> Added = new List<ToolbarButton>();
-            public override void add(ToolbarButton button) => Added.Add(button);
+            public readonly List<(string, ToolbarButton)> Taps = new List<(string, ToolbarButton)>();
+            public override void add(ToolbarButton button) => Taps.Add(("add", button));
+            public override void refresh(ToolbarButton button) => Taps.Add(("refresh", button));
+            public override void save(ToolbarButton button) => Taps.Add(("save", button));
+            public override void home(ToolbarButton button) => Taps.Add(("home", button));
         }
 
         [Fact]
@@ -128,7 +131,7 @@ namespace Program.Tests.Screens
             var menu = new PopupColorDatabase(screen);
             menu.ShowAt(new UIView());
             Assert.Equal(new[] { "Add", "Cancel" }, Menu(0));
-            Assert.Equal(new ToolbarButton[] { null }, handlers.Added);
+            Assert.Equal(new[] { ("add", (ToolbarButton)null) }, handlers.Taps);
             Menu(1);
             menu.DismissPopup();
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);

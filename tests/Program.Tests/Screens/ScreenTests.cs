@@ -42,26 +42,11 @@ namespace Program.Tests.Screens
             public override void AfterViewDidAppear() => Hooks.Add("DidAppear");
         }
 
-        private class RecordingToolbarDelegate : ToolbarDelegate
-        {
-            public readonly List<(string, ToolbarButton)> Taps = new List<(string, ToolbarButton)>();
-            public override void refresh(ToolbarButton button) => Taps.Add(("refresh", button));
-            public override void save(ToolbarButton button) => Taps.Add(("save", button));
-            public override void home(ToolbarButton button) => Taps.Add(("home", button));
-        }
-
         private static void Tap(UIView control)
             => ((UIControl)control).SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
         private static ToolbarButton Button(UIViewController screen, ButtonType type)
             => screen.NavigationItem.RightBarButtonItems.OfType<ToolbarButton>().Single(b => b.ButtonType == type);
-
-        private static UINavigationController ShowInWindow(UIViewController root)
-        {
-            var navigation = new UINavigationController(root);
-            new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = navigation }.MakeKeyAndVisible();
-            return navigation;
-        }
 
         [Fact]
         public void AScreenRunsItsHooksShowsItsBusyIndicatorAndAPopupThatATapOutsideCloses()
