@@ -65,8 +65,7 @@ namespace Program.Tests.Instruments
         private UIAlertController Alert(Action show)
         {
             show();
-            var alert = Assert.IsType<UIAlertController>(root.PresentedViewController);
-            return alert;
+            return Assert.IsType<UIAlertController>(root.PresentedViewController);
         }
 
         private static void AssertAlert(UIAlertController alert, string title, string message, params string[] buttons)

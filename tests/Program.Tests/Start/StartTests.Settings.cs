@@ -17,6 +17,7 @@ using ProgLib.Model;
 using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Start
 {
@@ -91,7 +92,7 @@ namespace Program.Tests.Start
             Choose("ImageTheme", "Dark");
             Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
             detail.Set("TilesTheme", "Tiles");
-            Screens.CoreScreenTests.Press(detail, ButtonType.Save);
+            Press(detail, ButtonType.Save);
 
             var preferences = Start(database => { }).Preferences;
             Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));

@@ -11,6 +11,7 @@ using EvviVio.Model.Database;
 using ProgLib.Bridge;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Start
 {
@@ -33,8 +34,7 @@ namespace Program.Tests.Start
             // The first screen asks the bridge for its list: the test waits until the grid shows
             // it or the alert of its error is up.
             var navigation = (UINavigationController)app.Window.RootViewController;
-            for (int i = 0; i < 300 && navigation.PresentedViewController == null && FirstScreen(app).GridView.ViewData == null; i++)
-                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.05));
+            RunUntil(() => navigation.PresentedViewController != null || FirstScreen(app).GridView.ViewData != null);
             return app;
         }
 
@@ -82,35 +82,33 @@ namespace Program.Tests.Start
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
 
-            var sales = NSIndexPath.FromItemSection(1, 0);
-            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
-            ((GridScreenDelegate)grid.GridView.Delegate).ItemSelected(grid.GridView, sales);
-            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Screens.CoreScreenTests.Alert());
+            TapRow(grid, 1);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
 
             grid.SearchBar.BecomeFirstResponder();
             grid.SearchBar.Delegate.TextChanged(grid.SearchBar, "sal");
-            Assert.Equal(new[] { "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            Assert.Equal(new[] { "sales.db" }, Shown(grid));
             grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
-            Assert.Equal(new[] { "hr.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            Assert.Equal(new[] { "hr.db", "sales.db" }, Shown(grid));
 
-            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
-            Screens.CoreScreenTests.Press(grid, EvviVio.Enumeration.ButtonType.Query);
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Press(grid, EvviVio.Enumeration.ButtonType.Query);
             var query = Assert.IsType<QueryScreenController>(((UINavigationController)grid.PresentedViewController).TopViewController);
             query.QueryText = "SELECT name FROM customers ORDER BY id";
-            Screens.CoreScreenTests.RunUntil(() => query.QueryText != "");
+            RunUntil(() => query.QueryText != "");
             var views = query.View.Subviews.SelectMany(v => v.Subviews.Prepend(v)).ToList();
             views.OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-            Screens.CoreScreenTests.RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
+            RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
             Assert.Equal("Success", views.OfType<UITextView>().Last().Text);
             views.OfType<UIButton>().Last().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-            Assert.Equal(new[] { "al", "bo" }, Screens.CoreScreenTests.Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
+            Assert.Equal(new[] { "al", "bo" }, Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
             grid.DismissViewController(false, null);
 
             // Refresh asks the bridge for the list again.
             bridge.Sql("new.db", "");
-            Screens.CoreScreenTests.Press(grid, EvviVio.Enumeration.ButtonType.Refresh);
-            Screens.CoreScreenTests.RunUntil(() => grid.GridView.ViewData?.Count == 3);
-            Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            Press(grid, EvviVio.Enumeration.ButtonType.Refresh);
+            RunUntil(() => grid.GridView.ViewData?.Count == 3);
+            Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Shown(grid));
         });
     }
 }
