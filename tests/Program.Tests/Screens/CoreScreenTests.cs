@@ -7,7 +7,6 @@ using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using Foundation;
 using ProgLib;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Adapter;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;

@@ -7,8 +7,6 @@ using EvviVio.Model;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using Foundation;
-using ProgLib;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
