@@ -40,7 +40,6 @@ namespace Program.Tests.Database
     [Collection("CurrentDirectory")]
     public class RepositoryTests : WorkingFolder
     {
-
         private static T Read<T>(Func<EvviVioContext, T> read)
         {
             using (var database = new EvviVioContext())

@@ -52,12 +52,9 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
+        public void ADatabasesRowOpensItsTablesInAGridTitledWithItOrSaysTheDatabaseIsEmpty()
         {
-            TapRow(databases, 0);
-            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
-            Assert.Same(databases, databases.NavigationController.TopViewController);
-
+            // The row's tap meets the purchase check, as StartTests shows on the started program.
             var tables = Open("sales.db");
             Assert.IsType<DB2BridgeDataController>(tables.DataController);
             Assert.Equal("sales.db", tables.Title);
