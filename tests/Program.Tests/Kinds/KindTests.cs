@@ -4,14 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Task = System.Threading.Tasks.Task;
-using BridgeStandIn;
 using EvviVio.Model.Details;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Access;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
@@ -22,6 +19,7 @@ using ProgLib.MySql;
 using ProgLib.PostgreSql;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Kinds
 {
@@ -30,43 +28,14 @@ namespace Program.Tests.Kinds
     /// the bridge stand-in with a server list ("database", table servers) and a database (shop.db).
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class KindTests : IAsyncLifetime
+    public class KindTests : IDisposable
     {
-        readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        Microsoft.AspNetCore.Builder.WebApplication bridge;
+        readonly TestBridge bridge = new TestBridge(
+            ("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
+                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)"),
+            ("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')"));
 
-        public Task InitializeAsync()
-        {
-            Sql("database", "CREATE TABLE servers (name TEXT, host TEXT, port INTEGER, username TEXT, password TEXT, database TEXT, serverType INTEGER);"
-                + "INSERT INTO servers VALUES ('local', '127.0.0.1', 3306, 'me', 'pw', 'shop.db', 1)");
-            Sql("shop.db", "CREATE TABLE people (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO people VALUES (1, 'ann'), (2, 'bob')");
-            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            return Task.CompletedTask;
-        }
-
-        public async Task DisposeAsync()
-        {
-            await bridge.DisposeAsync();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
-
-        void Sql(string file, string sql)
-        {
-            using var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, file));
-            connection.Open();
-            var command = connection.CreateCommand();
-            command.CommandText = sql;
-            command.ExecuteNonQuery();
-        }
-
-        static void RunUntil(Func<bool> done)
-        {
-            var end = DateTime.UtcNow.AddSeconds(30);
-            while (!done() && DateTime.UtcNow < end)
-                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.02));
-        }
+        public void Dispose() => bridge.Dispose();
 
         /// <summary>A kind's first screen, as its app's start shows it in the key window.</summary>
         static MainGridScreenController Start(BridgeScreenData screen, Type dataController)
@@ -87,16 +56,6 @@ namespace Program.Tests.Kinds
         static IEnumerable<object> Column(BaseScreenController screen, string name) =>
             ((GridScreenController)screen).GridView.ViewData.Cast<object>().Select(row => screen.DataController.ValueOf(row, name));
 
-        /// <summary>The alert up over the key window's root, closed.</summary>
-        static string Alert()
-        {
-            var root = UIApplication.SharedApplication.KeyWindow.RootViewController;
-            RunUntil(() => root.PresentedViewController != null);
-            var alert = (UIAlertController)root.PresentedViewController;
-            root.DismissViewController(false, null);
-            return alert.Message;
-        }
-
         [Fact]
         public void EachKindsFirstScreenListsTheServersItsLoadDataAsksTheBridgeForOrShowsTheError()
         {
@@ -111,9 +70,9 @@ namespace Program.Tests.Kinds
             Assert.Null(Start(new PostgreSqlBridgeScreenData(), typeof(PostgreSqlServerDataController)).DataController.Rows);
             Assert.Null(Start(new AccessBridgeScreenData(), typeof(AccessDataController)).DataController.Rows);
 
-            Sql("database", "DROP TABLE servers");
+            bridge.Sql("database", "DROP TABLE servers");
             Start(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
-            Assert.Contains("no such table: servers", Alert());
+            Assert.Contains("no such table: servers", AlertShown());
         }
 
         /// <summary>A tap on the first screen's listed server, the set bought (the purchase check passed).</summary>
@@ -156,9 +115,9 @@ namespace Program.Tests.Kinds
                 Assert.Equal(new object[] { "orders", "people" }, Column(tables, "Name"));
                 Assert.Equal("shop.db", tables.Title);
             }
-            Sql("database", "UPDATE servers SET database = 'none.db'");
+            bridge.Sql("database", "UPDATE servers SET database = 'none.db'");
             Tap(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
-            Assert.Contains("unable to open database file", Alert());
+            Assert.Contains("unable to open database file", AlertShown());
         }
 
         [Fact]
@@ -185,9 +144,9 @@ namespace Program.Tests.Kinds
             RunUntil(() => rows.Title != null);
             Assert.Equal(new object[] { "ann", "bob" }, rows.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
             mysql.NavigationController.PopViewController(false);
-            Sql("shop.db", "DROP TABLE orders");
+            bridge.Sql("shop.db", "DROP TABLE orders");
             mysql.tapOnDisclosure(0);
-            Assert.Contains("no such table: orders", Alert());
+            Assert.Contains("no such table: orders", AlertShown());
         }
 
         [Fact]
@@ -216,8 +175,8 @@ namespace Program.Tests.Kinds
             var file = Assert.IsType<EvviVio.Model.Gui.FileInfo>(Assert.Single(files.Data));
             Assert.Equal(("My Sales", "mysales.master"), (file.Name, file.File));
             Assert.Equal((1, ControllerState.Add), (files.dataBinder.ActiveRow, files.ControllerState));
-            RunUntil(() => File.Exists(Path.Combine(folder, "mysales.master")));
-            Assert.True(File.Exists(Path.Combine(folder, "mysales.master")));
+            RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "mysales.master")));
+            Assert.True(File.Exists(Path.Combine(bridge.Folder, "mysales.master")));
         }
 
         [Fact]
@@ -260,13 +219,10 @@ namespace Program.Tests.Kinds
             }
         }
 
-        static void Press(BaseScreenController screen, EvviVio.Enumeration.ButtonType type) =>
-            screen.Toolbar.Buttons.Single(b => b.ButtonType == type).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
-
         [Fact]
         public void MySqlsAddAndEditOpenTheTableDesignerWhoseColumnsTypesDetailAndScriptWork()
         {
-            Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
+            bridge.Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
             var tables = Assert.IsType<TableScreenController>(Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController)));
             // The tables grid's Add and Edit touches do nothing as written; its AddRow and EditRow open the designer.
             MySqlTableAddEditScreenController Designer(Action open)
@@ -296,7 +252,7 @@ namespace Program.Tests.Kinds
             var menu = column.PresentedViewController.View.Subviews.OfType<UICollectionView>().Single();
             ((UICollectionViewSource)menu.Delegate).ItemSelected(menu, NSIndexPath.FromItemSection(3, 0));
             column.DismissViewController(false, null);
-            column.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Press(column, EvviVio.Enumeration.ButtonType.Save);
             Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)"), ("price", "FLOAT") }, Columns());
 
             designer.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
@@ -310,7 +266,7 @@ namespace Program.Tests.Kinds
             Assert.Same(tables, tables.NavigationController.TopViewController);
             Assert.Equal(new object[] { "items", "orders", "people" }, Column(tables, "Name"));
             designer.DataController.ScriptTouched();
-            Assert.Contains("table \"items\" already exists", Alert());
+            Assert.Contains("table \"items\" already exists", AlertShown());
         }
 
         [Fact]
@@ -330,7 +286,7 @@ namespace Program.Tests.Kinds
                 Assert.Contains("t" + id, Column(tables, "Name"));
             }
             mysql.ScriptTouched();
-            Assert.Contains("table t3 already exists", Alert());
+            Assert.Contains("table t3 already exists", AlertShown());
         }
 
         [Fact]

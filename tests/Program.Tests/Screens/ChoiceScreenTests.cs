@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Enumerations;
@@ -28,13 +25,6 @@ namespace Program.Tests.Screens
     [Collection("CurrentDirectory")]
     public class ChoiceScreenTests
     {
-        static void TapRow(GridScreenController grid, int row)
-        {
-            var path = NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
-        }
-
         class ChartTable : IXmlTable
         {
             public List<string> ColumnNames => new() { "x", "y" };
@@ -55,7 +45,7 @@ namespace Program.Tests.Screens
             }
             (byte[], string, string) Mail(int format)
             {
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                Press(grid, ButtonType.Send);
                 TapRow(Menu(new[] { "Mail table" }), 0);
                 TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), format);
                 RunUntil(() => grid.PresentedViewController != null);
@@ -70,38 +60,24 @@ namespace Program.Tests.Screens
             var (pdf, pdfName, _) = Mail(2);
             Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
 
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            var server = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", server);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            try
-            {
-                grid.Parent.Data = new EvviVio.Model.Bridges.Table();
-                grid.DataController.ChartData = new ChartTable();
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
-                TapRow(Menu(new[] { "Save chart data" }), 0);
-                TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
-                RunUntil(() => grid.PresentedViewController != null);
-                var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
-                Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
-                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
-                var fileName = browser.View.Subviews.OfType<UITextField>().Single();
-                Assert.Equal("Table", fileName.Text);
-                fileName.Text = "chart";
-                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-                var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
-                RunUntil(() => File.Exists(Path.Combine(server, "chart.csv")));
-                Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(server, "chart.csv"))));
-            }
-            finally
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
-                Directory.Delete(server, true);
-            }
+            using var folder = new Database.WorkingFolder();
+            using var bridge = new TestBridge();
+            grid.Parent.Data = new EvviVio.Model.Bridges.Table();
+            grid.DataController.ChartData = new ChartTable();
+            Press(grid, ButtonType.Send);
+            TapRow(Menu(new[] { "Save chart data" }), 0);
+            TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
+            RunUntil(() => grid.PresentedViewController != null);
+            var columns = Assert.IsType<ColumnSelectOrderScreenController>(Presented(grid));
+            Press(columns, ButtonType.Save);
+            var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+            var fileName = browser.View.Subviews.OfType<UITextField>().Single();
+            Assert.Equal("Table", fileName.Text);
+            fileName.Text = "chart";
+            browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            var local = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "chart.csv");
+            RunUntil(() => File.Exists(Path.Combine(bridge.Folder, "chart.csv")));
+            Assert.Equal(("X,Y\r\n1,2\r\n", "X,Y\r\n1,2\r\n"), (File.ReadAllText(local), File.ReadAllText(Path.Combine(bridge.Folder, "chart.csv"))));
         }
 
         [Fact]
@@ -115,7 +91,7 @@ namespace Program.Tests.Screens
             var names = grid.DataController.ColumnNames;
             Assert.Equal(names, columns.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             columns.Set(names[1], "");
-            Tap(columns.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(columns, ButtonType.Save);
             Assert.Equal(names.Where((_, i) => i != 1), saved);
             Presented(grid);
 
@@ -154,17 +130,8 @@ namespace Program.Tests.Screens
 
             // Behind the check, the row's scripts go to the bridge, which runs none: its answer is shown.
             // The query results are the rows of the event's results in the session's database.
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');";
-                command.ExecuteNonQuery();
-            }
+            using var bridge = new TestBridge(("test.db", "CREATE TABLE results (R_Event INTEGER, Name TEXT); INSERT INTO results VALUES (5, 'a'), (6, 'b'), (5, 'c');"));
             grid.Session["DatabaseName"] = "test.db";
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
             try
             {
                 // The test buys the set itself: the tests begin behind the purchase check.
@@ -182,20 +149,15 @@ namespace Program.Tests.Screens
             finally
             {
                 UIController.Purchased = false;
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
             }
         }
 
         [Fact]
         public void TheRemoteFileBrowserListsTheBridgesFolderOpensAnEntryOnceBoughtAndStaysOnHome()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
-            Directory.CreateDirectory(Path.Combine(folder, "docs"));
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
+            using var bridge = new TestBridge();
+            File.WriteAllText(Path.Combine(bridge.Folder, "a.txt"), "a");
+            Directory.CreateDirectory(Path.Combine(bridge.Folder, "docs"));
             try
             {
                 var grid = Grid(0);
@@ -215,8 +177,6 @@ namespace Program.Tests.Screens
             finally
             {
                 UIController.Purchased = false;
-                bridge.DisposeAsync().AsTask().Wait();
-                Directory.Delete(folder, true);
             }
         }
 
@@ -248,29 +208,21 @@ namespace Program.Tests.Screens
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal(new[] { "t2" }, detail.TableView.VisibleCells.Where(c => c.TextLabel.Text == "Name").Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
 
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            try
+            using (new Database.WorkingFolder())
             {
-                Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Send));
+                Press(detail, ButtonType.Send);
                 var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
                 Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
                 TapRow(menu, 0);
                 TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
                 RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
-                Tap(((DetailScreenController)Presented(grid)).Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                Press((DetailScreenController)Presented(grid), ButtonType.Save);
                 var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
                 browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
                 browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
                 var lines = File.ReadAllLines(Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv"));
                 Assert.Equal("Property,Value", lines[0]);
                 Assert.Contains("Name,t2", lines);
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
 
@@ -284,10 +236,7 @@ namespace Program.Tests.Screens
             {
                 new PopupAddEditDelete(grid).ShowAt(grid.View);
                 popup = UIApplication.SharedApplication.KeyWindow.RootViewController;
-                var menu = (VerticalMenuScreenController)popup.ChildViewControllers.Single();
-                var items = menu.View.Subviews.OfType<UICollectionView>().Single();
-                choose = item => ((UICollectionViewSource)items.Delegate).ItemSelected(items, NSIndexPath.FromItemSection(item, 0));
-                return menu.PopupItems.Select(i => i.Menu).ToArray();
+                return MenuItems(out choose);
             }
             Assert.Equal(new[] { "Add", "Edit", "Delete" }, Show(out var choose));
             choose(0);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Messages;
 using EvviVio.Model.Chart;
@@ -11,7 +9,6 @@ using EvviVio.Model.Database;
 using Chart = EvviVio.Model.Database.Chart;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
 using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
@@ -34,18 +31,26 @@ namespace Program.Tests.Screens
     /// </summary>
     public partial class CoreScreenTests
     {
+        /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
+        internal static string[] MenuItems(out Action<int> choose)
+        {
+            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
+            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            choose = item => ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
+            return menu.PopupItems.Select(i => i.Menu).ToArray();
+        }
+
         /// <summary>The items of the menu shown in the key window's popup; the given one is chosen.</summary>
         static string[] Menu(int? item = null)
         {
-            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
-            var items = menu.PopupItems.Select(i => i.Menu).ToArray();
-            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
+            var items = MenuItems(out var choose);
             if (item != null)
-                ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item.Value, 0));
+                choose(item.Value);
             return items;
         }
 
-        static void Select(GridScreenController grid, int row)
+        /// <summary>A tap on the grid's row.</summary>
+        internal static void TapRow(GridScreenController grid, int row)
         {
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
@@ -73,11 +78,11 @@ namespace Program.Tests.Screens
                 return detail;
             }
 
-            Select(grid, 1);
+            TapRow(grid, 1);
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Edit));
+            Press(grid, ButtonType.Edit);
             Assert.Equal("Blue Color", ((ThemeColor)Pushed().Data).Description);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Delete));
+            Press(grid, ButtonType.Delete);
             grid.LoadData();
             Assert.Equal(new[] { "Green Color", "Red Color" }, Shown(grid));
             ((ColorDataController)grid.DataController).AddRow();
@@ -87,29 +92,32 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "Green Color", "Blue Color", "Red Color" }, Shown(grid));
 
             // A new colour's detail hands the colour back to the grid when saved.
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Add));
+            Press(grid, ButtonType.Add);
             var added = (ColorDetailScreenController)navigation.TopViewController;
             added.Set("Description", "Pink Color");
-            Tap(added.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(added, ButtonType.Save);
             Assert.DoesNotContain(added, navigation.ViewControllers);
             Assert.Equal(new[] { "Green Color", "Blue Color", "Red Color", "Pink Color" }, Shown(grid));
 
             // The variant maps the tapped row through the rows shown.
             grid = ColorGrid(new MainGridScreenController(), new ColorDataController1());
             navigation = grid.NavigationController;
-            Select(grid, 2);
+            TapRow(grid, 2);
             Assert.Equal("Red Color", ((ThemeColor)Pushed().Data).Description);
 
             ThemeColor chosen = null;
             var picker = ColorGrid(new ColorScreenController(color => chosen = color), new ColorDataController());
-            Select(picker, 0);
+            TapRow(picker, 0);
             Assert.Equal("Green Color", chosen.Description);
         }
 
-        private class RecordingToolbarDelegate : ToolbarDelegate
+        internal class RecordingToolbarDelegate : ToolbarDelegate
         {
-            public readonly List<ToolbarButton> Added = new List<ToolbarButton>();
-            public override void add(ToolbarButton button) => Added.Add(button);
+            public readonly List<(string, ToolbarButton)> Taps = new List<(string, ToolbarButton)>();
+            public override void add(ToolbarButton button) => Taps.Add(("add", button));
+            public override void refresh(ToolbarButton button) => Taps.Add(("refresh", button));
+            public override void save(ToolbarButton button) => Taps.Add(("save", button));
+            public override void home(ToolbarButton button) => Taps.Add(("home", button));
         }
 
         [Fact]
@@ -123,41 +131,13 @@ namespace Program.Tests.Screens
             var menu = new PopupColorDatabase(screen);
             menu.ShowAt(new UIView());
             Assert.Equal(new[] { "Add", "Cancel" }, Menu(0));
-            Assert.Equal(new ToolbarButton[] { null }, handlers.Added);
+            Assert.Equal(new[] { ("add", (ToolbarButton)null) }, handlers.Taps);
             Menu(1);
             menu.DismissPopup();
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
         }
-    
-        /// <summary>A bridge stand-in on a free port, answering from test.db made by the SQL.</summary>
-        static IDisposable Bridge(string sql)
-        {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = sql;
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            return new Cleanup(() =>
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            });
-        }
 
-        sealed class Cleanup : IDisposable
-        {
-            readonly Action action;
-            public Cleanup(Action action) => this.action = action;
-            public void Dispose() => action();
-        }
-
-        static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
+        internal static IEnumerable<UIView> Descendants(UIView view) => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
 
         static List<ChartData> Plotted(UIViewController screen)
             => (List<ChartData>)Descendants(Assert.IsType<PlotChartScreenController>(screen).View).OfType<SFChart>().Single().Series.Single().ItemsSource;
@@ -165,8 +145,8 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheChartGridListsTheListsChartsByPlaceBehindThePurchaseCheckAndChartsAreDrawnFromTablesAndRows()
         {
-            using var bridge = Bridge("CREATE TABLE charts (ListId INTEGER, Name TEXT, Position INTEGER, TableId INTEGER, XChgId INTEGER);"
-                + "INSERT INTO charts VALUES (5, 'second', 2, 16, 42), (5, 'first', 1, 3, 7), (6, 'other', 1, 16, 1);");
+            using var bridge = new TestBridge(("test.db", "CREATE TABLE charts (ListId INTEGER, Name TEXT, Position INTEGER, TableId INTEGER, XChgId INTEGER);"
+                + "INSERT INTO charts VALUES (5, 'second', 2, 16, 42), (5, 'first', 1, 3, 7), (6, 'other', 1, 16, 1);"));
             var grid = new MainGridScreenController
             {
                 Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows, ButtonType.Chart } },
@@ -178,10 +158,10 @@ namespace Program.Tests.Screens
             navigation.PushViewController(grid, false);
             Assert.Equal(new[] { "first", "second" }, grid.GridView.ViewData.Cast<Chart>().Select(c => c.Name));
             Assert.Equal(("Cond", "Height / Age"), (grid.DataController.Columns[0].Text, grid.DataController.Columns[1].Text));
-            Select(grid, 0);
+            TapRow(grid, 0);
             Assert.Equal(Resources.pleaseTouchStoreButton, Alert());
 
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Chart));
+            Press(grid, ButtonType.Chart);
             Assert.Equal(2, Plotted(navigation.TopViewController).Count);
 
             var table = new Table
@@ -197,12 +177,12 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheSettingsMenuOpensThePreferencesLogsInOnTheBridgeAndLogsOutOnce()
         {
-            using var bridge = Bridge("");
+            using var bridge = new TestBridge(("test.db", ""));
             var grid = Grid(1, ButtonType.Settings);
             var preferences = ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new Preferences();
             string[] Settings(int item)
             {
-                Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Settings));
+                Press(grid, ButtonType.Settings);
                 return Menu(item);
             }
 
@@ -225,7 +205,7 @@ namespace Program.Tests.Screens
             MetaSingleton.Instance.Server.UrlQuickstart = "http://127.0.0.1/start";
             MetaSingleton.Instance.Server.UrlUserGuide = "http://127.0.0.1/guide";
             var grid = Grid(1, ButtonType.Help);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Help));
+            Press(grid, ButtonType.Help);
             Assert.Equal(new[] { "QuickStart", "UserGuide", "Youtube" }, Menu(0));
             Assert.Equal("http://127.0.0.1/start", ((WebViewScreenController)Presented(grid)).View.Subviews.OfType<UIWebView>().Single().Url.AbsoluteString);
 

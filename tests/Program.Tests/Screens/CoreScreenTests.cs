@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Adapter;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
@@ -54,6 +51,9 @@ namespace Program.Tests.Screens
 
         internal static void Tap(ToolbarButton button) => button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
+        /// <summary>A tap on the screen's toolbar button of the type.</summary>
+        internal static void Press(BaseScreenController screen, ButtonType type) => Tap(screen.Toolbar.Buttons.Single(b => b.ButtonType == type));
+
         internal static void Choose(UIViewController presenter, int item)
         {
             var menu = presenter.PresentedViewController;
@@ -83,15 +83,13 @@ namespace Program.Tests.Screens
             grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
             Assert.Equal(Enumerable.Range(1, 10).Select(i => "t" + i), Shown(grid));
 
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Rows));
+            Press(grid, ButtonType.Rows);
             Choose(grid, 4);
             Assert.IsType<MetroAdapter>(grid.GridView.RowViewAdapter);
             Assert.Equal(Enumerable.Range(1, 6).Select(i => "t" + i), Shown(grid));
             Assert.Equal("1 2 3 4 5", grid.LabelPager.Text);
 
-            var third = NSIndexPath.FromItemSection(2, 0);
-            grid.GridView.SelectItem(third, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, third);
+            TapRow(grid, 2);
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
         }
@@ -119,44 +117,43 @@ namespace Program.Tests.Screens
             var grid = Grid(3, ButtonType.Add, ButtonType.Edit, ButtonType.Delete, ButtonType.Refresh, ButtonType.Search,
                 ButtonType.Query, ButtonType.Send, ButtonType.Preview, ButtonType.HomeButton);
             var navigation = grid.NavigationController;
-            void Press(ButtonType type) => Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == type));
 
-            Press(ButtonType.Add);
+            Press(grid, ButtonType.Add);
             Assert.Equal("Rows cannot be added to this set,This set does not take new rows.", Alert());
-            Press(ButtonType.Edit);
+            Press(grid, ButtonType.Edit);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
             // The store is open to an editable set alone (its menu is the store's stand-in).
             grid.DataController.store(null);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
             grid.Screen.Addable = grid.Screen.Editable = true;
-            Press(ButtonType.Add);
+            Press(grid, ButtonType.Add);
             Assert.Null(((Table)((DetailScreenController)Presented(grid)).Data).Name);
-            Press(ButtonType.Edit);
+            Press(grid, ButtonType.Edit);
             Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", Alert());
             grid.DataController.store(null);
             Assert.Equal("Purchases", Alert());
-            Press(ButtonType.Search);
+            Press(grid, ButtonType.Search);
             Assert.Equal("Searching this set is not supported,Searching with local options is unavailable for now.", Alert());
             grid.Screen.LocalDataSource = true;
-            Press(ButtonType.Search);
+            Press(grid, ButtonType.Search);
             Assert.True(grid.SearchBar.IsFirstResponder);
 
             Assert.IsType<QueryScreenController>(((UINavigationController)Opened(grid, ButtonType.Query)).TopViewController);
-            Press(ButtonType.Send);
+            Press(grid, ButtonType.Send);
             Assert.IsType<SelectScreenController>(navigation.PopViewController(false));
 
             var second = NSIndexPath.FromItemSection(1, 0);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
             Assert.Equal("t2", ((Table)((DetailScreenController)Opened(grid, ButtonType.Preview)).Data).Name);
             grid.GridView.SelectItem(second, false, UICollectionViewScrollPosition.None);
-            Press(ButtonType.Delete);
+            Press(grid, ButtonType.Delete);
             Alert(1);
             Assert.Equal(new[] { "t1", "t3" }, Shown(grid));
             grid.DataController.Rows.Add(new Table { Name = "t4" });
-            Press(ButtonType.Refresh);
+            Press(grid, ButtonType.Refresh);
             Assert.Equal(new[] { "t1", "t3", "t4" }, Shown(grid));
 
-            Press(ButtonType.HomeButton);
+            Press(grid, ButtonType.HomeButton);
             Assert.Single(navigation.ViewControllers);
         }
 
@@ -167,14 +164,14 @@ namespace Program.Tests.Screens
             grid.Screen.ChildScreens = new List<KeyValuePair<ButtonType, string>> { new(ButtonType.Select, "Query.Open") };
             var navigation = grid.NavigationController;
             grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            Press(grid, ButtonType.Select);
             var studio = Assert.IsType<QueryStudioScreenController>(navigation.TopViewController);
             Assert.Equal("t2", ((Table)studio.Parent.Data).Name);
             Assert.Same(grid.DataController, studio.Parent.DataController);
 
             grid = Grid(3, ButtonType.Select);
             navigation = grid.NavigationController;
-            Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Select));
+            Press(grid, ButtonType.Select);
             Assert.Single(navigation.ViewControllers);
         }
 
@@ -200,8 +197,7 @@ namespace Program.Tests.Screens
             grid.Screen.FormDefinition[3].SelectList = new() { "a", "b" };
             DetailScreenController Open(int row)
             {
-                grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
-                ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
+                TapRow(grid, row);
                 return (DetailScreenController)grid.PresentedViewController;
             }
 
@@ -238,7 +234,7 @@ namespace Program.Tests.Screens
             detail.DismissViewController(false, null);
             Assert.Equal(new[] { "1", "b", "#FF0000" }, cells.Skip(2).Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
 
-            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+            Press(detail, ButtonType.Save);
             Assert.Null(grid.PresentedViewController);
             var saved = (Person)grid.DataController.Rows[0];
             Assert.Equal(("amy", "n more", true, "b", "#FF0000"), (saved.Name, saved.Notes, saved.Active, saved.Kind, saved.BackColor));
@@ -248,7 +244,7 @@ namespace Program.Tests.Screens
             name = (TextField)detail.TableView.VisibleCells[0].ContentView.Subviews[1];
             name.Text = "zed";
             name.SendActionForControlEvents(UIControlEvent.EditingChanged);
-            Tap(detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Cancel));
+            Press(detail, ButtonType.Cancel);
             Assert.Null(grid.PresentedViewController);
             Assert.Equal("bob", ((Person)grid.DataController.Rows[1]).Name);
         }
@@ -262,19 +258,9 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
+        public void TheQueryStudiosTabsKeepTheirQueriesAndRunThemOnTheBridgeWhileTheirBusyIndicatorShows()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');";
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
-            try
+            using (new TestBridge(("test.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob');")))
             {
                 var studio = new QueryStudioScreenController();
                 studio.Session["DatabaseName"] = "test.db";
@@ -334,23 +320,14 @@ namespace Program.Tests.Screens
                 RunUntil(() => navigation.PresentedViewController != null);
                 Assert.Contains("no such table: nowhere", Alert());
             }
-            finally
-            {
-                await bridge.DisposeAsync();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            }
         }
 
         [Fact]
         public void AQueryTabSavesItsTextInAFileNamedInTheFileBrowserAndOpensItAgain()
         {
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            var saved = Path.Combine(Directory.CreateDirectory(ProgLib.Instruments.FileManager.HomeDirectory.FullName).FullName, "mine.html");
-            try
+            using (new Database.WorkingFolder())
             {
+                var saved = Path.Combine(Directory.CreateDirectory(ProgLib.Instruments.FileManager.HomeDirectory.FullName).FullName, "mine.html");
                 var studio = new QueryStudioScreenController();
                 ShowInWindow(new UIViewController()).PushViewController(studio, false);
                 var tab = (QueryScreenController)studio.ActiveTab.ScreenController;
@@ -378,17 +355,11 @@ namespace Program.Tests.Screens
                 RunUntil(() => tab.QueryText != "");
                 Assert.Equal("SELECT 1", tab.QueryText);
             }
-            finally
-            {
-                File.Delete(saved);
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
-            }
         }
 
         internal static UIViewController Opened(UIViewController screen, ButtonType type)
         {
-            Tap(((BaseScreenController)screen).Toolbar.Buttons.Single(b => b.ButtonType == type));
+            Press((BaseScreenController)screen, type);
             return Presented(screen);
         }
     }

@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Model.Gui;
 using Foundation;
-using Microsoft.Data.Sqlite;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.DB2;
@@ -25,8 +21,7 @@ namespace Program.Tests.Screens
     [Collection("CurrentDirectory")]
     public class DB2ScreenTests : IDisposable
     {
-        readonly string folder = Directory.CreateTempSubdirectory().FullName;
-        readonly Microsoft.AspNetCore.Builder.WebApplication bridge;
+        readonly TestBridge bridge = new TestBridge(("sales.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);"), ("empty.db", ""));
         /// <summary>The first screen, as the start shows it: the bridge's databases.</summary>
         readonly MainGridScreenController databases;
 
@@ -36,28 +31,12 @@ namespace Program.Tests.Screens
         /// </summary>
         public DB2ScreenTests()
         {
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);";
-                command.ExecuteNonQuery();
-            }
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "empty.db")))
-                connection.Open();
-            bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            BridgeCaller.UrlBridge = bridge.Urls.First();
             databases = new MainGridScreenController { Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh } } };
             ShowInWindow(new UIViewController()).PushViewController(databases, false);
             RunUntil(() => databases.GridView.ViewData != null);
         }
 
-        public void Dispose()
-        {
-            bridge.DisposeAsync().AsTask().Wait();
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(folder, true);
-        }
+        public void Dispose() => bridge.Dispose();
 
         /// <summary>
         /// Opens the database of the first screen's row as its tap does once bought: the tap stays
@@ -72,21 +51,10 @@ namespace Program.Tests.Screens
             return databases.NavigationController.TopViewController as MainGridScreenController;
         }
 
-        /// <summary>A tap on the grid's row.</summary>
-        static void TapRow(GridScreenController grid, int row)
-        {
-            var path = NSIndexPath.FromItemSection(row, 0);
-            grid.GridView.SelectItem(path, false, UICollectionViewScrollPosition.None);
-            ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, path);
-        }
-
         [Fact]
-        public void ADatabasesRowOpensItsTablesInAGridTitledWithItBehindThePurchaseCheck()
+        public void ADatabasesRowOpensItsTablesInAGridTitledWithItOrSaysTheDatabaseIsEmpty()
         {
-            TapRow(databases, 0);
-            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
-            Assert.Same(databases, databases.NavigationController.TopViewController);
-
+            // The row's tap meets the purchase check, as StartTests shows on the started program.
             var tables = Open("sales.db");
             Assert.IsType<DB2BridgeDataController>(tables.DataController);
             Assert.Equal("sales.db", tables.Title);
@@ -112,25 +80,10 @@ namespace Program.Tests.Screens
             Assert.Equal(2, tables.DataController.Rows.Count);
 
             tables.NavigationController.PopViewController(false);
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "sales.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "DROP TABLE things";
-                command.ExecuteNonQuery();
-            }
+            bridge.Sql("sales.db", "DROP TABLE things");
             TapRow(tables, 1);
             RunUntil(() => tables.NavigationController.PresentedViewController != null || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
             Assert.Contains("no such table: things", Alert());
-        }
-
-        /// <summary>The items of the menu shown in the key window's popup, and a tap on one.</summary>
-        static string[] MenuItems(out Action<int> choose)
-        {
-            var menu = (VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single();
-            var collection = menu.View.Subviews.OfType<UICollectionView>().Single();
-            choose = item => ((UICollectionViewSource)collection.Delegate).ItemSelected(collection, NSIndexPath.FromItemSection(item, 0));
-            return menu.PopupItems.Select(i => i.Menu).ToArray();
         }
 
         [Fact]
@@ -178,7 +131,7 @@ namespace Program.Tests.Screens
                 Assert.Equal(ActionSet.Caption.Add, designer.ActionSet.CaptionType);
                 designer.CurrentDataController.NewTableName = "orders";
                 designer.CurrentDataController.Rows.Add(new Dictionary<string, object> { ["Name"] = "id", ["Type"] = "INTEGER" });
-                Tap(designer.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save));
+                Press(designer, ButtonType.Save);
                 RunUntil(() => popup.PopWindow.Hidden);
                 Assert.True(popup.PopWindow.Hidden);
             }
@@ -186,7 +139,7 @@ namespace Program.Tests.Screens
             {
                 ProgLib.Session.MetaSingleton.Instance.IsPlus = false;
             }
-            Tap(tables.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Refresh));
+            Press(tables, ButtonType.Refresh);
             RunUntil(() => Shown(tables).Length == 3);
             Assert.Equal(new[] { "orders", "people", "things" }, Shown(tables));
         }

@@ -21,6 +21,7 @@ using Syncfusion.SfBusyIndicator.iOS;
 using Syncfusion.SfChart.iOS;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Screens
 {
@@ -41,29 +42,11 @@ namespace Program.Tests.Screens
             public override void AfterViewDidAppear() => Hooks.Add("DidAppear");
         }
 
-        private class RecordingToolbarDelegate : ToolbarDelegate
-        {
-            public readonly List<(string, ToolbarButton)> Taps = new List<(string, ToolbarButton)>();
-            public override void refresh(ToolbarButton button) => Taps.Add(("refresh", button));
-            public override void save(ToolbarButton button) => Taps.Add(("save", button));
-            public override void home(ToolbarButton button) => Taps.Add(("home", button));
-        }
-
-        private static IEnumerable<UIView> Descendants(UIView view)
-            => view.Subviews.SelectMany(subview => Descendants(subview).Prepend(subview));
-
         private static void Tap(UIView control)
             => ((UIControl)control).SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
         private static ToolbarButton Button(UIViewController screen, ButtonType type)
             => screen.NavigationItem.RightBarButtonItems.OfType<ToolbarButton>().Single(b => b.ButtonType == type);
-
-        private static UINavigationController ShowInWindow(UIViewController root)
-        {
-            var navigation = new UINavigationController(root);
-            new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = navigation }.MakeKeyAndVisible();
-            return navigation;
-        }
 
         [Fact]
         public void AScreenRunsItsHooksShowsItsBusyIndicatorAndAPopupThatATapOutsideCloses()
@@ -206,12 +189,9 @@ namespace Program.Tests.Screens
             Assert.Equal(new object[] { null }, posted);
 
             // Save names the file in the file browser, over the screen, in FileManager's home folder.
-            var previous = Directory.GetCurrentDirectory();
-            var root = Directory.CreateTempSubdirectory().FullName;
-            Directory.SetCurrentDirectory(root);
-            var pdf = Path.Combine(Directory.CreateDirectory(FileManager.HomeDirectory.FullName).FullName, "sales.pdf");
-            try
+            using (new Database.WorkingFolder())
             {
+                var pdf = Path.Combine(Directory.CreateDirectory(FileManager.HomeDirectory.FullName).FullName, "sales.pdf");
                 new ProgLibApplication { Window = UIApplication.SharedApplication.KeyWindow };
                 Tap(Button(screen, ButtonType.SaveButton).CustomView);
                 var browser = screen.PopupScreenController.ChildViewControllers.Single().View;
@@ -219,12 +199,6 @@ namespace Program.Tests.Screens
                 Tap(browser.Subviews.OfType<UIButton>().Single());
                 Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
                 Assert.NotSame(screen, navigation.TopViewController);
-            }
-            finally
-            {
-                File.Delete(pdf);
-                Directory.SetCurrentDirectory(previous);
-                Directory.Delete(root, true);
             }
         }
     }

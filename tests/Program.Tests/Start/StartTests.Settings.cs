@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using BridgeStandIn;
 using EvviVio.Enumeration;
 using EvviVio.Messages;
 using EvviVio.Model;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using Foundation;
-using Microsoft.Data.Sqlite;
-using ProgLib;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
@@ -20,6 +15,7 @@ using ProgLib.Model;
 using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Start
 {
@@ -38,18 +34,9 @@ namespace Program.Tests.Start
         [Fact]
         public void TheBridgesGridListsTheStoredBridgesAsksTheBridgeForAReportAndKeepsAnEditAfterARestart()
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "test.db")))
+            using (var bridge = new TestBridge(("test.db", "CREATE TABLE queries (MC INTEGER, Name TEXT); INSERT INTO queries VALUES (5, 'report');")))
             {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "CREATE TABLE queries (MC INTEGER, Name TEXT); INSERT INTO queries VALUES (5, 'report');";
-                command.ExecuteNonQuery();
-            }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            try
-            {
-                var app = Start(database => database.Bridges.Add(new Bridge { Name = "main", LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port, LastEDate = new DateTime(2024, 5, 6, 7, 8, 0) }));
+                var app = Start(database => database.Bridges.Add(new Bridge { Name = "main", LocalIP = "127.0.0.1", Port = bridge.Port, LastEDate = new DateTime(2024, 5, 6, 7, 8, 0) }));
                 var navigation = (UINavigationController)app.Window.RootViewController;
                 List<object> stored;
                 using (var database = new EvviVioContext())
@@ -85,12 +72,6 @@ namespace Program.Tests.Start
                 Assert.IsType<BridgeDetailScreenController>(grid.PresentedViewController);
                 Assert.Equal("http://127.0.0.1:1/", Start(database => { }).UrlBridge);
             }
-            finally
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            }
         }
 
         [Fact]
@@ -109,7 +90,7 @@ namespace Program.Tests.Start
             Choose("ImageTheme", "Dark");
             Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
             detail.Set("TilesTheme", "Tiles");
-            detail.Toolbar.Buttons.Single(b => b.ButtonType == ButtonType.Save).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
+            Press(detail, ButtonType.Save);
 
             var preferences = Start(database => { }).Preferences;
             Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));

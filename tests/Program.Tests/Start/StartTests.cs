@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
-using System.IO;
 using System.Reflection;
-using BridgeStandIn;
 using Foundation;
-using Microsoft.Data.Sqlite;
 using ProgLib.Controllers.Screen;
 using ProgLib.DB2;
 using ProgLib.Model;
@@ -14,6 +11,7 @@ using EvviVio.Model.Database;
 using ProgLib.Bridge;
 using UIKit;
 using Xunit;
+using static Program.Tests.Screens.CoreScreenTests;
 
 namespace Program.Tests.Start
 {
@@ -36,8 +34,7 @@ namespace Program.Tests.Start
             // The first screen asks the bridge for its list: the test waits until the grid shows
             // it or the alert of its error is up.
             var navigation = (UINavigationController)app.Window.RootViewController;
-            for (int i = 0; i < 300 && navigation.PresentedViewController == null && FirstScreen(app).GridView.ViewData == null; i++)
-                NSRunLoop.Main.RunUntil(NSDate.FromTimeIntervalSinceNow(0.05));
+            RunUntil(() => navigation.PresentedViewController != null || FirstScreen(app).GridView.ViewData != null);
             return app;
         }
 
@@ -72,71 +69,46 @@ namespace Program.Tests.Start
         /// <summary>
         /// Starts the program on a bridge stand-in serving sales.db (customers, orders) and hr.db.
         /// </summary>
-        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController, string> tryIt)
+        private static void StartOnBridge(Action<AppDelegate, MainGridScreenController, TestBridge> tryIt)
         {
-            var folder = Directory.CreateTempSubdirectory().FullName;
-            foreach (var name in new[] { "sales.db", "hr.db" })
-                using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, name)))
-                {
-                    connection.Open();
-                    var command = connection.CreateCommand();
-                    command.CommandText = name == "hr.db" ? "" : "CREATE TABLE customers (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO customers VALUES (2, 'bo'), (1, 'al');";
-                    command.ExecuteNonQuery();
-                }
-            var bridge = BridgeServer.Start("--urls", "http://127.0.0.1:0", "--data", folder);
-            try
-            {
-                var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = new Uri(bridge.Urls.First()).Port }));
-                tryIt(app, FirstScreen(app), folder);
-            }
-            finally
-            {
-                bridge.DisposeAsync().AsTask().Wait();
-                SqliteConnection.ClearAllPools();
-                Directory.Delete(folder, true);
-            }
+            using var bridge = new TestBridge(("sales.db", "CREATE TABLE customers (id INTEGER, name TEXT); CREATE TABLE orders (id INTEGER); INSERT INTO customers VALUES (2, 'bo'), (1, 'al');"), ("hr.db", ""));
+            var app = Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = bridge.Port }));
+            tryIt(app, FirstScreen(app), bridge);
         }
 
         [Fact]
-        public void StartShowsTheDatabasesOfTheStoredBridgeInTheDB2Grid() => StartOnBridge((app, grid, folder) =>
+        public void StartShowsTheStoredBridgesDatabasesWhereARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, bridge) =>
         {
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
-        });
 
-        [Fact]
-        public void OnTheFirstScreenARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, folder) =>
-        {
-            var sales = NSIndexPath.FromItemSection(1, 0);
-            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
-            ((GridScreenDelegate)grid.GridView.Delegate).ItemSelected(grid.GridView, sales);
-            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Screens.CoreScreenTests.Alert());
+            TapRow(grid, 1);
+            Assert.Equal(EvviVio.Messages.Resources.pleaseTouchStoreButton, Alert());
 
             grid.SearchBar.BecomeFirstResponder();
             grid.SearchBar.Delegate.TextChanged(grid.SearchBar, "sal");
-            Assert.Equal(new[] { "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            Assert.Equal(new[] { "sales.db" }, Shown(grid));
             grid.SearchBar.Delegate.CancelButtonClicked(grid.SearchBar);
-            Assert.Equal(new[] { "hr.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            Assert.Equal(new[] { "hr.db", "sales.db" }, Shown(grid));
 
-            grid.GridView.SelectItem(sales, false, UICollectionViewScrollPosition.None);
-            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Query));
+            grid.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Press(grid, EvviVio.Enumeration.ButtonType.Query);
             var query = Assert.IsType<QueryScreenController>(((UINavigationController)grid.PresentedViewController).TopViewController);
             query.QueryText = "SELECT name FROM customers ORDER BY id";
-            Screens.CoreScreenTests.RunUntil(() => query.QueryText != "");
+            RunUntil(() => query.QueryText != "");
             var views = query.View.Subviews.SelectMany(v => v.Subviews.Prepend(v)).ToList();
             views.OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-            Screens.CoreScreenTests.RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
+            RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
             Assert.Equal("Success", views.OfType<UITextView>().Last().Text);
             views.OfType<UIButton>().Last().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-            Assert.Equal(new[] { "al", "bo" }, Screens.CoreScreenTests.Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
+            Assert.Equal(new[] { "al", "bo" }, Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
             grid.DismissViewController(false, null);
 
             // Refresh asks the bridge for the list again.
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, "new.db")))
-                connection.Open();
-            Screens.CoreScreenTests.Tap(grid.Toolbar.Buttons.Single(b => b.ButtonType == EvviVio.Enumeration.ButtonType.Refresh));
-            Screens.CoreScreenTests.RunUntil(() => grid.GridView.ViewData?.Count == 3);
-            Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Screens.CoreScreenTests.Shown(grid));
+            bridge.Sql("new.db", "");
+            Press(grid, EvviVio.Enumeration.ButtonType.Refresh);
+            RunUntil(() => grid.GridView.ViewData?.Count == 3);
+            Assert.Equal(new[] { "hr.db", "new.db", "sales.db" }, Shown(grid));
         });
     }
 }
