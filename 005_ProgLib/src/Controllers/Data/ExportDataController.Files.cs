@@ -1,5 +1,6 @@
 using System;
 using EvviVio.Enumeration;
+using ProgLib.Controllers.Screen;
 using ProgLib.Enumeration;
 using ProgLib.Enumerations;
 using ProgLib.Instruments;
@@ -9,12 +10,17 @@ namespace ProgLib.Controllers.Data;
 
 public partial class ExportDataController
 {
+    private void ShowFileSelector(FileInfo fileInfo, string title, string startupDir, Action<FileInfo> action, bool save)
+    {
+        ShowFileSelector(GridScreenController, fileInfo, title, startupDir, action);
+    }
+
     /// <summary>
     /// The file browser over the grid names the file: the device's (no startup folder) or the
     /// server's from startupDir. The file named is the selected file; it goes to action, saved on
-    /// the device or sent to the server as the browser is.
+    /// the device or sent to the server as the browser is. The row detail's export shares it.
     /// </summary>
-    private void ShowFileSelector(FileInfo fileInfo, string title, string startupDir, Action<FileInfo> action, bool save)
+    internal static void ShowFileSelector(GridScreenController grid, FileInfo fileInfo, string title, string startupDir, Action<FileInfo> action)
     {
         Action<FileInfo> named = chosen =>
         {
@@ -25,21 +31,31 @@ public partial class ExportDataController
             action(fileInfo);
         };
         if (startupDir == null)
-            GridScreenController.ShowFileBrowser(FileBrowserType.Save, fileInfo.Name, named, title);
+            grid.ShowFileBrowser(FileBrowserType.Save, fileInfo.Name, named, title);
         else
-            GridScreenController.ShowRemoteFileBrowser(FileBrowserType.Save, fileInfo.Name, startupDir, named, title);
+            grid.ShowRemoteFileBrowser(FileBrowserType.Save, fileInfo.Name, startupDir, named, title);
+    }
+
+    private void ShowUploadProgress()
+    {
+        ShowUploadProgress(GridScreenController);
+    }
+
+    private void EndUploadProgress(bool success)
+    {
+        EndUploadProgress(GridScreenController, success);
     }
 
     /// <summary>The grid's busy indicator shows while the file goes.</summary>
-    private void ShowUploadProgress()
+    internal static void ShowUploadProgress(GridScreenController grid)
     {
-        GridScreenController.InvokeOnMainThread(GridScreenController.ProgressActivity.ShowProgressDialog);
+        grid.InvokeOnMainThread(grid.ProgressActivity.ShowProgressDialog);
     }
 
     /// <summary>The busy indicator goes; a failure is the status.</summary>
-    private void EndUploadProgress(bool success)
+    internal static void EndUploadProgress(GridScreenController grid, bool success)
     {
-        GridScreenController.BeginInvokeOnMainThread(GridScreenController.ProgressActivity.HideProgressDialog);
+        grid.BeginInvokeOnMainThread(grid.ProgressActivity.HideProgressDialog);
         if (!success)
             UIController.StatusMessage = AppConstants.EXPORT_FAILED;
     }
