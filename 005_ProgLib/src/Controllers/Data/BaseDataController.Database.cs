@@ -14,9 +14,6 @@ namespace ProgLib.Controllers.Data
 	/// </summary>
 	public partial class BaseDataController
 	{
-		/// <summary>The screen this controller is on (its Controller).</summary>
-		internal BaseScreenController ScreenOn => ScreenController;
-
 		/// <summary>The detail screen this controller is on.</summary>
 		public DetailScreenController DetailScreenController => ScreenController as DetailScreenController;
 
@@ -63,37 +60,6 @@ namespace ProgLib.Controllers.Data
 			BridgeCaller.Execute(bridgeRequest);
 		}
 
-		/// <summary>
-		/// The tables grid's row at the index opens the table's rows in the detail screen, pushed
-		/// over the grid, with the data controller given, whose parent is the table in the database
-		/// of this controller's parent.
-		/// </summary>
-		protected void OpenTable(int index, TableDataController dataController, DetailScreenController detail)
-		{
-			var grid = (GridScreenController)ScreenController;
-			var parent = ((TableDataController)this).SelectedParentItem;
-			var table = grid.GridView.ItemAt<EvviVio.Model.Bridges.Table>(index).Name;
-			dataController.SelectedParentItem = new Parent { DisplayName = table, ParentName = parent.ParentName, Method = nameof(CommandType.Select), ParentParent = parent };
-			detail.CallingScreenController = grid;
-			detail.DataController = dataController;
-			grid.PushScreen(detail);
-		}
-
-		/// <summary>
-		/// The current script runs on the parent's database (ExecuteQueryAsync); its error shows,
-		/// else the grid's rows are asked for again.
-		/// </summary>
-		protected void RunScript()
-		{
-			var table = (TableDataController)this;
-			table.ExecuteQueryAsync().ContinueOnAnyThread(t =>
-			{
-				table.CheckExceptionTask(t);
-				if (!t.IsFaulted)
-					ScreenController.BeginInvokeOnMainThread(table.RefreshTouched);
-			});
-		}
-
 		/// <summary>The table screen this controller is on when a table is selected in it, else null.</summary>
 		protected TableScreenController GetRowSelectedTable()
 		{
@@ -121,7 +87,7 @@ namespace ProgLib.Controllers.Data
 	{
 		extension(BaseDataController dataController)
 		{
-			public BaseScreenController Controller => dataController.ScreenOn;
+			public BaseScreenController Controller => dataController.ScreenController;
 		}
 	}
 }

@@ -187,6 +187,25 @@ public class TableDataController : BaseDataController,
         {BridgeUtils.InterceptErrorMessage(bridgeResponse);
             rows.Rows = bridgeResponse.Rows().Cast<object>().ToList();
             detail.ReloadTable(null);}, detail);}
+    /// <summary>
+    /// A bridge kind's table row opens the table's rows in the detail screen, pushed over the grid,
+    /// with the data controller given, whose parent is the table in the database of this one's.
+    /// </summary>
+    protected void OpenTable(int index, TableDataController dataController, DetailScreenController detail)
+    {var table = GridScreenController.GridView.ItemAt<Table>(index).Name;
+        dataController.SelectedParentItem = new Parent { DisplayName = table, ParentName = SelectedParentItem.ParentName, Method = nameof(CommandType.Select), ParentParent = SelectedParentItem };
+        detail.CallingScreenController = GridScreenController;
+        detail.DataController = dataController;
+        GridScreenController.PushScreen(detail);}
+    /// <summary>
+    /// The current script runs on the parent's database (ExecuteQueryAsync); its error shows,
+    /// else the grid's rows are asked for again.
+    /// </summary>
+    protected void RunScript()
+    {ExecuteQueryAsync().ContinueOnAnyThread(t =>
+        {CheckExceptionTask(t);
+            if (!t.IsFaulted)
+                ScreenController.BeginInvokeOnMainThread(RefreshTouched);});}
     /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
     public void RequestScreen(Parent parent)
     {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
