@@ -166,6 +166,7 @@ namespace ProgLib.Controllers.Data
 
         public virtual void Search(string searchText)
         {
+            ScreenController.ProgressHud.StatusText = "Searching...";
             ScreenController.ShowProgressDialog();
 
             SearchActive = true;
