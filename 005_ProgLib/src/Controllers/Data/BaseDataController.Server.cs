@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using EvviVio.Enumeration;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Gui;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Interfaces;
 using ProgLib.Model;
@@ -155,15 +154,13 @@ namespace ProgLib.Controllers.Data
 		SingleResponse Ask(string method, List<object> parameters)
 		{
 			var answer = new TaskCompletionSource<BridgeResponse>();
-			BridgeCaller.Execute(new BridgeRequest
+			MakeDatabaseCall(new BridgeRequest
 			{
 				RequestType = RequestType.Single,
 				BridgeMethod = method,
 				MethodParameters = parameters,
-				SingleRequest = new SingleRequest { Id = "1" },
-				Delegate = ScreenController,
-				BridgeResponseHandler = answer.SetResult
-			});
+				SingleRequest = new SingleRequest { Id = "1" }
+			}, answer.SetResult);
 			return answer.Task.Result.SingleResponse;
 		}
 
@@ -210,14 +207,13 @@ namespace ProgLib.Controllers.Data
 		/// </summary>
 		protected void SendMessage(object command)
 		{
-			BridgeCaller.Execute(new BridgeRequest
+			MakeDatabaseCall(new BridgeRequest
 			{
 				RequestType = RequestType.Single,
 				BridgeMethod = command.GetType().Name,
 				MethodParameters = new List<object> { command.ToString() },
-				SingleRequest = new SingleRequest { Id = "1" },
-				Delegate = ScreenController
-			});
+				SingleRequest = new SingleRequest { Id = "1" }
+			}, null);
 		}
 
 		/// <summary>

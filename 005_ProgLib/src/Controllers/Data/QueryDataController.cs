@@ -7,7 +7,6 @@ using EvviVio.Model.Screens;
 using BridgeResponse = ProgLib.Model.BridgeResponse;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 using System.Runtime.CompilerServices;
-using ProgLib.Bridge;
 using ProgLib.Controllers.Screen;
 using ProgLib.Model;
 using ProgLib.Enumerations;
@@ -57,15 +56,13 @@ namespace ProgLib.Controllers.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void ExecuteQuery(Query query, Action<BridgeResponse> handler)
 		{
-			BridgeCaller.Execute(new BridgeRequest
+			this.MakeDatabaseCall(new BridgeRequest
 			{
 				RequestType = RequestType.Single,
 				BridgeMethod = "ExecuteQuery",
 				MethodParameters = new List<object> { this.QueryScreenController?.Session[BridgeSession.Key.DatabaseName.ToString()]?.ToString(), query.QueryText ?? query.NonQuery },
-				SingleRequest = new SingleRequest { Id = "1" },
-				Delegate = this.ScreenController,
-				BridgeResponseHandler = handler
-			});
+				SingleRequest = new SingleRequest { Id = "1" }
+			}, handler);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

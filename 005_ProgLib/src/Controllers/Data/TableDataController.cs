@@ -265,12 +265,12 @@ public class TableDataController : BaseDataController,
     /// <summary>Sends the bridge method with its values, through the one request path.</summary>
     protected Task<BridgeResponse> BridgeAsync(string method, params object[] parameters)
     {var answer = new TaskCompletionSource<BridgeResponse>();
-        BridgeCaller.Execute(new BridgeRequest { RequestType = RequestType.Single, BridgeMethod = method, MethodParameters = parameters.ToList(),
-            SingleRequest = new SingleRequest { Id = "1" }, Delegate = ScreenController, BridgeResponseHandler = response =>
+        MakeDatabaseCall(new BridgeRequest { RequestType = RequestType.Single, BridgeMethod = method, MethodParameters = parameters.ToList(),
+            SingleRequest = new SingleRequest { Id = "1" } }, response =>
             {if (response.Discriminator == BridgeResponseDiscriminator.Error)
                     answer.SetException(new Exception(response.Data?.ToString()));
                 else
-                    answer.SetResult(response);} });
+                    answer.SetResult(response);});
         return answer.Task;}
     /// <summary>A failed task's error is shown.</summary>
     public void CheckExceptionTask(Task task)
