@@ -30,10 +30,10 @@ namespace ProgLib.Controllers.Data
 		/// <summary>
 		/// Both lookups use as-casts, so they are null when the owner is of another type.
 		/// </summary>
-		public MultiTabScreenController MultiTabScreenController => (this.ScreenController as TabScreenController)?
-			.MultiTabScreenController;
+		public MultiTabScreenController MultiTabScreenController => this.Controller
+			.Controller as MultiTabScreenController;
 
-		public QueryScreenController QueryScreenController => this.ScreenController as QueryScreenController;
+		public QueryScreenController QueryScreenController => this.Controller as QueryScreenController;
 
 		/// <summary>The query screen, under the name the server kinds' controllers use.</summary>
 		public QueryScreenController QueryScreen => QueryScreenController;
