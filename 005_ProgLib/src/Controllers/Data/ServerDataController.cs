@@ -106,14 +106,13 @@ Do ^SCRPAW Goto 940";
 		/// <summary>Orders the rows by the value of the named column.</summary>
 		public void SortColumn(string column)
 		{
-			Rows = Collection.Cast<object>().OrderBy(row => row.GetType().GetProperty(column)?.GetValue(row)?.ToString()).ToList();
+			Rows = Collection.Cast<object>().OrderBy(row => ValueOf(row, column)?.ToString()).ToList();
 		}
 
 		/// <summary>The value of the named column in the grid's selected row.</summary>
 		public string GetValueOfSelectedItem(string column)
 		{
-			var row = GridScreenController.GridView.SelectedItem<object>();
-			return row?.GetType().GetProperty(column)?.GetValue(row)?.ToString();
+			return ValueOf(GridScreenController.GridView.SelectedItem<object>(), column)?.ToString();
 		}
 
 		/// <summary>Sends the command for the given parent, through MessageBridge.</summary>

@@ -142,8 +142,7 @@ public class TableDataController : BaseDataController,
     public override void SizeTouched()
     {var layouts = new[] { "Standard", "Mobile", "Mobile Two", "Stacked", "Tiles", "Effective Dated", "Mobile Notes" };
         var menu = new ProgLib.Generic.VerticalMenuScreenController(layouts.Select(layout => new EvviVio.Model.Gui.PopupItem { Menu = layout, CallBack = item =>
-        {GridScreenController.GetButton(ButtonType.Rows).AccessibilityValue = item.Menu;
-            GridScreenController.ChangeRowView();
+        {GridScreenController.SetLayout(item.Menu);
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
     /// <summary>
