@@ -142,8 +142,7 @@ public class TableDataController : BaseDataController,
     public override void SizeTouched()
     {var layouts = new[] { "Standard", "Mobile", "Mobile Two", "Stacked", "Tiles", "Effective Dated", "Mobile Notes" };
         var menu = new ProgLib.Generic.VerticalMenuScreenController(layouts.Select(layout => new EvviVio.Model.Gui.PopupItem { Menu = layout, CallBack = item =>
-        {GridScreenController.GetButton(ButtonType.Rows).AccessibilityValue = item.Menu;
-            GridScreenController.ChangeRowView();
+        {GridScreenController.SetLayout(item.Menu);
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
     /// <summary>
@@ -187,6 +186,25 @@ public class TableDataController : BaseDataController,
         {BridgeUtils.InterceptErrorMessage(bridgeResponse);
             rows.Rows = bridgeResponse.Rows().Cast<object>().ToList();
             detail.ReloadTable(null);}, detail);}
+    /// <summary>
+    /// A bridge kind's table row opens the table's rows in the detail screen, pushed over the grid,
+    /// with the data controller given, whose parent is the table in the database of this one's.
+    /// </summary>
+    protected void OpenTable(int index, TableDataController dataController, DetailScreenController detail)
+    {var table = GridScreenController.GridView.ItemAt<Table>(index).Name;
+        dataController.SelectedParentItem = new Parent { DisplayName = table, ParentName = SelectedParentItem.ParentName, Method = nameof(CommandType.Select), ParentParent = SelectedParentItem };
+        detail.CallingScreenController = GridScreenController;
+        detail.DataController = dataController;
+        GridScreenController.PushScreen(detail);}
+    /// <summary>
+    /// The current script runs on the parent's database (ExecuteQueryAsync); its error shows,
+    /// else the grid's rows are asked for again.
+    /// </summary>
+    protected void RunScript()
+    {ExecuteQueryAsync().ContinueOnAnyThread(t =>
+        {CheckExceptionTask(t);
+            if (!t.IsFaulted)
+                ScreenController.BeginInvokeOnMainThread(RefreshTouched);});}
     /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
     public void RequestScreen(Parent parent)
     {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
@@ -246,12 +264,12 @@ public class TableDataController : BaseDataController,
     /// <summary>Sends the bridge method with its values, through the one request path.</summary>
     protected Task<BridgeResponse> BridgeAsync(string method, params object[] parameters)
     {var answer = new TaskCompletionSource<BridgeResponse>();
-        BridgeCaller.Execute(new BridgeRequest { RequestType = RequestType.Single, BridgeMethod = method, MethodParameters = parameters.ToList(),
-            SingleRequest = new SingleRequest { Id = "1" }, Delegate = ScreenController, BridgeResponseHandler = response =>
+        MakeDatabaseCall(new BridgeRequest { RequestType = RequestType.Single, BridgeMethod = method, MethodParameters = parameters.ToList(),
+            SingleRequest = new SingleRequest { Id = "1" } }, response =>
             {if (response.Discriminator == BridgeResponseDiscriminator.Error)
                     answer.SetException(new Exception(response.Data?.ToString()));
                 else
-                    answer.SetResult(response);} });
+                    answer.SetResult(response);});
         return answer.Task;}
     /// <summary>A failed task's error is shown.</summary>
     public void CheckExceptionTask(Task task)
