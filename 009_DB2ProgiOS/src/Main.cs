@@ -57,7 +57,7 @@ namespace DB2Prog.iOS
             Window = new UIWindow(UIScreen.MainScreen.Bounds);
             // The first screen: the DB2 server's database grid, which loads its list from the bridge.
             var grid = (MainGridScreenController)Activator.CreateInstance(BaseScreenController.AppScreen["ItemGridScreenController"].ScreenController);
-            grid.Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Query } };
+            grid.Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Query, ButtonType.Settings } };
             Window.RootViewController = new UINavigationController(grid);
             Window.MakeKeyAndVisible();
 

@@ -46,6 +46,8 @@ namespace EvviVio.Enumeration
         Search,
         Previous,
         Next,
-        Done
+        Done,
+        AddEditDelete,
+        Database
     }
 }

@@ -194,6 +194,8 @@ namespace ProgLib.Controls
             callBacks.Add(ButtonType.BackButton, nameof(Controllers.Data.BaseDataController.prev));
             callBacks.Add(ButtonType.ExportButton, nameof(IToolbarAction.mail));
             callBacks.Add(ButtonType.DashButton, nameof(IToolbarAction.checkin));
+            callBacks.Add(ButtonType.AddEditDelete, nameof(IToolbarAction.addeditdelete));
+            callBacks.Add(ButtonType.Database, nameof(IToolbarAction.database));
            
         }
 

@@ -8,6 +8,7 @@ using System.Linq;
 using ProgLib.Controllers.Data;
 using BrideDex.MacrosLib;
 using UIKit;
+using EvviVio.Enumeration;
 
 namespace ProgLib.DB2
 {
@@ -70,6 +71,15 @@ namespace ProgLib.DB2
 		}
 
 
+
+		/// <summary>
+		/// A database's tables show with Add (the table designer), Delete, the table menu and the
+		/// tables menu.
+		/// </summary>
+		protected override EvviVio.Model.Screens.ScreenData TablesScreen => new DB2BridgeScreenData
+		{
+			ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Add, ButtonType.Delete, ButtonType.AddEditDelete, ButtonType.Database, ButtonType.Query }
+		};
 
 		/// <summary>Refresh asks the bridge for the list again.</summary>
 		public override void RefreshTouched()

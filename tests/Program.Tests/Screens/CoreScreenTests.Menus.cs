@@ -175,31 +175,6 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void TheSettingsMenuOpensThePreferencesLogsInOnTheBridgeAndLogsOutOnce()
-        {
-            using var bridge = new TestBridge(("test.db", ""));
-            var grid = Grid(1, ButtonType.Settings);
-            var preferences = ((ProgLibApplication)UIApplication.SharedApplication.Delegate).Preferences = new Preferences();
-            string[] Settings(int item)
-            {
-                Press(grid, ButtonType.Settings);
-                return Menu(item);
-            }
-
-            Assert.Equal(new[] { "\ue606", "Login", "Logout" }, Settings(0));
-            Assert.Same(preferences, Assert.IsType<PreferencesDetailScreenController>(Presented(grid)).Data);
-
-            BridgeCaller.Token = null;
-            Settings(1);
-            RunUntil(() => BridgeCaller.Token != null);
-            Assert.Matches("^[0-9a-f]{32}$", BridgeCaller.Token);
-            Settings(2);
-            Assert.Null(BridgeCaller.Token);
-            Settings(2);
-            Assert.Equal("Login.alreadyLoggedOut", Alert());
-        }
-
-        [Fact]
         public void TheHelpMenuOpensTheGuidesInTheWebScreenWhoseToolbarMovesReloadsMailsAndOpensThePage()
         {
             MetaSingleton.Instance.Server.UrlQuickstart = "http://127.0.0.1/start";

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvviVio.Enumeration;
+using EvviVio.Model.Database;
 using EvviVio.Model.Gui;
 using Foundation;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.DB2;
 using ProgLib.Generic;
+using ProgLib.Instruments;
+using Program.Tests.Start;
 using UIKit;
 using Xunit;
 using static Program.Tests.Screens.CoreScreenTests;
@@ -19,34 +22,42 @@ namespace Program.Tests.Screens
     /// application's key window with the other tests of this collection.
     /// </summary>
     [Collection("CurrentDirectory")]
-    public class DB2ScreenTests : IDisposable
+    public class DB2ScreenTests : Database.WorkingFolder, IDisposable
     {
         readonly TestBridge bridge = new TestBridge(("sales.db", "CREATE TABLE people (id INTEGER, name TEXT); INSERT INTO people VALUES (1, 'ann'), (2, 'bob'); CREATE TABLE things (id INTEGER);"), ("empty.db", ""));
-        /// <summary>The first screen, as the start shows it: the bridge's databases.</summary>
+        /// <summary>The first screen of the started program: the bridge's databases.</summary>
         readonly MainGridScreenController databases;
 
         /// <summary>
-        /// The bridge stand-in with the databases sales.db (people, things) and empty.db, and the
-        /// first screen listing them.
+        /// The program started on the bridge stand-in with the databases sales.db (people, things)
+        /// and empty.db, its first screen listing them.
         /// </summary>
         public DB2ScreenTests()
         {
-            databases = new MainGridScreenController { Screen = new DB2BridgeScreenData { DataController = typeof(DB2ServerDataController), ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh } } };
-            ShowInWindow(new UIViewController()).PushViewController(databases, false);
-            RunUntil(() => databases.GridView.ViewData != null);
+            databases = StartTests.FirstScreen(StartTests.Start(database => database.Bridges.Add(new Bridge { LocalIP = "127.0.0.1", Port = bridge.Port })));
         }
 
-        public void Dispose() => bridge.Dispose();
+        public new void Dispose()
+        {
+            bridge.Dispose();
+            base.Dispose();
+        }
 
         /// <summary>
-        /// Opens the database of the first screen's row as its tap does once bought: the tap stays
-        /// behind the purchase check, so the test calls what the check guards.
+        /// A tap on the database's row of the first screen, bought: the tap stays behind the
+        /// purchase check (StartTests shows it refused), so the test buys the set itself.
         /// </summary>
         MainGridScreenController Open(string database)
         {
-            var row = databases.GridView.ViewData.Cast<ProgLib.Model.TableModel>().ToList().FindIndex(r => (string)r.Name == database);
-            databases.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
-            ((DB2ServerDataController)databases.DataController).GetToken(null);
+            UIController.Purchased = true;
+            try
+            {
+                TapRow(databases, Array.IndexOf(Shown(databases), database));
+            }
+            finally
+            {
+                UIController.Purchased = false;
+            }
             RunUntil(() => databases.NavigationController.TopViewController != databases || UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController != null);
             return databases.NavigationController.TopViewController as MainGridScreenController;
         }
@@ -54,7 +65,6 @@ namespace Program.Tests.Screens
         [Fact]
         public void ADatabasesRowOpensItsTablesInAGridTitledWithItOrSaysTheDatabaseIsEmpty()
         {
-            // The row's tap meets the purchase check, as StartTests shows on the started program.
             var tables = Open("sales.db");
             Assert.IsType<DB2BridgeDataController>(tables.DataController);
             Assert.Equal("sales.db", tables.Title);
@@ -62,7 +72,7 @@ namespace Program.Tests.Screens
 
             databases.NavigationController.PopViewController(false);
             Assert.Same(databases, Open("empty.db"));
-            Assert.Equal("Table.NoDataFound", Alert());
+            Assert.Equal("No data found", Alert());
         }
 
         [Fact]
@@ -87,17 +97,8 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void AScriptShowsWhatItBroughtInAPopupTableAndTheQueryControllerMakesItsOwnScriptResponse()
+        public void TheQueryControllerMakesItsOwnScriptResponse()
         {
-            var tables = Open("sales.db");
-            var controller = (DB2BridgeDataController)tables.DataController;
-            controller.CurrentScript = "SELECT name FROM people ORDER BY id";
-            controller.ScriptTouched();
-            RunUntil(() => tables.PopupScreenController != null);
-            var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
-            Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
-            Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
-
             var query = new DB2QueryDataController();
             ProgLib.Model.BridgeResponse handed = null;
             query.ExecuteQuery(new EvviVio.Model.Details.Query { QueryText = "UPDATE people SET name = 'cy'" }, response => handed = response);
@@ -116,7 +117,7 @@ namespace Program.Tests.Screens
             var window = UIApplication.SharedApplication.KeyWindow;
             (PopupScreenController, TableDesignScreenController) Designer()
             {
-                ((DB2BridgeDataController)tables.DataController).AddTouched();
+                Press(tables, ButtonType.Add);
                 var popup = (PopupScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController;
                 var designer = (TableDesignScreenController)((UINavigationController)popup.ChildViewControllers.Single()).TopViewController;
                 _ = designer.View;
@@ -149,11 +150,11 @@ namespace Program.Tests.Screens
         {
             var tables = Open("sales.db");
             tables.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
-            tables.DataController.DeleteTouched();
+            Press(tables, ButtonType.Delete);
             RunUntil(() => Shown(tables).SequenceEqual(new[] { "things" }) && tables.GridView.SelectedItem<object>() != null);
             Assert.Equal(new[] { "things" }, Shown(tables));
             Assert.Equal("things", tables.GridView.SelectedItem<EvviVio.Model.Bridges.Table>().Name);
-            tables.DataController.RefreshTouched();
+            Press(tables, ButtonType.Refresh);
             RunUntil(() => tables.GridView.SelectedItem<object>() == null);
             Assert.Equal(new[] { "things" }, Shown(tables));
         }
@@ -164,9 +165,8 @@ namespace Program.Tests.Screens
             var tables = Open("sales.db");
             var controller = (DB2BridgeDataController)tables.DataController;
             var window = UIApplication.SharedApplication.KeyWindow;
-            void Show(Action<ToolbarButton> handler) => new ToolbarButton("33.png", handler, ButtonType.Unknown).Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
 
-            Show(controller.addeditdelete);
+            Press(tables, ButtonType.AddEditDelete);
             Assert.Equal(new[] { "Add", "Edit", "Delete", "Cancel" }, MenuItems(out var choose));
             choose(1);
             Assert.Null(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
@@ -177,44 +177,26 @@ namespace Program.Tests.Screens
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
 
             controller.SelectedParentItem.Method = "Select";
-            controller.CurrentScript = "SELECT id FROM things";
+            controller.CurrentScript = "SELECT name FROM people ORDER BY id";
             tables.ActionSet.BridgeScript = true;
-            Show(controller.addeditdelete);
+            Press(tables, ButtonType.AddEditDelete);
             Assert.Equal(new[] { "Add", "Edit", "Delete", "Script", "Cancel" }, MenuItems(out choose));
             choose(3);
             RunUntil(() => tables.PopupScreenController != null);
-            Assert.Equal("SELECT id FROM things", tables.PopupScreenController.ChildViewControllers.Single().Title);
+            // The script's rows show in a popup table titled with it, with no toolbar.
+            var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
+            Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
+            Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
             tables.PopupScreenController.DismissPopover();
 
-            Show(controller.database);
+            Press(tables, ButtonType.Database);
             Assert.Equal(new[] { "people", "things" }, MenuItems(out choose));
             var grid = tables.GridView;
             choose(1);
             Assert.NotSame(grid, tables.GridView);
             ((PopupWindow)UIApplication.SharedApplication.KeyWindow).RootViewController.ChildViewControllers.OfType<VerticalMenuScreenController>().Single().PopupItems[0].IsEnabled = false;
             choose(0);
-            Assert.Equal("CreateTable.CreateDefinition", Alert());
-        }
-
-        [Fact]
-        public void APopupMenuShowsAtItsToolbarButtonAndAChosenItemReachesItsCallback()
-        {
-            var screen = new BaseScreenController();
-            var window = new UIWindow(UIScreen.MainScreen.Bounds) { RootViewController = new UIViewController() };
-            window.MakeKeyAndVisible();
-            var chosen = new List<string>();
-            var menu = new PopupMenu(screen);
-            menu.Add("Add", "+Add13.png", item => chosen.Add(item.Menu));
-            menu.Add("Cancel", null, item => menu.DismissPopup());
-            var button = new ToolbarButton("+Add13.png", menu.ShowAt, ButtonType.Add);
-            button.Button.SendActionForControlEvents(UIControlEvent.TouchUpInside);
-
-            Assert.IsType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
-            Assert.Equal(new[] { "Add", "Cancel" }, MenuItems(out var choose));
-            choose(0);
-            Assert.Equal(new[] { "Add" }, chosen);
-            choose(1);
-            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+            Assert.Equal("Create definition", Alert());
         }
     }
 }

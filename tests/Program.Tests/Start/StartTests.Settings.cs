@@ -7,6 +7,7 @@ using EvviVio.Model;
 using EvviVio.Model.Database;
 using EvviVio.Model.Screens;
 using Foundation;
+using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
@@ -75,12 +76,18 @@ namespace Program.Tests.Start
         }
 
         [Fact]
-        public void ThePreferencesThemesAndSaveAreStoredAndTheNextStartReadsThem()
+        public void TheFirstScreensSettingsMenuOpensThePreferencesWhoseThemesAndSaveTheNextStartReadsLogsInOnTheBridgeAndLogsOutOnce() => StartOnBridge((app, grid, bridge) =>
         {
-            var app = Start(database => { });
-            var grid = Pushed((UINavigationController)app.Window.RootViewController, new TableDataController { Rows = new List<object>() });
-            grid.ShowDetail(app.Preferences, typeof(PreferencesDetailScreenController));
-            var detail = (PreferencesDetailScreenController)grid.PresentedViewController;
+            string[] Settings(int item)
+            {
+                Press(grid, ButtonType.Settings);
+                var items = MenuItems(out var choose);
+                choose(item);
+                return items;
+            }
+            Assert.Equal(new[] { "\ue606", "Login", "Logout" }, Settings(0));
+            var detail = Assert.IsType<PreferencesDetailScreenController>(grid.PresentedViewController);
+            Assert.Same(app.Preferences, detail.Data);
             void Choose(string field, string theme)
             {
                 detail.Set(field, theme);
@@ -92,9 +99,18 @@ namespace Program.Tests.Start
             detail.Set("TilesTheme", "Tiles");
             Press(detail, ButtonType.Save);
 
+            BridgeCaller.Token = null;
+            Settings(1);
+            RunUntil(() => BridgeCaller.Token != null);
+            Assert.Matches("^[0-9a-f]{32}$", BridgeCaller.Token);
+            Settings(2);
+            Assert.Null(BridgeCaller.Token);
+            Settings(2);
+            Assert.Equal("You are already logged out", Alert());
+
             var preferences = Start(database => { }).Preferences;
             Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));
             Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
-        }
+        });
     }
 }

@@ -22,7 +22,7 @@ namespace Program.Tests.Start
     [Collection("CurrentDirectory")]
     public partial class StartTests : Database.WorkingFolder
     {
-        private static AppDelegate Start(Action<EvviVioContext> store)
+        internal static AppDelegate Start(Action<EvviVioContext> store)
         {
             using (var database = new EvviVioContext())
             {
@@ -38,7 +38,7 @@ namespace Program.Tests.Start
             return app;
         }
 
-        private static MainGridScreenController FirstScreen(AppDelegate app) => (MainGridScreenController)((UINavigationController)app.Window.RootViewController).ViewControllers[0];
+        internal static MainGridScreenController FirstScreen(AppDelegate app) => (MainGridScreenController)((UINavigationController)app.Window.RootViewController).ViewControllers[0];
 
         [Fact]
         public void StartShowsTheKeyWindowWithTheThemeAndTheStoredPreferences()
