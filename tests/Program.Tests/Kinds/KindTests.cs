@@ -132,7 +132,7 @@ namespace Program.Tests.Kinds
                 Assert.IsType(detailType, detail);
                 RunUntil(() => detail.Title != null);
                 Assert.Equal("DatabaseTable: people", detail.Title);
-                Assert.Equal(new object[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+                Assert.Equal(new[] { "1, ann", "2, bob" }, detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             }
             var mysql = Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController));
             // PostgreSQL's GetToken opens nothing as written; its bridge data controller on a tables grid opens a table.
@@ -142,7 +142,7 @@ namespace Program.Tests.Kinds
             mysql.tapOnDisclosure(1);
             var rows = Assert.IsType<PostgreSqlDetailScreenController>(mysql.NavigationController.TopViewController);
             RunUntil(() => rows.Title != null);
-            Assert.Equal(new object[] { "ann", "bob" }, rows.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            Assert.Equal(new[] { "1, ann", "2, bob" }, rows.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             mysql.NavigationController.PopViewController(false);
             bridge.Sql("shop.db", "DROP TABLE orders");
             mysql.tapOnDisclosure(0);

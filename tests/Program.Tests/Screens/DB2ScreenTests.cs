@@ -83,7 +83,7 @@ namespace Program.Tests.Screens
             var detail = Assert.IsType<DB2DetailScreenController>(tables.NavigationController.TopViewController);
             RunUntil(() => detail.Title != null);
             Assert.Equal("DatabaseTable: people", detail.Title);
-            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
+            Assert.Equal(new[] { "1, ann", "2, bob" }, detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
             Assert.False(detail.View.Subviews.OfType<Syncfusion.SfBusyIndicator.iOS.SFBusyIndicator>().Single().IsVisible);
             // The table's rows are no row of the tables grid: Save hands it nothing.
             detail.Save();

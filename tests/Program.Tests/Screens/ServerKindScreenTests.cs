@@ -83,8 +83,8 @@ namespace Program.Tests.Screens
             tables.tapOnDisclosure(0);
             var detail = (DetailScreenController)tables.NavigationController.TopViewController;
             Assert.IsType(detailScreen, detail);
-            RunUntil(() => detail.TableDataController.Rows?.Count > 0);
-            Assert.Equal(new[] { "ann", "bob" }, detail.TableDataController.Rows.Cast<System.Collections.Generic.IDictionary<string, object>>().Select(row => row["name"]));
+            RunUntil(() => detail.TableView.VisibleCells.Length > 0);
+            Assert.Equal(new[] { "1, ann", "2, bob" }, detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
 
             tables.NavigationController.PopViewController(false);
             bridge.Sql("test.db", "DROP TABLE pets");

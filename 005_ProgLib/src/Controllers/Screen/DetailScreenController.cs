@@ -439,11 +439,15 @@ namespace ProgLib.Controllers.Screen
         /// <summary>The name the screen shows its content under (SetNavigationTitle).</summary>
         protected string screenName;
 
-        /// <summary>The table view shows its content again, then the action runs.</summary>
+        /// <summary>
+        /// The table view shows the data controller's rows again, a cell each with its columns'
+        /// values, then the action runs.
+        /// </summary>
         public void ReloadTable(Action completed)
         {
             this.BeginInvokeOnMainThread(() =>
             {
+                this.screenDataSource.EntryFields = this.EntryFields = this.TableDataController.Rows.Cast<IDictionary<string, object>>().Select(row => new EntryField { Header = string.Join(", ", row.Values) }).ToList();
                 this.TableView.ReloadData();
                 completed?.Invoke();
             });
