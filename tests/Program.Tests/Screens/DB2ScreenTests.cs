@@ -130,8 +130,18 @@ namespace Program.Tests.Screens
             {
                 var (popup, designer) = Designer();
                 Assert.Equal(ActionSet.Caption.Add, designer.ActionSet.CaptionType);
-                designer.CurrentDataController.NewTableName = "orders";
-                designer.CurrentDataController.Rows.Add(new Dictionary<string, object> { ["Name"] = "id", ["Type"] = "INTEGER" });
+                Press(designer, ButtonType.Save);
+                RunUntil(() => popup.PresentedViewController != null);
+                Assert.Contains("syntax error", Alert());
+                void Type(UITextField field, string text) { field.Text = text; field.SendActionForControlEvents(UIControlEvent.EditingChanged); }
+                Press(designer, ButtonType.Add);
+                var detail = (DetailScreenController)designer.PresentedViewController;
+                var fields = detail.TableView.VisibleCells.Select(c => (UITextField)c.ContentView.Subviews[1]).ToList();
+                Type(fields[0], "id");
+                Type(fields[1], "INTEGER");
+                Press(detail, ButtonType.Save);
+                Assert.Equal(new[] { "id" }, Shown(designer));
+                Type(designer.Table, "orders");
                 Press(designer, ButtonType.Save);
                 RunUntil(() => popup.PopWindow.Hidden);
                 Assert.True(popup.PopWindow.Hidden);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using ProgLib.Bridge;
+using ProgLib.Controllers.Screen;
 using ProgLib.Enumeration;
 using ProgLib.Generic;
 using ProgLib.Model;
@@ -8,13 +9,13 @@ using ProgLib.Model;
 namespace ProgLib.Controllers.Data
 {
 	/// <summary>
-	/// The definition of a new table in the parent's database: its name and its columns, a row
-	/// each with its Name and Type. Save creates it through the bridge and closes the designer's
-	/// popup.
+	/// The definition of a new table in the parent's database: its name (the designer's Table) and
+	/// its columns, a row each with its Name and Type. Save creates it through the bridge and
+	/// closes the designer's popup; a failure shows the bridge's error.
 	/// </summary>
 	public class TableDefinitionDataController : TableDataController
 	{
-		public string NewTableName { get; set; }
+		public string NewTableName => ((TableDesignScreenController)ScreenController).Table.Text;
 
 		public override List<string> ColumnHeaders => new List<string> { Constants.Name, Constants.Type };
 
@@ -26,6 +27,12 @@ namespace ProgLib.Controllers.Data
 		public void PerformLayout()
 		{
 			Rows = new List<object>();
+		}
+
+		/// <summary>A new column: its Name and Type, empty, for its detail.</summary>
+		public override object NewData()
+		{
+			return new Dictionary<string, object> { [Constants.Name] = null, [Constants.Type] = null };
 		}
 
 		public override void SaveTouched()

@@ -497,12 +497,18 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>
-        /// Writes the entry fields' values into the row and gives the row.
+        /// Writes the entry fields' values into the row (a bridge's row: its values by name) and
+        /// gives the row.
         /// </summary>
         private void CreateResponseData(Action<object> responseAction)
         {
             foreach (var field in this.EntryFields)
             {
+                if (this.Data is IDictionary<string, object> values)
+                {
+                    values[field.ModelField] = field.Value;
+                    continue;
+                }
                 var property = this.Data.GetType().GetProperty(field.ModelField);
                 if (property != null && property.CanWrite)
                     property.SetValue(this.Data, property.PropertyType == typeof(bool) ? field.Value == "1"
