@@ -28,7 +28,8 @@ namespace ProgLib.Instruments
         /// <summary>
         /// The grid whose row was touched last (GridScreenController.tapOnDisclosure) while it is
         /// still shown (on top of its navigation, or presented), else the grid in front: the top of
-        /// the key window's navigation, or the last grid it presents.
+        /// the key window's navigation, or the last grid it presents or that tops a navigation it
+        /// presents.
         /// </summary>
         public static GridScreenController GridScreen
         {
@@ -41,7 +42,7 @@ namespace ProgLib.Instruments
                 var root = UIApplication.SharedApplication.KeyWindow?.RootViewController;
                 GridScreenController front = null;
                 for (var screen = (root as UINavigationController)?.TopViewController ?? root; screen != null; screen = screen.PresentedViewController)
-                    front = screen as GridScreenController ?? front;
+                    front = screen as GridScreenController ?? (screen as UINavigationController)?.TopViewController as GridScreenController ?? front;
                 return front;
             }
         }

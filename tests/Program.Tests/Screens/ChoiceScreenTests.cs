@@ -33,7 +33,7 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void TheMailButtonsMenuMailsTheGridAsCsvXlsOrPdfAndSavesTheChartsDataOnTheDeviceAndTheServer()
+        public void TheMailButtonsMenuMailsTheGridAsXlsOrPdfAndSavesTheChartsDataOnTheDeviceAndTheServer()
         {
             var grid = Grid(2, ButtonType.Send);
             var navigation = grid.NavigationController;
@@ -43,7 +43,7 @@ namespace Program.Tests.Screens
                 Assert.Equal(rows, Shown(menu));
                 return menu;
             }
-            (byte[], string, string) Mail(int format)
+            (byte[], string) Mail(int format)
             {
                 Press(grid, ButtonType.Send);
                 TapRow(Menu(new[] { "Mail table" }), 0);
@@ -51,13 +51,11 @@ namespace Program.Tests.Screens
                 RunUntil(() => grid.PresentedViewController != null);
                 var mail = Assert.IsType<MessageUI.MFMailComposeViewController>(Presented(grid));
                 var attachment = mail.Attachments.Single();
-                return (attachment.Data.ToArray(), attachment.FileName, mail.MessageBody);
+                return (attachment.Data.ToArray(), attachment.FileName);
             }
-            var (csv, name, body) = Mail(0);
-            Assert.Equal(("Name\r\nt1\r\nt2\r\n", "Table.csv", EvviVio.Messages.Resources.pleaseFindTheAttachmentAsCsvFile), (System.Text.Encoding.UTF8.GetString(csv), name, body));
-            var (xls, _, _) = Mail(1);
+            var (xls, _) = Mail(1);
             Assert.Equal("t2", new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(2).GetCell(0).StringCellValue);
-            var (pdf, pdfName, _) = Mail(2);
+            var (pdf, pdfName) = Mail(2);
             Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
 
             using var folder = new Database.WorkingFolder();

@@ -77,7 +77,7 @@ namespace Program.Tests.Start
         }
 
         [Fact]
-        public void StartShowsTheStoredBridgesDatabasesWhereARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabase() => StartOnBridge((app, grid, bridge) =>
+        public void StartShowsTheStoredBridgesDatabasesWhereARowsTapMeetsThePurchaseCheckTheSearchNarrowsTheListAndAQueryRunsOnTheSelectedDatabaseItsResultMailedAsCsv() => StartOnBridge((app, grid, bridge) =>
         {
             Assert.Equal(new[] { "hr.db", "sales.db" }, grid.GridView.ViewData.Cast<TableModel>().Select(row => row.Name));
             Assert.Equal(Environment.MachineName, grid.Title);
@@ -101,7 +101,16 @@ namespace Program.Tests.Start
             RunUntil(() => views.OfType<UITextView>().Last().Text != "" || grid.PresentedViewController is UIAlertController);
             Assert.Equal("Success", views.OfType<UITextView>().Last().Text);
             views.OfType<UIButton>().Last().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-            Assert.Equal(new[] { "al", "bo" }, Shown(Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController)));
+            var result = Assert.IsType<TabularDataScreenController>(query.NavigationController.TopViewController);
+            Assert.Equal(new[] { "al", "bo" }, Shown(result));
+            // Its Send menu's one entry, Mail table, mails its rows as CSV, the file attached.
+            Press(result, EvviVio.Enumeration.ButtonType.Send);
+            TapRow((SelectScreenController)result.NavigationController.TopViewController, 0);
+            TapRow((SelectScreenController)result.NavigationController.TopViewController, 0);
+            RunUntil(() => result.PresentedViewController != null);
+            var mail = (MessageUI.MFMailComposeViewController)Presented(result);
+            var csv = mail.Attachments.Single();
+            Assert.Equal(("Table.csv", "name\r\nal\r\nbo\r\n", EvviVio.Messages.Resources.pleaseFindTheAttachmentAsCsvFile), (csv.FileName, System.Text.Encoding.UTF8.GetString(csv.Data.ToArray()), mail.MessageBody));
             grid.DismissViewController(false, null);
 
             // Refresh asks the bridge for the list again.

@@ -21,7 +21,7 @@ namespace ProgLib.Controllers.Screen
 				.ToList();
 			return new TabularDataScreenController
 			{
-				Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows } },
+				Screen = new ScreenData { ButtonsType = new[] { ButtonType.Rows, ButtonType.Send } },
 				DataController = new TabularDataController { Rows = rows }
 			};
 		}
