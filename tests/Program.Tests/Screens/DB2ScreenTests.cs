@@ -6,7 +6,6 @@ using EvviVio.Model.Database;
 using EvviVio.Model.Gui;
 using Foundation;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
 using ProgLib.DB2;
 using ProgLib.Generic;
 using ProgLib.Instruments;
