@@ -81,6 +81,9 @@ namespace ProgLib.DB2
 			ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Add, ButtonType.Delete, ButtonType.AddEditDelete, ButtonType.Database, ButtonType.Query }
 		};
 
+		/// <summary>The table menu adds, edits and deletes a database's tables.</summary>
+		protected override EvviVio.Model.Gui.ActionSet TablesActions => new EvviVio.Model.Gui.ActionSet { Add = true, Edit = true, Delete = true };
+
 		/// <summary>Refresh asks the bridge for the list again.</summary>
 		public override void RefreshTouched()
 		{

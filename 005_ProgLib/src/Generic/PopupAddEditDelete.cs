@@ -17,7 +17,8 @@ namespace ProgLib.Generic
 		}
 
 		/// <summary>
-		/// Add leaves the popup open, while Edit and Delete dismiss it after acting on the row.
+		/// The choice has closed the popup (VerticalMenuDataSource); Edit and Delete dismiss it
+		/// again after acting on the row.
 		/// </summary>
 		void item_Action(PopupItem popupitem)
 		{ 

@@ -12,13 +12,19 @@ namespace ProgLib.Generic
 		public GridScreenController GridScreenController => ScreenController as GridScreenController;
 
 		/// <summary>
-		/// The grid's tables are its items, by name.
+		/// The grid's tables are its items, by name; the one chosen, where it is enabled, is selected.
 		/// </summary>
 		public PopupTable(BaseScreenController screenController)
 			: base(screenController)
 		{
-			foreach (var table in GridScreenController.TableDataController.Collection.OfType<EvviVio.Model.Bridges.Table>())
-				AddPopupItem(table.Name, null, GotoTable);
+			var dataController = GridScreenController.TableDataController;
+			foreach (var table in dataController.Collection.OfType<EvviVio.Model.Bridges.Table>())
+				AddPopupItem(table.Name, null, item =>
+				{
+					GotoTable(item);
+					if (item.IsEnabled is not false)
+						dataController.SelectedIndex = dataController.Collection.IndexOf(table);
+				});
 		}
 
 		/// <summary>

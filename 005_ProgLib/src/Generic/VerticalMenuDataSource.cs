@@ -49,7 +49,7 @@ namespace ProgLib.Generic
 
 		/// <summary>
 		/// The menu is dismissed first, then the presenting popover, and only then does the item's
-		/// action run.
+		/// action run. The popup's window goes with the popover.
 		/// </summary>
 		public override void ItemSelected(UICollectionView collectionView, NSIndexPath indexPath)
 		{
@@ -68,6 +68,7 @@ namespace ProgLib.Generic
 					var popover = VerticalMenuScreenController.PopoverPresentationController?.PresentedViewController;
 					popover.DismissViewController(false, () =>
 					{
+						(VerticalMenuScreenController.ParentViewController as PopupScreenController)?.DismissPopover();
 						menuItemView.Action(menuItemView.PopupItem);
 					});
 				});

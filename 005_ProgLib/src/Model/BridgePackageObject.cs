@@ -104,6 +104,15 @@ namespace ProgLib.Model
 		}
 	}
 
+	/// <summary>
+	/// A table of a database as a server kind's bridge lists it: its columns by name. It is a
+	/// model, so a tap on its row opens it.
+	/// </summary>
+	public class TableRowModel : Dictionary<string, object>, EvviVio.Interfaces.IModel
+	{
+		public TableRowModel(IDictionary<string, object> values) : base(values) { }
+	}
+
 	public static class BValueExtension
 	{
 		extension(object value)

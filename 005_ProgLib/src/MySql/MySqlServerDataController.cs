@@ -173,7 +173,7 @@ namespace ProgLib.MySql
             if (bridgeResponse.BridgeRequest.Request.Method == "GetDatabaseToken")
                 OpenDatabase(bridgeResponse, new MySqlBridgeDataController(), new TableScreenController { Screen = new TableScreenData
                 {
-                    ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.Add, ButtonType.Edit, ButtonType.Query },
+                    ButtonsType = new[] { ButtonType.Rows, ButtonType.Refresh, ButtonType.AddEditDelete, ButtonType.Query },
                     Addable = true,
                     Editable = true
                 } });

@@ -13,6 +13,7 @@ using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
+using ProgLib.Generic;
 using ProgLib.Model;
 using ProgLib.MongoDB;
 using ProgLib.MySql;
@@ -224,20 +225,23 @@ namespace Program.Tests.Kinds
         {
             bridge.Sql("database", "CREATE TABLE database_columns (id TEXT, title TEXT); INSERT INTO database_columns VALUES ('INT', 'VARCHAR(255)')");
             var tables = Assert.IsType<TableScreenController>(Open(new MySqlBridgeScreenData(), typeof(MySqlServerDataController)));
-            // The tables grid's Add and Edit touches do nothing as written; its AddRow and EditRow open the designer.
-            MySqlTableAddEditScreenController Designer(Action open)
+            // The tables grid's table menu opens the designer: Edit for the selected table, Add for a new one.
+            MySqlTableAddEditScreenController Designer(int item)
             {
-                open();
+                Press(tables, EvviVio.Enumeration.ButtonType.AddEditDelete);
+                Assert.Equal(new[] { "Add", "Edit", "Delete" }, MenuItems(out var choose));
+                choose(item);
+                Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
                 var designer = Assert.IsType<MySqlTableAddEditScreenController>(tables.NavigationController.TopViewController);
                 RunUntil(() => designer.DataController.Rows?.Count > 0);
                 return designer;
             }
             tables.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
-            var edited = Designer(((TableDataController)tables.DataController).EditRow);
+            var edited = Designer(1);
             Assert.Equal("people", edited.Table.Text);
             edited.NavigationController.PopViewController(false);
 
-            var designer = Designer(((TableDataController)tables.DataController).AddRow);
+            var designer = Designer(0);
             (string, string)[] Columns() => designer.DataController.Rows.Cast<EvviVio.Model.Bridges.Column>().Select(c => (c.Name, c.Type)).ToArray();
             Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)") }, Columns());
             Assert.Equal(new[] { "VARCHAR(255)", "TEXT", "INT", "FLOAT" }, designer.TableScreenData.AddEditDropDowns[0].Choices);

@@ -225,31 +225,26 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void TheAddEditDeleteMenuReachesItsGridsHandlersAndEditAndDeleteCloseIt()
+        public void TheAddEditDeleteMenuReachesItsGridsHandlersAndClosesOnEachChoice()
         {
             var grid = Grid(2);
             grid.Screen.Addable = grid.Screen.Editable = true;
-            UIViewController popup = null;
-            string[] Show(out Action<int> choose)
+            string[] Show(int item)
             {
                 new PopupAddEditDelete(grid).ShowAt(grid.View);
-                popup = UIApplication.SharedApplication.KeyWindow.RootViewController;
-                return MenuItems(out choose);
+                var items = MenuItems(out var choose);
+                choose(item);
+                Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+                return items;
             }
-            Assert.Equal(new[] { "Add", "Edit", "Delete" }, Show(out var choose));
-            choose(0);
+            Assert.Equal(new[] { "Add", "Edit", "Delete" }, Show(0));
             Assert.IsType<DetailScreenController>(Presented(grid));
-            Assert.IsType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
-            // The popup shows the grid's alerts; Edit and Delete close it.
-            choose(1);
-            Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", ((UIAlertController)popup.PresentedViewController).Message);
-            Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
+            Show(1);
+            Assert.Equal("This set cannot be edited,None of this set's form fields can be edited.", Alert());
 
-            grid.GridView.SelectItem(NSIndexPath.FromItemSection(0, 0), false, UICollectionViewScrollPosition.None);
-            Show(out choose);
-            choose(2);
-            Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
-            ((UIAlertController)popup.PresentedViewController).Actions[1].Tap();
+            Select(grid, 0);
+            Show(2);
+            Alert(1);
             Assert.Equal(new[] { "t2" }, Shown(grid));
         }
     }

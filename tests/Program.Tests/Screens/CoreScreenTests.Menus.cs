@@ -50,9 +50,11 @@ namespace Program.Tests.Screens
         }
 
         /// <summary>A tap on the grid's row.</summary>
+        internal static void Select(GridScreenController grid, int row) => grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
+
         internal static void TapRow(GridScreenController grid, int row)
         {
-            grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
+            Select(grid, row);
             ((UICollectionViewDelegateFlowLayout)grid.GridView.Delegate).ItemSelected(grid.GridView, NSIndexPath.FromItemSection(row, 0));
         }
 
@@ -132,8 +134,9 @@ namespace Program.Tests.Screens
             menu.ShowAt(new UIView());
             Assert.Equal(new[] { "Add", "Cancel" }, Menu(0));
             Assert.Equal(new[] { ("add", (ToolbarButton)null) }, handlers.Taps);
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
+            menu.ShowAt(new UIView());
             Menu(1);
-            menu.DismissPopup();
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
         }
 
@@ -184,6 +187,7 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "QuickStart", "UserGuide", "Youtube" }, Menu(0));
             Assert.Equal("http://127.0.0.1/start", ((WebViewScreenController)Presented(grid)).View.Subviews.OfType<UIWebView>().Single().Url.AbsoluteString);
 
+            Press(grid, ButtonType.Help);
             Menu(1);
             var web = (WebViewScreenController)grid.PresentedViewController;
             var page = web.View.Subviews.OfType<UIWebView>().Single();

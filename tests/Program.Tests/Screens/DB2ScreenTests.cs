@@ -169,43 +169,54 @@ namespace Program.Tests.Screens
         }
 
         [Fact]
-        public void TheTableMenusListTheirItemsByTheParentAndTheActionSetAndEachReachesItsHandler()
+        public void TheTableMenusListTheirItemsByTheParentAndEachChoiceReachesItsHandlerAndGivesTheKeyWindowBack()
         {
             var tables = Open("sales.db");
             var controller = (DB2BridgeDataController)tables.DataController;
             var window = UIApplication.SharedApplication.KeyWindow;
+            Action<int> Menu(ButtonType button, params string[] items)
+            {
+                Press(tables, button);
+                Assert.Equal(items, MenuItems(out var choose));
+                return choose;
+            }
+            var tableMenu = new[] { "Add", "Edit", "Delete", "Cancel" };
 
-            Press(tables, ButtonType.AddEditDelete);
-            Assert.Equal(new[] { "Add", "Edit", "Delete", "Cancel" }, MenuItems(out var choose));
-            choose(1);
-            Assert.Null(UIApplication.SharedApplication.KeyWindow.RootViewController.PresentedViewController);
-            tables.ActionSet.Edit = true;
-            choose(1);
+            Menu(ButtonType.AddEditDelete, tableMenu)(1);
+            Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
             Assert.Equal("This set cannot be edited,You cannot save changes that you make to this set.", Alert());
-            choose(3);
+            Menu(ButtonType.AddEditDelete, tableMenu)(0);
+            var popup = (PopupScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController;
+            Assert.IsType<TableDesignScreenController>(((UINavigationController)popup.ChildViewControllers.Single()).TopViewController);
+            popup.DismissPopover();
+            Menu(ButtonType.AddEditDelete, tableMenu)(3);
             Assert.Same(window, UIApplication.SharedApplication.KeyWindow);
 
+            // The tables menu's choice shows the tables again, the one chosen selected, which the
+            // table menu's Delete drops.
+            Menu(ButtonType.Database, "people", "things")(1);
+            RunUntil(() => tables.GridView.SelectedItem<object>() != null);
+            Assert.Equal(new[] { "people", "things" }, Shown(tables));
+            Assert.Equal("things", tables.GridView.SelectedItem<EvviVio.Model.Bridges.Table>().Name);
+            Press(tables, ButtonType.Database);
+            ((VerticalMenuScreenController)UIApplication.SharedApplication.KeyWindow.RootViewController.ChildViewControllers.Single()).PopupItems[0].IsEnabled = false;
+            MenuItems(out var choose);
+            choose(0);
+            Assert.Equal("Create definition", Alert());
+            Menu(ButtonType.AddEditDelete, tableMenu)(2);
+            RunUntil(() => Shown(tables).Length == 1);
+            Assert.Equal(new[] { "people" }, Shown(tables));
+
+            // A table's parent lists Script, which nothing but its action set allows.
             controller.SelectedParentItem.Method = "Select";
             controller.CurrentScript = "SELECT name FROM people ORDER BY id";
             tables.ActionSet.BridgeScript = true;
-            Press(tables, ButtonType.AddEditDelete);
-            Assert.Equal(new[] { "Add", "Edit", "Delete", "Script", "Cancel" }, MenuItems(out choose));
-            choose(3);
+            Menu(ButtonType.AddEditDelete, "Add", "Edit", "Delete", "Script", "Cancel")(3);
             RunUntil(() => tables.PopupScreenController != null);
             // The script's rows show in a popup table titled with it, with no toolbar.
             var script = (GridScreenController)tables.PopupScreenController.ChildViewControllers.Single();
             Assert.Equal((controller.CurrentScript, false), (script.Title, script.HasToolbar));
             Assert.Equal(new object[] { "ann", "bob" }, script.DataController.Rows.Cast<IDictionary<string, object>>().Select(r => r["name"]));
-            tables.PopupScreenController.DismissPopover();
-
-            Press(tables, ButtonType.Database);
-            Assert.Equal(new[] { "people", "things" }, MenuItems(out choose));
-            var grid = tables.GridView;
-            choose(1);
-            Assert.NotSame(grid, tables.GridView);
-            ((PopupWindow)UIApplication.SharedApplication.KeyWindow).RootViewController.ChildViewControllers.OfType<VerticalMenuScreenController>().Single().PopupItems[0].IsEnabled = false;
-            choose(0);
-            Assert.Equal("Create definition", Alert());
         }
     }
 }

@@ -42,6 +42,9 @@ namespace Program.Tests.Screens
             RunUntil(() => grid.GridView.ViewData != null);
             Assert.Equal(new[] { Environment.MachineName }, Shown(grid));
             Assert.Equal("1", ((ServerDataController)grid.DataController).Collection.Cast<System.Collections.Generic.IDictionary<string, object>>().Single()["DatabaseCount"]);
+            // The server's row opens nothing: which database to open is the caller's (GetToken).
+            TapRow(grid, 0);
+            Assert.Same(grid, grid.NavigationController.TopViewController);
 
             BridgeCaller.UrlBridge = "http://127.0.0.1:1/";
             grid = Start();
@@ -80,7 +83,7 @@ namespace Program.Tests.Screens
         public void ATablesRowOpensItsRowsInTheKindsDetailScreenOrShowsTheError(Type screenData, Type dataController, Type detailScreen) => OnBridge(bridge =>
         {
             var tables = OpenDatabase((ServerDataController)Activator.CreateInstance(dataController), (ScreenData)Activator.CreateInstance(screenData));
-            tables.tapOnDisclosure(0);
+            TapRow(tables, 0);
             var detail = (DetailScreenController)tables.NavigationController.TopViewController;
             Assert.IsType(detailScreen, detail);
             RunUntil(() => detail.TableView.VisibleCells.Length > 0);
@@ -88,7 +91,7 @@ namespace Program.Tests.Screens
 
             tables.NavigationController.PopViewController(false);
             bridge.Sql("test.db", "DROP TABLE pets");
-            tables.tapOnDisclosure(1);
+            TapRow(tables, 1);
             Assert.Contains("no such table: main.pets", AlertShown());
         });
 
@@ -112,6 +115,14 @@ namespace Program.Tests.Screens
             Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT name FROM people", handler, screen)));
             Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT * FROM nowhere", handler, screen)));
         });
+
+        /// <summary>A tap on the table's row, and back to the tables once its rows are in.</summary>
+        static void TapAndBack(GridScreenController tables, int row)
+        {
+            TapRow(tables, row);
+            RunUntil(() => (tables.NavigationController.TopViewController as DetailScreenController)?.TableDataController.Rows != null);
+            tables.NavigationController.PopViewController(false);
+        }
 
         static UIKit.UIViewController Root => UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
 
@@ -158,10 +169,10 @@ namespace Program.Tests.Screens
         public void OraclesDependencyAndReferenceButtonsListWhatUsesTheSelectedTableAndItsKeys() => OnBridge(bridge =>
         {
             var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
-            TapRow(tables, 0);
+            TapAndBack(tables, 0);
             tables.DataController.DependecyTouched();
             Assert.Equal("index people_name\ntable pets", AlertShown());
-            TapRow(tables, 1);
+            TapAndBack(tables, 1);
             tables.DataController.ReferenceTouched();
             Assert.Equal("people owner id", AlertShown());
         });
@@ -171,7 +182,7 @@ namespace Program.Tests.Screens
         {
             var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
             var navigation = tables.NavigationController;
-            TapRow(tables, 1);
+            TapAndBack(tables, 1);
             tables.DataController.EditTouched();
             Assert.Equal("pets already exists.", AlertShown());
             RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
@@ -209,7 +220,7 @@ namespace Program.Tests.Screens
         {
             var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
             var navigation = tables.NavigationController;
-            TapRow(tables, 0);
+            TapAndBack(tables, 0);
             ((TableDataController)tables.DataController).AddRow();
             RunUntil(() => navigation.TopViewController is OracleTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
             var design = (OracleTableAddEditScreenController)navigation.TopViewController;

@@ -83,18 +83,19 @@ namespace Program.Tests.Start
                 Press(grid, ButtonType.Settings);
                 var items = MenuItems(out var choose);
                 choose(item);
+                Assert.IsNotType<PopupWindow>(UIApplication.SharedApplication.KeyWindow);
                 return items;
             }
             Assert.Equal(new[] { "\ue606", "Login", "Logout" }, Settings(0));
             var detail = Assert.IsType<PreferencesDetailScreenController>(grid.PresentedViewController);
             Assert.Same(app.Preferences, detail.Data);
-            void Choose(string field, string theme)
-            {
-                detail.Set(field, theme);
-                detail.TableView.Delegate.RowSelected(detail.TableView, NSIndexPath.FromRowSection(detail.EntryFields.FindIndex(f => f.ModelField == field), 0));
-            }
-            Choose("BarTheme", "Blue");
-            Choose("ImageTheme", "Dark");
+            void TapOn(string field) => detail.TableView.Delegate.RowSelected(detail.TableView, NSIndexPath.FromRowSection(detail.EntryFields.FindIndex(f => f.ModelField == field), 0));
+            // The bar theme, empty at a first start, offers the app's themes.
+            TapOn("BarTheme");
+            Assert.Equal(new[] { "Default", "Blue" }, ((VerticalMenuScreenController)detail.PresentedViewController).PopupItems.Select(i => i.Menu));
+            Choose(detail, 1);
+            detail.Set("ImageTheme", "Dark");
+            TapOn("ImageTheme");
             Assert.Equal(ProgTheme.Blue, ProgSettings.Instance.AppTheme);
             detail.Set("TilesTheme", "Tiles");
             Press(detail, ButtonType.Save);

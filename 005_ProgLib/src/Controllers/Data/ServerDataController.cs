@@ -138,11 +138,14 @@ Do ^SCRPAW Goto 940";
 				PlatformClient.Instance.ShowAlert(BrideDex.MacrosLib.Utilities.UILocalize("Table.NoDataFound"), UIKit.UIAlertControllerStyle.ActionSheet);
 				return;
 			}
-			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = TablesScreen ?? screenController.Screen, DataController = dataController, Parent = parent, Title = parent.DisplayName }, true));
+			screenController.BeginInvokeOnMainThread(() => screenController.NavigationController.PushViewController(new MainGridScreenController { Screen = TablesScreen ?? screenController.Screen, ActionSet = TablesActions, DataController = dataController, Parent = parent, Title = parent.DisplayName }, true));
 		}
 
 		/// <summary>The screen data of the grid a database's tables open in, where the kind has its own.</summary>
 		protected virtual EvviVio.Model.Screens.ScreenData TablesScreen => null;
+
+		/// <summary>What the menu of the grid a database's tables open in may do.</summary>
+		protected virtual EvviVio.Model.Gui.ActionSet TablesActions => new EvviVio.Model.Gui.ActionSet();
 
 		/// <summary>
 		/// The database is open (its token in): its tables show in a grid, over this one, with

@@ -33,6 +33,9 @@ public class TableDataController : BaseDataController,
         UIController.ShowSettingsMenu(button.Button, ((GridScreenController)button.ScreenController).SettingsHandler);}
     public override void HelpTouched(ToolbarButton button)
     {new ProgLib.Generic.PopupHelp(GridScreenController).ShowAt(button);}
+    /// <summary>The table menu (PopupAddEditDelete): its items add, edit and delete the grid's rows.</summary>
+    public override void AddEditDeleteTouched(ToolbarButton button)
+    {new ProgLib.Generic.PopupAddEditDelete(GridScreenController).ShowAt(button);}
     public override void ChartTouched()
     {GridScreenController.ShowChart();}
     public override void DetailTouched()
@@ -146,17 +149,17 @@ public class TableDataController : BaseDataController,
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
     /// <summary>
-    /// A server kind's response: its rows, each a dictionary of its columns, go to the grid on the
-    /// main thread.
+    /// A server kind's response: its rows, each a dictionary of its columns (or the row made of
+    /// it), go to the grid on the main thread.
     /// </summary>
-    protected void TablePageLoader(BridgeResponse bridgeResponse)
+    protected void TablePageLoader(BridgeResponse bridgeResponse, Func<Dictionary<string, object>, object> row = null)
     {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
             return;
         var table = Delegate.Tasks(bridgeResponse);
         if (ScreenData != null)
         {ScreenData.DataTable = table;
             ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
-        Rows = table.Rows.Cast<object>().ToList();
+        Rows = table.Rows.Select(row ?? (values => values)).ToList();
         GridScreenController.SetDatabaseList(this);}
     /// <summary>
     /// The columns the screen data names, with their widths (a server kind's table design), else
@@ -205,12 +208,15 @@ public class TableDataController : BaseDataController,
         {CheckExceptionTask(t);
             if (!t.IsFaulted)
                 ScreenController.BeginInvokeOnMainThread(RefreshTouched);});}
-    /// <summary>The grid asks the bridge again for the open database's tables (a server kind's).</summary>
+    /// <summary>
+    /// The grid asks the bridge again for the open database's tables (a server kind's); a tap
+    /// on one opens it.
+    /// </summary>
     public void RequestScreen(Parent parent)
     {Delegate.Message = new ProgLib.Extensions.RequestMessage { Command = ProgLib.Model.Command.LoadTables, Database = ProgSession.DatabaseName };
         Delegate.Apply(bridgeResponse =>
         {BridgeUtils.InterceptErrorMessage(bridgeResponse);
-            TablePageLoader(bridgeResponse);}, viewController);}
+            TablePageLoader(bridgeResponse, values => new TableRowModel(values));}, viewController);}
     #region Pager
     /// <summary>
     /// The grid's page picker: one item a page of the grid's rows; picking one shows that page.
@@ -305,8 +311,9 @@ public class TableDataController : BaseDataController,
     {var view = ScreenController.View;
         ScreenController.ShowPopupScreenController(screenController, MetaSingleton.Instance.ViewFactory.PopupRectangleSize, PopupArrowType.Top, null,
             new CGPoint(view.Frame.Width / 2, view.Frame.Height / 2), true, true);}
-    /// <summary>The grid is built again.</summary>
+    /// <summary>The grid is built again and shows its rows.</summary>
     public virtual void ReconstructTouched()
-    {GridScreenController.ChangeRowView();}
+    {GridScreenController.ChangeRowView();
+        GridScreenController.LoadData();}
     #endregion
 }

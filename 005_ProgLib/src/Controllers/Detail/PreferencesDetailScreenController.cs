@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using EvviVio.Enumeration;
 using ProgLib.Enumeration;
 using ProgLib.Model;
@@ -38,8 +39,9 @@ namespace ProgLib.Controllers.Detail
         #region Public
 
         /// <summary>
-        /// The bar, image and tiles theme fields take their theme handler: a tap on one hands it
-        /// the theme the field holds.
+        /// The bar, image and tiles theme fields take their theme handler: a tap on the bar theme
+        /// offers the app's themes and hands it the one chosen, a tap on another hands it the
+        /// theme the field holds.
         /// </summary>
         public override void LoadData(object data)
         {
@@ -50,6 +52,7 @@ namespace ProgLib.Controllers.Detail
                 field.EntryFieldType = EntryFieldType.Combo;
                 field.SelectAction = handler;
             }
+            EntryFields.Find(f => f.ModelField == "BarTheme").SelectList = Enum.GetNames<ProgTheme>().Cast<object>().ToList();
         }
 
         public override void Save()

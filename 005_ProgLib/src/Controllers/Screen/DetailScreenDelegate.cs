@@ -153,6 +153,7 @@ namespace ProgLib.Controllers.Screen
 					field.Value = menus[index];
 					CallingScreenController.Set(field.ModelField, field.Value);
 					SetValue(field.ModelField, menus[index]);
+					field.SelectAction?.Invoke(field.Value);
 				};
             var popupMenu = new VerticalMenuScreenController(menu.Select((item, index) => new PopupItem { Menu = item, CallBack = popupItem => tapAction(index, menu) }).ToList())
             {
