@@ -236,7 +236,7 @@ namespace Program.Tests.Kinds
                 RunUntil(() => designer.DataController.Rows?.Count > 0);
                 return designer;
             }
-            tables.GridView.SelectItem(NSIndexPath.FromItemSection(1, 0), false, UICollectionViewScrollPosition.None);
+            Select(tables, 1);
             var edited = Designer(1);
             Assert.Equal("people", edited.Table.Text);
             edited.NavigationController.PopViewController(false);
