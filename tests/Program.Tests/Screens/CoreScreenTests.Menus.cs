@@ -49,9 +49,10 @@ namespace Program.Tests.Screens
             return items;
         }
 
-        /// <summary>A tap on the grid's row.</summary>
+        /// <summary>The grid's row selected, with no tap.</summary>
         internal static void Select(GridScreenController grid, int row) => grid.GridView.SelectItem(NSIndexPath.FromItemSection(row, 0), false, UICollectionViewScrollPosition.None);
 
+        /// <summary>A tap on the grid's row.</summary>
         internal static void TapRow(GridScreenController grid, int row)
         {
             Select(grid, row);

@@ -149,17 +149,17 @@ public class TableDataController : BaseDataController,
             GridScreenController.LoadData();} }).ToList()) { ModalPresentationStyle = UIKit.UIModalPresentationStyle.Popover };
         GridScreenController.PresentViewController(menu, true, null);}
     /// <summary>
-    /// A server kind's response: its rows, each a dictionary of its columns (or the row made of
-    /// it), go to the grid on the main thread.
+    /// A server kind's response: its rows, each a dictionary of its columns (or the row rowOf
+    /// makes of it), go to the grid on the main thread.
     /// </summary>
-    protected void TablePageLoader(BridgeResponse bridgeResponse, Func<Dictionary<string, object>, object> row = null)
+    protected void TablePageLoader(BridgeResponse bridgeResponse, Func<Dictionary<string, object>, object> rowOf = null)
     {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
             return;
         var table = Delegate.Tasks(bridgeResponse);
         if (ScreenData != null)
         {ScreenData.DataTable = table;
             ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
-        Rows = table.Rows.Select(row ?? (values => values)).ToList();
+        Rows = table.Rows.Select(rowOf ?? (values => values)).ToList();
         GridScreenController.SetDatabaseList(this);}
     /// <summary>
     /// The columns the screen data names, with their widths (a server kind's table design), else
