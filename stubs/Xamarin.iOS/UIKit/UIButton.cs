@@ -43,6 +43,11 @@ namespace UIKit
 			titles[forState] = title;
 		}
 
+		public virtual string Title (UIControlState state)
+		{
+			return titles.TryGetValue (state, out string title) ? title : null;
+		}
+
 		public virtual void SetTitleColor (UIColor color, UIControlState forState)
 		{
 			titleColors[forState] = color;

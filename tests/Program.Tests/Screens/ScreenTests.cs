@@ -94,10 +94,12 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheSqlKeyboardInsertsTheTappedKeywordIntoItsTextViewOrField()
         {
-            void TapKey(UIView target, int key)
+            SqlKeyBoardScreenController TapKey(UIView target, int key)
             {
-                var keyboard = new SqlKeyBoardScreenController(target).View.Subviews.OfType<SqlKeyboardViewCell.KeyboardView>().Single();
+                var screen = new SqlKeyBoardScreenController(target);
+                var keyboard = screen.View.Subviews.OfType<SqlKeyboardViewCell.KeyboardView>().Single();
                 Tap(keyboard.CellForItem(NSIndexPath.FromItemSection(key, 0)).ContentView);
+                return screen;
             }
 
             var textView = new UITextView { Frame = new CGRect(0, 60, 300, 40), Text = "a=1 ()" };
@@ -105,8 +107,18 @@ namespace Program.Tests.Screens
             TapKey(textView, 0);
             Assert.Equal("a=1 AND ()", textView.Text);
             textView.SelectedRange = new NSRange(9, 0);
-            TapKey(textView, 1);
-            Assert.Equal("a=1 AND (OR)", textView.Text);
+            var keys = TapKey(textView, 1);
+            Assert.Equal(("a=1 AND (OR)", 11), (textView.Text, (int)textView.SelectedRange.Location));
+
+            // The device is turned and turned back: the screen follows it each time.
+            var turns = new List<UIDeviceOrientation>();
+            keys.DidRotate += (sender, e) => turns.Add(keys.Orientation);
+            foreach (var held in new[] { UIDeviceOrientation.LandscapeLeft, UIDeviceOrientation.Portrait })
+            {
+                UIDevice.CurrentDevice.Orientation = held;
+                keys.OrientationChanged();
+            }
+            Assert.Equal(new[] { UIDeviceOrientation.LandscapeLeft, UIDeviceOrientation.Portrait }, turns);
 
             var textField = new UITextField(new CGRect(0, 60, 300, 40)) { Text = "a=1" };
             TapKey(textField, 2);

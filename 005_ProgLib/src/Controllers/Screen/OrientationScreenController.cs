@@ -326,9 +326,9 @@ namespace ProgLib.Controllers.Screen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void OrientationChanged()
         {
-            if (Orientation == Orientation && Orientation != UIDeviceOrientation.Unknown)
+            if (UIDevice.CurrentDevice.Orientation == Orientation && Orientation != UIDeviceOrientation.Unknown)
                 return;
-            Orientation = Orientation != UIDeviceOrientation.Portrait ? UIDeviceOrientation.Portrait : UIDeviceOrientation.LandscapeRight;
+            Orientation = UIDevice.CurrentDevice.Orientation;
             DidRotate?.Invoke(this, EventArgs.Empty);
         }
 

@@ -32,6 +32,7 @@ namespace ProgLib.Controllers.Screen
         const string cvCell = "cvCell";
         const int buttonTag = 100;
         UICollectionView sqlKeyboardView;
+        NSLayoutConstraint heightConstraint;
         List<string> keywords;
         /// <summary>
         /// The field that receives keywords. The click handler treats it as a UITextView or,
@@ -90,14 +91,14 @@ namespace ProgLib.Controllers.Screen
                     // Height fills the space from the target's bottom plus the inset down to the
                     // screen bottom. For example, a 600-point view with a target at y 100, 40
                     // high, and an inset of 10 leaves 450.
-                    sqlKeyboardView.HeightAnchor.ConstraintEqualTo(View.Frame.Size.Height - (targetView.Frame.Y + targetView.Frame.Height + Inset)).Active = true;
+                    (heightConstraint = sqlKeyboardView.HeightAnchor.ConstraintEqualTo(View.Frame.Size.Height - (targetView.Frame.Y + targetView.Frame.Height + Inset))).Active = true;
                     sqlKeyboardView.CenterXAnchor.ConstraintEqualTo(View.CenterXAnchor).Active = true;
                     sqlKeyboardView.TopAnchor.ConstraintEqualTo(targetView.BottomAnchor, Inset).Active = true;
                 };
 
                 DidRotate += (sender, e) =>
                 {
-                    sqlKeyboardView.HeightAnchor.ConstraintEqualTo(View.Frame.Size.Height).Active = true;
+                    heightConstraint.Constant = View.Frame.Size.Height;
                 };
                 #endregion
 
@@ -144,7 +145,7 @@ namespace ProgLib.Controllers.Screen
                 // the end and "AND", the result is "a=1 AND".
                 var newContent = content.Substring(0, (int)loc) + (loc > 0 && " (),".IndexOf(content[(int)loc - 1]) < 0 ? " " : "") + keyword + content.Substring((int)loc, content.Length - (int)loc);
                 textView.Text = newContent;
-                textView.SelectedRange = new NSRange(loc + keyword.Length +1, 0);
+                textView.SelectedRange = new NSRange(loc + newContent.Length - content.Length, 0);
                 textView.BecomeFirstResponder();
             }
             catch (Exception ex)
@@ -159,9 +160,9 @@ namespace ProgLib.Controllers.Screen
             {
                 var loc = textField.SelectedTextRange;
                 // An empty selection always gets a leading space. Otherwise a space is added only
-                // if the character before the selection is not a space, bracket or comma. A
-                // trailing space is always added.
-                textField.InsertText(loc.IsEmpty || " (),".IndexOf(textField.Text[(int)BrideDex.MacrosLib.Utilities.NSRange(loc.Start).Location - 1]) < 0 ? " " + keyword + " " : keyword + " ");
+                // if the selection does not start the text and the character before it is not a
+                // space, bracket or comma. A trailing space is always added.
+                textField.InsertText(loc.IsEmpty || BrideDex.MacrosLib.Utilities.NSRange(loc.Start).Location > 0 && " (),".IndexOf(textField.Text[(int)BrideDex.MacrosLib.Utilities.NSRange(loc.Start).Location - 1]) < 0 ? " " + keyword + " " : keyword + " ");
                 // Focus returns to the field so typing continues right after the insertion.
                 textField.BecomeFirstResponder();
             }
@@ -204,6 +205,7 @@ namespace ProgLib.Controllers.Screen
                             // The button is 4 points narrower than its cell.
                             button.Bounds = new CGRect(button.Bounds.X, button.Bounds.Y, cell.Frame.Width - 4, button.Bounds.Height);
                             button.SetTitle(row[i], UIControlState.Normal);
+                            var attached = button.Tag == buttonTag;
                             button.Tag = buttonTag;
                             button.SetColor(Table.BtnTextColor, UIControlState.Normal);
                             button.SetColor(Table.BtnTextColor, UIControlState.Disabled);
@@ -222,13 +224,13 @@ namespace ProgLib.Controllers.Screen
                             }
                             else
                                 button.PlainTitleColor = Constants.Palette[(int)ConstantColor.TableCellText];
-                            // A tap inserts the keyword at the index captured when this handler
-                            // was attached.
-                            button.TouchUpInside += (button1, e1) =>
+                            // A tap inserts the keyword the button shows. A reused cell keeps the
+                            // handler attached when it was first configured.
+                            if (!attached) button.TouchUpInside += (button1, e1) =>
                             {
                                 try
                                 {
-                                    KeywordClik(row[i]);
+                                    KeywordClik(button.Title(UIControlState.Normal));
 
 
 
