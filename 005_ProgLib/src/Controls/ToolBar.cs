@@ -38,9 +38,9 @@ namespace ProgLib.Controls
         private static void InitImages()
         {
             images = new EvviVio.Instruments.OrderedDictionary<ButtonType, string>();
-            // Only Back and Refresh get image entries here.
-            images.Add(ButtonType.Back, ApplicationHelper.TextHelper.GetByIndex(ButtonType.Back.ToInt()));
-            images.Add(ButtonType.Refresh, ApplicationHelper.TextHelper.GetByIndex(ButtonType.Refresh.ToInt()));
+            // Each button type gets the image that the text of its number names.
+            foreach (ButtonType type in Enum.GetValues(typeof(ButtonType)))
+                images.Add(type, ApplicationHelper.TextHelper.GetByIndex(type.ToInt()));
         }
 
         /// <summary>

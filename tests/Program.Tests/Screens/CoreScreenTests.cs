@@ -314,6 +314,10 @@ namespace Program.Tests.Screens
                 second.View.Subviews.SelectMany(v => v.Subviews).OfType<UISwitch>().Single().On = true;
                 RunUntil(() => second.QueryText.StartsWith("UPDATE"));
                 Assert.Equal("RESULT: SUCCESS", Run(second));
+                // Back to the query: its run button shows again.
+                var buttons = second.View.Subviews.SelectMany(v => v.Subviews).OfType<UIButton>().ToList();
+                buttons[1].SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                Assert.False(buttons[0].Hidden);
                 second.QueryText = "SELECT * FROM nowhere";
                 RunUntil(() => second.QueryText.StartsWith("SELECT"));
                 second.View.Subviews.SelectMany(v => v.Subviews).OfType<UIButton>().First().SendActionForControlEvents(UIControlEvent.TouchUpInside);

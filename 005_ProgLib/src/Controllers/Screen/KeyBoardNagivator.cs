@@ -195,7 +195,8 @@ namespace ProgLib.Controllers.Screen
             int row = currentPosition + 1;
             while (row < this.TextFields.Count)
             {
-                string key = this.TextInputDelegate.CustomInputViews.Keys[row];
+                // Rows past the end of the key list count as having no key, as in NaviagatePrevious.
+                string key = this.TextInputDelegate.CustomInputViews.Keys.Count > row ? this.TextInputDelegate.CustomInputViews.Keys[row] : null;
                 if (key == null || (!(key == "disableSet" && this.TextInputDelegate.IsViewMode) && !(key == "hideSet" && this.TextInputDelegate.IsAddMode)))
                 {
                     break;

@@ -82,8 +82,12 @@ namespace ProgLib.Controllers.Screen
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                // Back to the query: the run button shows again.
                 if (!value)
+                {
+                    buttonRun.Hidden = false;
                     return;
+                }
 
                 labelNonQuery.Hidden = value;
                 switchNonQuery.Hidden = true;
