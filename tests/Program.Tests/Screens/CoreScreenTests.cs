@@ -208,6 +208,11 @@ namespace Program.Tests.Screens
             var name = Assert.IsType<TextField>(cells[0].ContentView.Subviews[1]);
             var notes = Assert.IsType<UITextView>(cells[1].ContentView.Subviews[1]);
             Assert.All(cells.Skip(2), c => Assert.Single(c.ContentView.Subviews));
+            void Drag(int from, int to) => detail.TableView.DataSource.MoveRow(detail.TableView, NSIndexPath.FromRowSection(from, 0), NSIndexPath.FromRowSection(to, 0));
+            Drag(1, 3);
+            Assert.Equal(new[] { "Name0", "Active1", "Kind2", "Notes3", "BackColor4" }, detail.EntryFields.Select(f => f.ModelField + f.TopPos));
+            Drag(3, 1);
+            Assert.Equal(new[] { "Name0", "Notes1", "Active2", "Kind3", "BackColor4" }, detail.EntryFields.Select(f => f.ModelField + f.TopPos));
 
             name.BecomeFirstResponder();
             var bar = (UIToolbar)name.InputAccessoryView;
@@ -231,7 +236,6 @@ namespace Program.Tests.Screens
             var colour = (UIAlertController)detail.PresentedViewController;
             colour.View.Subviews.OfType<UITextView>().Single().InsertText("FF0000");
             colour.Actions[0].Tap();
-            detail.DismissViewController(false, null);
             Assert.Equal(new[] { "1", "b", "#FF0000" }, cells.Skip(2).Select(c => ((UILabel)c.ContentView.Subviews[0]).Text));
 
             Press(detail, ButtonType.Save);

@@ -83,6 +83,10 @@ namespace Program.Tests.Screens
             RunUntil(() => detail.Title != null);
             Assert.Equal("DatabaseTable: people", detail.Title);
             Assert.Equal(new[] { "1, ann", "2, bob" }, detail.TableView.VisibleCells.Select(c => c.TextLabel.Text));
+            // Another screen over it and gone again, the detail still shows its rows.
+            tables.NavigationController.PushViewController(new UIViewController(), false);
+            tables.NavigationController.PopViewController(false);
+            Assert.Equal(2, detail.TableView.VisibleCells.Length);
             Assert.False(detail.View.Subviews.OfType<Syncfusion.SfBusyIndicator.iOS.SFBusyIndicator>().Single().IsVisible);
             // The table's rows are no row of the tables grid: Save hands it nothing.
             detail.Save();

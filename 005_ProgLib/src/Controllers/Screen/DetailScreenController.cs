@@ -229,6 +229,13 @@ namespace ProgLib.Controllers.Screen
 
         public override void AfterViewWillDisappear()
         {
+            base.AfterViewWillDisappear();
+            // Only a popped screen lets its table go; one that another screen covers keeps it for
+            // its return.
+            if (!this.screenPopped)
+            {
+                return;
+            }
             this.RemoveObservers();
 
             this.TableView.Layer.RemoveAllAnimations();

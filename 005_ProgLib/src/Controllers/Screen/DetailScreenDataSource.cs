@@ -84,13 +84,15 @@ namespace ProgLib.Controllers.Screen
         public override void MoveRow(UITableView tableView, NSIndexPath sourceIndexPath, NSIndexPath destinationIndexPath)
         {
             // Fields are located by TopPos, which is used directly as a list index. Each field's
-            // TopPos must therefore equal its position in EntryFields.
-            List<EntryField> fieldsUp = EntryFields.OrderByDescending(a => a.TopPos).Where(a => a.TopPos > destinationIndexPath.Row).ToList();
-            List<EntryField> fieldsDown = EntryFields.OrderBy(a => a.TopPos).Where(a => a.TopPos <= destinationIndexPath.Row).ToList();
+            // TopPos must therefore equal its position in EntryFields. Only the fields between the
+            // source and the destination shift.
+            List<EntryField> fieldsUp = EntryFields.OrderByDescending(a => a.TopPos).Where(a => a.TopPos >= destinationIndexPath.Row && a.TopPos < sourceIndexPath.Row).ToList();
+            List<EntryField> fieldsDown = EntryFields.OrderBy(a => a.TopPos).Where(a => a.TopPos > sourceIndexPath.Row && a.TopPos <= destinationIndexPath.Row).ToList();
             var EntryFieldViews = this.EntryFieldViews;
             var TextFields = this.TextFields;
 
             EntryField sourceItem = EntryFields[(int)sourceIndexPath.Row];
+            UIView v = EntryFieldViews[(int)sourceIndexPath.Row];
 
             // Moving down shifts fields up one slot, and moving up shifts them down one. Each
             // shifted field's RowControl.Tag is kept equal to its new index.
@@ -98,18 +100,18 @@ namespace ProgLib.Controllers.Screen
             {
                 foreach (EntryField field in fieldsDown)
                 {
+                    EntryFieldViews[field.TopPos - 1] = EntryFieldViews[field.TopPos];
                     EntryFields[field.TopPos - 1] = EntryFields[field.TopPos];
                     EntryFields[field.TopPos - 1].TopPos = field.TopPos - 1;
-                    EntryFieldViews[field.TopPos - 1] = EntryFieldViews[field.TopPos];
                 }
             }
             else
             {
                 foreach (EntryField field in fieldsUp)
                 {
+                    EntryFieldViews[field.TopPos + 1] = EntryFieldViews[field.TopPos];
                     EntryFields[field.TopPos + 1] = EntryFields[field.TopPos];
                     EntryFields[field.TopPos + 1].TopPos = field.TopPos + 1;
-                    EntryFieldViews[field.TopPos + 1] = EntryFieldViews[field.TopPos];
                 }
             }
 
@@ -120,15 +122,10 @@ namespace ProgLib.Controllers.Screen
             // "3/12".
             CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].TopPos.ToString() + "/" + TextFields.Count;
 
-            // Views and text fields are swapped between the source and destination rows rather
-            // than shifted.
-            UIView v = EntryFieldViews[(int)destinationIndexPath.Row];
-            EntryFieldViews[(int)destinationIndexPath.Row] = EntryFieldViews[(int)sourceIndexPath.Row];
-            EntryFieldViews[(int)sourceIndexPath.Row] = v;
-
-            UIView t = TextFields[(int)destinationIndexPath.Row];
-            TextFields[(int)destinationIndexPath.Row] = TextFields[(int)sourceIndexPath.Row];
-            TextFields[(int)sourceIndexPath.Row] = t;
+            // The moved field's view lands at the destination too, and the text fields follow
+            // their views' new order.
+            EntryFieldViews[(int)destinationIndexPath.Row] = v;
+            TextFields = EntryFieldViews.OfType<DetailScreenCell>().ToList().ToTextFields();
         }
         #endregion
     }

@@ -257,9 +257,9 @@ namespace ProgLib.Controllers.Screen
 				// The field value follows every keystroke, before OK is pressed.
 				field.Value = tv.Text;
 			};
-            // Measured with the font in use before the switch to 22 points; Y is twice the label's
-            // Y minus 30.
-            var resizeFrame = textView.Text.StringSize(textView.Font, MeasurementType.UiKit);
+            // Measured with the 22-point font the text view takes; Y is twice the label's Y minus
+            // 30.
+            var resizeFrame = textView.Text.StringSize(UIFont.SystemFontOfSize(22), MeasurementType.UiKit);
 			textView.Frame = new CoreGraphics.CGRect(30, label.Frame.Y * 2 - 30, resizeFrame.Width, resizeFrame.Height);
 			textView.Font = UIFont.SystemFontOfSize(22);
 
