@@ -92,6 +92,12 @@ namespace Program.Tests.Screens
             TapRow(grid, 2);
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
+
+            // A closed grid no longer hears of the device's turns, so it can go.
+            static WeakReference Closed() { var closing = Grid(30); closing.NavigationController.PopViewController(false); return new(closing); }
+            var closed = Closed();
+            GC.Collect(); GC.WaitForPendingFinalizers(); GC.Collect();
+            Assert.False(closed.IsAlive);
         }
 
         /// <summary>The alert the key window's root shows, closed by its first action.</summary>

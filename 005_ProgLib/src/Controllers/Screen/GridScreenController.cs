@@ -26,6 +26,7 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         private bool refreshViewCalled;
         private HorizontalPickerView pagePicker;
+        private NSObject pagerObserver;
         private RowViewAdapter rowViewAdapter;
 
         #region Abstract Properties
@@ -72,6 +73,19 @@ namespace ProgLib.Controllers.Screen
         public override void AfterViewWillAppear()
         {
             base.AfterViewWillAppear();
+            // The picker hears of the device's turns again once the screen is back (SetupPager).
+            if (pagePicker != null)
+                pagerObserver ??= NSNotificationCenter.DefaultCenter.AddObserver(UIDevice.OrientationDidChangeNotification, delegate { pagePicker.ResignFirstResponder(); });
+        }
+
+        /// <summary>A screen that goes away stops hearing of the device's turns.</summary>
+        public override void AfterViewWillDisappear()
+        {
+            base.AfterViewWillDisappear();
+            if (pagerObserver == null)
+                return;
+            NSNotificationCenter.DefaultCenter.RemoveObserver(pagerObserver);
+            pagerObserver = null;
         }
 
         #endregion
@@ -174,8 +188,8 @@ namespace ProgLib.Controllers.Screen
             pagePicker.DataSource = DataController as IHorizontalPickerViewDataSource;
             pagePicker.Delegate = DataController as IHorizontalPickerViewDelegate;
             pagePicker.Tag = -1000;
-            // Closes the picker when the device rotates.
-            NSNotificationCenter.DefaultCenter.AddObserver(UIDevice.OrientationDidChangeNotification, delegate
+            // Closes the picker when the device rotates, while the screen is shown.
+            pagerObserver = NSNotificationCenter.DefaultCenter.AddObserver(UIDevice.OrientationDidChangeNotification, delegate
             {
                 pagePicker.ResignFirstResponder();
             });
@@ -300,7 +314,7 @@ namespace ProgLib.Controllers.Screen
             columnArrangementScreenController.OnSave = onSave;
             columnArrangementScreenController.CallingScreenController = this;
 
-            ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
+            columnArrangementScreenController.ModalPresentationStyle = UIModalPresentationStyle.OverCurrentContext;
             PresentViewController(columnArrangementScreenController, true, null);
         }
 
@@ -350,7 +364,7 @@ namespace ProgLib.Controllers.Screen
                     CollectionView.Delegate = new GridScreenDelegate(this);
                     CollectionView.DataSource = new GridScreenDataSource();
                 }
-                CollectionView.ReloadData();
+                CollectionView?.ReloadData();
             }
         }
         #endregion
@@ -436,9 +450,9 @@ namespace ProgLib.Controllers.Screen
             int currentPageNumber = pager.Page;
             double totalRecords = Count;
             double totalPagesDouble = totalRecords / pager.PageSize;
-            // Truncation drops a partial last page: 95 records at 10 per page give 9 pages. No
-            // records give 0, which is raised to 1 below.
-            double totalPages = (double)decimal.Truncate((decimal)totalPagesDouble);
+            // A partial last page counts: 95 records at 10 per page give 10 pages. No records give
+            // 0, which is raised to 1 below.
+            double totalPages = (double)decimal.Ceiling((decimal)totalPagesDouble);
             const int displayRows = 5;
 
             var pageNumbers = new double[displayRows];
