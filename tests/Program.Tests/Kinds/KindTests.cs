@@ -255,7 +255,7 @@ namespace Program.Tests.Kinds
             column.TableView.Delegate.RowSelected(column.TableView, NSIndexPath.FromRowSection(3, 0));
             var menu = column.PresentedViewController.View.Subviews.OfType<UICollectionView>().Single();
             ((UICollectionViewSource)menu.Delegate).ItemSelected(menu, NSIndexPath.FromItemSection(3, 0));
-            column.DismissViewController(false, null);
+            Assert.Null(column.PresentedViewController);
             Press(column, EvviVio.Enumeration.ButtonType.Save);
             Assert.Equal(new[] { ("id", "INT"), ("title", "VARCHAR(255)"), ("price", "FLOAT") }, Columns());
 
