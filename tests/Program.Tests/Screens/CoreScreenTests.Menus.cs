@@ -162,6 +162,10 @@ namespace Program.Tests.Screens
             navigation.PushViewController(grid, false);
             Assert.Equal(new[] { "first", "second" }, grid.GridView.ViewData.Cast<Chart>().Select(c => c.Name));
             Assert.Equal(("Cond", "Height / Age"), (grid.DataController.Columns[0].Text, grid.DataController.Columns[1].Text));
+            // Each header reads its own property: the chart's name, and Z to Zmax their own.
+            var columns = grid.DataController.Columns;
+            Assert.Equal(("Z/level", "Zmax", "first"), (columns[3].Name, columns[18].Name,
+                grid.GridView.CellForItem(NSIndexPath.FromItemSection(0, 0)).ContentView.Subviews.OfType<UILabel>().ElementAt(2).Text));
             TapRow(grid, 0);
             Assert.Equal(Resources.pleaseTouchStoreButton, Alert());
 

@@ -352,6 +352,11 @@ namespace Program.Tests.Screens
                 RunUntil(() => tab.QueryText == "");
                 var opened = Browse(tab.DataController.OpenTouched, "");
                 Assert.Contains(opened.GridView.ViewData.Cast<IDictionary<string, object>>(), row => (string)row["File"] == "mine");
+                // Listed afresh while searching for a name no file has, the browser shows no file.
+                opened.DataController.SearchActive = true;
+                opened.DataController.SearchText = "none";
+                ((FileBrowserDataController)opened.DataController).DoGetFreshFiles();
+                Assert.Empty(opened.GridView.ViewData);
                 RunUntil(() => tab.QueryText != "");
                 Assert.Equal("SELECT 1", tab.QueryText);
             }

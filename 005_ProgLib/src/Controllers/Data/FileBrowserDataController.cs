@@ -55,7 +55,7 @@ public class FileBrowserDataController : TableDataController
             return dictionary;}}
     /// <summary>
     /// Marking the source local lets SearchTouched focus the search field. When nothing matches,
-    /// Data is not reassigned and the previous rows stay.
+    /// the rows are emptied.
     /// </summary>
     public override void LoadData(Parent parent)
     {var dataList = new DictionaryList();
@@ -70,8 +70,8 @@ public class FileBrowserDataController : TableDataController
                     {ObjectProperty.SIZE,fileInfo.Size},
                     {ObjectProperty.CREATED,fileInfo.Created},
                     {ObjectProperty.LAST_CHANGED,fileInfo.LastModified},
-                    {ObjectProperty.LAST_ACCESS,fileInfo.LastUsed},});
-            Rows = dataList;}}
+                    {ObjectProperty.LAST_ACCESS,fileInfo.LastUsed},});}
+        Rows = dataList;}
     public override void AddRow()
     {base.AddRow();}
     public override void TapOnDisclosure(int index)
