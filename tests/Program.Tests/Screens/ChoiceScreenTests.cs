@@ -5,6 +5,10 @@ using System.Linq;
 using EvviVio.Enumeration;
 using EvviVio.Model.Screens;
 using Foundation;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+using ProgLib.Bridge;
 using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
 using ProgLib.Enumerations;
@@ -57,6 +61,12 @@ namespace Program.Tests.Screens
             Assert.Equal("t2", new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(xls)).GetSheetAt(0).GetRow(2).GetCell(0).StringCellValue);
             var (pdf, pdfName) = Mail(2);
             Assert.Equal(("%PDF", "Table.pdf"), (System.Text.Encoding.ASCII.GetString(pdf, 0, 4), pdfName));
+            // The export menu's one entry mails the grid as PDF.
+            new ExportDataController(grid).ShowExportMenu();
+            TapRow(Menu(new[] { "Memo..." }), 0);
+            TapRow(Menu(new[] { "CSV", "XLS", "PDF" }), 0);
+            RunUntil(() => grid.PresentedViewController != null);
+            Assert.Equal("Table.pdf", Assert.IsType<MessageUI.MFMailComposeViewController>(Presented(grid)).Attachments.Single().FileName);
 
             using var folder = new Database.WorkingFolder();
             using var bridge = new TestBridge();
@@ -137,6 +147,16 @@ namespace Program.Tests.Screens
                 metro.LoadedParent = new LoadedParent { Event = new Identified { Id = 7, ChdId = 12, Child = new Identified() } };
                 metro.TapOnDisclosure(1);
                 Assert.Equal("The bridge has no method MCMRequest.", Alert());
+                // The graph row's script goes out whole, its call closed (to a bridge that records it).
+                var sent = new List<string>();
+                using var recorder = WebApplication.Create(new[] { "--urls", "http://127.0.0.1:0" });
+                recorder.MapPost("/{**path}", async (HttpContext context) => { sent.Add(JObject.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync())["Parameters"][1].ToString()); return "{}"; });
+                recorder.StartAsync().Wait();
+                BridgeCaller.UrlBridge = recorder.Urls.First();
+                metro.TapOnDisclosure(1);
+                Alert();
+                BridgeCaller.UrlBridge = bridge.Server.Urls.First();
+                Assert.Equal("Graph 12(1,,,\"graph\",\"WpCategory/7.txt\")", sent.Last());
 
                 results.LoadData(new Parent { Event = new Identified { Id = 5 } });
                 Assert.Equal(new[] { "a", "c" }, results.Rows.Cast<IDictionary<string, object>>().Select(row => row["Name"]));

@@ -100,7 +100,7 @@ public partial class ExportDataController
                 case 2:
                     SavePdf(menu);
                     break;}
-        else if (menu.Equals(AppConstants.MEMO_STRING))
+        else if (menu.Equals(AppConstants.MEMO_STRING + MediatorConstants.MORE_STRING))
             switch(index)
             {case 0:
                 {MailPdf();

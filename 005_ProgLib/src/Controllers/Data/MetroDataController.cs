@@ -37,7 +37,7 @@ namespace ProgLib.Controllers.Data
 			ShowError(serverResponse as ListResponse);
 
 			// and then we get the result
-			const string mRequest2 = "{0} {1}({2},,,\"{3}\",\"{4}\"";
+			const string mRequest2 = "{0} {1}({2},,,\"{3}\",\"{4}\")";
 			// Indexes other than 0 to 2 send only the first request.
 			switch (index)
 			{
