@@ -218,6 +218,15 @@ namespace Program.Tests.Kinds
                 var cells = Show(detail).TableView.VisibleCells;
                 Assert.Equal(value, ((UILabel)cells.Single(c => c.TextLabel.Text == field).ContentView.Subviews[0]).Text);
             }
+            // With nothing stored, a row is added with the blank row shown active.
+            filters.ScreenController = Show(new AccessDetailScreenController { Test = new() });
+            foreach (var added in new TableDataController[] { sorts, filters })
+            {
+                added.LoadData(null);
+                added.ActiveRow = 0;
+                added.AddRow();
+                Assert.Equal((1, 0), (added.DataBinder.DataCollection.Cast<object>().Count(), added.ActiveRow));
+            }
         }
 
         [Fact]

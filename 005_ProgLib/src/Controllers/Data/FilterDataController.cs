@@ -48,13 +48,13 @@ namespace ProgLib.Controllers.Data
 		{
             var controller = this.Controller as AccessDetailScreenController;
             var filters = Serializer.DeserializeRecursively<IList<Filter>>(controller.Test);
-            // The new row goes right after the active row, or at the end when no row is active.
-            // With 5 filters and ActiveRow 2 it is inserted at 3; with ActiveRow -1 it is inserted
-            // at 5.
-            var index = this.ActiveRow >= 0 ? this.ActiveRow + 1 : filters.Count;
-			// The active row is the template passed to CreateDataBinder; it is null when no row is
-			// active.
-			var oldFilter = this.ActiveRow >= 0 ? filters[this.ActiveRow] : null;
+            // The new row goes right after the active row, or at the end when no row (or the blank
+            // row shown when nothing is stored) is active. With 5 filters and ActiveRow 2 it is
+            // inserted at 3; with ActiveRow -1 it is inserted at 5.
+            var index = this.ActiveRow >= 0 && this.ActiveRow < filters.Count ? this.ActiveRow + 1 : filters.Count;
+			// The active row is the template passed to CreateDataBinder; it is null when no stored
+			// row is active.
+			var oldFilter = this.ActiveRow >= 0 && this.ActiveRow < filters.Count ? filters[this.ActiveRow] : null;
             filters.Insert(index, this.CreateDataBinder(oldFilter) as Filter);
             this.DataBinder.DataCollection = filters;
 			this.DataBinder.ActiveRow = index;

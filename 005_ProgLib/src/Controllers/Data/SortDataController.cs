@@ -65,10 +65,10 @@ namespace ProgLib.Controllers.Data
 			// A null Test starts an empty list. ToList gives a List<Sort> that Insert can grow,
 			// whatever list type the deserializer returns.
 			var sorts = controller.Test == null ? new List<Sort>() : Serializer.DeserializeRecursively<IList<Sort>>(controller.Test).ToList();
-            // Insert after the active row, or append when none is active. With 3 sorts and
-            // ActiveRow 0 the new row lands at 1.
-            var index = this.ActiveRow >= 0 ? this.ActiveRow + 1 : sorts.Count;
-            var oldSort = this.ActiveRow >= 0 ? sorts[this.ActiveRow] : null;
+            // Insert after the active row, or append when none (or the blank row shown when
+            // nothing is stored) is active. With 3 sorts and ActiveRow 0 the new row lands at 1.
+            var index = this.ActiveRow >= 0 && this.ActiveRow < sorts.Count ? this.ActiveRow + 1 : sorts.Count;
+            var oldSort = this.ActiveRow >= 0 && this.ActiveRow < sorts.Count ? sorts[this.ActiveRow] : null;
             sorts.Insert(index, this.CreateDataBinder(oldSort) as Sort);
             this.DataBinder.DataCollection = sorts;
 			this.DataBinder.ActiveRow = index;
