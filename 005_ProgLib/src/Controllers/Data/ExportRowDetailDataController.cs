@@ -48,7 +48,7 @@ public partial class ExportRowDetailDataController
     /// the last argument is true here and false in the Save variants.
     /// </summary>
     private void MailCsv()
-    {Export((title) => CallingScreenController.Requester.PlatformDataController.ExportAsCsvFileBytes(new List<string>{AppConstants.PROPERTY_COLUMN, AppConstants.VALUE_COLUMN_HEADER},
+    {Mail((title) => CallingScreenController.Requester.PlatformDataController.ExportAsCsvFileBytes(new List<string>{AppConstants.PROPERTY_COLUMN, AppConstants.VALUE_COLUMN_HEADER},
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE}, null, false,
         CallingScreenController.LocalProperties.Map((pair) => new List<string>(new[]{((PropertyPair) pair).Name,
                     ((PropertyPair) pair).Value == null ? AppConstants.EMPTY_STRING : ((PropertyPair) pair).Value.ToString()}))
@@ -56,9 +56,9 @@ public partial class ExportRowDetailDataController
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
         AppConstants.CSV_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_RECORD);}
+        AppConstants.TABLE_RECORD, Resources.pleaseFindTheAttachmentAsCsvFile, null);}
     private void MailXls()
-    {Export((title) => CallingScreenController.Requester.PlatformDataController.ExportAsXlsFileBytes(new List<string>{AppConstants.PROPERTY_COLUMN, AppConstants.VALUE_COLUMN_HEADER},
+    {Mail((title) => CallingScreenController.Requester.PlatformDataController.ExportAsXlsFileBytes(new List<string>{AppConstants.PROPERTY_COLUMN, AppConstants.VALUE_COLUMN_HEADER},
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE}, null, false,
         CallingScreenController.LocalProperties.Map((pair) => new List<string>(new[]{((PropertyPair) pair).Name,
                     ((PropertyPair) pair).Value == null ? AppConstants.EMPTY_STRING : ((PropertyPair) pair).Value.ToString()}))
@@ -66,19 +66,19 @@ public partial class ExportRowDetailDataController
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
         new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
         AppConstants.XLS_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_RECORD);}
+        AppConstants.TABLE_RECORD, Resources.pleaseFindTheAttachmentAsXlsFile, null);}
     /// <summary>
     /// The PDF call takes the rows first and has no column-name list or viewing argument.
     /// </summary>
     private void MailPdf()
-    {Export((title) => CallingScreenController.Requester.PlatformDataController.ExportAsPdfFileBytes(
+    {Mail((title) => CallingScreenController.Requester.PlatformDataController.ExportAsPdfFileBytes(
             CallingScreenController.LocalProperties.Map((pair) => new List<string>(new[]{((PropertyPair) pair).Name,
                         ((PropertyPair) pair).Value == null ? AppConstants.EMPTY_STRING : ((PropertyPair) pair).Value.ToString()}))
                 .Cast<List<string>>().ToList(),
             new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
             new List<string>{AppConstants.PROPERTY, AppConstants.VALUE},
             AppConstants.PDF_FILE_EXTENSION, title, true),
-        AppConstants.TABLE_RECORD);}
+        AppConstants.TABLE_RECORD, Resources.pleaseFindTheAttachmentAsPdfFile, null);}
     /// <summary>
     /// Same rows as MailCsv, with false as the last argument; menu is not used.
     /// </summary>
