@@ -38,8 +38,8 @@ namespace ProgLib.DB2
 										PlatformClient.Instance.ShowAlert(t.Exception.Message);
 									ProgressHelper.Close();
 
-									// A null result leaves the table as it was.
-									if (t.Result is null) return;
+									// A failure or a null result leaves the table as it was.
+									if (t.IsFaulted || t.Result is null) return;
 
 									dataController.SetResponse(t.Result, parent, CommandType.Select);
 									// Bridge type and title change after the reload, and only when

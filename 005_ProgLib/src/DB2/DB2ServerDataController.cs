@@ -46,7 +46,7 @@ namespace ProgLib.DB2
 
 		/// <summary>
 		/// Requests the database list with the current credential. Only the first response is
-		/// processed, and a null result does nothing.
+		/// processed; a failed request shows its error, and a null result does nothing.
 		/// </summary>
 		public override void LoadData(Parent parent)
 		{
@@ -63,7 +63,8 @@ namespace ProgLib.DB2
 				.ContinueOnAnyThread(t =>
 				{
 					ProgressHelper.Close();
-					if (t.Result is null) return;
+					CheckExceptionTask(t);
+					if (t.IsFaulted || t.Result is null) return;
 
 					var response = t.Result.Responses.FirstOrDefault();
 					ProcessSuccess(response);
@@ -120,7 +121,8 @@ namespace ProgLib.DB2
 				.ContinueOnAnyThread(t =>
 				{
 					ProgressHelper.Close();
-					if (t.Result is null) return;
+					CheckExceptionTask(t);
+					if (t.IsFaulted || t.Result is null) return;
 
 					var response = t.Result.Responses.FirstOrDefault();
 					ProcessFinalResponse(tableScreenController, dataController, response);
@@ -193,7 +195,8 @@ namespace ProgLib.DB2
 					PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Common.NoDatabaseInServer"), UIAlertControllerStyle.ActionSheet);
 					return;
 				}
-				TableScreenController.ParentTitle = header[Constants.CurrentServer].ToString();
+				if (header.ContainsKey(Constants.CurrentServer))
+					TableScreenController.ParentTitle = header[Constants.CurrentServer].ToString();
 				SortColumn(Constants.Name);
 
 				TableScreenController.ImagePath = ImagePath;
