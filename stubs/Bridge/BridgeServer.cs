@@ -39,7 +39,7 @@
 //     CreateJob, DropJob, DropColumn ({name} / {table, column})  a name free of tables; DROP TABLE;
 //                                            ALTER TABLE … DROP COLUMN
 //     StartJob, StopJob                      the database's quick check
-//     ViewDependency, ViewReference ({name}) what uses the table; its foreign keys
+//     ViewDependency, ViewReference ({name, schema})  what uses the table; its foreign keys
 //     TestConnection ({connection_string})   the file the connection names
 //   matrix request: Parameters[0] names the database file; for each table its page of rows in its
 //     page size (else the request's), filtered and sorted, its columns and its page count.
@@ -256,10 +256,10 @@ namespace BridgeStandIn
 				command.CommandText = "PRAGMA quick_check";
 				break;
 			case "ViewDependency":
-				command.CommandText = "SELECT type AS Type, name AS Name FROM sqlite_master WHERE name <> @table AND (tbl_name = @table OR sql LIKE '%' || @table || '%')";
+				command.CommandText = "SELECT type AS Type, name AS Name FROM " + Name (schema) + ".sqlite_master WHERE name <> @table AND (tbl_name = @table OR sql LIKE '%' || @table || '%')";
 				break;
 			case "ViewReference":
-				command.CommandText = "SELECT \"table\" AS Reference, \"from\" AS Column, \"to\" AS ReferencedColumn FROM pragma_foreign_key_list(@table)";
+				command.CommandText = "SELECT \"table\" AS Reference, \"from\" AS Column, \"to\" AS ReferencedColumn FROM pragma_foreign_key_list(@table, @schema)";
 				break;
 			case "TestConnection":
 				command.CommandText = "SELECT file AS Message FROM pragma_database_list WHERE seq = 0";

@@ -181,17 +181,23 @@ namespace ProgLib.Oracle
         {
 			string table = ((OracleBridgeScreenData)ScreenData).TableName;
 			DynamicDepedency dialog = new DynamicDepedency();
-			// Dependency and reference lookups always use schema "dbo".
-			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.ViewDependency };
-			dialog.DependecyList(ScreenData.Properties);
+			// Dependency and reference lookups use the open database's schema.
+			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
+			{
+				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
+				dialog.DependecyList(ScreenData.Properties);
+			});
         }
 
         public override void ReferenceTouched()
         {
 			string table = ((OracleBridgeScreenData)ScreenData).TableName;
 			DynamicDepedency dialog = new DynamicDepedency();
-			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.ViewReference };
-			dialog.DependecyList(ScreenData.Properties);
+			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
+			{
+				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
+				dialog.DependecyList(ScreenData.Properties);
+			});
         }
     }
 }

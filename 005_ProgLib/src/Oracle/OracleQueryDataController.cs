@@ -12,8 +12,7 @@ namespace ProgLib.Oracle
         {
             DashBoard icry = (DashBoard)QueryScreen.Session.LoadData();
 
-            // No Database is set here. Single quotes in the script are sent as double quotes, e.g.
-            // 'a' becomes "a".
+            // No Database is set here; the script is sent as it is written.
             Delegate.Message = new RequestMessage
             {
                 BridgeType = 0,
@@ -21,7 +20,7 @@ namespace ProgLib.Oracle
                 LastEval = tableData.LastEval,
                 Parameters = new System.Collections.Generic.Dictionary<string, string>{
                   { "properties", icry.SqlServers },
-                  { "query", query.Script.Replace("'","\"") }}};
+                  { "query", query.Script }}};
 
             Delegate.Apply(handler); 
         }

@@ -19,7 +19,7 @@ namespace ProgLib.Oracle
         /// </summary>
         private List<string> dataTypes = new List<string>(){ "bigint","bit","date","datetime","decimal","float","int","money",
                                                              "numeric","real","smallint","smalldatetime","text","time","tinyint",
-                                                             "varchar","char","binary","image","timestame","uniqueidentifier",
+                                                             "varchar","char","binary","image","timestamp","uniqueidentifier",
                                                              "xml","varbinary" };
 
         /// <summary>
@@ -100,11 +100,12 @@ namespace ProgLib.Oracle
 						new KeyValuePair<string, string>("type", (string)columnType)
 					);
 
-					// Once the reply arrives, UpdateTypeSize gets the whole picked item.
+					// Once the reply arrives, a column's screen gets the whole picked item (UpdateTypeSize);
+					// the table's own screen has no column to size.
 					Delegate.Apply(bridgeResponse => 
                     {
 						BridgeUtils.InterceptErrorMessage(bridgeResponse);
-						((OracleColumnAddEditScreenController)TableAddEditScreenController).UpdateTypeSize((string)item);
+						(TableAddEditScreenController as OracleColumnAddEditScreenController)?.UpdateTypeSize((string)item);
 					});
 				}
 			);

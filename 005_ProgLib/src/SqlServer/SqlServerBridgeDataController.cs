@@ -52,8 +52,8 @@ namespace ProgLib.SqlServer
             // action.
             Delegate.Message.Command = startJob ? Command.StartJob : Command.StopJob;
 
-            // The button flips before the bridge replies. Nothing here flips it back when the
-            // reply is not a success.
+            // The button flips before the bridge replies, and flips back when the reply is not a
+            // success.
             if (startJob)
                 screen.Properties.ButtonType = ButtonType.StopAgent;
             else
@@ -65,11 +65,17 @@ namespace ProgLib.SqlServer
             Delegate.Apply(bridgeResponse =>
             {
                 // The success alert checks Message, not Status. Any other reply ends with no
-                // alert.
+                // alert, the button showing the action again.
                 if (bridgeResponse.Message.Equals(Settings.SUCCESS))
                 {
                     string action = startJob ? Messages.Started : Messages.Stopped;
                     DialogFactory.CreateAlert().ShowMessage(string.Format(Messages.Completed, action));
+                }
+                else
+                {
+                    screen.Properties.ButtonType = buttonType;
+                    screen.Properties.ButtonText = buttonType.DisplayName();
+                    Pager.Button.Text = screen.Properties.ButtonText;
                 }
             }, viewController);
         }
@@ -94,16 +100,19 @@ namespace ProgLib.SqlServer
             ShowTableAddEditScreen();
         }
 
-        private void ShowTableAddEditScreen()
+        private void ShowTableAddEditScreen(string table = null)
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
 
-            // The name is the first two grid columns joined by a dot, e.g. "dbo" and "Orders" give
-            // "dbo.Orders". A null cell gives an empty part, e.g. ".Orders". SelectedRow must be
-            // valid and there must be at least two columns.
-            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-            string table = $"{col1}.{col2}";
+            // Unless a name is given (a new table's), the name is the first two grid columns joined
+            // by a dot, e.g. "dbo" and "Orders" give "dbo.Orders". A null cell gives an empty part,
+            // e.g. ".Orders". SelectedRow must then be valid and there must be at least two columns.
+            if (table == null)
+            {
+                var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+                var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+                table = $"{col1}.{col2}";
+            }
 
             // The factory sets TableName on the new screen before the push below.
             new ScreenFactory().GetScreen(typeof(SqlServerTableAddEditScreenController).Name, screen.Theme + "_gridscreen",
@@ -116,8 +125,8 @@ namespace ProgLib.SqlServer
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
             DynamicDepedency dialog = new DynamicDepedency();
-            // Add checks an empty job name. The editor opens only when the reply Status is
-            // SUCCESS.
+            // Add checks an empty job name. The editor opens, for a new table, only when the reply
+            // Status is SUCCESS.
             dialog.Data = new DependecyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
@@ -131,7 +140,7 @@ namespace ProgLib.SqlServer
                 BridgeUtils.InterceptErrorMessage(bridgeResponse);
 
                 if (bridgeResponse.Status.Equals(Settings.SUCCESS))
-                    ShowTableAddEditScreen();
+                    ShowTableAddEditScreen(string.Empty);
             });
 
             dialog.DynamicDepedencyList(screen.Properties, action, () => { });

@@ -16,7 +16,7 @@ namespace ProgLib.SqlServer
         /// </summary>
         private List<string> dataTypes = new List<string>(){ "bigint","bit","date","datetime","decimal","float","int","money",
                                                              "numeric","real","smallint","smalldatetime","text","time","tinyint",
-                                                             "varchar","char","binary","image","timestame","uniqueidentifier",
+                                                             "varchar","char","binary","image","timestamp","uniqueidentifier",
                                                              "xml","varbinary","sysname" };
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace ProgLib.SqlServer
                         new KeyValuePair<string, string>("type", (string)columnType)
                     );
 
-                    // After the reply, the full picked item, not the trimmed type, goes to
-                    // UpdateTypeSize.
+                    // After the reply, the full picked item, not the trimmed type, goes to a
+                    // column's screen (UpdateTypeSize); the table's own screen has no column to size.
                     Delegate.Apply(bridgeResponse => 
                     {
                         BridgeUtils.InterceptErrorMessage(bridgeResponse);
-                        ((TableColumnAddEditScreenController)TableAddEditScreenController).UpdateTypeSize((string)item);
+                        (TableAddEditScreenController as TableColumnAddEditScreenController)?.UpdateTypeSize((string)item);
                     });
                 }
             );

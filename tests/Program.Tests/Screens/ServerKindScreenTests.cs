@@ -112,6 +112,8 @@ namespace Program.Tests.Screens
             var query = new Query { QueryText = "SELECT COUNT(*) FROM people WHERE id > 1" };
             Assert.Equal("1", Run(handler => new SqlServerQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
             Assert.Equal("1", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
+            // A literal stays a value: no name is the text 'name'.
+            Assert.Equal("0", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(new Query { QueryText = "SELECT COUNT(*) FROM people WHERE name = 'name'" }, handler)));
             Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT name FROM people", handler, screen)));
             Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT * FROM nowhere", handler, screen)));
         });
@@ -183,6 +185,11 @@ namespace Program.Tests.Screens
             var tables = OpenDatabase(new SqlServerDataController(), new SqlServerBridgeScreenData());
             var navigation = tables.NavigationController;
             TapAndBack(tables, 1);
+            // Add opens the design of a new table, whatever row is selected.
+            Press(tables, EvviVio.Enumeration.ButtonType.Add);
+            RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController added && added.ScreenData.DataTable != null);
+            Assert.Equal("", ((SqlServerTableAddEditScreenController)navigation.TopViewController).TableName);
+            navigation.PopViewController(false);
             tables.DataController.EditTouched();
             Assert.Equal("pets already exists.", AlertShown());
             RunUntil(() => navigation.TopViewController is SqlServerTableAddEditScreenController design && design.GridView.ViewData?.Count > 0);
@@ -196,6 +203,9 @@ namespace Program.Tests.Screens
 
             ((UIKit.UIPickerView)design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().InputView).Pick(1);
             Assert.Equal("opa2", design.View.Subviews.SelectMany(v => v.Subviews).OfType<UIKit.UITextField>().Last().Text);
+            // A type picked on the table's own screen sizes no column.
+            design.DataController.ScriptTouched();
+            Choose(Root, 0);
 
             ((TableDataController)design.DataController).AddRow();
             Assert.Equal("Add", design.Action);
@@ -206,6 +216,10 @@ namespace Program.Tests.Screens
             Choose(Root, 15);
             RunUntil(() => column.TypeSize != null);
             Assert.Equal("varchar", column.TypeSize);
+            column.DataController.ScriptTouched();
+            Choose(Root, 19);
+            RunUntil(() => column.TypeSize != "varchar");
+            Assert.Equal("timestamp", column.TypeSize);
 
             navigation.PopViewController(false);
             navigation.PopViewController(false);
@@ -228,6 +242,8 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "id INTEGER YES", "name TEXT YES" }, design.ScreenData.DataTable.Rows.Select(row => string.Join(" ", row.Values)));
             design.tapOnDisclosure(1);
             Assert.IsType<OracleColumnDetailScreenController>(Presented(design));
+            design.DataController.ScriptTouched();
+            Choose(Root, 0);
 
             ((TableDataController)design.DataController).AddRow();
             Assert.Equal("Add", design.Action);
@@ -238,6 +254,10 @@ namespace Program.Tests.Screens
             Choose(Root, 0);
             RunUntil(() => column.TypeSize != null);
             Assert.Equal("bigint", column.TypeSize);
+            column.DataController.ScriptTouched();
+            Choose(Root, 19);
+            RunUntil(() => column.TypeSize != "bigint");
+            Assert.Equal("timestamp", column.TypeSize);
 
             navigation.PopViewController(false);
             navigation.PopViewController(false);
