@@ -48,8 +48,8 @@ namespace ProgLib.SqlGenerator
 		}
 
 		/// <summary>
-		/// Column names and VALUES come from the fields once RID is removed. The INTO target has
-		/// one "@" entry per table column, taken from table.ColumnNames.
+		/// Column names, VALUES and the OUTPUT columns come from the fields once RID is removed;
+		/// the inserted fields come back as the statement's rows.
 		/// </summary>
 		public static string CreateRecordScriptOff (CompactTable table, List<FormField> formFields)
 		{
@@ -61,11 +61,10 @@ namespace ProgLib.SqlGenerator
 
 			// Placeholder names match the property names of `all` below, so renaming either side
 			// breaks the match.
-			var query = "INSERT INTO {FieldType} ({FieldNames}) OUTPUT INSERTED.{Vars} INTO {Vars2} VALUES({Values})";
+			var query = "INSERT INTO {FieldType} ({FieldNames}) OUTPUT {Vars} VALUES({Values})";
 			var format = "INSERTED.{0} AS {0}".Pastel ();
 			var fieldsNames = formFields.Select (x => x.Name).Aggregate ((i, j) => i + ", " + j);
 			var cols = formFields.Select (x => format.Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);
-			var vars = table.ColumnNames.Select (x => "@".Vars (x)).Aggregate ((i, j) => i + ", " + j);
 			var values = formFields.Select (x => "@" + x.Name).Aggregate ((i, j) => i + ", " + j);
 
 			var all = new
@@ -73,16 +72,15 @@ namespace ProgLib.SqlGenerator
 				FieldType = formFields.First ().FieldType,
 				FieldNames = fieldsNames,
 				Values = values,
-				Vars = cols,
-				Vars2 = vars
+				Vars = cols
 			};
 
 			return query.Vars (all);
 		}
 
 		/// <summary>
-		/// Works like CreateRecordScriptOff, but the statement starts with a DECLARE built from
-		/// each field's Name and DataType.
+		/// Works like CreateRecordScriptOff, but the statement starts with a DECLARE of a variable
+		/// for each field, from its Name and DataType.
 		/// </summary>
 		public static string CreateRowScript (CompactTable table, List<FormField> formFields)
 		{
@@ -91,21 +89,20 @@ namespace ProgLib.SqlGenerator
 			if (rid != null)
 				formFields.Remove (rid);
 
-			var query = "DECLARE {Fields}; INSERT INTO {FieldType} ({FieldNames}) OUTPUT INSERTED.{Vars} INTO {Vars2} VALUES({Values})";
+			var query = "DECLARE {Fields}; INSERT INTO {FieldType} ({FieldNames}) OUTPUT {Vars} VALUES({Values})";
 			var format = "INSERTED.{0} AS {0}".Pastel ();
 			var format2 = "@{0} {1}".Pastel ();
 			var fieldsNames = formFields.Select (x => x.Name).Aggregate ((i, j) => i + ", " + j);
-			var cols = formFields.Select (x => (format.Vars (x.Name)).Replace ("AS [", ", " + format2.Vars (x.Name, x.DataType) + " AS [")).Aggregate ((i, j) => i + ", " + j);
-			var vars = table.ColumnNames.Select (x => "@".Vars (x)).Aggregate ((i, j) => i + ", " + j);
+			var cols = formFields.Select (x => format2.Vars (x.Name, x.DataType)).Aggregate ((i, j) => i + ", " + j);
+			var vars = formFields.Select (x => format.Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);
 			var values = formFields.Select (x => "@" + x.Name).Aggregate ((i, j) => i + ", " + j);
 
-			// Unlike CreateRecordScriptOff, Vars and Vars2 both hold the table-column list here,
-			// and the per-field list goes to Fields.
+			// Fields holds the variables' declarations, one a field, and Vars, as in
+			// CreateRecordScriptOff, the OUTPUT columns.
 			var all = new
 			{
 				Fields = cols,
 				Vars = vars,
-				Vars2 = vars,
 				FieldType = formFields.First ().FieldType,
 				FieldNames = fieldsNames,
 				Values = values

@@ -54,9 +54,9 @@ namespace Program.Tests.SqlGenerator
             var table = new CompactTable { ColumnNames = new List<string> { "RID", "A", "B" } };
             Assert.Equal("SELECT @A AS [A], @B AS [B] FROM FINAL TABLE (INSERT INTO T (A, B) VALUES(@A, @B))", DB2.CreateRecordScript2(Fields()));
             Assert.Equal("INSERT INTO T (A, B) VALUES(@A, @B) RETURNING A, B INTO @A, @B", Oracle.CreateRecordScript2(Fields()));
-            Assert.Equal("INSERT INTO T (A, B) OUTPUT INSERTED.INSERTED.A AS [A], INSERTED.B AS [B] INTO @RID, @A, @B VALUES(@A, @B)",
+            Assert.Equal("INSERT INTO T (A, B) OUTPUT INSERTED.A AS [A], INSERTED.B AS [B] VALUES(@A, @B)",
                 SqlServer.CreateRecordScriptOff(table, Fields()));
-            Assert.Equal("DECLARE INSERTED.A , @A int AS [A], INSERTED.B , @B nvarchar(20) AS [B]; INSERT INTO T (A, B) OUTPUT INSERTED.@RID, @A, @B INTO @RID, @A, @B VALUES(@A, @B)",
+            Assert.Equal("DECLARE @A int, @B nvarchar(20); INSERT INTO T (A, B) OUTPUT INSERTED.A AS [A], INSERTED.B AS [B] VALUES(@A, @B)",
                 SqlServer.CreateRowScript(table, Fields()));
         }
     }
