@@ -32,7 +32,7 @@ namespace UIKit
 
 		public virtual IUICollectionViewDataSource DataSource { get; set; }
 
-		public virtual IUICollectionViewDelegate Delegate { get; set; }
+		public new virtual IUICollectionViewDelegate Delegate { get; set; }
 
 		public virtual void RegisterClassForCell (Type cellType, string reuseIdentifier)
 		{

@@ -15,6 +15,9 @@ namespace UIKit
 
 		public virtual bool AlwaysBounceHorizontal { get; set; }
 
+		/// <summary>What the scroll view tells of its scrolling; a test plays a swipe through it.</summary>
+		public virtual UIScrollViewDelegate Delegate { get; set; }
+
 		public virtual CGPoint ContentOffset { get; set; }
 
 		public virtual UIEdgeInsets ContentInset { get; set; }

@@ -26,7 +26,7 @@ namespace UIKit
 
 		public virtual UITableViewDataSource DataSource { get; set; }
 
-		public virtual UITableViewDelegate Delegate { get; set; }
+		public new virtual UITableViewDelegate Delegate { get; set; }
 
 		public virtual UIView TableHeaderView { get; set; }
 

@@ -73,6 +73,12 @@ namespace Program.Tests.Screens
             ((UITapGestureRecognizer)grid.LabelPager.GestureRecognizers.Single()).Tap();
             var picker = (HorizontalPickerView)grid.LabelPager.InputView;
             Assert.True(picker.IsFirstResponder);
+            // The picker shows the page it rests on and the next; a swipe to the next shows that page.
+            var pages = (UIScrollView)picker.Subviews.Single();
+            Assert.Equal(new[] { "1", "2" }, pages.Subviews.Select(l => ((UILabel)l).Text));
+            pages.ContentOffset = new CoreGraphics.CGPoint(200, 0);
+            pages.Delegate.DecelerationEnded(pages);
+            Assert.Equal(Enumerable.Range(11, 10).Select(i => "t" + i), Shown(grid));
             picker.SelectItemAtIndex(2, false);
             Assert.Equal(Enumerable.Range(21, 10).Select(i => "t" + i), Shown(grid));
             picker.SelectItemAtIndex(0, false);
@@ -92,6 +98,13 @@ namespace Program.Tests.Screens
             TapRow(grid, 2);
             var detail = Assert.IsType<RowDetailScreenController>(grid.PresentedViewController);
             Assert.Equal((UIModalPresentationStyle.Popover, "t3"), (detail.ModalPresentationStyle, ((Table)detail.Data).Name));
+            // Fewer pages narrow the picker to them, and the last page picked becomes the last there is.
+            grid.DismissViewController(false, null);
+            picker.SelectItemAtIndex(4, false);
+            Press(grid, ButtonType.Rows);
+            Choose(grid, 0);
+            Assert.Equal(("1 2 3", 600), (grid.LabelPager.Text, (double)pages.ContentSize.Width));
+            Assert.Equal(Enumerable.Range(21, 10).Select(i => "t" + i), Shown(grid));
         }
 
         /// <summary>The alert the key window's root shows, closed by its first action.</summary>

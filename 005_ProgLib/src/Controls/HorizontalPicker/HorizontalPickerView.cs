@@ -180,18 +180,22 @@ namespace ProgLib.Controls.HorizontalPicker
             foreach (var label in visibleViews)
             {
                 var center = label.Center.X;
-                var xPos = (int)Math.Abs(center - currentOffset);
-                // A label counts as current only when its centre lies an exact whole number of
-                // pages from the offset; the first match wins, and with none currentIndex is kept.
-                if (xPos % viewSize == 0)
+                var xPos = (int)Math.Abs(center - viewSize / 2 - currentOffset);
+                // A label counts as current only when its centre lies half a page past the offset,
+                // that is, when the picker rests on its page; with none currentIndex is kept.
+                if (xPos == 0)
                 {
                     positions.Add((int)label.Tag);
                     break;
                 }
             }
-            if (positions.Count > 0)
+            // A new current item is picked, as ScrollToIndex picks one.
+            if (positions.Count > 0 && positions[0] != currentIndex)
             {
                 currentIndex = positions[0];
+                IHorizontalPickerViewDelegate pickerDelegate = null;
+                weakDelegate?.TryGetTarget(out pickerDelegate);
+                pickerDelegate?.DidSelectItem(this, currentIndex);
             }
         }
         /// <summary>
@@ -206,8 +210,8 @@ namespace ProgLib.Controls.HorizontalPicker
             foreach (var label in visibleViews)
             {
                 var center = label.Center.X;
-                var xPos = (int)Math.Abs(center - currentOffset);
-                if (xPos % viewSize == 0)
+                var xPos = (int)Math.Abs(center - viewSize / 2 - currentOffset);
+                if (xPos == 0)
                 {
                     positionSet.Add((int)label.Tag);
                     break;
@@ -265,16 +269,17 @@ namespace ProgLib.Controls.HorizontalPicker
                         label.Tag = pos;
                     }
                     ConfigureView(label, pos);
+                    contentView.AddSubview(label);
                     visibleViews.Add(label);
                 }
             }
 
             // does the right side need any more views?
-            x = viewSize * (itemCount - 1);
-            pos = itemCount - 1;
+            x = viewSize * Math.Min(maxPosition, itemCount - 1);
+            pos = Math.Min(maxPosition, itemCount - 1);
             // Full content width: 5 items at 320 points give 1600.
             var width = itemCount * viewSize;
-            for (; x >= viewBounds.GetMinX() - viewSize && x > minPosition; pos--, x -= viewSize)
+            for (; x >= viewBounds.GetMinX() - viewSize && pos >= Math.Max(minPosition, 0); pos--, x -= viewSize)
             {
                 if (visibleViews.TrueForAll(l => (int)l.Tag != pos))
                 {
@@ -299,11 +304,12 @@ namespace ProgLib.Controls.HorizontalPicker
                         label.Tag = pos;
                     }
                     ConfigureView(label, pos);
+                    contentView.AddSubview(label);
                     visibleViews.Add(label);
                 }
             }
             // adjust our contentSize
-            if (contentView.ContentSize.Width < width)
+            if (contentView.ContentSize.Width != width)
             {
                 contentView.ContentSize = new CGSize(width, 1);
             }
@@ -336,6 +342,8 @@ namespace ProgLib.Controls.HorizontalPicker
             IHorizontalPickerViewDataSource dataSource = null;
             weakDataSource?.TryGetTarget(out dataSource);
             itemCount = (int)(dataSource?.NumberOfItems(this) ?? 0);
+            // With fewer items than before, an index past the last item moves back to the last.
+            currentIndex = Math.Min(currentIndex, Math.Max(itemCount - 1, 0));
             // Both pools are cleared and shown labels detached, so every label is rebuilt from the
             // current source and font.
             recycledViews?.Clear();
@@ -394,6 +402,8 @@ namespace ProgLib.Controls.HorizontalPicker
             contentView.ScrollEnabled = true;
             contentView.ShowsHorizontalScrollIndicator = false;
             contentView.ShowsVerticalScrollIndicator = false;
+            // Scrolling retiles the labels and picks the item the picker comes to rest on.
+            contentView.Delegate = new ScrollViewDelegate(this);
             ReloadData();
         }
         #endregion
