@@ -173,14 +173,14 @@ namespace Program.Tests.Screens
         [Fact]
         public void TheChartScreenBuildsItsSeriesSavesAPdfAndGoesHome()
         {
-            var chart = new Chart { Name = "sales", Description = "Sales", Type = "Column, Pie", XAxis = "Month", Series2 = "Total" };
+            var chart = new Chart { Name = "sales", Description = "Sales", Type = "Column, Pie, Radar", XAxis = "Month", Series2 = "Total" };
             var data = new List<ChartData> { new ChartData("Jan", null, 5, null) };
             var screen = new PlotChartScreenController(chart, data, new List<Column> { new Column { Name = "Total", Header = "Total sales" } });
             var navigation = ShowInWindow(new UIViewController());
             navigation.PushViewController(screen, false);
 
             var sfChart = Descendants(screen.View).OfType<SFChart>().Single();
-            Assert.Equal(new[] { typeof(SFColumnSeries), typeof(SFPieSeries) }, sfChart.Series.Select(s => s.GetType()));
+            Assert.Equal(new[] { typeof(SFColumnSeries), typeof(SFPieSeries), typeof(SFRadarSeries) }, sfChart.Series.Select(s => s.GetType()));
             Assert.All(sfChart.Series, s => Assert.Equal((data, "Month", "Series2", "Total sales"), (s.ItemsSource, s.XBindingPath, s.YBindingPath, s.Label)));
 
             var posted = new List<object>();

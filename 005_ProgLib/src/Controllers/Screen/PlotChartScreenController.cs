@@ -243,6 +243,11 @@ namespace ProgLib.Controllers.Screen
                     {
                         CreateCircularChart<SFDoughnutSeries>(sfChart);
                     }
+
+                    if (chartType(ChartNames.Radar) > 0)
+                    {
+                        CreateChart<SFRadarSeries>(sfChart);
+                    }
                 }
 
 
@@ -348,6 +353,9 @@ namespace ProgLib.Controllers.Screen
                 contentTransformView.SizeThatFits(contentView.Frame.Size);
                 contentTransformView.AddSubview(sfChart);
                 contentTransformView.WidthAnchor.ConstraintEqualTo(contentView.WidthAnchor,2).Active = true;
+                contentTransformView.LeadingAnchor.ConstraintEqualTo(contentView.LeadingAnchor).Active = true;
+                contentTransformView.TopAnchor.ConstraintEqualTo(contentView.TopAnchor).Active = true;
+                contentTransformView.HeightAnchor.ConstraintEqualTo(Constants.ScreenSize.Height * .7).Active = true;
                 sfChart.LeadingAnchor.ConstraintEqualTo(contentTransformView.LeadingAnchor).Active = true;
                 sfChart.WidthAnchor.ConstraintEqualTo(contentTransformView.WidthAnchor).Active = true;
                 sfChart.TopAnchor.ConstraintEqualTo(contentTransformView.TopAnchor).Active = true;
