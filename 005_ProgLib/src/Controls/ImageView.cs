@@ -32,8 +32,16 @@ namespace ProgLib.Controls
 
                     };
                     // The value's ToString must give an absolute address; a null value or
-                    // malformed address throws here.
-                    webClient.DownloadDataAsync(new Uri(value.ToString()));
+                    // malformed address throws here, once the client is let go.
+                    try
+                    {
+                        webClient.DownloadDataAsync(new Uri(value.ToString()));
+                    }
+                    catch
+                    {
+                        webClient.Dispose();
+                        throw;
+                    }
                 }, this);
             }
         }

@@ -142,7 +142,8 @@ namespace ProgLib.Controllers.Screen
                 _DisplayAddButton = value;
                 buttonAddTab.Hidden = !value;
                 if (tabViewTopConstraint != null)
-                    tabViewTopConstraint.Constant = value ? TabView.AddButtonWidth + TabView.OffSetSpace : TabView.StickTabWidth;
+                    tabViewTopConstraint.Constant = value ? StickFirstTab ? TabView.AddButtonWidth + TabView.OffSetSpace
+                            : TabView.AddButtonWidth : StickFirstTab ? TabView.StickTabWidth : 0;
             }
         }
 
@@ -179,7 +180,7 @@ namespace ProgLib.Controllers.Screen
             tabPage.TabButton.Rename += (sender, e) =>
             {
                 tabPage.Title = tabPage.TabButton.TextField.Text;
-                var activeTab = TabPages.LastOrDefault(i => i.TabPageType == ContentType.Name);
+                var activeTab = ActiveTab;
                 ActiveTab = activeTab;
                 RefreshTab();
                 multiTabDataSource.Selected(tabView, activeTab);

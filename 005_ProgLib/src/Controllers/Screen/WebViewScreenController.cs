@@ -92,12 +92,14 @@ namespace ProgLib.Controllers.Screen
                 try
                 {
                     // The local cache is skipped, so each visit fetches the page again. A
-                    // malformed or null URL throws here and the view stays blank.
+                    // malformed or null URL throws here; it is logged and the view shows the
+                    // not-found message, as a load error does.
                     webView.LoadRequest(new NSUrlRequest(new NSUrl(url)) { CachePolicy = NSUrlRequestCachePolicy.ReloadIgnoringLocalCacheData });
                 }
-                catch
+                catch (Exception ex)
                 {
-                
+                    Util.LogException(this, ex);
+                    webView.LoadHtmlString("Web Page Not Found", NSBundle.MainBundle.BundleUrl);
             }
             Toolbar.ExportImg = ButtonColorsState.CreateInvertImageFromFile ("Export");
             Toolbar.HomeImg = ButtonColorsState.CreateInvertImageFromFile ("Web");
