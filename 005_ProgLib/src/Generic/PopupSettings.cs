@@ -24,8 +24,8 @@ namespace ProgLib.Generic
 			AddPopupItem("Login", null, (popupitem) =>
 			{
 				dataController.SetLayout();
-				// The progress overlay is closed on the main thread first. A fault then shows its
-				// message as an alert.
+				// The progress overlay is closed on the main thread first; a fault, which the main
+				// thread's continuation passes over, closes it and shows its message as an alert.
 				ProgressHelper.Proccess(Utilities.UILocalize("Menu.Login"),
 										async () => await dataController.GetTokenAsync()
 										.ContinueOnMainThread(_ =>
@@ -35,7 +35,10 @@ namespace ProgLib.Generic
 										.ContinueOnAnyThread(t =>
 							{
 								if (t.IsFaulted)
+								{
+									ProgressHelper.Close();
 									PlatformClient.Instance.ShowAlert(t.Exception.Message);
+								}
 								else t.Wait();
 							})
 				);

@@ -108,6 +108,14 @@ namespace Program.Tests.Start
             Assert.Null(BridgeCaller.Token);
             Settings(2);
             Assert.Equal("You are already logged out", Alert());
+            // A login the bridge does not answer shows its error and takes the busy indicator away.
+            var hud = grid.View.Subviews.OfType<SFBusyIndicator>().Single();
+            RunUntil(() => !hud.IsVisible);
+            BridgeCaller.UrlBridge = "http://127.0.0.1:1/";
+            Settings(1);
+            RunUntil(() => app.Window.RootViewController.PresentedViewController is UIAlertController && !hud.IsVisible);
+            Alert();
+            Assert.False(hud.IsVisible);
 
             var preferences = Start(database => { }).Preferences;
             Assert.Equal(("Blue", "Dark", "Tiles"), (preferences.BarTheme, preferences.ImageTheme, preferences.TilesTheme));
