@@ -158,7 +158,6 @@ namespace ProgLib.Generic
 			if (isWithBorder)
 			{
 				View.AddSubview(contentView);
-				contentView.Dispose();
 			}
 			else
 			{

@@ -68,7 +68,7 @@ namespace ProgLib.Generic
 			{
 				var text = TranslationHelper.GetString(i.Menu);
 				var size = text.StringSize(CurrentStyle.GetUIFont(), MeasurementType.UiKit);
-	 			if (size.Width > MaxItemSize.Width)
+	 			if (size.Width + 20 > MaxItemSize.Width)
 					MaxItemSize = new CGSize(size.Width + 20, MaxItemSize.Height);
             }
 
