@@ -228,19 +228,28 @@ namespace Program.Tests.Screens
 
             using (new Database.WorkingFolder())
             {
-                Press(detail, ButtonType.Send);
-                var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
-                Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
-                TapRow(menu, 0);
-                TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
-                RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
-                Press((DetailScreenController)Presented(grid), ButtonType.Save);
-                var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
-                browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
-                browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
-                var lines = File.ReadAllLines(Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv"));
+                var file = Path.Combine(ProgLib.Instruments.FileManager.HomeDirectory.FullName, "row.csv");
+                File.Delete(file);
+                void Save()
+                {
+                    Press(detail, ButtonType.Send);
+                    var menu = Assert.IsType<SelectScreenController>(grid.NavigationController.TopViewController);
+                    Assert.Equal(new[] { "CSV file", "Excel file", "PDF file" }, Shown(menu));
+                    TapRow(menu, 0);
+                    TapRow((SelectScreenController)grid.NavigationController.TopViewController, 0);
+                    RunUntil(() => grid.PresentedViewController is ColumnSelectOrderScreenController);
+                    Press((DetailScreenController)Presented(grid), ButtonType.Save);
+                    var browser = (FileBrowserScreenController)grid.PopupScreenController.ChildViewControllers.Single();
+                    browser.View.Subviews.OfType<UITextField>().Single().Text = "row";
+                    browser.View.Subviews.OfType<UIButton>().Single().SendActionForControlEvents(UIControlEvent.TouchUpInside);
+                }
+                Save();
+                var lines = File.ReadAllLines(file);
                 Assert.Equal("Property,Value", lines[0]);
                 Assert.Contains("Name,t2", lines);
+                // A name already taken is not written over: the row goes to the upload menu.
+                Save();
+                Assert.Equal(new[] { "row.csv" }, Shown((SelectScreenController)grid.NavigationController.TopViewController));
             }
         }
 

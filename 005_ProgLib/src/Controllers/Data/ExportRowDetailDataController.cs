@@ -165,10 +165,9 @@ public partial class ExportRowDetailDataController
             return;}
         string uploadPath = null;
         // obj.UploadPath wins when set; otherwise the record's control URL plus the
-        // angle-bracketed store file is used. MediatorObject is cast to Record here and to Table
-        // for the checksum, so it must be both or a cast throws.
-        uploadPath = BrideDexLib.Utils.StringUtil.IsNull(obj.UploadPath, BrideDexLib.Utils.StringUtil.IsNull(((Record)CallingScreenController.MediatorObject).ControlAttributes.RelativeURL,
-            ((Record)CallingScreenController.MediatorObject).ControlAttributes.URL) +
+        // angle-bracketed store file is used; a row that is not a Record has no control URL.
+        uploadPath = BrideDexLib.Utils.StringUtil.IsNull(obj.UploadPath, BrideDexLib.Utils.StringUtil.IsNull((CallingScreenController.MediatorObject as Record)?.ControlAttributes.RelativeURL,
+            (CallingScreenController.MediatorObject as Record)?.ControlAttributes.URL) +
                 CommFunctions.CalculateRelativeUrl(BrideDexLib.Utils.StringUtil.AngleBracket(CallingScreenController.FilterAttributes.StoreFile)));UIController.ShowTableUploadOptionMenu(CallingScreenController.MediatorObject, UIController.ContentViewController,
             SelectHandler, new Configuration{FilePath = ExportConstants.EXTERNAL_FILE_PATH,
                 FileName = BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
