@@ -27,6 +27,7 @@ namespace ProgLib.Controls
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                var address = new Uri(value.ToString());
                 WebClient webClient = new WebClient();
                 webClient.DownloadDataCompleted += (s, e) =>
                 {
@@ -34,7 +35,7 @@ namespace ProgLib.Controls
                     if (e.Error == null && !e.Cancelled)
                         ThreadingUtils.SafeInvokeOnMainThread(arg => SetImage(UIImage.LoadFromData(NSData.FromArray(e.Result)), UIControlState.Normal), this);
                 };
-                webClient.DownloadDataAsync(new Uri(value.ToString()));
+                webClient.DownloadDataAsync(address);
             }
         }
         

@@ -14,6 +14,9 @@ namespace ProgLib.Controls
             {
                 ThreadingUtils.SafeInvokeOnMainThread((arg) =>
                 {
+                    // The value's ToString must give an absolute address; a null value or
+                    // malformed address throws here, before a client is made.
+                    var address = new Uri(value.ToString());
                     WebClient webClient = new WebClient();
                     webClient.DownloadDataCompleted += (s, e) =>
                     {
@@ -31,17 +34,7 @@ namespace ProgLib.Controls
                         }, this);
 
                     };
-                    // The value's ToString must give an absolute address; a null value or
-                    // malformed address throws here, once the client is let go.
-                    try
-                    {
-                        webClient.DownloadDataAsync(new Uri(value.ToString()));
-                    }
-                    catch
-                    {
-                        webClient.Dispose();
-                        throw;
-                    }
+                    webClient.DownloadDataAsync(address);
                 }, this);
             }
         }

@@ -353,7 +353,7 @@ namespace ProgLib.Controls.HorizontalPicker
             }
             visibleViews?.Clear();
             TileViews();
-            // Reloading scrolls back to the current index, which also reports IndexChanged to the
+            // Reloading scrolls back to the current index, which also reports the item (DidSelectItem) to the
             // delegate.
             ScrollToIndex(currentIndex, false);
         }
