@@ -353,8 +353,8 @@ namespace ProgLib.Controls.HorizontalPicker
             }
             visibleViews?.Clear();
             TileViews();
-            // Reloading scrolls back to the current index, which also reports the item (DidSelectItem) to the
-            // delegate.
+            // Reloading scrolls back to the current index, which also reports the item to the
+            // delegate (DidSelectItem).
             ScrollToIndex(currentIndex, false);
         }
         /// <summary>
