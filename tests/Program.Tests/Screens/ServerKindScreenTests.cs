@@ -165,6 +165,12 @@ namespace Program.Tests.Screens
             Assert.Equal(ProgLib.Model.Command.ExecuteScript, screen.ScriptMessage.Command);
             Press(tables, EvviVio.Enumeration.ButtonType.Help);
             Assert.Equal(ProgLib.Model.Command.ExecuteQuery, screen.ScriptMessage.Command);
+
+            // A start that the bridge fails puts the Start button back.
+            BridgeCaller.UrlBridge = "http://127.0.0.1:1/";
+            controller.ShowAgentAction(EvviVio.Enumeration.ButtonType.StartAgent);
+            RunUntil(() => tables.LabelPager.Text == "StartAgent");
+            Assert.Equal((EvviVio.Enumeration.ButtonType.StartAgent, "StartAgent"), (screen.Properties.ButtonType, tables.LabelPager.Text));
         });
 
         [Fact]
