@@ -14,7 +14,7 @@ namespace BrideDex.Aura.Instruments
         {
         }
 
-        public const string BRDGEEXE = "evviVio.Bridge.exe";
+        public const string BRIDGEEXE = "evviVio.Bridge.exe";
 
         public const string CERTIFICATEKEY = "CertificateName";
 

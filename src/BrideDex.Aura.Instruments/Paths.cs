@@ -25,7 +25,7 @@ namespace BrideDex.Aura.Instruments
         {
             // Everything sits under the working directory that the program starts in.
             CurrentDirectory = Directory.GetCurrentDirectory();
-            BridgeExeFile = Path.Combine(CurrentDirectory, Constants.BRDGEEXE);
+            BridgeExeFile = Path.Combine(CurrentDirectory, Constants.BRIDGEEXE);
             BridgeExeConfigFile = BridgeExeFile + ".config";
             FolderSecurity = Path.Combine(CurrentDirectory, "Security");
             Database = Path.Combine(CurrentDirectory, "Database");

@@ -1,4 +1,4 @@
-// Stand-in for the bridge server (evviVio.Bridge, Constants.BRDGEEXE), which can't be had. It answers
+// Stand-in for the bridge server (evviVio.Bridge, Constants.BRIDGEEXE), which can't be had. It answers
 // the requests of ProgLib's request path, BrideDex.Aura requests posted as JSON, from SQLite files
 // (Microsoft.Data.Sqlite), one a database, in a folder given at its start.
 //   single request: Parameters[0] names the database file; the method runs with the others:
