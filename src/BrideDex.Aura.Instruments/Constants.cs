@@ -48,6 +48,6 @@ namespace BrideDex.Aura.Instruments
 
         public const string MYSQLCHARSET = "MySqlCharSet";
 
-        public const string ACESSPROVIDER = "AccessProvider";
+        public const string ACCESSPROVIDER = "AccessProvider";
     }
 }
