@@ -7,12 +7,12 @@ namespace BrideDex.Aura.Instruments
     /// Every comparison is handed to the supplied Comparison&lt;T&gt;, so ordering and tie handling
     /// come entirely from that delegate.
     /// </summary>
-    public class Comparer2<T> : Comparer<T>
+    public class ComparisonComparer<T> : Comparer<T>
     {
         private readonly System.Comparison<T> compareFunction;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Comparer2(System.Comparison<T> comparison)
+        public ComparisonComparer(System.Comparison<T> comparison)
         {
             if (comparison is null)
             {
