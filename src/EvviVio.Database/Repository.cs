@@ -389,7 +389,7 @@ namespace EvviVio.Database
                         }
                         break;
                     case 2:
-                        Chart dbForm;
+                        Chart dbChart;
                         var form = (Form)formField;
 
                         switch (table)
@@ -406,15 +406,15 @@ namespace EvviVio.Database
                             case "Charts":
                                 // Only four chart fields are copied here. AddChart also copies the
                                 // shape, stroke and animation settings.
-                                dbForm = new Model.Database.Chart
+                                dbChart = new Model.Database.Chart
                                 {
                                     Title = form.Title,
                                     Description = form.Description,
                                     Theme = form.Theme,
                                     Lingual = form.Lingual
                                 };
-                                database.Charts.Add(dbForm);
-                                // This save must come before the slide so that dbForm.Id is a real
+                                database.Charts.Add(dbChart);
+                                // This save must come before the slide so that dbChart.Id is a real
                                 // key for ChartId.
                                 database.SaveChanges();
                                 // The first slide takes the chart's theme and the index given on
@@ -422,7 +422,7 @@ namespace EvviVio.Database
                                 database.Slides.Add(new Slide
                                 {
                                     Theme = form.Theme,
-                                    ChartId = dbForm.Id,
+                                    ChartId = dbChart.Id,
                                     Index = form.Index
                                 });
                                 break;
