@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using BrideDex.Aura.Instruments;
 
 namespace BrideDex.Aura.Instruments
 {

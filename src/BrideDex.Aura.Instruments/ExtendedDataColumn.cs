@@ -1,4 +1,4 @@
-using System; using System.Data; using System.Text; using System.Runtime.CompilerServices;
+using System; using System.Data; using System.Runtime.CompilerServices;
 
 namespace BrideDex.Aura.Instruments
 {

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.Security;
-using System.Security.Permissions;
 
 namespace BrideDex.Aura.Instruments
 {/// <summary>

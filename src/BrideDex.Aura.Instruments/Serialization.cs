@@ -1,4 +1,4 @@
-using System; using System.Runtime.Serialization; using System.IO; using System.Xml; using System.Runtime.CompilerServices;
+using System.Runtime.CompilerServices;
 
 namespace BrideDex.Aura.Instruments
 {

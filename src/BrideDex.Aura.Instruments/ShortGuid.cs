@@ -1,6 +1,4 @@
 using System;
-using System.Buffers;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 
 namespace BrideDex.Aura.Instruments

@@ -1,5 +1,3 @@
-using System; using System.Collections.Generic; using System.Linq; using System.Runtime.CompilerServices; using System.Text;
-
 namespace BrideDex.Aura.Instruments
 {
     /// <summary>
