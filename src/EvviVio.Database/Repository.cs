@@ -1,11 +1,9 @@
 namespace EvviVio.Database
 {
     using System;
-    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
     using EvviVio.Model.Database;
 
     /// <summary>
