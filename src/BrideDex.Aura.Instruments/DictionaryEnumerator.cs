@@ -13,11 +13,11 @@ namespace BrideDex.Aura.Instruments
         private readonly IEnumerator<KeyValuePair<TKey, TValue>> impl;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DictionaryEnumerator(IDictionary<TKey, TValue> value)
+        public DictionaryEnumerator(IDictionary<TKey, TValue> dictionary)
         {
             // The enumerator is taken once, here. Later changes to the dictionary are subject to
             // that enumerator's own rules.
-            impl = value.GetEnumerator();
+            impl = dictionary.GetEnumerator();
         }
 
         public object Key
