@@ -19,7 +19,7 @@ namespace EvviVio.Domain.Extensions
         /// <summary>
         /// Id is left unset, so the record keeps its default.
         /// </summary>
-        public static Chart ToDatabase(this CreatChartMessage message) => new Chart
+        public static Chart ToDatabase(this CreateChartMessage message) => new Chart
         {
             ServerId = message.ServerId,
             Name = message.ChartName,

@@ -3,7 +3,7 @@ namespace EvviVio.Messages.Chart
     /// <summary>
     /// Asks for a chart to be created; the store gives it its Id.
     /// </summary>
-    public class CreatChartMessage
+    public class CreateChartMessage
     {
         public int ServerId { get; set; }
         public string ChartName { get; set; }
@@ -13,7 +13,7 @@ namespace EvviVio.Messages.Chart
     /// <summary>
     /// Asks for the chart with this Id to be updated.
     /// </summary>
-    public class UpdateChartMessage : CreatChartMessage
+    public class UpdateChartMessage : CreateChartMessage
     {
         public int Id { get; set; }
     }
@@ -21,7 +21,7 @@ namespace EvviVio.Messages.Chart
     /// <summary>
     /// The stored state of a chart.
     /// </summary>
-    public class ChartDataMessage : CreatChartMessage
+    public class ChartDataMessage : CreateChartMessage
     {
         public int Id { get; set; }
     }

@@ -19,7 +19,7 @@ namespace Program.Tests.Domain
             var chart = new UpdateChartMessage { Id = 5, ServerId = 2, ChartName = "c", IsActive = true }.ToDatabase();
             Assert.Equal("c", chart.Name);
             Assert.Equal((5, "c"), (chart.ToDataMessage().Id, chart.ToDataMessage().ChartName));
-            Assert.Equal(0, new CreatChartMessage { ChartName = "c" }.ToDatabase().Id);
+            Assert.Equal(0, new CreateChartMessage { ChartName = "c" }.ToDatabase().Id);
 
             var field = new UpdateFormFieldMessage { Id = 1, FormFieldId = 9, DisplayName = "f", CanEdit = true, Description = "d" }.ToDatabase().ToDataMessage();
             Assert.Equal((1, 9, "f", true, "d"), (field.Id, field.FormFieldId, field.DisplayName, field.CanEdit, field.Description));
