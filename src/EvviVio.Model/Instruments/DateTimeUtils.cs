@@ -12,7 +12,7 @@ namespace EvviVio.Instruments
             return dateTime.ToShortDateString();
         }
 
-        public static string GetDateTimeString(DateTime dateTime)
+        public static string ConvertDateTimeToTimeString(DateTime dateTime)
         {
             return dateTime.ToShortTimeString();
         }

@@ -49,9 +49,9 @@ public class FileBrowserDataController : TableDataController
     public override Dictionary<string, Func<object, string>> FormatColumns{get{var dictionary = 
             new Dictionary<string, Func<object, string>>();
             dictionary.Add(ObjectProperty.SIZE, value => String.Format(Standard.BYTES_FORMAT, ((long)value)));
-            dictionary.Add(ObjectProperty.CREATED, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.GetDateTimeString(((DateTime)value)));
-            dictionary.Add(ObjectProperty.LAST_CHANGED, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.GetDateTimeString(((DateTime)value)));
-            dictionary.Add(ObjectProperty.LAST_ACCESS, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.GetDateTimeString(((DateTime)value)));
+            dictionary.Add(ObjectProperty.CREATED, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.ConvertDateTimeToTimeString(((DateTime)value)));
+            dictionary.Add(ObjectProperty.LAST_CHANGED, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.ConvertDateTimeToTimeString(((DateTime)value)));
+            dictionary.Add(ObjectProperty.LAST_ACCESS, value => DateTimeUtils.ConvertDateTimeToDateString(((DateTime)value)) + Standard.SPACE + DateTimeUtils.ConvertDateTimeToTimeString(((DateTime)value)));
             return dictionary;}}
     /// <summary>
     /// Marking the source local lets SearchTouched focus the search field. When nothing matches,
