@@ -10,7 +10,7 @@ namespace EvviVio.Model.Bridges
         public string Checksum { get; set; }
 
         /// <summary>The table a row of a table list names: its first column's value.</summary>
-        public void Setting(Row row) => Name = row.Columns?.FirstOrDefault()?.Value?.ToString();
+        public void SetNameFromRow(Row row) => Name = row.Columns?.FirstOrDefault()?.Value?.ToString();
         /// <summary>
         /// RowColumn.Column in each row refers to an Order value in Columns.
         /// </summary>

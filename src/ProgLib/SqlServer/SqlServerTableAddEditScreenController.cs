@@ -211,7 +211,7 @@ namespace ProgLib.SqlServer
 			foreach (var item in rows) {
 				var table = new Table ();
 
-				table.Setting (item);
+				table.SetNameFromRow (item);
 
 				tableses.Add (table);
 			}
