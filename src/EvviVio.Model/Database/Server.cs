@@ -1,5 +1,4 @@
 using SQLite;
-using EvviVio.Enumeration;
 
 namespace EvviVio.Model.Database
 {
