@@ -17,18 +17,18 @@ namespace EvviVio.Model.Bridges
         public void SetColumnValue(string column, object value, List<Column> columns)
         {
             int columnOrder = columns.Where(c => c.Name == column).Select(c => c.Order).FirstOrDefault();
-            RowColumn row = Columns.Where(c => c.Column == columnOrder).FirstOrDefault();
+            RowColumn rowColumn = Columns.Where(c => c.Column == columnOrder).FirstOrDefault();
 
-            if (row is null)
+            if (rowColumn is null)
             {
                 Columns.Add(new Bridges.RowColumn { Column = columnOrder, Value = value });
             }
             else
             {
                 // Removing and then re-adding moves the updated entry to the end of Columns.
-                Columns.Remove(row);
-                row.Value = value;
-                Columns.Add(row);
+                Columns.Remove(rowColumn);
+                rowColumn.Value = value;
+                Columns.Add(rowColumn);
             }
         }
     }
