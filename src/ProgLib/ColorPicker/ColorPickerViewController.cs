@@ -4,8 +4,6 @@ using System.Globalization;
 using CoreGraphics;
 using UIKit;
 using Foundation;
-using ProgLib.Controllers;
-using ProgLib.Generic;
 using System.Runtime.CompilerServices;
 using ProgLib.Controllers.Screen;
 

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Foundation;
 using UIKit;
 using ProgLib.Model;
-using EvviVio.Messages;
-using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Data;
 using EvviVio.Model.Screens;
-using EvviVio.Model.Gui;
 using ProgLib.Interfaces;
 using ProgLib.Controls;
 using System.Linq;

@@ -6,17 +6,12 @@ using UIKit;
 using CoreGraphics;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Data;
-using EvviVio.Instruments;
 using EvviVio.Model.Gui;
 using EvviVio.Enumeration;
 using EvviVio.Constants;
-using EvviVio.Messages;
 using EvviVio.Extensions;
-using ProgLib.Interfaces;
 using System.Collections.Generic;
-using ProgLib.Controls;
 using ProgLib.Controllers.View;
-using EvviVio.Model.Screens;
 using ProgLib.Bridge;
 using ProgLib.Model;
 

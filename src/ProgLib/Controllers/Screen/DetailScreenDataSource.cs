@@ -5,9 +5,7 @@ using UIKit;
 using EvviVio.Model.Gui;
 using ProgLib.Controls;
 using ProgLib.Controllers.View;
-using EvviVio.Instruments;
 using EvviVio.Extensions;
-using CoreGraphics;
 using System;
 using EvviVio.Enumeration;
 

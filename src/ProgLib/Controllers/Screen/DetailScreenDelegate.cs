@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Foundation;
-using ProgLib.Extensions;
 using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Utility;

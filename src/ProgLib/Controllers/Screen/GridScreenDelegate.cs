@@ -2,7 +2,6 @@ using System;
 using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
 using EvviVio.Interfaces;
 
 namespace ProgLib.Controllers.Screen

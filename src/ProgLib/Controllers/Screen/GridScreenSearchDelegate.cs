@@ -1,6 +1,5 @@
 using System;
 using UIKit;
-using EvviVio.Enumeration;
 
 namespace ProgLib.Controllers.Screen
 {

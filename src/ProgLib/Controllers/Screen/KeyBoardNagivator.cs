@@ -2,7 +2,6 @@ using System;
 using UIKit;
 using ProgLib.Controls;
 using System.Collections.Generic;
-using EvviVio.Instruments;
 using EvviVio.Enumeration;
 using ProgLib.Controllers.Detail;
 

@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using Foundation;
 using UIKit;
-using EvviVio.Enumeration;
 
 namespace ProgLib.Controllers.Screen
 {

@@ -2,9 +2,6 @@ using System;
 using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using ProgLib.Generic;
-using EvviVio.Instruments;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Screen

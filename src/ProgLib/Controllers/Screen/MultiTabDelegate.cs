@@ -1,11 +1,7 @@
-using CoreGraphics;
 using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using ProgLib.Generic;
 using System;
-using System.Linq;
 
 namespace ProgLib.Controllers.Screen
 {

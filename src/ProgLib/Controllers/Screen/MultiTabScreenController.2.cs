@@ -1,10 +1,4 @@
 using System;
-using UIKit;
-using CoreGraphics;
-using ProgLib.Controls;
-using EvviVio.Enumeration;
-using Foundation;
-using ProgLib.Controllers.Detail;
 namespace ProgLib.Controllers.Screen
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
-using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.View;
 using ProgLib.Enumerations;
 using ProgLib.Extensions;

@@ -9,7 +9,6 @@ using Syncfusion.SfBusyIndicator.iOS;
 using UIKit;
 using EvviVio.Enumeration;
 using EvviVio.Interfaces;
-using EvviVio.Model.Gui;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 
 namespace ProgLib.Controllers.Screen

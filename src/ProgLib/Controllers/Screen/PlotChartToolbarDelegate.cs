@@ -1,8 +1,6 @@
 using System;
 using ProgLib.Generic;
-using EvviVio.Instruments;
 using EvviVio.Messages;
-using EvviVio.Enumeration;
 using UIKit;
 using ProgLib.Controls;
 using FileInfo = EvviVio.Model.Gui.FileInfo;

@@ -1,4 +1,3 @@
-using System.Linq;
 using QuickLook;
 
 namespace ProgLib.Controllers.Screen

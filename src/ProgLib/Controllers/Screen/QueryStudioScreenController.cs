@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using ProgLib.Extensions;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Screen

@@ -1,15 +1,3 @@
-using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using ProgLib.Controllers.Data;
-using UIKit;
-using EvviVio.Instruments;
-using EvviVio.Messages;
-using EvviVio.Enumeration;
-using ProgLib.Generic;
-using EvviVio.Interfaces;
-using EvviVio.Model;
-using EvviVio.Database;
-
 namespace ProgLib.Controllers.Screen
 {
     /// <summary>

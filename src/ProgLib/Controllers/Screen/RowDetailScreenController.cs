@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using ProgLib.Controllers.Detail;
-using ProgLib.Enumerations;
 using ProgLib.Extensions;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

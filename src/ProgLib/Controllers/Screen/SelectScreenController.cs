@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ProgLib.Model;
-using CoreGraphics;
 using ProgLib.Controllers.Data;
-using EvviVio.Instruments;
-using EvviVio.Messages;
-using ProgLib.Generic;
-using UIKit;
 
 namespace ProgLib.Controllers.Screen
 {

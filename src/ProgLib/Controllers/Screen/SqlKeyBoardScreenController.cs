@@ -6,12 +6,10 @@ using BrideDex.MacrosLib;
 using UIKit;
 using ProgLib.Generic;
 using EvviVio.Enumeration;
-using EvviVio.Messages;
 using ProgLib.Controls;
 using ProgLib.Enumeration;
 using ProgLib.Model;
 using ProgLib.Controllers.Info;
-using EvviVio.Database;
 
 namespace ProgLib.Controllers.Screen
 {

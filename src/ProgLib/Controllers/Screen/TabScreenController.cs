@@ -1,8 +1,3 @@
-using Foundation;
-using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using UIKit;
-
 namespace ProgLib.Controllers.Screen
 {
     public class TabScreenController : BaseScreenController

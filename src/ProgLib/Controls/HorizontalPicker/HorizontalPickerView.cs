@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CoreGraphics;
-using Foundation;
 using UIKit;
 
 namespace ProgLib.Controls.HorizontalPicker
