@@ -36,7 +36,7 @@ namespace ProgLib.Controllers.Screen
 
         private DetailScreenDelegate detailScreenDelegate;
         private DetailScreenDataSource screenDataSource;
-        private KeyBoardNagivator keyboardNavigator;
+        private KeyBoardNavigator keyboardNavigator;
 
         private Boolean screenPopped;
 
@@ -122,7 +122,7 @@ namespace ProgLib.Controllers.Screen
             this.screenPopped = false;
             SetNeedsStatusBarAppearanceUpdate();
             this.screenDataSource = new DetailScreenDataSource(this);
-            this.keyboardNavigator = new KeyBoardNagivator(this, this.saveButton);
+            this.keyboardNavigator = new KeyBoardNavigator(this, this.saveButton);
         }
 
         public override void AfterViewDidLoad()

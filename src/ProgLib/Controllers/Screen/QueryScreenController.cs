@@ -18,7 +18,7 @@ namespace ProgLib.Controllers.Screen
     {
         private object response;
         private List<UIView> textFields = new List<UIView>();
-        private KeyBoardNagivator keyboardNavigator;
+        private KeyBoardNavigator keyboardNavigator;
 
         public QueryScreenController() : base("QueryScreenController")
         {
@@ -164,7 +164,7 @@ namespace ProgLib.Controllers.Screen
             buttonBack.TouchUpInside += ButtonBack_Click;
             buttonTable.TouchUpInside += ButtonTable_Click;
 
-            keyboardNavigator = new KeyBoardNagivator(this, false);
+            keyboardNavigator = new KeyBoardNavigator(this, false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -11,7 +11,7 @@ namespace ProgLib.Controllers.Screen
     /// Drives a Previous/Next/Done toolbar over the fields of an ITextInput. A row is skipped when
     /// its key marks it as disabled in view mode or hidden in add mode.
     /// </summary>
-    public class KeyBoardNagivator : UITextFieldDelegate
+    public class KeyBoardNavigator : UITextFieldDelegate
     {
 
         private UIView currentField;
@@ -27,7 +27,7 @@ namespace ProgLib.Controllers.Screen
 
         private Dictionary<int, UIView> customInputViews;
 
-		public KeyBoardNagivator (ITextInput textInputDelegate, Boolean saveButton)
+		public KeyBoardNavigator (ITextInput textInputDelegate, Boolean saveButton)
 		{
             this.SetupTopbar();
 
@@ -104,7 +104,7 @@ namespace ProgLib.Controllers.Screen
             // 4, so the order with the flexible spaces in between must stay.
             this.topbar.Items = new UIBarButtonItem[] {
                 new ToolbarButton(null, (b)=>{
-                    this.NaviagatePrevious(this.topbar.Items[0] as ToolbarButton);
+                    this.NavigatePrevious(this.topbar.Items[0] as ToolbarButton);
                     // After moving, currentField is taken from whichever field became first
                     // responder.
                     SetCurrentField();
@@ -143,9 +143,9 @@ namespace ProgLib.Controllers.Screen
         }
 
         /// <summary>
-        /// Naviagates to previous i.e. decrease from current index.
+        /// Navigates to previous i.e. decrease from current index.
         /// </summary>
-        private void NaviagatePrevious(ToolbarButton button)
+        private void NavigatePrevious(ToolbarButton button)
         {
             // Until a field has begun editing there is no position to move from.
             if (currentField == null)
@@ -194,7 +194,7 @@ namespace ProgLib.Controllers.Screen
             int row = currentPosition + 1;
             while (row < this.TextFields.Count)
             {
-                // Rows past the end of the key list count as having no key, as in NaviagatePrevious.
+                // Rows past the end of the key list count as having no key, as in NavigatePrevious.
                 string key = this.TextInputDelegate.CustomInputViews.Keys.Count > row ? this.TextInputDelegate.CustomInputViews.Keys[row] : null;
                 if (key == null || (!(key == "disableSet" && this.TextInputDelegate.IsViewMode) && !(key == "hideSet" && this.TextInputDelegate.IsAddMode)))
                 {
