@@ -180,23 +180,23 @@ namespace ProgLib.Oracle
 		public override void DependecyTouched()
         {
 			string table = ((OracleBridgeScreenData)ScreenData).TableName;
-			DynamicDepedency dialog = new DynamicDepedency();
+			DynamicDependency dialog = new DynamicDependency();
 			// Dependency and reference lookups use the open database's schema.
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
 				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
-				dialog.DependecyList(ScreenData.Properties);
+				dialog.DependencyList(ScreenData.Properties);
 			});
         }
 
         public override void ReferenceTouched()
         {
 			string table = ((OracleBridgeScreenData)ScreenData).TableName;
-			DynamicDepedency dialog = new DynamicDepedency();
+			DynamicDependency dialog = new DynamicDependency();
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
 				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
-				dialog.DependecyList(ScreenData.Properties);
+				dialog.DependencyList(ScreenData.Properties);
 			});
         }
     }

@@ -124,7 +124,7 @@ namespace ProgLib.SqlServer
         public override void AddTouched()
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
-            DynamicDepedency dialog = new DynamicDepedency();
+            DynamicDependency dialog = new DynamicDependency();
             // Add checks an empty job name. The editor opens, for a new table, only when the reply
             // Status is SUCCESS.
             dialog.Data = new DependecyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
@@ -143,7 +143,7 @@ namespace ProgLib.SqlServer
                     ShowTableAddEditScreen(string.Empty);
             });
 
-            dialog.DynamicDepedencyList(screen.Properties, action, () => { });
+            dialog.DynamicDependencyList(screen.Properties, action, () => { });
         }
 
         public override void EditTouched()
@@ -154,7 +154,7 @@ namespace ProgLib.SqlServer
             var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
 			string table = $"{col1}.{col2}";
 
-			DynamicDepedency dialog = new DynamicDepedency();
+			DynamicDependency dialog = new DynamicDependency();
 			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
@@ -170,7 +170,7 @@ namespace ProgLib.SqlServer
                 ShowTableAddEditScreen();
             });
 
-            dialog.DynamicDepedencyList(screen.Properties, action, () => { });
+            dialog.DynamicDependencyList(screen.Properties, action, () => { });
         }
 
         public override void DeleteTouched()
@@ -185,9 +185,9 @@ namespace ProgLib.SqlServer
             // drop reply.
             EventHandler handler = delegate
             {
-                DynamicDepedency dialog = new DynamicDepedency();
+                DynamicDependency dialog = new DynamicDependency();
 				dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
-                dialog.DependecyDelegate(screen.Properties, bridgeResponse =>
+                dialog.DependencyDelegate(screen.Properties, bridgeResponse =>
                 {
                     BridgeUtils.InterceptErrorMessage(bridgeResponse);
                     this.RequestScreen(null);

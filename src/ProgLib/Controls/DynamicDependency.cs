@@ -11,7 +11,7 @@ namespace ProgLib.Controls
 	/// A job's or table's dependency dialog: it sends its model's command for the model's name and
 	/// schema on the screen's server, and shows or hands on what comes.
 	/// </summary>
-	public class DynamicDepedency
+	public class DynamicDependency
 	{
 		public DependecyModel Data { get; set; }
 
@@ -23,18 +23,18 @@ namespace ProgLib.Controls
 		};
 
 		/// <summary>Sends the command and hands its answer on; a failed request is also handed on.</summary>
-		public void DynamicDepedencyList(Properties properties, Action<BridgeResponse> action, Action cancel)
+		public void DynamicDependencyList(Properties properties, Action<BridgeResponse> action, Action cancel)
 		{
 			BridgeCallerExtension.Send(Message(properties), action, null);
 		}
 
-		public void DependecyDelegate(Properties properties, Action<BridgeResponse> action, Action cancel)
+		public void DependencyDelegate(Properties properties, Action<BridgeResponse> action, Action cancel)
 		{
-			DynamicDepedencyList(properties, action, cancel);
+			DynamicDependencyList(properties, action, cancel);
 		}
 
 		/// <summary>Sends the command and shows the list it gives, a line an item.</summary>
-		public void DependecyList(Properties properties)
+		public void DependencyList(Properties properties)
 		{
 			BridgeCallerExtension.Send(Message(properties), bridgeResponse =>
 			{
