@@ -20,7 +20,7 @@ namespace ProgLib.Controls
         /// </summary>
         private static EvviVio.Instruments.OrderedDictionary<ButtonType, string> images;
         private static Dictionary<ButtonType, string> callBacks;
-        private WeakReference<IToolbarAction> toolbarDeleagte;
+        private WeakReference<IToolbarAction> toolbarDelegate;
         private WeakReference<UIViewController> toolbarViewController;
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace ProgLib.Controls
                     previousBarButton = viewButton;
             }
             // Held weakly; taps after the action object is gone do nothing.
-            toolbarDeleagte = new WeakReference<IToolbarAction>(toolbarAction);
+            toolbarDelegate = new WeakReference<IToolbarAction>(toolbarAction);
             toolbarViewController = new WeakReference<UIViewController>(viewController);
         }
 
@@ -125,7 +125,7 @@ namespace ProgLib.Controls
         {
             IToolbarAction toolbarAction = null;
             UIViewController viewController = null;
-            toolbarDeleagte?.TryGetTarget(out toolbarAction);
+            toolbarDelegate?.TryGetTarget(out toolbarAction);
             toolbarViewController?.TryGetTarget(out viewController);
             var leftButtons = Buttons.FindAll(b => viewController.NavigationItem.LeftBarButtonItems?.Contains(b) ?? false);
             ShowToolBar(toolbarAction, viewController, buttonsType);
@@ -158,8 +158,8 @@ namespace ProgLib.Controls
         /// <value>The toolbar delegate.</value>
         public IToolbarAction ToolbarDelegate
         {
-            get => toolbarDeleagte != null && toolbarDeleagte.TryGetTarget(out var toolbarAction) ? toolbarAction : null;
-            set => toolbarDeleagte = new WeakReference<IToolbarAction>(value);
+            get => toolbarDelegate != null && toolbarDelegate.TryGetTarget(out var toolbarAction) ? toolbarAction : null;
+            set => toolbarDelegate = new WeakReference<IToolbarAction>(value);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace ProgLib.Controls
                 methodName = callBacks[button.ButtonType];
             }
             IToolbarAction toolbarAction = null;
-            toolbarDeleagte?.TryGetTarget(out toolbarAction);
+            toolbarDelegate?.TryGetTarget(out toolbarAction);
             if (toolbarAction == null)
             {
                 return;
