@@ -29,7 +29,7 @@ namespace ProgLib.ColorPicker
 		private const float TextFieldHeight = 31;
 		private const float ColorViewCornerRadius = 5;
 		private const float ColorViewHeight = 103;
-		private const float HexadecimalTextFieldWdith = 75;
+		private const float HexadecimalTextFieldWidth = 75;
 		private const float GradientHeight = 37;
 
 		private const string HueSaturationImageFileName = "HueSaturationGradient.png";
@@ -228,7 +228,7 @@ namespace ProgLib.ColorPicker
 			greenField = AddField("G", 1, y, fieldWidth);
 			blueField = AddField("B", 2, y, fieldWidth);
 			y += TextFieldHeight + DefaultMargin;
-			hexField = AddField("#", 0, y, HexadecimalTextFieldWdith);
+			hexField = AddField("#", 0, y, HexadecimalTextFieldWidth);
 
 			NavigationItem.SetLeftBarButtonItem(new UIBarButtonItem(UIBarButtonSystemItem.Cancel, CancelButton_Clicked), false);
 			NavigationItem.SetRightBarButtonItems(new[] { new UIBarButtonItem(UIBarButtonSystemItem.Save, SaveButton_Clicked) }, false);
