@@ -7,8 +7,8 @@ namespace ProgLib.Controllers.Screen
         /// <summary>
         /// The parent multi-tab screen, held weakly; null once it is gone.
         /// </summary>
-        public MultiTabScreenController MultiTabScreenController { get => multiTabScreenControlleWeakReference != null && multiTabScreenControlleWeakReference.TryGetTarget(out var screen) ? screen : null; set => multiTabScreenControlleWeakReference = new(value); }
+        public MultiTabScreenController MultiTabScreenController { get => multiTabScreenControllerWeakReference != null && multiTabScreenControllerWeakReference.TryGetTarget(out var screen) ? screen : null; set => multiTabScreenControllerWeakReference = new(value); }
 
-        private System.WeakReference<MultiTabScreenController> multiTabScreenControlleWeakReference;
+        private System.WeakReference<MultiTabScreenController> multiTabScreenControllerWeakReference;
     }
 }
