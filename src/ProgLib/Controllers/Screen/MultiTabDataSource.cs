@@ -12,9 +12,9 @@ namespace ProgLib.Controllers.Screen
     /// </summary>
     public class MultiTabDataSource : UICollectionViewDataSource
     {
-        public MultiTabDataSource(MultiTabScreenController viewwController)
+        public MultiTabDataSource(MultiTabScreenController viewController)
         {
-            multiTabScreenControllerWeakReference = new(viewwController);
+            multiTabScreenControllerWeakReference = new(viewController);
         }
 
         public MultiTabScreenController MultiTabScreenController

@@ -12,9 +12,9 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         private readonly WeakReference<MultiTabScreenController> multiTabScreenControllerWeakReference;
 
-        public MultiTabDelegate(MultiTabScreenController viewwController)
+        public MultiTabDelegate(MultiTabScreenController viewController)
         {
-            multiTabScreenControllerWeakReference = new(viewwController);
+            multiTabScreenControllerWeakReference = new(viewController);
         }
 
 
