@@ -114,7 +114,7 @@ namespace ProgLib.Controllers.Screen
             tabView.Delegate = multiTabDelegate;
             if (TabPages != null)
                 foreach (var tabPage in TabPages)
-                    tabPage.TabButton.HighlighColor = Theme.VeryDarkGray;
+                    tabPage.TabButton.HighlightColor = Theme.VeryDarkGray;
 
             if (ActiveTab != null)
                 tabView.ReloadData();

@@ -27,7 +27,7 @@ namespace ProgLib.Controllers.Screen
 		public event EventHandler Delete;
 		public event EventHandler Rename;
 
-		public UIColor HighlighColor { get; set; }
+		public UIColor HighlightColor { get; set; }
 		public UIColor SelectedTabBorderColor { get; set; }
 		public string DeleteButtonImage { get; set; }
 	}
