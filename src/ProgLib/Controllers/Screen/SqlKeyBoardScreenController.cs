@@ -113,15 +113,15 @@ namespace ProgLib.Controllers.Screen
         /// This method may have multiple signatures.
         ///</summary> 
         [Foreign(kind = "#COMPONENT_FUNCTION")]
-        /// <include file='Help.xml' path='Help/FragmentClass[@file="SqlKeyBoardScreenController.cs"]/FragmentClass[@name="KeywordClik"]/node()' />
-        void KeywordClik(string keyword)
+        /// <include file='Help.xml' path='Help/FragmentClass[@file="SqlKeyBoardScreenController.cs"]/FragmentClass[@name="KeywordClick"]/node()' />
+        void KeywordClick(string keyword)
         {
             try
             {
                 // Any target that is not a UITextView is cast to UITextField, so another view type
                 // throws here and is only logged.
                 if (targetView is UITextView)
-                    InsetKeywordIntoTextView((UITextView)targetView, keyword);
+                    InsertKeywordIntoTextView((UITextView)targetView, keyword);
                 else
                     InsertKeywordIntoTextField((UITextField)targetView, keyword);
             }
@@ -131,7 +131,7 @@ namespace ProgLib.Controllers.Screen
             }
         }
 
-        void InsetKeywordIntoTextView(UITextView textView, string keyword)
+        void InsertKeywordIntoTextView(UITextView textView, string keyword)
         {
             try
             {
@@ -228,7 +228,7 @@ namespace ProgLib.Controllers.Screen
                             {
                                 try
                                 {
-                                    KeywordClik(button.Title(UIControlState.Normal));
+                                    KeywordClick(button.Title(UIControlState.Normal));
 
 
 
