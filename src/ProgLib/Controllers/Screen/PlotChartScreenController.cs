@@ -173,10 +173,10 @@ namespace ProgLib.Controllers.Screen
         [Foreign(kind = "#HEADER")]
         /// <include file='Help.xml' path='Help/FragmentClass[@file="PlotChartScreenController.cs"]/FragmentClass[@name="PlotChartScreenConstructor"]/node()' />
         public PlotChartScreenController(Chart chart,
-            List<ChartData> chatData, List<Column> columns)
+            List<ChartData> chartData, List<Column> columns)
         {
             this.chart = chart;
-            chartData = chatData;
+            this.chartData = chartData;
             this.columns = columns;
         }
 
