@@ -26,10 +26,6 @@ namespace ProgLib.Controllers.Screen
     [Register("PlotChartScreenController")]
     public class PlotChartScreenController : OrientationScreenController
     {
-        #region COMPONENT METHODS AND EVENT HANDLERS
-
-        #endregion
-
         #region CUSTOM CODE
 
         //-----------------------------------------------------------------------
@@ -113,11 +109,6 @@ namespace ProgLib.Controllers.Screen
             }
         }
         #endregion
-        #endregion
-
-        #region Event Handlers
-
-
         #endregion
 
         #region Properties

@@ -21,11 +21,6 @@ namespace ProgLib.Controllers.Screen
     public class SqlKeyBoardScreenController : OrientationScreenController
     {
 
-        #region PREPROCESSING COMMANDS
-
-
-        #endregion
-
         #region FIELDS
         const string cvCell = "cvCell";
         const int buttonTag = 100;
