@@ -536,7 +536,7 @@ namespace ProgLib.Controllers.Screen
         {
             this.CreateResponseData(item =>
             {
-                ((GridScreenController)this.ParentGridScreenController).CompleteAfterSave(item);
+                this.ParentGridScreenController.CompleteAfterSave(item);
                 this.AfterSave(newSelectedRow);
             });
         }

@@ -80,7 +80,7 @@ namespace ProgLib.Controllers.Screen
                     // Autoresizing translation is off so the anchors below alone decide size and
                     // position.
                     sqlKeyboardView.TranslatesAutoresizingMaskIntoConstraints = false;
-                    sqlKeyboardView.WidthAnchor.ConstraintEqualTo((nfloat)SqlKeyboardViewCell.Width).Active = true;
+                    sqlKeyboardView.WidthAnchor.ConstraintEqualTo(SqlKeyboardViewCell.Width).Active = true;
                     // Height fills the space from the target's bottom plus the inset down to the
                     // screen bottom. For example, a 600-point view with a target at y 100, 40
                     // high, and an inset of 10 leaves 450.

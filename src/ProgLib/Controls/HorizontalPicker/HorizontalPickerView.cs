@@ -340,7 +340,7 @@ namespace ProgLib.Controls.HorizontalPicker
             // Item count comes from the source and is 0 when there is none or it is gone.
             IHorizontalPickerViewDataSource dataSource = null;
             weakDataSource?.TryGetTarget(out dataSource);
-            itemCount = (int)(dataSource?.NumberOfItems(this) ?? 0);
+            itemCount = dataSource?.NumberOfItems(this) ?? 0;
             // With fewer items than before, an index past the last item moves back to the last.
             currentIndex = Math.Min(currentIndex, Math.Max(itemCount - 1, 0));
             // Both pools are cleared and shown labels detached, so every label is rebuilt from the
