@@ -80,8 +80,7 @@ namespace ProgLib.Controls
                     // points at 320.
                     if (iOSHelper.ScreenWidth <= 320)
                     {
-                        var width = iOSHelper.ScreenWidth * 0.12f;
-                        viewButton.Width = width;
+                        viewButton.Width = iOSHelper.ScreenWidth * 0.12f;
                     }
 
                     if (i == buttonsType.Length - 1)

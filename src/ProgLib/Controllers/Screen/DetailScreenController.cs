@@ -338,8 +338,7 @@ namespace ProgLib.Controllers.Screen
             {
                 return;
             }
-            var hideToolbar = this.EntryFields.Any(d => d.HideToolbar);
-            if (hideToolbar)
+            if (this.EntryFields.Any(d => d.HideToolbar))
             {
                 this.MainView.Frame = this.View.Bounds;
             }

@@ -49,10 +49,9 @@ namespace ProgLib.Controllers.Screen
                 //make app focus on value
                 foreach (var item in tableView.VisibleCells)
                 {
-                    var labelName = item.ContentView.Subviews[0] as UILabel;
-                    var fieldName = labelName.Tag;
+                    var valueLabel = item.ContentView.Subviews[0] as UILabel;
 
-                    if(fieldName != 0)
+                    if(valueLabel.Tag != 0)
                     {
                         item.BackgroundColor = UIColor.Clear;
                     }

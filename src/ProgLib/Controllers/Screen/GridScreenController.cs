@@ -643,8 +643,7 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         private void SwitchRowView(bool swapRowView = true)
         {
-            UIButton button = GetButton(ButtonType.Rows);
-            switch (button.AccessibilityValue)
+            switch (GetButton(ButtonType.Rows).AccessibilityValue)
             {
                 case "Standard":
                     AccessibilityValue = "Standard";

@@ -37,8 +37,7 @@ namespace ProgLib.Controllers.Screen
             AddQueryTab();
             // Adding tabs leaves the newest one active, so the first tab is selected explicitly.
             SelectTab(TabPages[0]);
-            var queryScreenController = (QueryScreenController)ActiveTab.ScreenController;
-            queryScreenController.Save();
+            ((QueryScreenController)ActiveTab.ScreenController).Save();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
