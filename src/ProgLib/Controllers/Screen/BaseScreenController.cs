@@ -272,20 +272,20 @@ namespace ProgLib.Controllers.Screen
 
                                 // Values have the form "Screen.Action"; "$.Add" splits into "$"
                                 // and "Add". Values without a dot are skipped.
-                                var xf = item.Value.Split(new Char[] { '.' });
-                                if (xf.Length < 2)
+                                var parts = item.Value.Split(new Char[] { '.' });
+                                if (parts.Length < 2)
                                 {
                                     continue;
                                 }
 
                                 //Has the screen defined?
-                                var screenname = AppScreen.FirstOrDefault(p => p.Value.Screens.Contains(xf[0]));
+                                var screenname = AppScreen.FirstOrDefault(p => p.Value.Screens.Contains(parts[0]));
                                 // FirstOrDefault on key/value pairs yields the default pair when
                                 // nothing matches, so equality with an empty pair means the screen
                                 // is not defined.
                                 if (screenname.Equals(new KeyValuePair<String, AppScreenItem>()))
                                 {
-                                    FileManager.LogMessage("BASESCREENCONTROLLER: Screen not defined." + xf[0]);
+                                    FileManager.LogMessage("BASESCREENCONTROLLER: Screen not defined." + parts[0]);
                                     continue;
                                 }
 

@@ -259,16 +259,16 @@ namespace ProgLib.Controllers.Screen
             }
 
             detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
-            UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
+            UIPopoverPresentationController popover = detailController.PopoverPresentationController;
             if(detailController is not null)
             {
                 detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
                 detailController.Title = "编辑记录"; 
             }
-            ppc.SourceView = View;
+            popover.SourceView = View;
             // The popover anchor is a zero-size rect at the view centre; a 1024x768 view anchors
             // at (512, 384).
-            ppc.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
+            popover.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
             PresentViewController(detailController, true, null);
         }
 
@@ -290,11 +290,11 @@ namespace ProgLib.Controllers.Screen
             }
 
             detailController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
-            UIPopoverPresentationController ppc = detailController.PopoverPresentationController;
+            UIPopoverPresentationController popover = detailController.PopoverPresentationController;
             detailController.PreferredContentSize = new CGSize(600.0f, 400.0f);
 
-            ppc.SourceView = View;
-            ppc.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
+            popover.SourceView = View;
+            popover.SourceRect = new CGRect(View.Frame.Width / 2, View.Frame.Height / 2, 0, 0);
             PresentViewController(detailController, true, null);
         }
         #endregion ShowDetail

@@ -219,7 +219,7 @@ namespace ProgLib.Controllers.Screen
                                 button.PlainTitleColor = Constants.Palette[(int)ConstantColor.TableCellText];
                             // A tap inserts the keyword the button shows. A reused cell keeps the
                             // handler attached when it was first configured.
-                            if (!attached) button.TouchUpInside += (button1, e1) =>
+                            if (!attached) button.TouchUpInside += (sender, e) =>
                             {
                                 try
                                 {
