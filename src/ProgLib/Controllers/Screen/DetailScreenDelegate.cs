@@ -287,7 +287,7 @@ namespace ProgLib.Controllers.Screen
         private void SetValue(string modelField, object value)
 		{
             // First throws if no field has this name; only the first match is updated.
-            CallingScreenController.EntryFields.Where(field => field.ModelField == modelField).First().Value = value.ToString(); ;
+            CallingScreenController.EntryFields.Where(field => field.ModelField == modelField).First().Value = value.ToString();
 		}
 	}
 }
