@@ -473,7 +473,7 @@ namespace ProgLib.Controllers.Screen
             else if (currentPageNumber <= 4)
             {
                 // On pages 1 to 4 with more than four pages in total, pages 1 to 5 are shown.
-                for (int i = 1; i <= 5; i++)
+                for (int i = 1; i <= displayRows; i++)
                 {
                     pageNumbers[i - 1] = i;
                 }

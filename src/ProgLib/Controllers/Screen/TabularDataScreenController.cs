@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using EvviVio.Enumeration;
 using EvviVio.Model.Screens;
 using ProgLib.Controllers.Data;
+using ProgLib.Controls;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -35,7 +36,7 @@ namespace ProgLib.Controllers.Screen
 
 			public override List<string> ColumnNames => Names;
 
-			public override List<int> ColumnWidths => Names.Select(name => 100).ToList();
+			public override List<int> ColumnWidths => Names.Select(name => TableColumnWidth._100px).ToList();
 		}
 	}
 }
