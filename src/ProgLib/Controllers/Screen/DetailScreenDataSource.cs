@@ -86,11 +86,11 @@ namespace ProgLib.Controllers.Screen
             // source and the destination shift.
             List<EntryField> fieldsUp = EntryFields.OrderByDescending(a => a.TopPos).Where(a => a.TopPos >= destinationIndexPath.Row && a.TopPos < sourceIndexPath.Row).ToList();
             List<EntryField> fieldsDown = EntryFields.OrderBy(a => a.TopPos).Where(a => a.TopPos > sourceIndexPath.Row && a.TopPos <= destinationIndexPath.Row).ToList();
-            var EntryFieldViews = this.EntryFieldViews;
-            var TextFields = this.TextFields;
+            var entryFieldViews = this.EntryFieldViews;
+            var textFields = this.TextFields;
 
             EntryField sourceItem = EntryFields[(int)sourceIndexPath.Row];
-            UIView v = EntryFieldViews[(int)sourceIndexPath.Row];
+            UIView sourceView = entryFieldViews[(int)sourceIndexPath.Row];
 
             // Moving down shifts fields up one slot, and moving up shifts them down one. Each
             // shifted field's RowControl.Tag is kept equal to its new index.
@@ -98,7 +98,7 @@ namespace ProgLib.Controllers.Screen
             {
                 foreach (EntryField field in fieldsDown)
                 {
-                    EntryFieldViews[field.TopPos - 1] = EntryFieldViews[field.TopPos];
+                    entryFieldViews[field.TopPos - 1] = entryFieldViews[field.TopPos];
                     EntryFields[field.TopPos - 1] = EntryFields[field.TopPos];
                     EntryFields[field.TopPos - 1].TopPos = field.TopPos - 1;
                 }
@@ -107,7 +107,7 @@ namespace ProgLib.Controllers.Screen
             {
                 foreach (EntryField field in fieldsUp)
                 {
-                    EntryFieldViews[field.TopPos + 1] = EntryFieldViews[field.TopPos];
+                    entryFieldViews[field.TopPos + 1] = entryFieldViews[field.TopPos];
                     EntryFields[field.TopPos + 1] = EntryFields[field.TopPos];
                     EntryFields[field.TopPos + 1].TopPos = field.TopPos + 1;
                 }
@@ -118,12 +118,12 @@ namespace ProgLib.Controllers.Screen
             EntryFields[(int)destinationIndexPath.Row].TopPos = (int)destinationIndexPath.Row;
             // Shows the position over the text field count: row 3 with 12 text fields gives
             // "3/12".
-            CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].TopPos.ToString() + "/" + TextFields.Count;
+            CallingScreenController.TitleSuffix = EntryFields[(int)destinationIndexPath.Row].TopPos.ToString() + "/" + textFields.Count;
 
             // The moved field's view lands at the destination too, and the text fields follow
             // their views' new order.
-            EntryFieldViews[(int)destinationIndexPath.Row] = v;
-            TextFields = EntryFieldViews.OfType<DetailScreenCell>().ToList().ToTextFields();
+            entryFieldViews[(int)destinationIndexPath.Row] = sourceView;
+            textFields = entryFieldViews.OfType<DetailScreenCell>().ToList().ToTextFields();
         }
         #endregion
     }
