@@ -6,17 +6,12 @@ using UIKit;
 using CoreGraphics;
 using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.Data;
-using EvviVio.Instruments;
 using EvviVio.Model.Gui;
 using EvviVio.Enumeration;
 using EvviVio.Constants;
-using EvviVio.Messages;
 using EvviVio.Extensions;
-using ProgLib.Interfaces;
 using System.Collections.Generic;
-using ProgLib.Controls;
 using ProgLib.Controllers.View;
-using EvviVio.Model.Screens;
 using ProgLib.Bridge;
 using ProgLib.Model;
 
@@ -41,7 +36,7 @@ namespace ProgLib.Controllers.Screen
 
         private DetailScreenDelegate detailScreenDelegate;
         private DetailScreenDataSource screenDataSource;
-        private KeyBoardNagivator keyboardNavigator;
+        private KeyBoardNavigator keyboardNavigator;
 
         private Boolean screenPopped;
 
@@ -127,7 +122,7 @@ namespace ProgLib.Controllers.Screen
             this.screenPopped = false;
             SetNeedsStatusBarAppearanceUpdate();
             this.screenDataSource = new DetailScreenDataSource(this);
-            this.keyboardNavigator = new KeyBoardNagivator(this, this.saveButton);
+            this.keyboardNavigator = new KeyBoardNavigator(this, this.saveButton);
         }
 
         public override void AfterViewDidLoad()
@@ -343,8 +338,7 @@ namespace ProgLib.Controllers.Screen
             {
                 return;
             }
-            var hideToolbar = this.EntryFields.Any(d => d.HideToolbar);
-            if (hideToolbar)
+            if (this.EntryFields.Any(d => d.HideToolbar))
             {
                 this.MainView.Frame = this.View.Bounds;
             }
@@ -541,7 +535,7 @@ namespace ProgLib.Controllers.Screen
         {
             this.CreateResponseData(item =>
             {
-                ((GridScreenController)this.ParentGridScreenController).CompleteAfterSave(item);
+                this.ParentGridScreenController.CompleteAfterSave(item);
                 this.AfterSave(newSelectedRow);
             });
         }

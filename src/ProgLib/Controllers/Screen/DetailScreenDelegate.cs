@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Foundation;
-using ProgLib.Extensions;
 using ProgLib.Generic;
 using ProgLib.Helpers;
 using ProgLib.Utility;
@@ -50,10 +49,9 @@ namespace ProgLib.Controllers.Screen
                 //make app focus on value
                 foreach (var item in tableView.VisibleCells)
                 {
-                    var labelName = item.ContentView.Subviews[0] as UILabel;
-                    var fieldName = labelName.Tag;
+                    var valueLabel = item.ContentView.Subviews[0] as UILabel;
 
-                    if(fieldName != 0)
+                    if(valueLabel.Tag != 0)
                     {
                         item.BackgroundColor = UIColor.Clear;
                     }
@@ -289,7 +287,7 @@ namespace ProgLib.Controllers.Screen
         private void SetValue(string modelField, object value)
 		{
             // First throws if no field has this name; only the first match is updated.
-            CallingScreenController.EntryFields.Where(clmn => clmn.ModelField == modelField).First().Value = value.ToString(); ;
+            CallingScreenController.EntryFields.Where(field => field.ModelField == modelField).First().Value = value.ToString();
 		}
 	}
 }

@@ -2,9 +2,6 @@ using System;
 using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using ProgLib.Generic;
-using EvviVio.Instruments;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Screen
@@ -15,9 +12,9 @@ namespace ProgLib.Controllers.Screen
     /// </summary>
     public class MultiTabDataSource : UICollectionViewDataSource
     {
-        public MultiTabDataSource(MultiTabScreenController viewwController)
+        public MultiTabDataSource(MultiTabScreenController viewController)
         {
-            multiTabScreenControllerWeakReference = new(viewwController);
+            multiTabScreenControllerWeakReference = new(viewController);
         }
 
         public MultiTabScreenController MultiTabScreenController

@@ -1,11 +1,7 @@
-using CoreGraphics;
 using Foundation;
 using UIKit;
 using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using ProgLib.Generic;
 using System;
-using System.Linq;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -16,9 +12,9 @@ namespace ProgLib.Controllers.Screen
         /// </summary>
         private readonly WeakReference<MultiTabScreenController> multiTabScreenControllerWeakReference;
 
-        public MultiTabDelegate(MultiTabScreenController viewwController)
+        public MultiTabDelegate(MultiTabScreenController viewController)
         {
-            multiTabScreenControllerWeakReference = new(viewwController);
+            multiTabScreenControllerWeakReference = new(viewController);
         }
 
 

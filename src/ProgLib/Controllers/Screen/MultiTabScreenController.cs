@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using CoreGraphics;
 using Foundation;
-using ProgLib.Controllers.Detail;
 using ProgLib.Controllers.View;
 using ProgLib.Enumerations;
 using ProgLib.Extensions;
@@ -115,7 +114,7 @@ namespace ProgLib.Controllers.Screen
             tabView.Delegate = multiTabDelegate;
             if (TabPages != null)
                 foreach (var tabPage in TabPages)
-                    tabPage.TabButton.HighlighColor = Theme.VeryDarkGray;
+                    tabPage.TabButton.HighlightColor = Theme.VeryDarkGray;
 
             if (ActiveTab != null)
                 tabView.ReloadData();

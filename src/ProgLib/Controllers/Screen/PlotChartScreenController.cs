@@ -13,9 +13,7 @@ using ProgLib.Model;
 using ProgLib.Utility;
 using Syncfusion.SfChart.iOS;
 using UIKit;
-using EvviVio.Database;
 using EvviVio.Enumeration;
-using EvviVio.Messages;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Chart;
 using Chart = EvviVio.Model.Database.Chart;
@@ -28,10 +26,6 @@ namespace ProgLib.Controllers.Screen
     [Register("PlotChartScreenController")]
     public class PlotChartScreenController : OrientationScreenController
     {
-        #region COMPONENT METHODS AND EVENT HANDLERS
-
-        #endregion
-
         #region CUSTOM CODE
 
         //-----------------------------------------------------------------------
@@ -117,11 +111,6 @@ namespace ProgLib.Controllers.Screen
         #endregion
         #endregion
 
-        #region Event Handlers
-
-
-        #endregion
-
         #region Properties
 
         /// <summary>
@@ -175,10 +164,10 @@ namespace ProgLib.Controllers.Screen
         [Foreign(kind = "#HEADER")]
         /// <include file='Help.xml' path='Help/FragmentClass[@file="PlotChartScreenController.cs"]/FragmentClass[@name="PlotChartScreenConstructor"]/node()' />
         public PlotChartScreenController(Chart chart,
-            List<ChartData> chatData, List<Column> columns)
+            List<ChartData> chartData, List<Column> columns)
         {
             this.chart = chart;
-            chartData = chatData;
+            this.chartData = chartData;
             this.columns = columns;
         }
 

@@ -6,12 +6,10 @@ using BrideDex.MacrosLib;
 using UIKit;
 using ProgLib.Generic;
 using EvviVio.Enumeration;
-using EvviVio.Messages;
 using ProgLib.Controls;
 using ProgLib.Enumeration;
 using ProgLib.Model;
 using ProgLib.Controllers.Info;
-using EvviVio.Database;
 
 namespace ProgLib.Controllers.Screen
 {
@@ -22,11 +20,6 @@ namespace ProgLib.Controllers.Screen
     /// </summary>
     public class SqlKeyBoardScreenController : OrientationScreenController
     {
-
-        #region PREPROCESSING COMMANDS
-
-
-        #endregion
 
         #region FIELDS
         const string cvCell = "cvCell";
@@ -87,7 +80,7 @@ namespace ProgLib.Controllers.Screen
                     // Autoresizing translation is off so the anchors below alone decide size and
                     // position.
                     sqlKeyboardView.TranslatesAutoresizingMaskIntoConstraints = false;
-                    sqlKeyboardView.WidthAnchor.ConstraintEqualTo((nfloat)SqlKeyboardViewCell.Width).Active = true;
+                    sqlKeyboardView.WidthAnchor.ConstraintEqualTo(SqlKeyboardViewCell.Width).Active = true;
                     // Height fills the space from the target's bottom plus the inset down to the
                     // screen bottom. For example, a 600-point view with a target at y 100, 40
                     // high, and an inset of 10 leaves 450.
@@ -115,15 +108,15 @@ namespace ProgLib.Controllers.Screen
         /// This method may have multiple signatures.
         ///</summary> 
         [Foreign(kind = "#COMPONENT_FUNCTION")]
-        /// <include file='Help.xml' path='Help/FragmentClass[@file="SqlKeyBoardScreenController.cs"]/FragmentClass[@name="KeywordClik"]/node()' />
-        void KeywordClik(string keyword)
+        /// <include file='Help.xml' path='Help/FragmentClass[@file="SqlKeyBoardScreenController.cs"]/FragmentClass[@name="KeywordClick"]/node()' />
+        void KeywordClick(string keyword)
         {
             try
             {
                 // Any target that is not a UITextView is cast to UITextField, so another view type
                 // throws here and is only logged.
                 if (targetView is UITextView)
-                    InsetKeywordIntoTextView((UITextView)targetView, keyword);
+                    InsertKeywordIntoTextView((UITextView)targetView, keyword);
                 else
                     InsertKeywordIntoTextField((UITextField)targetView, keyword);
             }
@@ -133,7 +126,7 @@ namespace ProgLib.Controllers.Screen
             }
         }
 
-        void InsetKeywordIntoTextView(UITextView textView, string keyword)
+        void InsertKeywordIntoTextView(UITextView textView, string keyword)
         {
             try
             {
@@ -226,11 +219,11 @@ namespace ProgLib.Controllers.Screen
                                 button.PlainTitleColor = Constants.Palette[(int)ConstantColor.TableCellText];
                             // A tap inserts the keyword the button shows. A reused cell keeps the
                             // handler attached when it was first configured.
-                            if (!attached) button.TouchUpInside += (button1, e1) =>
+                            if (!attached) button.TouchUpInside += (sender, e) =>
                             {
                                 try
                                 {
-                                    KeywordClik(button.Title(UIControlState.Normal));
+                                    KeywordClick(button.Title(UIControlState.Normal));
 
 
 

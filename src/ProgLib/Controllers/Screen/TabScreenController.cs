@@ -1,8 +1,3 @@
-using Foundation;
-using ProgLib.Controllers.View;
-using ProgLib.Enumeration;
-using UIKit;
-
 namespace ProgLib.Controllers.Screen
 {
     public class TabScreenController : BaseScreenController
@@ -12,8 +7,8 @@ namespace ProgLib.Controllers.Screen
         /// <summary>
         /// The parent multi-tab screen, held weakly; null once it is gone.
         /// </summary>
-        public MultiTabScreenController MultiTabScreenController { get => multiTabScreenControlleWeakReference != null && multiTabScreenControlleWeakReference.TryGetTarget(out var screen) ? screen : null; set => multiTabScreenControlleWeakReference = new(value); }
+        public MultiTabScreenController MultiTabScreenController { get => multiTabScreenControllerWeakReference != null && multiTabScreenControllerWeakReference.TryGetTarget(out var screen) ? screen : null; set => multiTabScreenControllerWeakReference = new(value); }
 
-        private System.WeakReference<MultiTabScreenController> multiTabScreenControlleWeakReference;
+        private System.WeakReference<MultiTabScreenController> multiTabScreenControllerWeakReference;
     }
 }

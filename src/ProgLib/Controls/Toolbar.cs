@@ -20,7 +20,7 @@ namespace ProgLib.Controls
         /// </summary>
         private static EvviVio.Instruments.OrderedDictionary<ButtonType, string> images;
         private static Dictionary<ButtonType, string> callBacks;
-        private WeakReference<IToolbarAction> toolbarDeleagte;
+        private WeakReference<IToolbarAction> toolbarDelegate;
         private WeakReference<UIViewController> toolbarViewController;
 
         /// <summary>
@@ -80,8 +80,7 @@ namespace ProgLib.Controls
                     // points at 320.
                     if (iOSHelper.ScreenWidth <= 320)
                     {
-                        var width = iOSHelper.ScreenWidth * 0.12f;
-                        viewButton.Width = width;
+                        viewButton.Width = iOSHelper.ScreenWidth * 0.12f;
                     }
 
                     if (i == buttonsType.Length - 1)
@@ -102,7 +101,7 @@ namespace ProgLib.Controls
                     previousBarButton = viewButton;
             }
             // Held weakly; taps after the action object is gone do nothing.
-            toolbarDeleagte = new WeakReference<IToolbarAction>(toolbarAction);
+            toolbarDelegate = new WeakReference<IToolbarAction>(toolbarAction);
             toolbarViewController = new WeakReference<UIViewController>(viewController);
         }
 
@@ -125,7 +124,7 @@ namespace ProgLib.Controls
         {
             IToolbarAction toolbarAction = null;
             UIViewController viewController = null;
-            toolbarDeleagte?.TryGetTarget(out toolbarAction);
+            toolbarDelegate?.TryGetTarget(out toolbarAction);
             toolbarViewController?.TryGetTarget(out viewController);
             var leftButtons = Buttons.FindAll(b => viewController.NavigationItem.LeftBarButtonItems?.Contains(b) ?? false);
             ShowToolBar(toolbarAction, viewController, buttonsType);
@@ -158,8 +157,8 @@ namespace ProgLib.Controls
         /// <value>The toolbar delegate.</value>
         public IToolbarAction ToolbarDelegate
         {
-            get => toolbarDeleagte != null && toolbarDeleagte.TryGetTarget(out var toolbarAction) ? toolbarAction : null;
-            set => toolbarDeleagte = new WeakReference<IToolbarAction>(value);
+            get => toolbarDelegate != null && toolbarDelegate.TryGetTarget(out var toolbarAction) ? toolbarAction : null;
+            set => toolbarDelegate = new WeakReference<IToolbarAction>(value);
         }
 
         /// <summary>
@@ -213,7 +212,7 @@ namespace ProgLib.Controls
                 methodName = callBacks[button.ButtonType];
             }
             IToolbarAction toolbarAction = null;
-            toolbarDeleagte?.TryGetTarget(out toolbarAction);
+            toolbarDelegate?.TryGetTarget(out toolbarAction);
             if (toolbarAction == null)
             {
                 return;
