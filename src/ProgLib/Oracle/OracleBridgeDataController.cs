@@ -177,7 +177,7 @@ namespace ProgLib.Oracle
 			});
 		}
 
-		public override void DependecyTouched()
+		public override void DependencyTouched()
         {
 			string table = ((OracleBridgeScreenData)ScreenData).TableName;
 			DynamicDepedency dialog = new DynamicDepedency();

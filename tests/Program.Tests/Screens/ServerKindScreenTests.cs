@@ -178,7 +178,7 @@ namespace Program.Tests.Screens
         {
             var tables = OpenDatabase(new OracleDataController(), new OracleBridgeScreenData());
             TapAndBack(tables, 0);
-            tables.DataController.DependecyTouched();
+            tables.DataController.DependencyTouched();
             Assert.Equal("index people_name\ntable pets", AlertShown());
             TapAndBack(tables, 1);
             tables.DataController.ReferenceTouched();

@@ -297,7 +297,7 @@ namespace ProgLib.Controllers.Data
 
 		public void dependent(ToolbarButton button)
 		{
-			DependecyTouched();
+			DependencyTouched();
 		}
 
 		public void reference(ToolbarButton button)
@@ -579,7 +579,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void DependecyTouched()
+		public virtual void DependencyTouched()
 		{
 		}
 
