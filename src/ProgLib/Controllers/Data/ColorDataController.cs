@@ -35,7 +35,7 @@ namespace ProgLib.Controllers.Data
         /// </summary>
         public static BindingList<DbRecord> Colors { get; set; } = new BindingList<DbRecord>();
 
-        public static string ColorDictionartyLocator { get; set; } = Foundation.NSBundle.MainBundle.ResourcePath + "/ColorDictionary.json";
+        public static string ColorDictionaryLocator { get; set; } = Foundation.NSBundle.MainBundle.ResourcePath + "/ColorDictionary.json";
 
         /// <summary>The dictionary shown, and whether a colour has been chosen.</summary>
         public string DatabaseName { get; set; }
@@ -117,7 +117,7 @@ namespace ProgLib.Controllers.Data
 
         async void LoadColorDictionary()
         {
-            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorDataController.ColorDictionartyLocator);
+            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorDataController.ColorDictionaryLocator);
             if (!string.IsNullOrEmpty(sharedColorDictionary))
             {
                 if (sharedColorDictionary == colorDictionary)
