@@ -53,7 +53,7 @@ namespace ProgLib.Controllers.Screen
         public override UICollectionViewCell GetCell(UICollectionView collectionView, NSIndexPath indexPath)
         {
             var cell = (TabPageCollectionViewCell)collectionView.DequeueReusableCell(TabPageCollectionViewCell.Key, indexPath);
-            cell.SetPropeties(MultiTabScreenController, MultiTabScreenController.TabPages[(int)indexPath.Row], (int)indexPath.Row);
+            cell.SetProperties(MultiTabScreenController, MultiTabScreenController.TabPages[(int)indexPath.Row], (int)indexPath.Row);
             return cell;
         }
     }

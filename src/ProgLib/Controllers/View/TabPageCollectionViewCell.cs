@@ -30,7 +30,7 @@ namespace ProgLib.Controllers.View
 		[GeneratedCode("iOS Designer", "1.0")]
 		UILabel labelTitle { get; set; }
 
-		public void SetPropeties(MultiTabScreenController screenController, TabPage tabPage, int row)
+		public void SetProperties(MultiTabScreenController screenController, TabPage tabPage, int row)
 		{
 			this.Tag = row;
 
