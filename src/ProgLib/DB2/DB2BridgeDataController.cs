@@ -88,7 +88,7 @@ namespace ProgLib.DB2
 				Frame = new CoreGraphics.CGRect(view.Frame.Width / 2.0 - 25.0, view.Frame.Height / 2.0 - 100.0, 0, 0)
 			};
             
-            popupScreenController.PresentPopupoverFromView(button);
+            popupScreenController.PresentPopoverFromView(button);
         }
         
         public override void EditTouched()

@@ -70,7 +70,7 @@ namespace ProgLib.Generic
 			};
 			popupScreenControler.PresentablePopover?.PopoverPresentationController?.WithRadius(ScreenController.MenuStyle == MenuStyle.Large ? 20 : 0);
 
-			popupScreenControler.PresentPopupoverFromView(fromView);
+			popupScreenControler.PresentPopoverFromView(fromView);
 		}
 
 		public void ShowAt(ProgLib.Controls.ToolbarButton button)

@@ -59,7 +59,7 @@ namespace ProgLib.Generic
 			{
 				Init(viewController, value, true);
 				DoneButton = true;
-				PresentPopupoverFromView(fromView);
+				PresentPopoverFromView(fromView);
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace ProgLib.Generic
 			viewController.View.Frame = new CGRect(arrow, v.Size);
 		}
 
-		public void PresentPopupoverFromView(UIView fromView)
+		public void PresentPopoverFromView(UIView fromView)
 		{
 			PresentPopoverFromPoint(fromView.Frame.Location);           
 		}
