@@ -10,16 +10,16 @@ namespace ProgLib.Generic
 	/// </summary>
 	public abstract class Popup
 	{
-		readonly WeakReference<BaseScreenController> screenControlleWeakReference;
+		readonly WeakReference<BaseScreenController> screenControllerWeakReference;
         
 
 		protected Popup(BaseScreenController screenController)
 		{
-			screenControlleWeakReference = new WeakReference<BaseScreenController>(screenController);
+			screenControllerWeakReference = new WeakReference<BaseScreenController>(screenController);
 		}
 
 		public BaseScreenController ScreenController
-			=> screenControlleWeakReference.TryGetTarget(out var target) ? target : null;
+			=> screenControllerWeakReference.TryGetTarget(out var target) ? target : null;
         
 		public abstract void DismissPopup();
 

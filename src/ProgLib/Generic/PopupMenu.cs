@@ -16,7 +16,7 @@ namespace ProgLib.Generic
 	/// </summary>
 	public class PopupMenu : Popup
 	{
-		PopupScreenController popupScreenControler;
+		PopupScreenController popupScreenController;
 		VerticalMenuScreenController menuScreenController;
 		readonly List<PopupItem> popupItems = new List<PopupItem>();
 
@@ -41,7 +41,7 @@ namespace ProgLib.Generic
 
 			// The menu's computed MenuSize becomes the popover size, so every item must be added
 			// before ShowAt.
-			popupScreenControler = new PopupScreenController(menuScreenController, menuScreenController.MenuSize, true)
+			popupScreenController = new PopupScreenController(menuScreenController, menuScreenController.MenuSize, true)
 			{
 				AfterViewDidLoadAction = (contentViewController) =>
 				   {
@@ -60,17 +60,17 @@ namespace ProgLib.Generic
 			// the popover.
 			if (menuScreenController.CurrentStyle == MenuStyle.Large)
 			{
-				popupScreenControler.PopWindow.RootViewController.View.Layer.CornerRadius = 20;
+				popupScreenController.PopWindow.RootViewController.View.Layer.CornerRadius = 20;
 			}
 
-			popupScreenControler.DoneButton = false;
-			popupScreenControler.TouchView = new TouchView()
+			popupScreenController.DoneButton = false;
+			popupScreenController.TouchView = new TouchView()
 			{
 				Interactable = true,
 			};
-			popupScreenControler.PresentablePopover?.PopoverPresentationController?.WithRadius(ScreenController.MenuStyle == MenuStyle.Large ? 20 : 0);
+			popupScreenController.PresentablePopover?.PopoverPresentationController?.WithRadius(ScreenController.MenuStyle == MenuStyle.Large ? 20 : 0);
 
-			popupScreenControler.PresentPopoverFromView(fromView);
+			popupScreenController.PresentPopoverFromView(fromView);
 		}
 
 		public void ShowAt(ProgLib.Controls.ToolbarButton button)
@@ -80,7 +80,7 @@ namespace ProgLib.Generic
         
 		public override void DismissPopup()
 		{
-			popupScreenControler.DismissPopover();
+			popupScreenController.DismissPopover();
 		}
  
 		public void AddPopupItem(string menu, string image, Action<PopupItem> callback)
