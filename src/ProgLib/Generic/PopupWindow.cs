@@ -53,7 +53,7 @@ namespace ProgLib.Generic
 			overlay = new TouchView(Bounds)
 			{
 				BackgroundColor = overlayColor,
-				TouchOutSide = () => OverlayTouched?.Invoke(this, EventArgs.Empty)
+				TouchOutside = () => OverlayTouched?.Invoke(this, EventArgs.Empty)
 			};
 			AddSubview(overlay);
 

@@ -13,7 +13,7 @@ namespace ProgLib.Controllers.View
     /// </summary>
     public class TouchView : UIView
     {
-        Action touchOutSide;
+        Action touchOutside;
         Action touchInside;
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace ProgLib.Controllers.View
         }
 
 
-        public Action TouchOutSide
+        public Action TouchOutside
         {
-            set => touchOutSide = value;
+            set => touchOutside = value;
         }
 
         public Action TouchInside
@@ -103,7 +103,7 @@ namespace ProgLib.Controllers.View
             if (Subviews.Any(view => view.Frame.Contains(touch.LocationInView(this))))
                 touchInside?.Invoke();
             else
-                touchOutSide?.Invoke();
+                touchOutside?.Invoke();
         }
     }
 }
