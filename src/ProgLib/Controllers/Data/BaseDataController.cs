@@ -327,7 +327,7 @@ namespace ProgLib.Controllers.Data
 
 		public void restart(ToolbarButton button)
 		{
-			ReStartTouched(button);
+			RestartTouched(button);
 		}
 
 		public void suspend(ToolbarButton button)
@@ -417,7 +417,7 @@ namespace ProgLib.Controllers.Data
 
 		public void expandcollapse(ToolbarButton button)
 		{
-			ExpandcollapseTouched();
+			ExpandCollapseTouched();
 		}
 
 		public void chart(ToolbarButton button)
@@ -483,7 +483,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void ExpandcollapseTouched()
+		public virtual void ExpandCollapseTouched()
 		{
 		}
 
@@ -567,7 +567,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void ReStartTouched(ToolbarButton button)
+		public virtual void RestartTouched(ToolbarButton button)
 		{
 		}
 
