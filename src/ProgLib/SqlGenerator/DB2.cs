@@ -57,7 +57,7 @@ namespace ProgLib.SqlGenerator
 			if (rid != null)
 				formFields.Remove (rid);
 
-			string format = "@{0} AS {0}".Pastel ();
+			string format = "@{0} AS {0}".BracketAliases ();
 
 			string query = @"SELECT " + "{0}" + " FROM FINAL TABLE (INSERT INTO {1} ({2}) VALUES({3}))";
 

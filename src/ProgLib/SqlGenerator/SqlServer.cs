@@ -62,7 +62,7 @@ namespace ProgLib.SqlGenerator
 			// Placeholder names match the property names of `all` below, so renaming either side
 			// breaks the match.
 			var query = "INSERT INTO {FieldType} ({FieldNames}) OUTPUT {Vars} VALUES({Values})";
-			var format = "INSERTED.{0} AS {0}".Pastel ();
+			var format = "INSERTED.{0} AS {0}".BracketAliases ();
 			var fieldsNames = formFields.Select (x => x.Name).Aggregate ((i, j) => i + ", " + j);
 			var cols = formFields.Select (x => format.Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);
 			var values = formFields.Select (x => "@" + x.Name).Aggregate ((i, j) => i + ", " + j);
@@ -90,8 +90,8 @@ namespace ProgLib.SqlGenerator
 				formFields.Remove (rid);
 
 			var query = "DECLARE {Fields}; INSERT INTO {FieldType} ({FieldNames}) OUTPUT {Vars} VALUES({Values})";
-			var format = "INSERTED.{0} AS {0}".Pastel ();
-			var format2 = "@{0} {1}".Pastel ();
+			var format = "INSERTED.{0} AS {0}".BracketAliases ();
+			var format2 = "@{0} {1}".BracketAliases ();
 			var fieldsNames = formFields.Select (x => x.Name).Aggregate ((i, j) => i + ", " + j);
 			var cols = formFields.Select (x => format2.Vars (x.Name, x.DataType)).Aggregate ((i, j) => i + ", " + j);
 			var vars = formFields.Select (x => format.Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);

@@ -12,7 +12,7 @@ namespace ProgLib.Controllers.Generators
 		/// Puts the alias placeholder after AS in square brackets: "INSERTED.{0} AS {0}" becomes
 		/// "INSERTED.{0} AS [{0}]".
 		/// </summary>
-		public static string Pastel (this string format)
+		public static string BracketAliases (this string format)
 		{
 			return Regex.Replace (format, @"AS (\{\w+\})", "AS [$1]");
 		}
