@@ -103,7 +103,7 @@ namespace Program.Tests.Screens
             Assert.Equal(new[] { "Green Color", "Blue Color", "Red Color", "Pink Color" }, Shown(grid));
 
             // The variant maps the tapped row through the rows shown.
-            grid = ColorGrid(new MainGridScreenController(), new ColorDataController1());
+            grid = ColorGrid(new MainGridScreenController(), new PagedColorDataController());
             navigation = grid.NavigationController;
             TapRow(grid, 2);
             Assert.Equal("Red Color", ((ThemeColor)Pushed().Data).Description);

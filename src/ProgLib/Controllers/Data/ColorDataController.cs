@@ -48,7 +48,7 @@ namespace ProgLib.Controllers.Data
         public int RowIndexPath => Colors.IndexOf(GridScreenController.GridView.SelectedItem<DbRecord>());
 
         /// <summary>Each row the grid shows, as its place among the colours.</summary>
-        protected int[] rows2Colors => GridScreenController.GridView.PageRows.Select(row => Colors.IndexOf((DbRecord)row)).ToArray();
+        protected int[] rowsToColors => GridScreenController.GridView.PageRows.Select(row => Colors.IndexOf((DbRecord)row)).ToArray();
 
         /// <summary>The dictionary's colours become the grid's rows.</summary>
         void LoadData()

@@ -6,9 +6,9 @@ using Color = EvviVio.Model.Database.ThemeColor;
 namespace ProgLib.Controllers.Data
 {
     /// <summary>
-    /// Variant whose disclosure tap maps the row through rows2Colors before picking the colour.
+    /// Variant whose disclosure tap maps the row through rowsToColors before picking the colour.
     /// </summary>
-    public class ColorDataController1 : ColorDataController
+    public class PagedColorDataController : ColorDataController
 	{
         #region Comment 
         #endregion
@@ -22,9 +22,9 @@ namespace ProgLib.Controllers.Data
 
         public override void TapOnDisclosure(int index)
 		{
-            // The row index goes through rows2Colors, so a visible row need not match its position
+            // The row index goes through rowsToColors, so a visible row need not match its position
             // in Colors.
-            PushScreenEvent.Send(new ColorDetailScreenController(Colors[rows2Colors[index]] as Color));
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[rowsToColors[index]] as Color));
             IsColorSelected = false;
         }
 
