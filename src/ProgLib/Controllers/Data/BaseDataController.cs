@@ -206,21 +206,21 @@ namespace ProgLib.Controllers.Data
         protected void SetSearchRows()
         {
             var text = SearchText.ToLower();
-            var sr = new List<object>();
+            var matches = new List<object>();
             foreach(var item in Rows )
             {
                 if(item is Table)
                 {
                     if ((item as Table)?.Name?.ToLower()?.StartsWith(text) ?? false)
-                        sr.Add(item);
+                        matches.Add(item);
                 }
                 else
                 {
                     if ((item as EvviVio.Model.Database.FormField)?.Name?.ToLower()?.StartsWith(text) ?? false)
-                        sr.Add(item);
+                        matches.Add(item);
                 }
             }
-            SearchRow = sr;
+            SearchRow = matches;
             // SearchText is cleared after use, so a second call matches every named row.
             SearchText = string.Empty;
         }

@@ -133,13 +133,13 @@ namespace ProgLib.Controllers.Data
 			// matched.
 			if (settings.Count > 1)
 			{
-				var dic = new Dictionary<string, object>();
+				var menuItems = new Dictionary<string, object>();
 				foreach (var set in settings)
 				{
-					dic.Add(set, new { text = set, method = new Action<object>(a => { settingName = a.ToString(); if(settingName.Equals(Setting.SendSlow.GetDescription())) SendMessage(new AlertCommand("Warning","The report will be sent with a delay. Please wait")); }) });
+					menuItems.Add(set, new { text = set, method = new Action<object>(a => { settingName = a.ToString(); if(settingName.Equals(Setting.SendSlow.GetDescription())) SendMessage(new AlertCommand("Warning","The report will be sent with a delay. Please wait")); }) });
 				}
 
-				OpenFlyoutMenu(dic);
+				OpenFlyoutMenu(menuItems);
 			}
 			else
 				PurchaseCheck(0, name, settingName);

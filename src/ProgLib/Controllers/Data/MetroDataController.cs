@@ -44,20 +44,20 @@ namespace ProgLib.Controllers.Data
 				case 0:											// list
 					// Output children ask for "listwp"; other types ask for plain "text".
 					var wpText = (ItemTypeEnum)LoadedParent.Event.Child.Type == ItemTypeEnum.Output ? "listwp" : "text";
-					var text0 = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 3, wpText, nameFile);
-					serverResponse = ServerService(new MCMRequest { Text = text0, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenNote);
+					var listRequest = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 3, wpText, nameFile);
+					serverResponse = ServerService(new MCMRequest { Text = listRequest, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenNote);
 					ShowError(serverResponse as ListResponse);
 					break;
 
 				case 1:											// graph
-					var text1 = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 1, "graph", nameFile);
-					serverResponse = ServerService(new MCMRequest { Text = text1, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenChart);
+					var graphRequest = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 1, "graph", nameFile);
+					serverResponse = ServerService(new MCMRequest { Text = graphRequest, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenChart);
 					ShowError(serverResponse as ListResponse);
 					break;
 
 				case 2:											// text
-					var text2 = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 2, "text", nameFile);
-					serverResponse = ServerService(new MCMRequest { Text = text2, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenNote);
+					var textRequest = string.Format(mRequest2, getMetroRequest, LoadedParent.Event.ChdId, 2, "text", nameFile);
+					serverResponse = ServerService(new MCMRequest { Text = textRequest, R_Event = LoadedParent.Event.Id, RequestHeader = DataInfo }, DataTimer.Normal, ResponseTypeEnum.OpenNote);
 					ShowError(serverResponse as ListResponse);
 					break;
 			}

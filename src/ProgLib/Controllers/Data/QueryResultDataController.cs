@@ -41,10 +41,10 @@ namespace ProgLib.Controllers.Data
 				{
 					// When the child's Type is Theory, the X id comes from the independent event
 					// instead.
-					var chd0Id = (ItemTypeEnum)child0.Type == ItemTypeEnum.Theory ? LoadedParent.Event.IndependentEvent.ChdId : LoadedParent.Event.ChdId;
-					const string text0 = "CHART {0} X: {1}, Y: {2}";
+					var xId = (ItemTypeEnum)child0.Type == ItemTypeEnum.Theory ? LoadedParent.Event.IndependentEvent.ChdId : LoadedParent.Event.ChdId;
+					const string chartFormat = "CHART {0} X: {1}, Y: {2}";
 					// With result Id 5, X id 8 and child Id 3 this gives "CHART 5 X: 8, Y: 3".
-					var text = string.Format(text0, queryResult.Id, chd0Id, LoadedParent.Child.Id);
+					var text = string.Format(chartFormat, queryResult.Id, xId, LoadedParent.Child.Id);
 
 					var nameFile = Controller.Data.GetFileName(LoadedParent.Event.Id, Settings[Setting.WpQuery].Value);
 					var data = ServerService(new ChartCommandRequest { R_Event = LoadedParent.Event.Id, Text = text, Name = nameFile }, DataTimer.Normal);
