@@ -11,7 +11,7 @@ namespace ProgLib.Generic
 		public PopupAddEditDelete(BaseScreenController screenController)
 			: base(screenController)
 		{
-			AddPopupItem("Add", "+Add13.png", item_Action);
+			AddPopupItem("Add", "+Add13.png", itemAdd_Action);
 			AddPopupItem("Edit", "✎Edit2.png", itemEdit_Action);
 			AddPopupItem("Delete", "-Delete13.png", itemDel_Action);
 		}
@@ -20,7 +20,7 @@ namespace ProgLib.Generic
 		/// The choice has closed the popup (VerticalMenuDataSource); Edit and Delete dismiss it
 		/// again after acting on the row.
 		/// </summary>
-		void item_Action(PopupItem popupitem)
+		void itemAdd_Action(PopupItem popupitem)
 		{ 
 			ScreenController.ContentViewController.AddRow();
 		}
