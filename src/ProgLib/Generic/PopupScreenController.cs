@@ -235,19 +235,19 @@ namespace ProgLib.Generic
 		public void PresentPopoverFromPoint(CGPoint fromPoint)
 		{
 			PopWindow.Level = UIWindowLevel.StatusBar;
-			PresentColorsPopOver(fromPoint);
+			PresentPopover(fromPoint);
 		}
         
-		void PresentColorsPopOver(CGPoint fromPoint)
+		void PresentPopover(CGPoint fromPoint)
 		{
 			var margin = 10;
 			var maxWidth = direction == PopupArrowType.Left || direction == PopupArrowType.Right ? contentView.Frame.Width + margin : 0;
-			PopWindow.PresentColorsPopOver(fromPoint, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
+			PopWindow.PresentPopover(fromPoint, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
 		}
 
 		void BestPositionFromView(UIView v)
 		{
-			PresentColorsPopOver(v.Frame.Location);
+			PresentPopover(v.Frame.Location);
 			v.Layer.ZPosition = 1000;
 		}
         

@@ -47,7 +47,7 @@ namespace ProgLib.Generic
 		/// Left and to its left for Right. The overlay behind it takes the colour given, and the
 		/// window is the key window until the popup is dismissed.
 		/// </summary>
-		public void PresentColorsPopOver(CGPoint fromPoint, PopupArrowType direction, UIColor overlayColor, int maxWidth)
+		public void PresentPopover(CGPoint fromPoint, PopupArrowType direction, UIColor overlayColor, int maxWidth)
 		{
 			overlay?.RemoveFromSuperview();
 			overlay = new TouchView(Bounds)
