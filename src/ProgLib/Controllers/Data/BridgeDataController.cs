@@ -100,7 +100,7 @@ namespace ProgLib.Controllers.Data
 			var text = "";
 			// Only Print gives a label; any other action leaves text empty, so the name starts
 			// with " of".
-			switch ((Action)Message.Action)
+			switch (Message.Action)
 			{
 				case Action.Print:
 					text = "Print List";

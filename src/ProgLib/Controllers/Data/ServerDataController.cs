@@ -45,7 +45,7 @@ Do ^SCRPAW Goto 940";
 			// Theory rows use the parent child's TableId in place of 1051, so TableId 16 with
 			// XChgId 7 gives "Set DSID ='16 %RND(NP)7'".
 			if(data is Theory)
-				text = string.Format(stat, (int)LoadedParent.Child.TableId, (data as Theory).XChgId);
+				text = string.Format(stat, LoadedParent.Child.TableId, (data as Theory).XChgId);
 
 			SendMessage(new RunStatCommand(text));
 		}
