@@ -207,7 +207,7 @@ public partial class ExportDataController
             // The message is read as a DataExceptionResponse; the requester's pending exceptions
             // are cleared only when the message is non-empty and parses. Every failure then sets
             // the status and ends the task factory.
-            var response = ((DataExceptionResponse)ex.Message.FromJSON<DataExceptionResponse>());
+            var response = ex.Message.FromJSON<DataExceptionResponse>();
             if (!BrideDexLib.Utils.StringUtil.IsNullOrEmpty(ex.Message) &&
                 (response) != null)
             {
@@ -233,7 +233,7 @@ GridScreenController.Requester.Exceptions.Clear();
         {
             var response = ex.Message.FromJSON<DataExceptionResponse>();
             if (!BrideDexLib.Utils.StringUtil.IsNullOrEmpty(ex.Message) &&
-                ((DataExceptionResponse)response) != null)
+                response != null)
             {
 GridScreenController.Requester.Exceptions.Clear();
             }
@@ -285,11 +285,11 @@ GridScreenController.PlatformDataController.SaveFileSystemFile(content,
         // For device-to-server transfers, URL-encoded exports go to StringUtil.IsNull(RelativeURL,
         // URL) plus ServerAction; standard exports put that same URL in the shared
         // ExportFormController.ActionUrl instead.
-        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER && BrideDexLib.Utils.StringUtil.EqualsIgnoreCase(ExportConstants.EXPORT_METHOD_URLENCODED, obj.ExportMethod))uploadPath = BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
-            ((IServer) GridScreenController.Viewing.Viewing).URL) + obj.ServerAction;
+        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER && BrideDexLib.Utils.StringUtil.EqualsIgnoreCase(ExportConstants.EXPORT_METHOD_URLENCODED, obj.ExportMethod))uploadPath = BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
+            GridScreenController.Viewing.Viewing.URL) + obj.ServerAction;
         if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER && BrideDexLib.Utils.StringUtil.EqualsIgnoreCase(ExportConstants.EXPORT_METHOD_STANDARD, obj.ExportMethod))
-            ExportFormController.ActionUrl = BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
-                ((IServer) GridScreenController.Viewing.Viewing).URL) + obj.ServerAction;
+            ExportFormController.ActionUrl = BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
+                GridScreenController.Viewing.Viewing.URL) + obj.ServerAction;
         // obj.UploadPath is combined with the computed path through StringUtil.IsNull.
         uploadPath = BrideDexLib.Utils.StringUtil.IsNull(obj.UploadPath, uploadPath);
 // An empty upload path falls back to the server base plus the default store-file URL. The viewed
@@ -298,8 +298,8 @@ GridScreenController.PlatformDataController.SaveFileSystemFile(content,
 GridScreenController.PlatformDataController.UploadFile(
             new FileInfo(ExportConstants.EXTERNAL_FILE_PATH,BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
                 Path.GetExtension(UIController.SelectedFile), fileTypes, BrideDexLib.Utils.StringUtil.IsNotNullOrEmpty(uploadPath) ?
-                    uploadPath : BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) GridScreenController.Viewing.Viewing).URL) +
+                    uploadPath : BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
+                    GridScreenController.Viewing.Viewing.URL) +
                 CommFunctions.CalculateRelativeUrl(ExtSysUtils.ReadableToCMaskFormat(AppConstants.STOREFILE_DEFAULT)),
                 BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile), new Dictionary<string, object>{{CacheConstants.CHECKSUM, GridScreenController.Viewing.Viewing.Checksum}}), true, success =>
             {EndUploadProgress(success);
@@ -334,8 +334,8 @@ request.SortColumns = null;
 request.FilterRestrictions = null;
                 dictionary = request.ParameterDictionary;}
             var responder = new TableResponder(MediatorInterfaceController.LoadQueryResponse,
-                BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) GridScreenController.Viewing.Viewing).URL) +
+                BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
+                    GridScreenController.Viewing.Viewing.URL) +
                  obj.ServerAction, ExportConstants.EXPORT_STRING_1);
 GridScreenController.PlatformDataController.SetQueryVariables(GridScreenController.Viewing.Viewing, worker, responder);GridScreenController.Session.Requester.Response = new ServerRequester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
                 BrideDexLib.Utils.KeyValueStore.Get(KeyConstants.KEY_DOWNLOAD_DIRECTORY)).ResponsePropertyDictionary;
@@ -379,8 +379,8 @@ GridScreenController.PlatformDataController.SetQueryVariables(GridScreenControll
         // The stored "duration" is the TimeSpan since EPOCH_START in its default text form; for
         // example, one day and two hours gives "1.02:00:00".
         BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_DURATION, DateTime.Now.Subtract(AppConstants.EPOCH_START).ToString());
-        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
-                ((IServer) GridScreenController.Viewing.Viewing).URL) +
+        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
+                GridScreenController.Viewing.Viewing.URL) +
             obj.ServerAction);
         BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_SELECTED_COLUMNS, ObjectUtils.CollectionToString(selectedColumns));}
     /// <summary>

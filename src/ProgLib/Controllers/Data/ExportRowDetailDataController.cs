@@ -191,8 +191,8 @@ public partial class ExportRowDetailDataController
         {var request = new QueryRequest{IncludesCustom = CallingScreenController.Requester.GridScreenController.Viewing.Viewing.GridIncludesCustom()};
             worker = request.PlainRequest(CallingScreenController.Requester.GridScreenController.Session, CallingScreenController.Requester.GridScreenController.Viewing.Viewing);var parameters = ((Record)CallingScreenController.MediatorObject) == null ?
                 new Dictionary<string, object>() : ((Record)CallingScreenController.MediatorObject).ParameterDictionary;var responder = new RecordResponder(MediatorInterfaceController.LoadQueryResponse,
-                BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+                BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                    CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
                 obj.ServerAction, ExportConstants.EXPORT_STRING_TABLE);
             CallingScreenController.Requester.PlatformDataController.SetQueryVariables(CallingScreenController.Requester.GridScreenController.Viewing.Viewing, worker, responder);
             CallingScreenController.Requester.Response = new Requester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
@@ -201,15 +201,15 @@ public partial class ExportRowDetailDataController
         string uploadPath = null;
         // Device-to-server transfers with a server action upload to StringUtil.IsNull(RelativeURL,
         // URL) plus ServerAction.
-        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER)uploadPath = BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-            ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) + obj.ServerAction;
+        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER)uploadPath = BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+            CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) + obj.ServerAction;
         uploadPath = BrideDexLib.Utils.StringUtil.IsNull(obj.UploadPath, uploadPath);
         // Only a null path falls back to the default store-file URL; an empty path is passed
         // through, unlike in the grid export.
         CallingScreenController.Requester.PlatformDataController.UploadFile(
             new FileInfo(ExportConstants.EXTERNAL_FILE_PATH,BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
-                Path.GetExtension(UIController.SelectedFile),fileTypes,uploadPath ?? (BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+                Path.GetExtension(UIController.SelectedFile),fileTypes,uploadPath ?? (BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                    CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
                 CommFunctions.CalculateRelativeUrl(
                     ExtSysUtils.ReadableToCMaskFormat(AppConstants.STOREFILE_DEFAULT))),fileName: BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
 addData: new Dictionary<string, object>{{CacheConstants.CHECKSUM, CallingScreenController.Requester.GridScreenController.Viewing.Viewing.Checksum}}), true,
@@ -229,8 +229,8 @@ addData: new Dictionary<string, object>{{CacheConstants.CHECKSUM, CallingScreenC
         // Stored as the TimeSpan since EPOCH_START in default text form, for example "1.02:00:00"
         // for one day and two hours.
         BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_DURATION, DateTime.Now.Subtract(AppConstants.EPOCH_START).ToString());
-        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
             obj.ServerAction);}
     /// <summary>
     /// Same directive rules as the grid export: DropFormUtil is shared, so ClearFirst decides
