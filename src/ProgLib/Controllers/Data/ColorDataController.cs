@@ -102,8 +102,6 @@ namespace ProgLib.Controllers.Data
             };
         }
 
-        #region Comment 
-        #endregion
         [Foreign(ignore =true)]
        public override void LoadData(Model.Parent parent)
         {

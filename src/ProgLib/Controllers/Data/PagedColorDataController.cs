@@ -10,14 +10,6 @@ namespace ProgLib.Controllers.Data
     /// </summary>
     public class PagedColorDataController : ColorDataController
 	{
-        #region Comment 
-        #endregion
-
-        #region Cell Actions
-
-
-        #endregion
-     
         #region Handlers
 
         public override void TapOnDisclosure(int index)

@@ -4,9 +4,6 @@ namespace ProgLib.Controllers.Detail
 {
 	public class ColorDetailScreenController : Screen.DetailScreenController
    	{
-		#region Comment 
-		#endregion
-
 		/// <summary>
 		/// The detail of the colour; its save hands the colour back to the grid it was opened over.
 		/// </summary>

@@ -5,18 +5,5 @@ namespace ProgLib.Controllers.Detail
 	/// </summary>
 	public class FilterDetailScreenController : Screen.DetailScreenController
 	{
-		#region Comment 
-		#endregion
-
-	    #region Cell Actions
-		#endregion
-
-	    #region Handlers
-
-		#endregion
-
-	    #region Public
-
-		#endregion
 	}
 }
