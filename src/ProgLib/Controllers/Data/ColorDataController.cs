@@ -11,7 +11,6 @@ using UIKit;
 using ProgLib.Controllers.Detail;
 using BrideDex.MacrosLib;
 using ThemeColor = EvviVio.Model.Database.ThemeColor;
-using Color = EvviVio.Model.Database.ThemeColor;
 
 namespace ProgLib.Controllers.Data
 {
@@ -167,14 +166,14 @@ namespace ProgLib.Controllers.Data
 
 		public override void AddTouched()
 		{
-			PushScreenEvent.Send(new ColorDetailScreenController(new Color()));
+			PushScreenEvent.Send(new ColorDetailScreenController(new ThemeColor()));
 		}
 
 		public override void EditTouched()
 		{
 
             // RowIndexPath must be a valid index into Colors.
-            PushScreenEvent.Send(new ColorDetailScreenController(Colors[RowIndexPath] as Color));
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[RowIndexPath] as ThemeColor));
 			TableView.SetEditing(false, false);				
 		}
 
@@ -197,7 +196,7 @@ namespace ProgLib.Controllers.Data
 
         public override void TapOnDisclosure(int index)
         {
-            PushScreenEvent.Send(new ColorDetailScreenController(Colors[index] as Color));
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[index] as ThemeColor));
             IsColorSelected = false;
         }
 
