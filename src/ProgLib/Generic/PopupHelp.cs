@@ -2,12 +2,10 @@ using EvviVio.Model.Gui;
 using ProgLib.Controllers.Screen;
 using ProgLib.Helpers;
 using ProgLib.Session;
-using BurgerScreenController = ProgLib.Controllers.Screen.BaseScreenController;
 namespace ProgLib.Generic
 {
 	/// <summary>
-	/// Help menu. Each handler first clears the burger controller's actions, so the screen
-	/// controller is expected to be a BurgerScreenController.
+	/// Help menu. Each handler first clears the screen controller's actions.
 	/// </summary>
 	public class PopupHelp : PopupMenu
 	{
@@ -40,8 +38,7 @@ namespace ProgLib.Generic
 
 		void item_Action(PopupItem popupitem)
 		{
-			var burgerController = ScreenController as BurgerScreenController;
-			burgerController.ClearActions();
+			ScreenController.ClearActions();
 
 			// Menu keys are compared untranslated. Any unknown key just closes the popup.
 			switch (popupitem.Menu)
@@ -58,8 +55,7 @@ namespace ProgLib.Generic
 		}
 		void itemYoutube_Action(PopupItem popupitem)
 		{
-			var burgerController = ScreenController as BurgerScreenController;
-			burgerController.ClearActions();
+			ScreenController.ClearActions();
 
 			switch (popupitem.Menu)
 			{
