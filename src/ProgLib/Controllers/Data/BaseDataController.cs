@@ -81,8 +81,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<string> { "Name" };
-				return ret;
+				return new List<string> { "Name" };
 			}
 		}
 
@@ -90,8 +89,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<string> { "Name" };
-				return ret;
+				return new List<string> { "Name" };
 			}
 		}
 
@@ -99,8 +97,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<int> { 20 };
-				return ret;
+				return new List<int> { 20 };
 			}
 		}
 

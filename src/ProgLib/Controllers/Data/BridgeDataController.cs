@@ -35,8 +35,7 @@ namespace ProgLib.Controllers.Data
         {
             get
             {
-                var ret = new List<string> { "Name", "Last Edit Date", "Last Access Date", "Active", "Grid", "Chart" };
-                return ret;
+                return new List<string> { "Name", "Last Edit Date", "Last Access Date", "Active", "Grid", "Chart" };
             }
         }
 
@@ -66,8 +65,7 @@ namespace ProgLib.Controllers.Data
             {
                 // These names are the keys that FormatColumns matches on, so renaming one drops
                 // its date formatting.
-                var ret = new List<string> { "Name", "LastEDate", "LastAccDate", "Active", "Grid", "Chart" };
-                return ret;
+                return new List<string> { "Name", "LastEDate", "LastAccDate", "Active", "Grid", "Chart" };
             }
         }
 

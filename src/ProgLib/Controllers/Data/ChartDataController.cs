@@ -18,8 +18,7 @@ namespace ProgLib.Controllers.Data
 				// The first column is headed "Ops" for Theory children and "Cond" for any other
 				// type.
 				var operatorCaption = LoadedParent.Event.Child.Type == (byte)ItemTypeEnum.Theory? "Ops" : "Cond";
-				var list = new List<string> { operatorCaption, "x/y", "Chart Name", "Z", "N", "Color", "Use", "Axis", "Filled", "XDati", "XInc", "YDati", "YInc", "Xmin", "Xmax", "Ymin", "Ymax", "Zmin","Zmax"};
-				return list;
+				return new List<string> { operatorCaption, "x/y", "Chart Name", "Z", "N", "Color", "Use", "Axis", "Filled", "XDati", "XInc", "YDati", "YInc", "Xmin", "Xmax", "Ymin", "Ymax", "Zmin","Zmax"};
 			} 
 		}
 
@@ -37,7 +36,7 @@ namespace ProgLib.Controllers.Data
 		{ 
 			get 
 			{
-				var list = new List<string> 
+				return new List<string> 
 				{ 
 					"table/operator", 
 					"object/dimension", 
@@ -59,7 +58,6 @@ namespace ProgLib.Controllers.Data
 			        "Zmin",
 			        "Zmax"
 				};
-				return list;
 			} 
 		}
 
