@@ -18,8 +18,7 @@ namespace ProgLib.Generic
 			{
                 // The content's toolbar actions are its toolbar's delegate (ContentViewController
                 // is its data controller, which is no ToolbarDelegate).
-                var toolDelegate = ScreenController.Toolbar.ToolbarDelegate as ToolbarDelegate;
-                toolDelegate.add(null);
+                (ScreenController.Toolbar.ToolbarDelegate as ToolbarDelegate).add(null);
 			});
 
 			AddPopupItem("Cancel", null, (popupitem) => {

@@ -35,8 +35,7 @@ namespace ProgLib.Generic
 		{
 			if (popupItem.IsEnabled is false)
 			{
-                var textSM = Utilities.UILocalize("CreateTable.CreateDefinition");
-				PlatformClient.Instance.ShowAlert(textSM, UIAlertControllerStyle.ActionSheet);
+				PlatformClient.Instance.ShowAlert(Utilities.UILocalize("CreateTable.CreateDefinition"), UIAlertControllerStyle.ActionSheet);
 				return;
 			}
 
