@@ -1,15 +1,6 @@
-using System;
 using System.Linq;
 using System.Collections.Generic;
-using EvviVio;
-using EvviVio.Messages;
-using EvviVio.Model.Database;
-using EvviVio.Instruments;
 using ProgLib.Model;
-using ProgLib.Controls;
-using ProgLib.Controllers.Data;
-using ProgLib.Controllers.Screen;
-using CoreGraphics;
 
 namespace ProgLib.Controllers.Data
 {

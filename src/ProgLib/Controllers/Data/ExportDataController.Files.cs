@@ -1,5 +1,4 @@
 using System;
-using EvviVio.Enumeration;
 using ProgLib.Controllers.Screen;
 using ProgLib.Enumeration;
 using ProgLib.Enumerations;

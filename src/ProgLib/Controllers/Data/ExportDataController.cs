@@ -1,7 +1,6 @@
-using System;using System.Collections.Generic;using System.IO;using System.Linq;
-using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Gui;using EvviVio.Domain;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using SystemFile = System.IO.File;using System.Threading;using System.Threading.Tasks;using EvviVio.Database;using EvviVio.Model.Database;using System.Xml.Serialization;
+using System;using System.Collections.Generic;using System.IO;
+using EvviVio.Messages;using System.Threading.Tasks;
 using ProgLib.Controllers.Screen;using ProgLib.Enumeration;using ProgLib.Instruments;using ProgLib.Model;
-using EvviVio.Instruments;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 
 namespace ProgLib.Controllers.Data;

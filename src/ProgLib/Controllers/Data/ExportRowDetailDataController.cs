@@ -1,5 +1,5 @@
 using System;using System.Collections.Generic;using System.IO;using System.Linq;
-using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Gui;using EvviVio.Domain;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using SystemFile = System.IO.File;using System.Threading;using System.Threading.Tasks;using EvviVio.Database;using EvviVio.Model.Database;
+using EvviVio.Messages;using EvviVio.Model.Bridges;using System.Threading.Tasks;
 using ProgLib.Controllers.Screen;using ProgLib.Enumeration;using ProgLib.Instruments;using ProgLib.Model;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 namespace ProgLib.Controllers.Data;

@@ -1,11 +1,4 @@
-using System;
-using System.Collections.Generic;
 using EvviVio.Enumeration;
-using EvviVio.Messages;
-using EvviVio.Model;
-using EvviVio.Model.Database;
-using ProgLib.Controls;
-using ProgLib.Controllers.Screen;
 using ProgLib.Model;
 
 namespace ProgLib.Controllers.Data

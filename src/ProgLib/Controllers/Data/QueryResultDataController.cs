@@ -1,12 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
-using EvviVio;
 using EvviVio.Enumeration;
-using EvviVio.Messages;
-using EvviVio.Model;
-using EvviVio.Model.Database;
 using ProgLib.Model;
-using ProgLib.Controllers.Screen;
 using ProgLib.Controls;
 using ProgLib.Extensions;
 

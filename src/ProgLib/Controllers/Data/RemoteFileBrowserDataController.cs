@@ -1,14 +1,4 @@
-using EvviVio;
-using EvviVio.Enumeration;
-using EvviVio.Messages;
-using EvviVio.Model;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
-using ProgLib.Extensions;
-using SmartFormat;
-using EvviVio.Model.Bridges;
-using ProgLib.Model;
-using CoreGraphics;
 
 namespace ProgLib.Controllers.Data
 {	

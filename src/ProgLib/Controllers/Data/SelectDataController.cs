@@ -1,6 +1,5 @@
-using System;using System.Collections.Generic;using System.Linq;
+using System.Collections.Generic;using System.Linq;
 using ProgLib.Enumeration;using ProgLib.Mediator;using ProgLib.Model;using ProgLib.Controllers.Screen;
-using EvviVio.Model.Bridges;
 namespace ProgLib.Controllers.Data;
 
 public class SelectDataController : BaseMetroDataController

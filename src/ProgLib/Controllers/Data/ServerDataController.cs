@@ -1,11 +1,9 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Database;
 using ProgLib.Bridge;
-using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
 using ProgLib.Controllers.Screen;

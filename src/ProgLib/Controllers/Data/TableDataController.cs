@@ -1,4 +1,4 @@
-using System;using System.Collections;using System.Collections.Generic;using System.IO;using System.Linq;
+using System;using System.Collections;using System.Collections.Generic;using System.Linq;
 using ProgLib.Enumeration;
 using ProgLib.Controllers.Screen;using ProgLib.Controls.HorizontalPicker;using ProgLib.Instruments;using ProgLib.Model;
 using EvviVio.Enumeration;using EvviVio.Model.Bridges;
