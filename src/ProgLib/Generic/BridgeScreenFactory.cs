@@ -1,10 +1,3 @@
-using Newtonsoft.Json.Linq;
-using EvviVio.Enumeration;
-using EvviVio.Model.Bridges;
-using EvviVio.Model.Database;
-using EvviVio.Model.Screens;
-using System.Runtime.CompilerServices;
-
 namespace ProgLib.Generic
 {
 	public static class BridgeScreenFactory

@@ -1,8 +1,5 @@
 using EvviVio.Model.Gui;
-using ProgLib.Generic;
-using ProgLib.Controllers.Data;
 using ProgLib.Controllers.Screen;
-using UIKit;
 
 namespace ProgLib.Generic
 {

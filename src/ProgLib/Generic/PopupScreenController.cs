@@ -1,6 +1,5 @@
 using System;
 using CoreGraphics;
-using Foundation;
 
 using UIKit;
 
@@ -8,7 +7,6 @@ using EvviVio.Enumeration;
 
 using ProgLib.Controllers.View;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
 
 namespace ProgLib.Generic
 {

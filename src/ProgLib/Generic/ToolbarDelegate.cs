@@ -1,14 +1,3 @@
-using System.Runtime.CompilerServices;
-using Newtonsoft.Json.Linq;
-using UIKit;
-using EvviVio.Enumeration;
-using EvviVio.Model.Database;
-using EvviVio.Model.Details;
-using EvviVio.Model.Gui;
-using ProgLib.Bridge;
-using ProgLib.Controllers.Screen;
-using ProgLib.Generic;
-using ProgLib.Helpers;
 using ProgLib.Interfaces;
 
 namespace ProgLib.Generic

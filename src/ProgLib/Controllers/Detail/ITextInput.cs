@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UIKit;
-using ProgLib.Generic;
 using System.Runtime.CompilerServices;
-using ProgLib.Controllers.Screen;
-using ProgLib.Model;
 
 namespace ProgLib.Controllers.Detail
 {
