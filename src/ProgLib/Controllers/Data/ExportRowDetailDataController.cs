@@ -180,9 +180,8 @@ public partial class ExportRowDetailDataController
     /// </summary>
     private void SetServerOptions(FileInfo obj, bool success)
     {
-        bool setUrlEncoded;if (!success)
+        if (!success)
             return;
-        setUrlEncoded = false;
         BridgeRequest worker = null;
         var fileTypes = new string[obj.FileDirection == Constants.SERVER_TO_DEVICE ? 1 : 0];
         // Only server-to-device transfers with a server action query the server; otherwise worker
@@ -197,7 +196,7 @@ public partial class ExportRowDetailDataController
             CallingScreenController.Requester.PlatformDataController.SetQueryVariables(CallingScreenController.Requester.GridScreenController.Viewing.Viewing, worker, responder);
             CallingScreenController.Requester.Response = new Requester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
                 BrideDexLib.Utils.KeyValueStore.Get(KeyConstants.KEY_DOWNLOAD_DIRECTORY)).ResponsePropertyDictionary;
-            TaskController.Instance.Service(CallingScreenController.Requester.GridScreenController.Session, worker, responder);setUrlEncoded = true;}
+            TaskController.Instance.Service(CallingScreenController.Requester.GridScreenController.Session, worker, responder);}
         string uploadPath = null;
         // Device-to-server transfers with a server action upload to StringUtil.IsNull(RelativeURL,
         // URL) plus ServerAction.
