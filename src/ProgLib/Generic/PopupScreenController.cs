@@ -1,6 +1,5 @@
 using System;
 using CoreGraphics;
-using Foundation;
 
 using UIKit;
 
@@ -8,7 +7,6 @@ using EvviVio.Enumeration;
 
 using ProgLib.Controllers.View;
 using ProgLib.Controllers.Screen;
-using ProgLib.Controls;
 
 namespace ProgLib.Generic
 {
@@ -59,7 +57,7 @@ namespace ProgLib.Generic
 			{
 				Init(viewController, value, true);
 				DoneButton = true;
-				PresentPopupoverFromView(fromView);
+				PresentPopoverFromView(fromView);
 			}
 		}
 
@@ -223,7 +221,7 @@ namespace ProgLib.Generic
 			viewController.View.Frame = new CGRect(arrow, v.Size);
 		}
 
-		public void PresentPopupoverFromView(UIView fromView)
+		public void PresentPopoverFromView(UIView fromView)
 		{
 			PresentPopoverFromPoint(fromView.Frame.Location);           
 		}
@@ -235,19 +233,19 @@ namespace ProgLib.Generic
 		public void PresentPopoverFromPoint(CGPoint fromPoint)
 		{
 			PopWindow.Level = UIWindowLevel.StatusBar;
-			PresentColorsPopOver(fromPoint);
+			PresentPopover(fromPoint);
 		}
         
-		void PresentColorsPopOver(CGPoint fromPoint)
+		void PresentPopover(CGPoint fromPoint)
 		{
 			var margin = 10;
 			var maxWidth = direction == PopupArrowType.Left || direction == PopupArrowType.Right ? contentView.Frame.Width + margin : 0;
-			PopWindow.PresentColorsPopOver(fromPoint, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
+			PopWindow.PresentPopover(fromPoint, direction, Util.UIWindowsOverlayColor, (int)maxWidth);
 		}
 
 		void BestPositionFromView(UIView v)
 		{
-			PresentColorsPopOver(v.Frame.Location);
+			PresentPopover(v.Frame.Location);
 			v.Layer.ZPosition = 1000;
 		}
         

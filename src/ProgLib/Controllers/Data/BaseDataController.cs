@@ -81,8 +81,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<string> { "Name" };
-				return ret;
+				return new List<string> { "Name" };
 			}
 		}
 
@@ -90,8 +89,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<string> { "Name" };
-				return ret;
+				return new List<string> { "Name" };
 			}
 		}
 
@@ -99,8 +97,7 @@ namespace ProgLib.Controllers.Data
 		{
 			get
 			{
-				var ret = new List<int> { 20 };
-				return ret;
+				return new List<int> { 20 };
 			}
 		}
 
@@ -206,21 +203,21 @@ namespace ProgLib.Controllers.Data
         protected void SetSearchRows()
         {
             var text = SearchText.ToLower();
-            var sr = new List<object>();
+            var matches = new List<object>();
             foreach(var item in Rows )
             {
                 if(item is Table)
                 {
                     if ((item as Table)?.Name?.ToLower()?.StartsWith(text) ?? false)
-                        sr.Add(item);
+                        matches.Add(item);
                 }
                 else
                 {
                     if ((item as EvviVio.Model.Database.FormField)?.Name?.ToLower()?.StartsWith(text) ?? false)
-                        sr.Add(item);
+                        matches.Add(item);
                 }
             }
-            SearchRow = sr;
+            SearchRow = matches;
             // SearchText is cleared after use, so a second call matches every named row.
             SearchText = string.Empty;
         }
@@ -297,7 +294,7 @@ namespace ProgLib.Controllers.Data
 
 		public void dependent(ToolbarButton button)
 		{
-			DependecyTouched();
+			DependencyTouched();
 		}
 
 		public void reference(ToolbarButton button)
@@ -327,7 +324,7 @@ namespace ProgLib.Controllers.Data
 
 		public void restart(ToolbarButton button)
 		{
-			ReStartTouched(button);
+			RestartTouched(button);
 		}
 
 		public void suspend(ToolbarButton button)
@@ -417,7 +414,7 @@ namespace ProgLib.Controllers.Data
 
 		public void expandcollapse(ToolbarButton button)
 		{
-			ExpandcollapseTouched();
+			ExpandCollapseTouched();
 		}
 
 		public void chart(ToolbarButton button)
@@ -483,7 +480,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void ExpandcollapseTouched()
+		public virtual void ExpandCollapseTouched()
 		{
 		}
 
@@ -567,7 +564,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void ReStartTouched(ToolbarButton button)
+		public virtual void RestartTouched(ToolbarButton button)
 		{
 		}
 
@@ -579,7 +576,7 @@ namespace ProgLib.Controllers.Data
 		{
 		}
 
-		public virtual void DependecyTouched()
+		public virtual void DependencyTouched()
 		{
 		}
 

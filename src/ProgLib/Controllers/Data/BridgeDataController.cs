@@ -35,8 +35,7 @@ namespace ProgLib.Controllers.Data
         {
             get
             {
-                var ret = new List<string> { "Name", "Last Edit Date", "Last Access Date", "Active", "Grid", "Chart" };
-                return ret;
+                return new List<string> { "Name", "Last Edit Date", "Last Access Date", "Active", "Grid", "Chart" };
             }
         }
 
@@ -66,8 +65,7 @@ namespace ProgLib.Controllers.Data
             {
                 // These names are the keys that FormatColumns matches on, so renaming one drops
                 // its date formatting.
-                var ret = new List<string> { "Name", "LastEDate", "LastAccDate", "Active", "Grid", "Chart" };
-                return ret;
+                return new List<string> { "Name", "LastEDate", "LastAccDate", "Active", "Grid", "Chart" };
             }
         }
 
@@ -100,7 +98,7 @@ namespace ProgLib.Controllers.Data
 			var text = "";
 			// Only Print gives a label; any other action leaves text empty, so the name starts
 			// with " of".
-			switch ((Action)Message.Action)
+			switch (Message.Action)
 			{
 				case Action.Print:
 					text = "Print List";
@@ -133,13 +131,13 @@ namespace ProgLib.Controllers.Data
 			// matched.
 			if (settings.Count > 1)
 			{
-				var dic = new Dictionary<string, object>();
+				var menuItems = new Dictionary<string, object>();
 				foreach (var set in settings)
 				{
-					dic.Add(set, new { text = set, method = new Action<object>(a => { settingName = a.ToString(); if(settingName.Equals(Setting.SendSlow.GetDescription())) SendMessage(new AlertCommand("Warning","The report will be sent with a delay. Please wait")); }) });
+					menuItems.Add(set, new { text = set, method = new Action<object>(a => { settingName = a.ToString(); if(settingName.Equals(Setting.SendSlow.GetDescription())) SendMessage(new AlertCommand("Warning","The report will be sent with a delay. Please wait")); }) });
 				}
 
-				OpenFlyoutMenu(dic);
+				OpenFlyoutMenu(menuItems);
 			}
 			else
 				PurchaseCheck(0, name, settingName);

@@ -11,7 +11,6 @@ using UIKit;
 using ProgLib.Controllers.Detail;
 using BrideDex.MacrosLib;
 using ThemeColor = EvviVio.Model.Database.ThemeColor;
-using Color = EvviVio.Model.Database.ThemeColor;
 
 namespace ProgLib.Controllers.Data
 {
@@ -35,7 +34,7 @@ namespace ProgLib.Controllers.Data
         /// </summary>
         public static BindingList<DbRecord> Colors { get; set; } = new BindingList<DbRecord>();
 
-        public static string ColorDictionartyLocator { get; set; } = Foundation.NSBundle.MainBundle.ResourcePath + "/ColorDictionary.json";
+        public static string ColorDictionaryLocator { get; set; } = Foundation.NSBundle.MainBundle.ResourcePath + "/ColorDictionary.json";
 
         /// <summary>The dictionary shown, and whether a colour has been chosen.</summary>
         public string DatabaseName { get; set; }
@@ -48,7 +47,7 @@ namespace ProgLib.Controllers.Data
         public int RowIndexPath => Colors.IndexOf(GridScreenController.GridView.SelectedItem<DbRecord>());
 
         /// <summary>Each row the grid shows, as its place among the colours.</summary>
-        protected int[] rows2Colors => GridScreenController.GridView.PageRows.Select(row => Colors.IndexOf((DbRecord)row)).ToArray();
+        protected int[] rowsToColors => GridScreenController.GridView.PageRows.Select(row => Colors.IndexOf((DbRecord)row)).ToArray();
 
         /// <summary>The dictionary's colours become the grid's rows.</summary>
         void LoadData()
@@ -102,8 +101,6 @@ namespace ProgLib.Controllers.Data
             };
         }
 
-        #region Comment 
-        #endregion
         [Foreign(ignore =true)]
        public override void LoadData(Model.Parent parent)
         {
@@ -117,7 +114,7 @@ namespace ProgLib.Controllers.Data
 
         async void LoadColorDictionary()
         {
-            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorDataController.ColorDictionartyLocator);
+            IDictionary<string, ThemeColorDictionary> colorDic = new Helpers().DeserializedColorDictionary(ProgLib.Controllers.Data.ColorDataController.ColorDictionaryLocator);
             if (!string.IsNullOrEmpty(sharedColorDictionary))
             {
                 if (sharedColorDictionary == colorDictionary)
@@ -169,14 +166,14 @@ namespace ProgLib.Controllers.Data
 
 		public override void AddTouched()
 		{
-			PushScreenEvent.Send(new ColorDetailScreenController(new Color()));
+			PushScreenEvent.Send(new ColorDetailScreenController(new ThemeColor()));
 		}
 
 		public override void EditTouched()
 		{
 
             // RowIndexPath must be a valid index into Colors.
-            PushScreenEvent.Send(new ColorDetailScreenController(Colors[RowIndexPath] as Color));
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[RowIndexPath] as ThemeColor));
 			TableView.SetEditing(false, false);				
 		}
 
@@ -199,7 +196,7 @@ namespace ProgLib.Controllers.Data
 
         public override void TapOnDisclosure(int index)
         {
-            PushScreenEvent.Send(new ColorDetailScreenController(Colors[index] as Color));
+            PushScreenEvent.Send(new ColorDetailScreenController(Colors[index] as ThemeColor));
             IsColorSelected = false;
         }
 

@@ -1,5 +1,5 @@
 using System;using System.Collections.Generic;using System.IO;using System.Linq;
-using EvviVio.Constants;using EvviVio.Enumeration;using EvviVio.Interfaces;using EvviVio.Messages;using EvviVio.Model;using EvviVio.Model.Bridges;using EvviVio.Model.Gui;using EvviVio.Domain;using System.Text;using System.Net.Http;using Newtonsoft.Json;using Newtonsoft.Json.Serialization;using Newtonsoft.Json.Converters;using SystemFile = System.IO.File;using System.Threading;using System.Threading.Tasks;using EvviVio.Database;using EvviVio.Model.Database;
+using EvviVio.Messages;using EvviVio.Model.Bridges;using System.Threading.Tasks;
 using ProgLib.Controllers.Screen;using ProgLib.Enumeration;using ProgLib.Instruments;using ProgLib.Model;
 using FileInfo = EvviVio.Model.Gui.FileInfo;
 namespace ProgLib.Controllers.Data;
@@ -180,9 +180,8 @@ public partial class ExportRowDetailDataController
     /// </summary>
     private void SetServerOptions(FileInfo obj, bool success)
     {
-        bool setUrlEncoded;if (!success)
+        if (!success)
             return;
-        setUrlEncoded = false;
         BridgeRequest worker = null;
         var fileTypes = new string[obj.FileDirection == Constants.SERVER_TO_DEVICE ? 1 : 0];
         // Only server-to-device transfers with a server action query the server; otherwise worker
@@ -191,25 +190,25 @@ public partial class ExportRowDetailDataController
         {var request = new QueryRequest{IncludesCustom = CallingScreenController.Requester.GridScreenController.Viewing.Viewing.GridIncludesCustom()};
             worker = request.PlainRequest(CallingScreenController.Requester.GridScreenController.Session, CallingScreenController.Requester.GridScreenController.Viewing.Viewing);var parameters = ((Record)CallingScreenController.MediatorObject) == null ?
                 new Dictionary<string, object>() : ((Record)CallingScreenController.MediatorObject).ParameterDictionary;var responder = new RecordResponder(MediatorInterfaceController.LoadQueryResponse,
-                BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+                BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                    CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
                 obj.ServerAction, ExportConstants.EXPORT_STRING_TABLE);
             CallingScreenController.Requester.PlatformDataController.SetQueryVariables(CallingScreenController.Requester.GridScreenController.Viewing.Viewing, worker, responder);
             CallingScreenController.Requester.Response = new Requester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
                 BrideDexLib.Utils.KeyValueStore.Get(KeyConstants.KEY_DOWNLOAD_DIRECTORY)).ResponsePropertyDictionary;
-            TaskController.Instance.Service(CallingScreenController.Requester.GridScreenController.Session, worker, responder);setUrlEncoded = true;}
+            TaskController.Instance.Service(CallingScreenController.Requester.GridScreenController.Session, worker, responder);}
         string uploadPath = null;
         // Device-to-server transfers with a server action upload to StringUtil.IsNull(RelativeURL,
         // URL) plus ServerAction.
-        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER)uploadPath = BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-            ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) + obj.ServerAction;
+        if (obj.ServerAction != null && obj.FileDirection == Constants.DEVICE_TO_SERVER)uploadPath = BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+            CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) + obj.ServerAction;
         uploadPath = BrideDexLib.Utils.StringUtil.IsNull(obj.UploadPath, uploadPath);
         // Only a null path falls back to the default store-file URL; an empty path is passed
         // through, unlike in the grid export.
         CallingScreenController.Requester.PlatformDataController.UploadFile(
             new FileInfo(ExportConstants.EXTERNAL_FILE_PATH,BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
-                Path.GetExtension(UIController.SelectedFile),fileTypes,uploadPath ?? (BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                    ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+                Path.GetExtension(UIController.SelectedFile),fileTypes,uploadPath ?? (BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                    CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
                 CommFunctions.CalculateRelativeUrl(
                     ExtSysUtils.ReadableToCMaskFormat(AppConstants.STOREFILE_DEFAULT))),fileName: BrideDexLib.Utils.StringUtil.GetName(UIController.SelectedFile),
 addData: new Dictionary<string, object>{{CacheConstants.CHECKSUM, CallingScreenController.Requester.GridScreenController.Viewing.Viewing.Checksum}}), true,
@@ -229,8 +228,8 @@ addData: new Dictionary<string, object>{{CacheConstants.CHECKSUM, CallingScreenC
         // Stored as the TimeSpan since EPOCH_START in default text form, for example "1.02:00:00"
         // for one day and two hours.
         BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_DURATION, DateTime.Now.Subtract(AppConstants.EPOCH_START).ToString());
-        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).RelativeURL,
-                ((IServer) CallingScreenController.Requester.GridScreenController.Viewing.Viewing).URL) +
+        BrideDexLib.Utils.KeyValueStore.Set(ExportConstants.KEY_EXPORT_UPLOAD_URL, BrideDexLib.Utils.StringUtil.IsNull(CallingScreenController.Requester.GridScreenController.Viewing.Viewing.RelativeURL,
+                CallingScreenController.Requester.GridScreenController.Viewing.Viewing.URL) +
             obj.ServerAction);}
     /// <summary>
     /// Same directive rules as the grid export: DropFormUtil is shared, so ClearFirst decides
