@@ -105,7 +105,7 @@ namespace ProgLib.DB2
         public override void DeleteTouched()
 		{
 			// The response is stored as a Delete command before the selected item is removed.
-			ProgressHelper.Proccess(
+			ProgressHelper.Process(
 				Utilities.UILocalize("Table.LoadingColumns"),
 				async () => await ExecuteBridgeMethodAsync()
 				.ContinueOnAnyThread(t =>

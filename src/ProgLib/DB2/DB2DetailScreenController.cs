@@ -27,7 +27,7 @@ namespace ProgLib.DB2
 			InternetHelper.Instance.CheckForInternetConnection(
 				() =>
 				{
-					ProgressHelper.Proccess(
+					ProgressHelper.Process(
 						Utilities.UILocalize("Table.OpeningTable"),
 						async () =>
 					{

@@ -58,7 +58,7 @@ namespace ProgLib.DB2
 			};
 			var listMessage = new List<BridgePackageObject> { command };
 
-			ProgressHelper.Proccess(Utilities.UILocalize("Database.OpeningDatabase"),
+			ProgressHelper.Process(Utilities.UILocalize("Database.OpeningDatabase"),
 				async () => await new MessageBridge().ProcessMessageAsync(listMessage, bridgeRequest)
 				.ContinueOnAnyThread(t =>
 				{
@@ -116,7 +116,7 @@ namespace ProgLib.DB2
 			var dataController = new DB2BridgeDataController();
 			dataController.SelectedParentItem = SelectedParentItem;
 
-			ProgressHelper.Proccess(Utilities.UILocalize("Database.OpeningDatabase"),
+			ProgressHelper.Process(Utilities.UILocalize("Database.OpeningDatabase"),
 				async () => await BridgeMessageAsync(tableScreenController, dataController, command, table)
 				.ContinueOnAnyThread(t =>
 				{

@@ -26,7 +26,7 @@ namespace ProgLib.Generic
 				dataController.SetLayout();
 				// The progress overlay is closed on the main thread first; a fault, which the main
 				// thread's continuation passes over, closes it and shows its message as an alert.
-				ProgressHelper.Proccess(Utilities.UILocalize("Menu.Login"),
+				ProgressHelper.Process(Utilities.UILocalize("Menu.Login"),
 										async () => await dataController.GetTokenAsync()
 										.ContinueOnMainThread(_ =>
 										{

@@ -18,7 +18,7 @@ namespace ProgLib.Helpers
 		/// Shows the screen's progress indicator and starts the work; the work calls Close when it
 		/// ends.
 		/// </summary>
-		public static void Proccess(string message, Func<Task> work)
+		public static void Process(string message, Func<Task> work)
 		{
 			var screen = Screen;
 			screen?.InvokeOnMainThread(screen.ShowProgressDialog);
