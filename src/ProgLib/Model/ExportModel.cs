@@ -52,7 +52,7 @@ namespace ProgLib.Model
 	/// <summary>The set a grid's chart shows.</summary>
 	public class ChartViewing
 	{
-		public Parent ChartIcongazer { get; set; }
+		public Parent Viewing { get; set; }
 	}
 
 	/// <summary>A table's columns, their mask (headers) and its rows.</summary>

@@ -145,7 +145,7 @@ public partial class ExportDataController
                 // null menu and the titled chart entry both take this branch.
                 return GridScreenController.PlatformDataController.ExportAsCsvFileBytes(
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
-                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.ChartIcongazer,
+                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.Viewing,
                     false,
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).Data, new List<string>(),
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
@@ -164,7 +164,7 @@ public partial class ExportDataController
             {
                 return GridScreenController.PlatformDataController.ExportAsXlsFileBytes(
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
-                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.ChartIcongazer,
+                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.Viewing,
                     false,
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).Data, new List<string>(),
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
