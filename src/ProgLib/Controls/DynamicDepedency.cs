@@ -13,7 +13,7 @@ namespace ProgLib.Controls
 	/// </summary>
 	public class DynamicDepedency
 	{
-		public DependecyModel Data { get; set; }
+		public DependencyModel Data { get; set; }
 
 		RequestMessage Message(Properties properties) => new RequestMessage
 		{

@@ -27,7 +27,7 @@ namespace ProgLib.Model
 	}
 
 	/// <summary>A job, table or column a dependency dialog acts on: its old name, schema and command.</summary>
-	public class DependecyModel
+	public class DependencyModel
 	{
 		public string OldName { get; set; }
 		public string Schema { get; set; }

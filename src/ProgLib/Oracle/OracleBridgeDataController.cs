@@ -184,7 +184,7 @@ namespace ProgLib.Oracle
 			// Dependency and reference lookups use the open database's schema.
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
-				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
+				dialog.Data = new DependencyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
 				dialog.DependecyList(ScreenData.Properties);
 			});
         }
@@ -195,7 +195,7 @@ namespace ProgLib.Oracle
 			DynamicDepedency dialog = new DynamicDepedency();
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
-				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
+				dialog.Data = new DependencyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
 				dialog.DependecyList(ScreenData.Properties);
 			});
         }

@@ -127,7 +127,7 @@ namespace ProgLib.SqlServer
             DynamicDepedency dialog = new DynamicDepedency();
             // Add checks an empty job name. The editor opens, for a new table, only when the reply
             // Status is SUCCESS.
-            dialog.Data = new DependecyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
+            dialog.Data = new DependencyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
             Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
@@ -155,7 +155,7 @@ namespace ProgLib.SqlServer
 			string table = $"{col1}.{col2}";
 
 			DynamicDepedency dialog = new DynamicDepedency();
-			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
+			dialog.Data = new DependencyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
             Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
@@ -186,7 +186,7 @@ namespace ProgLib.SqlServer
             EventHandler handler = delegate
             {
                 DynamicDepedency dialog = new DynamicDepedency();
-				dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
+				dialog.Data = new DependencyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
                 dialog.DependecyDelegate(screen.Properties, bridgeResponse =>
                 {
                     BridgeUtils.InterceptErrorMessage(bridgeResponse);
