@@ -65,7 +65,7 @@ namespace ProgLib.Instruments
 		public static void ShowTableColumnEditScreen(Func<TableColumn, bool> isNew, UIViewController viewController, TableColumnModel model)
 		{
 			var detail = new OracleColumnDetailScreenController { Data = model };
-			detail.Title = isNew(model.Tablecolumn) ? EvviVio.Messages.Resources.add : EvviVio.Messages.Resources.edit;
+			detail.Title = isNew(model.TableColumn) ? EvviVio.Messages.Resources.add : EvviVio.Messages.Resources.edit;
 			viewController.NavigationController.PushViewController(detail, true);
 		}
 
@@ -75,7 +75,7 @@ namespace ProgLib.Instruments
 			caller.Message = new RequestMessage { Command = Command.DropColumn, Database = model.Database };
 			caller.Message.Parameters["schema"] = model.Schema;
 			caller.Message.Parameters["table"] = model.Table;
-			caller.Message.Parameters["column"] = model.Tablecolumn?.Name;
+			caller.Message.Parameters["column"] = model.TableColumn?.Name;
 			caller.Apply(InterceptErrorMessage, viewController as IBridgeCaller);
 		}
 	}

@@ -34,13 +34,13 @@ namespace ProgLib.Model
 		public string Command { get; set; }
 	}
 
-	/// <summary>A column of a table of a database's schema (Tablecolumn, where there is one).</summary>
+	/// <summary>A column of a table of a database's schema (TableColumn, where there is one).</summary>
 	public class TableColumnModel
 	{
 		public string Database { get; set; }
 		public string Schema { get; set; }
 		public string Table { get; set; }
-		public EvviVio.Model.Bridges.TableColumn Tablecolumn { get; set; }
+		public EvviVio.Model.Bridges.TableColumn TableColumn { get; set; }
 		public string Actionmessage { get; set; }
 	}
 

@@ -80,7 +80,7 @@ namespace ProgLib.Oracle
                         Database = db,
 						Schema = schema, 
 						Table = table,
-						Tablecolumn = tableColumn
+						TableColumn = tableColumn
                     }
 				);
             });
@@ -106,7 +106,7 @@ namespace ProgLib.Oracle
 						Database = db, 
 						Schema = schema, 
 						Table = table,
-						Tablecolumn = tableColumn
+						TableColumn = tableColumn
 					}
 				);
 			});
