@@ -41,7 +41,7 @@ namespace ProgLib.Model
 		public string Schema { get; set; }
 		public string Table { get; set; }
 		public EvviVio.Model.Bridges.TableColumn TableColumn { get; set; }
-		public string Actionmessage { get; set; }
+		public string ActionMessage { get; set; }
 	}
 
 	/// <summary>An operation an Oracle dialog offers: its message, its command and what it acts on.</summary>

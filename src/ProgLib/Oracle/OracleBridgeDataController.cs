@@ -129,7 +129,7 @@ namespace ProgLib.Oracle
                         Database = db,
                         Schema = schema,
                         Table = screen.TableName,
-                        Actionmessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
+                        ActionMessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
                         Messages.Action.Generate : Messages.Action.Refresh
                     }
 				};
@@ -139,7 +139,7 @@ namespace ProgLib.Oracle
 					((OcraModel)ProgSession.LookupValues).ShowLogin(Delegate,viewController, instance);
 				});
 
-                // Shown when the connection test succeeds. Actionmessage is Generate for the
+                // Shown when the connection test succeeds. ActionMessage is Generate for the
                 // Script action, otherwise Refresh.
                 var ocraModel = new OcraInstance
                 {
@@ -150,7 +150,7 @@ namespace ProgLib.Oracle
                         Database = db,
                         Schema = schema,
                         Table = screen.TableName,
-                        Actionmessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
+                        ActionMessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
                         Messages.Action.Generate : Messages.Action.Refresh
                     }
                 };
