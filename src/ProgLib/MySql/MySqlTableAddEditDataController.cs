@@ -46,7 +46,7 @@ namespace ProgLib.MySql
             if (parent?.Data is EvviVio.Model.Bridges.Table table)
                 TableAddEditScreenController.TableName = table.Name;
             // Set before the request goes out, so it already holds while the call is pending.
-            TableAddEditScreenController.AlreadyCrreated = true;
+            TableAddEditScreenController.AlreadyCreated = true;
             SingleRequest request = new SingleRequest("database", "database_columns");
             BridgeRequest bridgeRequest = new BridgeRequest()
             {

@@ -44,7 +44,7 @@ namespace ProgLib.MySql
 		public TableScreenData TableScreenData => (TableScreenData)Screen;
 
 		/// <summary>Whether the columns were asked for (the data controller's LoadData).</summary>
-		public bool AlreadyCrreated { get; set; }
+		public bool AlreadyCreated { get; set; }
 
 		/// <summary>Set when the columns are laid out: the grid shows them.</summary>
 		public bool RequestReload
