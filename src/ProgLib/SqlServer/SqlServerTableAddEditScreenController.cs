@@ -29,7 +29,7 @@ namespace ProgLib.SqlServer
 		/// <summary>The screen names its data controller; Add and Edit of a column are allowed on it.</summary>
 		public SqlServerTableAddEditScreenController () : base (nameof (SqlServerTableAddEditScreenController), null)
 		{
-			Screen = new SqlServerBridgeScreenData { DataController = typeof (SqlServreTableAddEditDataController), Addable = true, Editable = true };
+			Screen = new SqlServerBridgeScreenData { DataController = typeof (SqlServerTableAddEditDataController), Addable = true, Editable = true };
 		}
 
 		/// <summary>What the screen does to the column: Add or Modify.</summary>

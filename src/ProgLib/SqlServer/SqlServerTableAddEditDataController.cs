@@ -9,7 +9,7 @@ using EvviVio.Model.Screens;
 
 namespace ProgLib.SqlServer
 {
-    public class SqlServreTableAddEditDataController : TableDataController
+    public class SqlServerTableAddEditDataController : TableDataController
     {
         /// <summary>
         /// Choices in the Type dropdown. Unlike the Oracle list, this one includes sysname.
