@@ -10,7 +10,7 @@ namespace ProgLib.Oracle
     {
         public override void ExecuteQuery(Query query, Action<ProgLib.Model.BridgeResponse> handler)
         {
-            DashBoard icry = (DashBoard)QueryScreen.Session.LoadData();
+            DashBoard dashBoard = (DashBoard)QueryScreen.Session.LoadData();
 
             // No Database is set here; the script is sent as it is written.
             Delegate.Message = new RequestMessage
@@ -19,7 +19,7 @@ namespace ProgLib.Oracle
                 Command = Command.ExecuteQuery,
                 LastEval = tableData.LastEval,
                 Parameters = new System.Collections.Generic.Dictionary<string, string>{
-                  { "properties", icry.SqlServers },
+                  { "properties", dashBoard.SqlServers },
                   { "query", query.Script }}};
 
             Delegate.Apply(handler); 

@@ -16,7 +16,7 @@ namespace ProgLib.SqlServer
         /// </summary>
         public override void ExecuteQuery(Query query, Action<BridgeResponse> handler)
         {
-            DashBoard icry = (DashBoard)QueryScreen.Session.LoadData();
+            DashBoard dashBoard = (DashBoard)QueryScreen.Session.LoadData();
 
             Delegate.Message = new RequestMessage
             {
@@ -25,7 +25,7 @@ namespace ProgLib.SqlServer
 				Database = QueryScreen.Session.DatabaseName,
                 LastEval = tableData.LastEval,
                 Parameters = new System.Collections.Generic.Dictionary<string, string>{
-                  { "properties", icry.SqlServers },
+                  { "properties", dashBoard.SqlServers },
                   { "query", query.Script.Replace("'","\"") }}};
 
             Delegate.Apply(handler);
