@@ -47,7 +47,7 @@ namespace ProgLib.SqlServer
 		}
 
 		/// <summary>The grid shows the table's columns, in its columns, as the data controller last loaded them.</summary>
-		void LoadTable2 ()
+		void LoadTable ()
 		{
 			if (ScreenData?.DataTable == null)
 				return;
@@ -120,8 +120,8 @@ namespace ProgLib.SqlServer
 			NavigationController.NavigationBar.TintColor = theme.TintColor;
 			NavigationController.NavigationBar.TitleTextAttributes = new UIStringAttributes () { ForegroundColor = theme.TintColor };
 
-			// Every theme application also runs LoadTable2.
-			LoadTable2 ();
+			// Every theme application also runs LoadTable.
+			LoadTable ();
 		}
 
 		public List<string> Schemas {
@@ -172,7 +172,7 @@ namespace ProgLib.SqlServer
 
 			this.txtSchema.InputAccessoryView = toolbar;
 
-			LoadTable2 ();
+			LoadTable ();
 		}
 
 		public override void SetTitle ()
@@ -182,14 +182,14 @@ namespace ProgLib.SqlServer
 		private void LoadSchema ()
 		{
 			// An empty list makes First throw. A single schema is written straight into the field
-			// and LoadTable2 is skipped.
+			// and LoadTable is skipped.
 			if (schemas.Count < 2) {
 				string schema = schemas.First ();
 				this.txtSchema.Text = schema;
 				return;
 			}
 
-			LoadTable2 ();
+			LoadTable ();
 		}
 
 		private void TablesLoaded (BridgeResponse bridgeResponse)
