@@ -35,7 +35,7 @@ namespace ProgLib.SqlServer
         /// Reuses the caller's message and overwrites only command, database and parameters. No
         /// properties entry is sent.
         /// </summary>
-        public static void ExecuteQuery1(string database, string query, Action<BridgeResponse> handler, IBridgeCaller ddelegate)
+        public static void ExecuteQueryOn(string database, string query, Action<BridgeResponse> handler, IBridgeCaller ddelegate)
         {
             ddelegate.Message.Command = Command.ExecuteQuery;
             ddelegate.Message.Database = database;

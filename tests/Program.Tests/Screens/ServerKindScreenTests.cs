@@ -114,8 +114,8 @@ namespace Program.Tests.Screens
             Assert.Equal("1", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(query, handler)));
             // A literal stays a value: no name is the text 'name'.
             Assert.Equal("0", Run(handler => new OracleQueryDataController { ScreenController = screen }.ExecuteQuery(new Query { QueryText = "SELECT COUNT(*) FROM people WHERE name = 'name'" }, handler)));
-            Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT name FROM people", handler, screen)));
-            Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQuery1("test.db", "SELECT * FROM nowhere", handler, screen)));
+            Assert.Contains("<name>bob</name>", Run(handler => SqlServerQueryDataController.ExecuteQueryOn("test.db", "SELECT name FROM people", handler, screen)));
+            Assert.Contains("no such table: nowhere", Run(handler => SqlServerQueryDataController.ExecuteQueryOn("test.db", "SELECT * FROM nowhere", handler, screen)));
         });
 
         /// <summary>A tap on the table's row, and back to the tables once its rows are in.</summary>
