@@ -29,7 +29,7 @@ namespace ProgLib.Model
         bool synchronous;
         SingleRequest singleRequest;
         MatrixRequest matrixRequest;
-        IBridgeCaller ddelegate;
+        IBridgeCaller bridgeCaller;
         Action<BridgeResponse> bridgeResponseHandler;
         EvviVio.Model.Screens.BridgeScreenData bridgeScreenData;
         Parent parent;
@@ -104,13 +104,13 @@ namespace ProgLib.Model
             set
             {
                 requestProperties = value;
-                // Reads ddelegate, so Delegate or SetResponseHandler must be set first, or this
+                // Reads bridgeCaller, so Delegate or SetResponseHandler must be set first, or this
                 // throws NullReferenceException.
                 if (requestProperties.ContainsKey(TABLE_BRIDGE_KEY))
                 {
                     // Changes InMemoryPath on the caller's data controller only when the table
                     // bridge key is present.
-                    ddelegate.ScreenController.DataController.InMemoryPath = DATABASES_MEMORY_PATH;
+                    bridgeCaller.ScreenController.DataController.InMemoryPath = DATABASES_MEMORY_PATH;
                 }
             }
         }
@@ -155,12 +155,12 @@ namespace ProgLib.Model
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return ddelegate;
+                return bridgeCaller;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                ddelegate = value;
+                bridgeCaller = value;
             }
         }
 
@@ -182,9 +182,9 @@ namespace ProgLib.Model
         /// Writes the same field as Delegate; whichever is set last wins.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetResponseHandler(IBridgeCaller ddelegate, Action<BridgeResponse> bridgeResponseHandler)
+        public void SetResponseHandler(IBridgeCaller bridgeCaller, Action<BridgeResponse> bridgeResponseHandler)
         {
-            this.ddelegate = ddelegate;
+            this.bridgeCaller = bridgeCaller;
             BridgeResponseHandler = bridgeResponseHandler;
         }
 

@@ -35,16 +35,16 @@ namespace ProgLib.SqlServer
         /// Reuses the caller's message and overwrites only command, database and parameters. No
         /// properties entry is sent.
         /// </summary>
-        public static void ExecuteQueryOn(string database, string query, Action<BridgeResponse> handler, IBridgeCaller ddelegate)
+        public static void ExecuteQueryOn(string database, string query, Action<BridgeResponse> handler, IBridgeCaller caller)
         {
-            ddelegate.Message.Command = Command.ExecuteQuery;
-            ddelegate.Message.Database = database;
-            ddelegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
+            caller.Message.Command = Command.ExecuteQuery;
+            caller.Message.Database = database;
+            caller.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
             {
                 ["query"] = query.Replace("'", "\"")
             };
 
-            ddelegate.Apply(handler);
+            caller.Apply(handler);
         }
 
         public override void HomeTouched()
