@@ -206,14 +206,14 @@ namespace ProgLib.SqlServer
 			// Single takes precedence, and Matrix is read only when Single is null.
 			List<Row> rows = bridgeResponse.Single == null ? bridgeResponse.Matrix.List () : bridgeResponse.Single.List ();
 
-			List<Table>tableses = new List<Table> ();
+			List<Table>tables = new List<Table> ();
 			
 			foreach (var item in rows) {
 				var table = new Table ();
 
 				table.Setting (item);
 
-				tableses.Add (table);
+				tables.Add (table);
 			}
 		}
 
