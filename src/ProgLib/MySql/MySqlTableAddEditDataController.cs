@@ -165,9 +165,9 @@ namespace ProgLib.MySql
                             ColumnHeader columnHeader = buttonGroup.ColumnHeaders[0];
                             tableRow.ColumnHeaderAndData[columnHeader] = kp.Key;
 
-                            ColumnHeader columnHeader1 = buttonGroup.ColumnHeaders[1];
+                            ColumnHeader typeColumnHeader = buttonGroup.ColumnHeaders[1];
                             // The cell holds the DropDown itself, not its text.
-                            tableRow.ColumnHeaderAndData[columnHeader1] = dropDown;
+                            tableRow.ColumnHeaderAndData[typeColumnHeader] = dropDown;
                             tableView.TableRows.Add(tableRow);
                         }
                         break;
