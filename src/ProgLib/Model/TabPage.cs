@@ -55,7 +55,7 @@ namespace ProgLib.Model
             set => TabScreenController = value;
         }
 
-        public string Caption1 => Title;
+        public string Caption => Title;
 
         public string UniqueId => Key;
 

@@ -34,7 +34,7 @@ namespace ProgLib.Controllers.View
 		{
 			this.Tag = row;
 
-			labelTitle.Text = tabPage.Caption1;
+			labelTitle.Text = tabPage.Caption;
 
 			this.screenController = screenController;
 			this.row = row;
