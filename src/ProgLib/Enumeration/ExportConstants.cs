@@ -11,7 +11,7 @@ namespace ProgLib.Enumeration
 		public const string EXTERNAL_FILE_PATH = "";
 		public const string EXPORT_METHOD_URLENCODED = "urlencoded";
 		public const string EXPORT_METHOD_STANDARD = "standard";
-		public const string EXPORT_STRING_1 = "Export";
+		public const string EXPORT_STRING = "Export";
 		public const string EXPORT_STRING_TABLE = "ExportTable";
 		public const string POST = "_";
 		public const string KEY_EXPORT_FILENAME = "ExportFileName";

@@ -336,7 +336,7 @@ request.FilterRestrictions = null;
             var responder = new TableResponder(MediatorInterfaceController.LoadQueryResponse,
                 BrideDexLib.Utils.StringUtil.IsNull(((IServer) GridScreenController.Viewing.Viewing).RelativeURL,
                     ((IServer) GridScreenController.Viewing.Viewing).URL) +
-                 obj.ServerAction, ExportConstants.EXPORT_STRING_1);
+                 obj.ServerAction, ExportConstants.EXPORT_STRING);
 GridScreenController.PlatformDataController.SetQueryVariables(GridScreenController.Viewing.Viewing, worker, responder);GridScreenController.Session.Requester.Response = new ServerRequester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
                 BrideDexLib.Utils.KeyValueStore.Get(KeyConstants.KEY_DOWNLOAD_DIRECTORY)).ResponsePropertyDictionary;
             worker.ControlId = GridScreenController.Viewing.Viewing.ControlId;
