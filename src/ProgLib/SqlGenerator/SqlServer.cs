@@ -91,9 +91,9 @@ namespace ProgLib.SqlGenerator
 
 			var query = "DECLARE {Fields}; INSERT INTO {FieldType} ({FieldNames}) OUTPUT {Vars} VALUES({Values})";
 			var format = "INSERTED.{0} AS {0}".Pastel ();
-			var format2 = "@{0} {1}".Pastel ();
+			var declarationFormat = "@{0} {1}".Pastel ();
 			var fieldsNames = formFields.Select (x => x.Name).Aggregate ((i, j) => i + ", " + j);
-			var cols = formFields.Select (x => format2.Vars (x.Name, x.DataType)).Aggregate ((i, j) => i + ", " + j);
+			var cols = formFields.Select (x => declarationFormat.Vars (x.Name, x.DataType)).Aggregate ((i, j) => i + ", " + j);
 			var vars = formFields.Select (x => format.Vars (x.Name)).Aggregate ((i, j) => i + ", " + j);
 			var values = formFields.Select (x => "@" + x.Name).Aggregate ((i, j) => i + ", " + j);
 
