@@ -141,7 +141,7 @@ namespace ProgLib.Oracle
 
                 // Shown when the connection test succeeds. ActionMessage is Generate for the
                 // Script action, otherwise Refresh.
-                var ocraModel = new OcraInstance
+                var operation = new OcraInstance
                 {
                     ActionMessage = screen.Properties.Action,
                     ActionCmd = Command.LoadTableCreateQuery,
@@ -167,7 +167,7 @@ namespace ProgLib.Oracle
 					if (bridgeResponse.Data.Count == 0)
 						DialogFactory.CreateAlert().ShowMessage(bridgeResponse.Data[Messages.Action.Message]);
 					else
-                        ((OcraModel)ProgSession.LookupValues).ShowOperation(Delegate, viewController, ocraModel);
+                        ((OcraModel)ProgSession.LookupValues).ShowOperation(Delegate, viewController, operation);
 				}, errorHandler: bridgeResponse =>
 				{
 					// Any bridge error leads to the login dialog with the create-connection
