@@ -18,8 +18,8 @@ namespace ProgLib.DB2
 			var resultColumns = new List<BArray> { new BArray { "", "Method" } };
 			var resultRows = new List<BArray>();
 
-			var genericMethodPosition = new Command(query, 0, null, resultColumns, resultRows, tableType: CurrentTableMode);
-			var allbridgemethods = genericMethodPosition.ToAllMethods(ActionType.Query);
+			var command = new Command(query, 0, null, resultColumns, resultRows, tableType: CurrentTableMode);
+			var allBridgeMethods = command.ToAllMethods(ActionType.Query);
 
 			// The result dictionary marks this as a Script operation on body rows.
 			var bdict = new BDictionary();
@@ -32,13 +32,13 @@ namespace ProgLib.DB2
 			// dictionary are stored on the controller.
 			if (handler != null)
 			{
-				var responsemessage = new ResponseMessage { AllBridgeMethods = allbridgemethods, ResultDictionary = bdict };
+				var responseMessage = new ResponseMessage { AllBridgeMethods = allBridgeMethods, ResultDictionary = bdict };
 
-				handler?.Invoke(new BridgeResponse(responsemessage, new BridgeRequest(new BridgeName(ActionType.Query))));
+				handler?.Invoke(new BridgeResponse(responseMessage, new BridgeRequest(new BridgeName(ActionType.Query))));
 			}
 			else
 			{
-				AllBridgeMethods = allbridgemethods;
+				AllBridgeMethods = allBridgeMethods;
 				ResultDictionary = bdict;
 			}
 		}
