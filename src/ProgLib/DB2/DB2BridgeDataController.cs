@@ -70,12 +70,12 @@ namespace ProgLib.DB2
 
             popupScreenController.ContentSize = popupScreenController.View.PopupWithSizeAtPosition();
 
-			var listScriptTouch = popupScreenController.SubscribeTo(() => { });
+			var closeSubscription = popupScreenController.SubscribeTo(() => { });
 
 			// On close the subscription is released and rotation is turned off for the table
 			// screen.
 			popupScreenController.OnClose = (pc) => {
-				listScriptTouch = null;
+				closeSubscription = null;
 				tableScreenController.UnsubscribeFrom();
 				tableScreenController.EnableRotation = false;
 			};
