@@ -59,7 +59,7 @@ namespace ProgLib.Extensions
 			}
 
 			/// <summary>The table the response holds: its rows, each its columns by name.</summary>
-			public TableData Tasks(BridgeResponse bridgeResponse) => new TableData { Rows = bridgeResponse.Rows() };
+			public TableData ReadTable(BridgeResponse bridgeResponse) => new TableData { Rows = bridgeResponse.Rows() };
 		}
 
 		/// <summary>

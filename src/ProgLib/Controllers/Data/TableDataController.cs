@@ -155,7 +155,7 @@ public class TableDataController : BaseDataController,
     protected void TablePageLoader(BridgeResponse bridgeResponse, Func<Dictionary<string, object>, object> rowOf = null)
     {if (bridgeResponse.Discriminator == BridgeResponseDiscriminator.Error)
             return;
-        var table = Delegate.Tasks(bridgeResponse);
+        var table = Delegate.ReadTable(bridgeResponse);
         if (ScreenData != null)
         {ScreenData.DataTable = table;
             ScreenData.ColumnNames ??= table.Rows.FirstOrDefault()?.Keys.ToList();}
