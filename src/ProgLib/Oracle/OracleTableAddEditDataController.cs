@@ -39,7 +39,7 @@ namespace ProgLib.Oracle
 
 			                   // Fills the screen data before calling LoadData, so the screen
 			                   // renders the new rows and three columns.
-			                   tableData = (TableData)Delegate.ReadTable(bridgeResponse);
+			                   tableData = Delegate.ReadTable(bridgeResponse);
 			                   BridgeUtils.AddScrollView(tableData);
 			                   TableAddEditScreenController.ScreenData.DataTable = tableData;
 			                   TableAddEditScreenController.ScreenData.ColumnNames = new List<string>() { Label.Column, "Type", "Null" };

@@ -38,7 +38,7 @@ namespace ProgLib.SqlServer
 
                                // tableData is set before the screen data and the screen reloads
                                // last, so the reload sees the three-column layout.
-                               tableData = (TableData)Delegate.ReadTable(bridgeResponse);
+                               tableData = Delegate.ReadTable(bridgeResponse);
                                BridgeUtils.AddScrollView(tableData);
                                TableAddEditScreenController.ScreenData.DataTable = tableData;
                                // Three names with three widths, matched by index.
