@@ -12,7 +12,6 @@ using UIKit;
 using BrideDex.MacrosLib;
 using ProgLib.Enumeration;
 using DB2ScreenController = ProgLib.Controllers.Screen.GridScreenController;
-using ScriptBridgeDataController = ProgLib.Controllers.Data.TableDataController;
 
 namespace ProgLib.DB2
 {
@@ -201,7 +200,7 @@ namespace ProgLib.DB2
 			var actionSet = tableScreenController.ActionSet;
             tableScreenController.ActionSet = actionSet;
             
-			var dataController = new ScriptBridgeDataController();
+			var dataController = new TableDataController();
 			tableScreenController.DataController = dataController;
 
 			// The parent is named after the table. Its display name is then replaced by the script
