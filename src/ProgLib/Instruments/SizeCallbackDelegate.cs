@@ -20,7 +20,7 @@ namespace ProgLib.Instruments
 			this.screen = screen;
 		}
 
-		public void TableDataController()
+		public void ShowSizes()
 		{
 			BridgeUtils.InterceptErrorMessage(bridgeResponse);
 			if (bridgeResponse.Discriminator != BridgeResponseDiscriminator.Error)

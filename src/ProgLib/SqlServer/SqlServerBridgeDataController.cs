@@ -31,7 +31,7 @@ namespace ProgLib.SqlServer
 			// request is what gets sent.
 			Delegate.Message = screen.SizeMessage;
             Delegate.Apply(bridgeResponse => 
-                new SizeCallbackDelegate(this, bridgeResponse, screen).TableDataController());
+                new SizeCallbackDelegate(this, bridgeResponse, screen).ShowSizes());
         }
 
         public override void HelpTouched(ToolbarButton button)
