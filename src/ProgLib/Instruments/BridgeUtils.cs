@@ -42,7 +42,7 @@ namespace ProgLib.Instruments
 			MessageHelper.ShowMessage(EvviVio.Messages.Resources.operationCompletedSuccessfully);
 		}
 
-		/// <summary>The table's rows scroll in the grid (the stand-in lays nothing out).</summary>
+		/// <summary>The table's rows scroll in the grid; nothing is laid out here.</summary>
 		public static void AddScrollView(TableData tableData)
 		{
 		}

@@ -16,7 +16,7 @@ namespace ProgLib.Instruments
 		static readonly Dictionary<Type, UIViewController> made = new Dictionary<Type, UIViewController>();
 
 		/// <summary>
-		/// The theme's nib (theme + "_gridscreen") is not one the stand-in has: the screen loads its
+		/// The theme's nib (theme + "_gridscreen") is not used: the screen loads its
 		/// own. A screen's data controller waits for the set-up and then loads the screen's data.
 		/// </summary>
 		public UIViewController GetScreen(string screenName, string nibName, Action<UIViewController> setUp)
