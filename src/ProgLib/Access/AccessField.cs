@@ -1,7 +1,7 @@
 namespace ProgLib.Access
 {
 	/// <summary>
-	/// An entry an Access detail screen holds (its Test): its key, its value (a filter's or a sort's
+	/// An entry an Access detail screen holds (its Entries): its key, its value (a filter's or a sort's
 	/// JSON, a form field's text) and whether the value is a cipher.
 	/// </summary>
 	public class AccessField

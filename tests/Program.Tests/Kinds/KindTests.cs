@@ -183,7 +183,7 @@ namespace Program.Tests.Kinds
         [Fact]
         public void OnAnAccessDetailScreenFiltersSortsAndFormFieldsListItsEntriesAndAddRowInsertsAfterTheActiveOne()
         {
-            var access = Show(new AccessDetailScreenController { Test = new List<AccessField> {
+            var access = Show(new AccessDetailScreenController { Entries = new List<AccessField> {
                 new() { Key = "Order.id", Value = "{ \"Column\": \"id\", \"Operator\": \">\", \"Ascending\": true }" },
                 new() { Key = "Order.pin", Value = "{ \"Column\": \"pin\", \"Operator\": \"=\" }", IsCipher = true },
                 new() { Key = "Person.name", Value = "{ \"Column\": \"name\" }" } } });
@@ -199,7 +199,7 @@ namespace Program.Tests.Kinds
             sorts.LoadData(null);
             sorts.AddRow();
             Assert.Equal(new[] { "id", "pin", "name", null }, sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>().Select(s => s.Column));
-            sorts.ScreenController = Show(new AccessDetailScreenController { Test = new() });
+            sorts.ScreenController = Show(new AccessDetailScreenController { Entries = new() });
             sorts.LoadData(null);
             Assert.Null(Assert.Single(sorts.DataBinder.DataCollection.Cast<EvviVio.Model.Bridges.Sort>()).Column);
 
@@ -219,7 +219,7 @@ namespace Program.Tests.Kinds
                 Assert.Equal(value, ((UILabel)cells.Single(c => c.TextLabel.Text == field).ContentView.Subviews[0]).Text);
             }
             // With nothing stored, a row is added with the blank row shown active.
-            filters.ScreenController = Show(new AccessDetailScreenController { Test = new() });
+            filters.ScreenController = Show(new AccessDetailScreenController { Entries = new() });
             foreach (var added in new TableDataController[] { sorts, filters })
             {
                 added.LoadData(null);

@@ -9,7 +9,7 @@ using ProgLib.Access;
 namespace ProgLib.Controllers.Data
 {
 	/// <summary>
-	/// Table of filter rows. Rows are read from the Test value of the owning
+	/// Table of filter rows. Rows are read from the Entries of the owning
 	/// AccessDetailScreenController and shown through DataBinder.
 	/// </summary>
 	public class FilterDataController : TableDataController
@@ -19,7 +19,7 @@ namespace ProgLib.Controllers.Data
 		{
 			this.BinderType = typeof(Filter);
             var controller = this.Controller as AccessDetailScreenController;
-            var results = Serializer.DeserializeRecursively<IList<Filter>>(controller.Test);
+            var results = Serializer.DeserializeRecursively<IList<Filter>>(controller.Entries);
 			// When nothing is stored, one blank Filter is shown so the table always has a row to
 			// edit.
 			this.DataBinder.DataCollection = results.Any() ? results : new List<Filter> { new Filter() };
@@ -47,7 +47,7 @@ namespace ProgLib.Controllers.Data
 		public override void AddRow()
 		{
             var controller = this.Controller as AccessDetailScreenController;
-            var filters = Serializer.DeserializeRecursively<IList<Filter>>(controller.Test);
+            var filters = Serializer.DeserializeRecursively<IList<Filter>>(controller.Entries);
             // The new row goes right after the active row, or at the end when no row (or the blank
             // row shown when nothing is stored) is active. With 5 filters and ActiveRow 2 it is
             // inserted at 3; with ActiveRow -1 it is inserted at 5.

@@ -8,7 +8,7 @@ namespace ProgLib.Controllers.Data
 {
 	/// <summary>
 	/// Table of form fields for the current parent screen, built from the owning detail screen's
-	/// Test entries.
+	/// Entries.
 	/// </summary>
 	public class FormFieldDataController : TableDataController
 	{
@@ -53,7 +53,7 @@ namespace ProgLib.Controllers.Data
 			var data = this.Controller.Data as AccessDetailScreenController;
 			// Key matching is an ordinal, case-sensitive substring test. A parent named "Order"
 			// also picks up "OrderLine" keys.
-			var formFields = (from field in data.Test
+			var formFields = (from field in data.Entries
                               where field.Key.Contains(this.DetailScreenController.Parent.Name)
 			                  select new FormField 
                               { 

@@ -10,7 +10,7 @@ using ProgLib.Access;
 namespace ProgLib.Controllers.Data
 {
 	/// <summary>
-	/// Table of sort rows. Rows are read from the Test value of the owning
+	/// Table of sort rows. Rows are read from the Entries of the owning
 	/// AccessDetailScreenController.
 	/// </summary>
 	public class SortDataController : TableDataController
@@ -20,7 +20,7 @@ namespace ProgLib.Controllers.Data
 		{
 			this.BinderType = typeof(Sort);
 			var controller = this.Controller as AccessDetailScreenController;
-			var results = Serializer.DeserializeRecursively<IList<Sort>>(controller.Test);
+			var results = Serializer.DeserializeRecursively<IList<Sort>>(controller.Entries);
 			// When nothing is stored, one blank Sort is shown so the table always has a row to
 			// edit.
 			this.DataBinder.DataCollection = results.Any() ? results : new List<Sort> { new Sort() };
@@ -62,9 +62,9 @@ namespace ProgLib.Controllers.Data
 		public override void AddRow()
 		{
 			var controller = this.Controller as AccessDetailScreenController;
-			// A null Test starts an empty list. ToList gives a List<Sort> that Insert can grow,
+			// Null Entries start an empty list. ToList gives a List<Sort> that Insert can grow,
 			// whatever list type the deserializer returns.
-			var sorts = controller.Test == null ? new List<Sort>() : Serializer.DeserializeRecursively<IList<Sort>>(controller.Test).ToList();
+			var sorts = controller.Entries == null ? new List<Sort>() : Serializer.DeserializeRecursively<IList<Sort>>(controller.Entries).ToList();
             // Insert after the active row, or append when none (or the blank row shown when
             // nothing is stored) is active. With 3 sorts and ActiveRow 0 the new row lands at 1.
             var index = this.ActiveRow >= 0 && this.ActiveRow < sorts.Count ? this.ActiveRow + 1 : sorts.Count;
