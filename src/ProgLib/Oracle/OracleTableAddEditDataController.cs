@@ -4,7 +4,6 @@ using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {
