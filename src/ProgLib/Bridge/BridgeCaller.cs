@@ -1,10 +1,6 @@
 using ProgLib.Interfaces;
 using System;
 using ProgLib.Model;
-using EvviVio.Model.Database;
-using BrideDex.Aura.Response;
-using BrideDex.Aura.Request;
-using System.Net.Http;
 
 namespace ProgLib.Bridge
 {

@@ -1,11 +1,6 @@
 using System;
 using ProgLib.Model;
-using EvviVio.Model.Database;
 using EvviVio.Model.Bridges;
-using BrideDex.Aura;
-using BrideDex.Aura.Response;
-using BrideDex.Aura.Request;
-using System.Net.Http;
 
 namespace ProgLib.Bridge
 {

@@ -1,5 +1,4 @@
 using System.Net.Http.Headers;
-using System.Xml.Serialization;
 using Newtonsoft.Json;
 using EvviVio.Model.JSon;
 using ProgLib.Model;
