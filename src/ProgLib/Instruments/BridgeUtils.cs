@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using ProgLib.Extensions;

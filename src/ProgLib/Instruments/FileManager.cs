@@ -1,10 +1,6 @@
 using System;
 using System.Linq;
-using Newtonsoft.Json;
 using System.IO;
-using EvviVio.Instruments;
-using EvviVio.Model.Gui;
-using Foundation;
 
 namespace ProgLib.Instruments
 {

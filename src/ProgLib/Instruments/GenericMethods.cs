@@ -1,13 +1,4 @@
 using System;
-using EvviVio.Model.Gui;
-using EvviVio.Messages;
-using System.Dynamic;
-using Newtonsoft.Json;
-using System.Runtime.CompilerServices;
-using EvviVio.Model.Database;
-using EvviVio.Enumeration;
-using UIKit;
-using EvviVio.Instruments;
 
 namespace ProgLib.Instruments
 {

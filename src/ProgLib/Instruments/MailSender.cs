@@ -1,9 +1,7 @@
 using Foundation;
 using MessageUI;
 using ProgLib.Controllers.Screen;
-using EvviVio.Instruments;
 using EvviVio.Messages;
-using UIKit;
 
 namespace ProgLib.Instruments
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Foundation;
 using UIKit;
 using EvviVio.Instruments;
-using EvviVio.Messages;
-using ProgLib;
 
 namespace ProgLib.Instruments
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UIKit;
 using ProgLib.Controllers.Screen;
-using CoreGraphics;
 namespace ProgLib.Instruments
 {
 	/// <summary>
