@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ProgLib.Interfaces;
-using ProgLib.Model;
-using ProgLib.Enumeration;
 using EvviVio.Model.Bridges;
 using static ProgLib.Enumeration.Constants;
 using Newtonsoft.Json.Linq;
