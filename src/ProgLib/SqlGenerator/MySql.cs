@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ProgLib.Controllers.Generators;
 using EvviVio.Model.Database;
 
 namespace ProgLib.SqlGenerator

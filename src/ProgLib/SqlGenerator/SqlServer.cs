@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SmartFormat;
 using System.Linq;
 using ProgLib.Controllers.Generators;
 using EvviVio.Model;
