@@ -39,7 +39,7 @@ namespace ProgLib.Bridge
 					}
 				} else {
 					if (bridgeRequest.RequestMatrix != null) {
-						BrideDex.Aura.Request.Matrix matrix = (BrideDex.Aura.Request.Matrix)bridgeRequest.RequestMatrix;
+						BrideDex.Aura.Request.Matrix matrix = bridgeRequest.RequestMatrix;
 						
 						matrix.CurrentDictionary = bridgeRequest.CurrentDictionary;
 						matrix.Url = url;
