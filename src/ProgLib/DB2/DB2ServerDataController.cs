@@ -160,18 +160,18 @@ namespace ProgLib.DB2
 				var returnArray = barray.FirstOrDefault(b => b is BArray) as BArray ?? resultArray;
 				var header = barray.FirstOrDefault(b => b is BDictionary) as BDictionary ?? new BDictionary();
 
-				foreach (var ba in returnArray)
+				foreach (var entry in returnArray)
 				{
 					// Non-dictionary entries are skipped. A dictionary holding only errorText
 					// becomes an "ERROR: " row with an empty type.
-					if (!(ba is BDictionary))
+					if (!(entry is BDictionary))
 						continue;
 
-					var ss = ba as BDictionary;
-					if (ss.Keys.Count == 1 && ss.ContainsKey("errorText"))
-						Collection.Add(new TableModel { DbName = "ERROR: " + ss["errorText"], Type = "" });
+					var dictionary = entry as BDictionary;
+					if (dictionary.Keys.Count == 1 && dictionary.ContainsKey("errorText"))
+						Collection.Add(new TableModel { DbName = "ERROR: " + dictionary["errorText"], Type = "" });
 					else
-						Collection.Add(new TableModel { DbName = ss[Constants.DatabaseName], Type = ss[Constants.Type] });
+						Collection.Add(new TableModel { DbName = dictionary[Constants.DatabaseName], Type = dictionary[Constants.Type] });
 				}
 
 				var detailType = DetailsGroupType.Database;
