@@ -7,7 +7,7 @@ namespace ProgLib.PostgreSql
 	/// </summary>
 	public class PostgreSqlBridgeScreenData : BridgeScreenData
 	{
-		#region Constructor V3
+		#region Constructor
 		
 		public PostgreSqlBridgeScreenData ()
 		{
