@@ -36,7 +36,7 @@ namespace ProgLib.MongoDB
             }
         }
 
-        // NOTE: This should be the same length as ColumnHeaders and Sated in order
+        // NOTE: This should be the same length as ColumnHeaders and in the same order
         public override List<string> ColumnNames
         {
             get
