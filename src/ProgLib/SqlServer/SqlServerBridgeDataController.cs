@@ -109,9 +109,9 @@ namespace ProgLib.SqlServer
             // e.g. ".Orders". SelectedRow must then be valid and there must be at least two columns.
             if (table == null)
             {
-                var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-                var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-                table = $"{col1}.{col2}";
+                var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+                var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+                table = $"{schemaName}.{tableName}";
             }
 
             // The factory sets TableName on the new screen before the push below.
@@ -150,9 +150,9 @@ namespace ProgLib.SqlServer
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
 
-            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-			string table = $"{col1}.{col2}";
+            var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+			string table = $"{schemaName}.{tableName}";
 
 			DynamicDepedency dialog = new DynamicDepedency();
 			dialog.Data = new DependencyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
@@ -177,9 +177,9 @@ namespace ProgLib.SqlServer
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
 
-            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-            string table = $"{col1}.{col2}";
+            var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+            string table = $"{schemaName}.{tableName}";
 
             // The drop runs only from the alert's positive button. The screen reloads after any
             // drop reply.
