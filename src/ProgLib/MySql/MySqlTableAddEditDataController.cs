@@ -162,12 +162,10 @@ namespace ProgLib.MySql
                             };
                             tableScreenData.AddEditDropDowns.Add(dropDown);
                             TableRow tableRow = new TableRow();
-                            ColumnHeader columnHeader = buttonGroup.ColumnHeaders[0];
-                            tableRow.ColumnHeaderAndData[columnHeader] = kp.Key;
+                            tableRow.ColumnHeaderAndData[buttonGroup.ColumnHeaders[0]] = kp.Key;
 
-                            ColumnHeader typeColumnHeader = buttonGroup.ColumnHeaders[1];
                             // The cell holds the DropDown itself, not its text.
-                            tableRow.ColumnHeaderAndData[typeColumnHeader] = dropDown;
+                            tableRow.ColumnHeaderAndData[buttonGroup.ColumnHeaders[1]] = dropDown;
                             tableView.TableRows.Add(tableRow);
                         }
                         break;
