@@ -184,8 +184,7 @@ namespace ProgLib.SqlServer
 			// An empty list makes First throw. A single schema is written straight into the field
 			// and LoadTable is skipped.
 			if (schemas.Count < 2) {
-				string schema = schemas.First ();
-				this.txtSchema.Text = schema;
+				this.txtSchema.Text = schemas.First ();
 				return;
 			}
 
