@@ -181,13 +181,11 @@ namespace ProgLib.DB2
 					//if no content at row and identified as script (Method = -1)
 					if (barray.Any(b => b is BDictionary bd && bd.Has("Method") && bd["Method"].ToInt < 0))
 					{
-						var message = Utilities.UILocalize("Table.ScriptSuccess");
-						PlatformClient.Instance.ShowAlert(message, UIAlertControllerStyle.ActionSheet);
+						PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Table.ScriptSuccess"), UIAlertControllerStyle.ActionSheet);
 					}
 					else
 					{
-						var message = Utilities.UILocalize("Table.NoDataFound");
-						PlatformClient.Instance.ShowAlert(message, UIAlertControllerStyle.ActionSheet);
+						PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Table.NoDataFound"), UIAlertControllerStyle.ActionSheet);
 					}
 					return;
 				}
