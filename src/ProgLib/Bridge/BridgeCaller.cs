@@ -59,9 +59,7 @@ namespace ProgLib.Bridge
 		{
 			// Nothing is sent. The caller is wrapped in a response and the handler runs
 			// synchronously.
-			BridgeResponse taskResult = new BridgeResponse(bridgeCaller);
-
-			handler(taskResult);
+			handler(new BridgeResponse(bridgeCaller));
 		}
 
 		/// <summary>
