@@ -156,8 +156,7 @@ namespace ProgLib.DB2
 			{
 				// Rows come from the first nested array and the header from the first dictionary.
 				// If either is missing, an empty one is used.
-				var resultArray = new BArray();
-				var returnArray = barray.FirstOrDefault(b => b is BArray) as BArray ?? resultArray;
+				var returnArray = barray.FirstOrDefault(b => b is BArray) as BArray ?? new BArray();
 				var header = barray.FirstOrDefault(b => b is BDictionary) as BDictionary ?? new BDictionary();
 
 				foreach (var entry in returnArray)
