@@ -27,10 +27,10 @@ namespace ProgLib.Bridge
 				using (HttpResponseMessage response = await client.PostAsync(url, bridgeRequest.Request)) {
 					if (response.IsSuccessStatusCode) {
 						var jsonString = await response.Content.ReadAsStringAsync();
-						var s = JsonConvert.DeserializeObject<ResponseCompile>(jsonString);
-						resp.Single = s.ToSingle ();
+						var compiled = JsonConvert.DeserializeObject<ResponseCompile>(jsonString);
+						resp.Single = compiled.ToSingle ();
 
-						SetMatrix (resp, s);
+						SetMatrix (resp, compiled);
 					}
 				}
 			} catch (System.Exception exception) {
