@@ -1,10 +1,6 @@
 using ProgLib.Interfaces;
 using System;
 using ProgLib.Model;
-using EvviVio.Model.Database;
-using BrideDex.Aura.Response;
-using BrideDex.Aura.Request;
-using System.Net.Http;
 
 namespace ProgLib.Bridge
 {
@@ -63,9 +59,7 @@ namespace ProgLib.Bridge
 		{
 			// Nothing is sent. The caller is wrapped in a response and the handler runs
 			// synchronously.
-			BridgeResponse taskResult = new BridgeResponse(bridgeCaller);
-
-			handler(taskResult);
+			handler(new BridgeResponse(bridgeCaller));
 		}
 
 		/// <summary>

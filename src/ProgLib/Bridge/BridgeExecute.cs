@@ -1,11 +1,6 @@
 using System;
 using ProgLib.Model;
-using EvviVio.Model.Database;
 using EvviVio.Model.Bridges;
-using BrideDex.Aura;
-using BrideDex.Aura.Response;
-using BrideDex.Aura.Request;
-using System.Net.Http;
 
 namespace ProgLib.Bridge
 {
@@ -44,7 +39,7 @@ namespace ProgLib.Bridge
 					}
 				} else {
 					if (bridgeRequest.RequestMatrix != null) {
-						BrideDex.Aura.Request.Matrix matrix = (BrideDex.Aura.Request.Matrix)bridgeRequest.RequestMatrix;
+						BrideDex.Aura.Request.Matrix matrix = bridgeRequest.RequestMatrix;
 						
 						matrix.CurrentDictionary = bridgeRequest.CurrentDictionary;
 						matrix.Url = url;

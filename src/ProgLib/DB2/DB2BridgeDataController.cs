@@ -12,7 +12,6 @@ using UIKit;
 using BrideDex.MacrosLib;
 using ProgLib.Enumeration;
 using DB2ScreenController = ProgLib.Controllers.Screen.GridScreenController;
-using ScriptBridgeDataController = ProgLib.Controllers.Data.TableDataController;
 
 namespace ProgLib.DB2
 {
@@ -70,12 +69,12 @@ namespace ProgLib.DB2
 
             popupScreenController.ContentSize = popupScreenController.View.PopupWithSizeAtPosition();
 
-			var listScriptTouch = popupScreenController.SubscribeTo(() => { });
+			var closeSubscription = popupScreenController.SubscribeTo(() => { });
 
 			// On close the subscription is released and rotation is turned off for the table
 			// screen.
 			popupScreenController.OnClose = (pc) => {
-				listScriptTouch = null;
+				closeSubscription = null;
 				tableScreenController.UnsubscribeFrom();
 				tableScreenController.EnableRotation = false;
 			};
@@ -105,7 +104,7 @@ namespace ProgLib.DB2
         public override void DeleteTouched()
 		{
 			// The response is stored as a Delete command before the selected item is removed.
-			ProgressHelper.Proccess(
+			ProgressHelper.Process(
 				Utilities.UILocalize("Table.LoadingColumns"),
 				async () => await ExecuteBridgeMethodAsync()
 				.ContinueOnAnyThread(t =>
@@ -182,13 +181,11 @@ namespace ProgLib.DB2
 					//if no content at row and identified as script (Method = -1)
 					if (barray.Any(b => b is BDictionary bd && bd.Has("Method") && bd["Method"].ToInt < 0))
 					{
-						var message = Utilities.UILocalize("Table.ScriptSuccess");
-						PlatformClient.Instance.ShowAlert(message, UIAlertControllerStyle.ActionSheet);
+						PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Table.ScriptSuccess"), UIAlertControllerStyle.ActionSheet);
 					}
 					else
 					{
-						var message = Utilities.UILocalize("Table.NoDataFound");
-						PlatformClient.Instance.ShowAlert(message, UIAlertControllerStyle.ActionSheet);
+						PlatformClient.Instance.ShowAlert(Utilities.UILocalize("Table.NoDataFound"), UIAlertControllerStyle.ActionSheet);
 					}
 					return;
 				}
@@ -201,7 +198,7 @@ namespace ProgLib.DB2
 			var actionSet = tableScreenController.ActionSet;
             tableScreenController.ActionSet = actionSet;
             
-			var dataController = new ScriptBridgeDataController();
+			var dataController = new TableDataController();
 			tableScreenController.DataController = dataController;
 
 			// The parent is named after the table. Its display name is then replaced by the script

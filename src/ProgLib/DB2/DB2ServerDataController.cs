@@ -58,7 +58,7 @@ namespace ProgLib.DB2
 			};
 			var listMessage = new List<BridgePackageObject> { command };
 
-			ProgressHelper.Proccess(Utilities.UILocalize("Database.OpeningDatabase"),
+			ProgressHelper.Process(Utilities.UILocalize("Database.OpeningDatabase"),
 				async () => await new MessageBridge().ProcessMessageAsync(listMessage, bridgeRequest)
 				.ContinueOnAnyThread(t =>
 				{
@@ -116,7 +116,7 @@ namespace ProgLib.DB2
 			var dataController = new DB2BridgeDataController();
 			dataController.SelectedParentItem = SelectedParentItem;
 
-			ProgressHelper.Proccess(Utilities.UILocalize("Database.OpeningDatabase"),
+			ProgressHelper.Process(Utilities.UILocalize("Database.OpeningDatabase"),
 				async () => await BridgeMessageAsync(tableScreenController, dataController, command, table)
 				.ContinueOnAnyThread(t =>
 				{
@@ -156,22 +156,21 @@ namespace ProgLib.DB2
 			{
 				// Rows come from the first nested array and the header from the first dictionary.
 				// If either is missing, an empty one is used.
-				var resultArray = new BArray();
-				var returnArray = barray.FirstOrDefault(b => b is BArray) as BArray ?? resultArray;
+				var returnArray = barray.FirstOrDefault(b => b is BArray) as BArray ?? new BArray();
 				var header = barray.FirstOrDefault(b => b is BDictionary) as BDictionary ?? new BDictionary();
 
-				foreach (var ba in returnArray)
+				foreach (var entry in returnArray)
 				{
 					// Non-dictionary entries are skipped. A dictionary holding only errorText
 					// becomes an "ERROR: " row with an empty type.
-					if (!(ba is BDictionary))
+					if (!(entry is BDictionary))
 						continue;
 
-					var ss = ba as BDictionary;
-					if (ss.Keys.Count == 1 && ss.ContainsKey("errorText"))
-						Collection.Add(new TableModel { DbName = "ERROR: " + ss["errorText"], Type = "" });
+					var dictionary = entry as BDictionary;
+					if (dictionary.Keys.Count == 1 && dictionary.ContainsKey("errorText"))
+						Collection.Add(new TableModel { DbName = "ERROR: " + dictionary["errorText"], Type = "" });
 					else
-						Collection.Add(new TableModel { DbName = ss[Constants.DatabaseName], Type = ss[Constants.Type] });
+						Collection.Add(new TableModel { DbName = dictionary[Constants.DatabaseName], Type = dictionary[Constants.Type] });
 				}
 
 				var detailType = DetailsGroupType.Database;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using EvviVio.Model.Bridges;
 using EvviVio.Model.Screens;
 using ProgLib.Extensions;
@@ -42,7 +41,7 @@ namespace ProgLib.Instruments
 			MessageHelper.ShowMessage(EvviVio.Messages.Resources.operationCompletedSuccessfully);
 		}
 
-		/// <summary>The table's rows scroll in the grid (the stand-in lays nothing out).</summary>
+		/// <summary>The table's rows scroll in the grid; nothing is laid out here.</summary>
 		public static void AddScrollView(TableData tableData)
 		{
 		}
@@ -65,7 +64,7 @@ namespace ProgLib.Instruments
 		public static void ShowTableColumnEditScreen(Func<TableColumn, bool> isNew, UIViewController viewController, TableColumnModel model)
 		{
 			var detail = new OracleColumnDetailScreenController { Data = model };
-			detail.Title = isNew(model.Tablecolumn) ? EvviVio.Messages.Resources.add : EvviVio.Messages.Resources.edit;
+			detail.Title = isNew(model.TableColumn) ? EvviVio.Messages.Resources.add : EvviVio.Messages.Resources.edit;
 			viewController.NavigationController.PushViewController(detail, true);
 		}
 
@@ -75,7 +74,7 @@ namespace ProgLib.Instruments
 			caller.Message = new RequestMessage { Command = Command.DropColumn, Database = model.Database };
 			caller.Message.Parameters["schema"] = model.Schema;
 			caller.Message.Parameters["table"] = model.Table;
-			caller.Message.Parameters["column"] = model.Tablecolumn?.Name;
+			caller.Message.Parameters["column"] = model.TableColumn?.Name;
 			caller.Apply(InterceptErrorMessage, viewController as IBridgeCaller);
 		}
 	}

@@ -27,21 +27,21 @@ namespace ProgLib.Model
 	}
 
 	/// <summary>A job, table or column a dependency dialog acts on: its old name, schema and command.</summary>
-	public class DependecyModel
+	public class DependencyModel
 	{
 		public string OldName { get; set; }
 		public string Schema { get; set; }
 		public string Command { get; set; }
 	}
 
-	/// <summary>A column of a table of a database's schema (Tablecolumn, where there is one).</summary>
+	/// <summary>A column of a table of a database's schema (TableColumn, where there is one).</summary>
 	public class TableColumnModel
 	{
 		public string Database { get; set; }
 		public string Schema { get; set; }
 		public string Table { get; set; }
-		public EvviVio.Model.Bridges.TableColumn Tablecolumn { get; set; }
-		public string Actionmessage { get; set; }
+		public EvviVio.Model.Bridges.TableColumn TableColumn { get; set; }
+		public string ActionMessage { get; set; }
 	}
 
 	/// <summary>An operation an Oracle dialog offers: its message, its command and what it acts on.</summary>

@@ -46,7 +46,7 @@ namespace ProgLib.MySql
             if (parent?.Data is EvviVio.Model.Bridges.Table table)
                 TableAddEditScreenController.TableName = table.Name;
             // Set before the request goes out, so it already holds while the call is pending.
-            TableAddEditScreenController.AlreadyCrreated = true;
+            TableAddEditScreenController.AlreadyCreated = true;
             SingleRequest request = new SingleRequest("database", "database_columns");
             BridgeRequest bridgeRequest = new BridgeRequest()
             {
@@ -162,12 +162,10 @@ namespace ProgLib.MySql
                             };
                             tableScreenData.AddEditDropDowns.Add(dropDown);
                             TableRow tableRow = new TableRow();
-                            ColumnHeader columnHeader = buttonGroup.ColumnHeaders[0];
-                            tableRow.ColumnHeaderAndData[columnHeader] = kp.Key;
+                            tableRow.ColumnHeaderAndData[buttonGroup.ColumnHeaders[0]] = kp.Key;
 
-                            ColumnHeader columnHeader1 = buttonGroup.ColumnHeaders[1];
                             // The cell holds the DropDown itself, not its text.
-                            tableRow.ColumnHeaderAndData[columnHeader1] = dropDown;
+                            tableRow.ColumnHeaderAndData[buttonGroup.ColumnHeaders[1]] = dropDown;
                             tableView.TableRows.Add(tableRow);
                         }
                         break;

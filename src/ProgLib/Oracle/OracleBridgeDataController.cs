@@ -80,7 +80,7 @@ namespace ProgLib.Oracle
                         Database = db,
 						Schema = schema, 
 						Table = table,
-						Tablecolumn = tableColumn
+						TableColumn = tableColumn
                     }
 				);
             });
@@ -106,7 +106,7 @@ namespace ProgLib.Oracle
 						Database = db, 
 						Schema = schema, 
 						Table = table,
-						Tablecolumn = tableColumn
+						TableColumn = tableColumn
 					}
 				);
 			});
@@ -129,7 +129,7 @@ namespace ProgLib.Oracle
                         Database = db,
                         Schema = schema,
                         Table = screen.TableName,
-                        Actionmessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
+                        ActionMessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
                         Messages.Action.Generate : Messages.Action.Refresh
                     }
 				};
@@ -139,9 +139,9 @@ namespace ProgLib.Oracle
 					((OcraModel)ProgSession.LookupValues).ShowLogin(Delegate,viewController, instance);
 				});
 
-                // Shown when the connection test succeeds. Actionmessage is Generate for the
+                // Shown when the connection test succeeds. ActionMessage is Generate for the
                 // Script action, otherwise Refresh.
-                var ocraModel = new OcraInstance
+                var operation = new OcraInstance
                 {
                     ActionMessage = screen.Properties.Action,
                     ActionCmd = Command.LoadTableCreateQuery,
@@ -150,7 +150,7 @@ namespace ProgLib.Oracle
                         Database = db,
                         Schema = schema,
                         Table = screen.TableName,
-                        Actionmessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
+                        ActionMessage = Messages.Action.Script.Equals(screen.Properties.Action) ?
                         Messages.Action.Generate : Messages.Action.Refresh
                     }
                 };
@@ -167,7 +167,7 @@ namespace ProgLib.Oracle
 					if (bridgeResponse.Data.Count == 0)
 						DialogFactory.CreateAlert().ShowMessage(bridgeResponse.Data[Messages.Action.Message]);
 					else
-                        ((OcraModel)ProgSession.LookupValues).ShowOperation(Delegate, viewController, ocraModel);
+                        ((OcraModel)ProgSession.LookupValues).ShowOperation(Delegate, viewController, operation);
 				}, errorHandler: bridgeResponse =>
 				{
 					// Any bridge error leads to the login dialog with the create-connection
@@ -184,7 +184,7 @@ namespace ProgLib.Oracle
 			// Dependency and reference lookups use the open database's schema.
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
-				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
+				dialog.Data = new DependencyModel { OldName = table, Schema = schema, Command = Command.ViewDependency };
 				dialog.DependencyList(ScreenData.Properties);
 			});
         }
@@ -195,7 +195,7 @@ namespace ProgLib.Oracle
 			DynamicDependency dialog = new DynamicDependency();
 			BridgeUtils.Schema(Delegate, viewController, ProgSession.DatabaseName, (schema) =>
 			{
-				dialog.Data = new DependecyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
+				dialog.Data = new DependencyModel { OldName = table, Schema = schema, Command = Command.ViewReference };
 				dialog.DependencyList(ScreenData.Properties);
 			});
         }

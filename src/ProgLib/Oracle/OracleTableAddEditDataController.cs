@@ -4,7 +4,6 @@ using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Screens;
 
 namespace ProgLib.Oracle
 {
@@ -39,7 +38,7 @@ namespace ProgLib.Oracle
 
 			                   // Fills the screen data before calling LoadData, so the screen
 			                   // renders the new rows and three columns.
-			                   tableData = (TableData)Delegate.Tasks(bridgeResponse);
+			                   tableData = Delegate.ReadTable(bridgeResponse);
 			                   BridgeUtils.AddScrollView(tableData);
 			                   TableAddEditScreenController.ScreenData.DataTable = tableData;
 			                   TableAddEditScreenController.ScreenData.ColumnNames = new List<string>() { Label.Column, "Type", "Null" };

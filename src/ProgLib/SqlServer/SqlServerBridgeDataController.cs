@@ -31,7 +31,7 @@ namespace ProgLib.SqlServer
 			// request is what gets sent.
 			Delegate.Message = screen.SizeMessage;
             Delegate.Apply(bridgeResponse => 
-                new SizeCallbackDelegate(this, bridgeResponse, screen).TableDataController());
+                new SizeCallbackDelegate(this, bridgeResponse, screen).ShowSizes());
         }
 
         public override void HelpTouched(ToolbarButton button)
@@ -109,9 +109,9 @@ namespace ProgLib.SqlServer
             // e.g. ".Orders". SelectedRow must then be valid and there must be at least two columns.
             if (table == null)
             {
-                var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-                var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-                table = $"{col1}.{col2}";
+                var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+                var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+                table = $"{schemaName}.{tableName}";
             }
 
             // The factory sets TableName on the new screen before the push below.
@@ -127,7 +127,7 @@ namespace ProgLib.SqlServer
             DynamicDependency dialog = new DynamicDependency();
             // Add checks an empty job name. The editor opens, for a new table, only when the reply
             // Status is SUCCESS.
-            dialog.Data = new DependecyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
+            dialog.Data = new DependencyModel { OldName = "", Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
             Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
@@ -150,12 +150,12 @@ namespace ProgLib.SqlServer
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
 
-            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-			string table = $"{col1}.{col2}";
+            var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+			string table = $"{schemaName}.{tableName}";
 
 			DynamicDependency dialog = new DynamicDependency();
-			dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
+			dialog.Data = new DependencyModel { OldName = table, Schema = "dbo", Command = Command.CreateJob };
 
             Delegate.Message.Command = Command.IsJobExist;
             Delegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
@@ -177,16 +177,16 @@ namespace ProgLib.SqlServer
         {
             SqlServerBridgeScreenData screen = (SqlServerBridgeScreenData)ScreenData;
 
-            var col1 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
-            var col2 = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
-            string table = $"{col1}.{col2}";
+            var schemaName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[0]]?.ToString();
+            var tableName = screen.DataTable.Rows[screen.SelectedRow][screen.ColumnNames[1]]?.ToString();
+            string table = $"{schemaName}.{tableName}";
 
             // The drop runs only from the alert's positive button. The screen reloads after any
             // drop reply.
             EventHandler handler = delegate
             {
                 DynamicDependency dialog = new DynamicDependency();
-				dialog.Data = new DependecyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
+				dialog.Data = new DependencyModel { OldName = table, Schema = "dbo", Command = Command.DropJob };
                 dialog.DependencyDelegate(screen.Properties, bridgeResponse =>
                 {
                     BridgeUtils.InterceptErrorMessage(bridgeResponse);

@@ -16,7 +16,7 @@ namespace ProgLib.SqlServer
         /// </summary>
         public override void ExecuteQuery(Query query, Action<BridgeResponse> handler)
         {
-            DashBoard icry = (DashBoard)QueryScreen.Session.LoadData();
+            DashBoard dashBoard = (DashBoard)QueryScreen.Session.LoadData();
 
             Delegate.Message = new RequestMessage
             {
@@ -25,7 +25,7 @@ namespace ProgLib.SqlServer
 				Database = QueryScreen.Session.DatabaseName,
                 LastEval = tableData.LastEval,
                 Parameters = new System.Collections.Generic.Dictionary<string, string>{
-                  { "properties", icry.SqlServers },
+                  { "properties", dashBoard.SqlServers },
                   { "query", query.Script.Replace("'","\"") }}};
 
             Delegate.Apply(handler);
@@ -35,16 +35,16 @@ namespace ProgLib.SqlServer
         /// Reuses the caller's message and overwrites only command, database and parameters. No
         /// properties entry is sent.
         /// </summary>
-        public static void ExecuteQuery1(string database, string query, Action<BridgeResponse> handler, IBridgeCaller ddelegate)
+        public static void ExecuteQueryOn(string database, string query, Action<BridgeResponse> handler, IBridgeCaller caller)
         {
-            ddelegate.Message.Command = Command.ExecuteQuery;
-            ddelegate.Message.Database = database;
-            ddelegate.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
+            caller.Message.Command = Command.ExecuteQuery;
+            caller.Message.Database = database;
+            caller.Message.Parameters = new System.Collections.Generic.Dictionary<string, string>
             {
                 ["query"] = query.Replace("'", "\"")
             };
 
-            ddelegate.Apply(handler);
+            caller.Apply(handler);
         }
 
         public override void HomeTouched()

@@ -29,7 +29,7 @@ namespace ProgLib.SqlServer
 		/// <summary>The screen names its data controller; Add and Edit of a column are allowed on it.</summary>
 		public SqlServerTableAddEditScreenController () : base (nameof (SqlServerTableAddEditScreenController), null)
 		{
-			Screen = new SqlServerBridgeScreenData { DataController = typeof (SqlServreTableAddEditDataController), Addable = true, Editable = true };
+			Screen = new SqlServerBridgeScreenData { DataController = typeof (SqlServerTableAddEditDataController), Addable = true, Editable = true };
 		}
 
 		/// <summary>What the screen does to the column: Add or Modify.</summary>
@@ -47,7 +47,7 @@ namespace ProgLib.SqlServer
 		}
 
 		/// <summary>The grid shows the table's columns, in its columns, as the data controller last loaded them.</summary>
-		void LoadTable2 ()
+		void LoadTable ()
 		{
 			if (ScreenData?.DataTable == null)
 				return;
@@ -120,8 +120,8 @@ namespace ProgLib.SqlServer
 			NavigationController.NavigationBar.TintColor = theme.TintColor;
 			NavigationController.NavigationBar.TitleTextAttributes = new UIStringAttributes () { ForegroundColor = theme.TintColor };
 
-			// Every theme application also runs LoadTable2.
-			LoadTable2 ();
+			// Every theme application also runs LoadTable.
+			LoadTable ();
 		}
 
 		public List<string> Schemas {
@@ -172,7 +172,7 @@ namespace ProgLib.SqlServer
 
 			this.txtSchema.InputAccessoryView = toolbar;
 
-			LoadTable2 ();
+			LoadTable ();
 		}
 
 		public override void SetTitle ()
@@ -182,14 +182,13 @@ namespace ProgLib.SqlServer
 		private void LoadSchema ()
 		{
 			// An empty list makes First throw. A single schema is written straight into the field
-			// and LoadTable2 is skipped.
+			// and LoadTable is skipped.
 			if (schemas.Count < 2) {
-				string schema = schemas.First ();
-				this.txtSchema.Text = schema;
+				this.txtSchema.Text = schemas.First ();
 				return;
 			}
 
-			LoadTable2 ();
+			LoadTable ();
 		}
 
 		private void TablesLoaded (BridgeResponse bridgeResponse)
@@ -206,14 +205,14 @@ namespace ProgLib.SqlServer
 			// Single takes precedence, and Matrix is read only when Single is null.
 			List<Row> rows = bridgeResponse.Single == null ? bridgeResponse.Matrix.List () : bridgeResponse.Single.List ();
 
-			List<Table>tableses = new List<Table> ();
+			List<Table>tables = new List<Table> ();
 			
 			foreach (var item in rows) {
 				var table = new Table ();
 
 				table.SetNameFromRow (item);
 
-				tableses.Add (table);
+				tables.Add (table);
 			}
 		}
 

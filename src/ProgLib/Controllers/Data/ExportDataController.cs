@@ -144,7 +144,7 @@ public partial class ExportDataController
                 // null menu and the titled chart entry both take this branch.
                 return GridScreenController.PlatformDataController.ExportAsCsvFileBytes(
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
-                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.ChartIcongazer,
+                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.Viewing,
                     false,
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).Data, new List<string>(),
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
@@ -163,7 +163,7 @@ public partial class ExportDataController
             {
                 return GridScreenController.PlatformDataController.ExportAsXlsFileBytes(
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
-                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.ChartIcongazer,
+                    ((IXmlTable)GridScreenController.GridDataController.ChartData).Mask, GridScreenController.ChartViewing.Viewing,
                     false,
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).Data, new List<string>(),
                     ((IXmlTable)GridScreenController.GridDataController.ChartData).ColumnNames,
@@ -335,7 +335,7 @@ request.FilterRestrictions = null;
             var responder = new TableResponder(MediatorInterfaceController.LoadQueryResponse,
                 BrideDexLib.Utils.StringUtil.IsNull(GridScreenController.Viewing.Viewing.RelativeURL,
                     GridScreenController.Viewing.Viewing.URL) +
-                 obj.ServerAction, ExportConstants.EXPORT_STRING_1);
+                 obj.ServerAction, ExportConstants.EXPORT_STRING);
 GridScreenController.PlatformDataController.SetQueryVariables(GridScreenController.Viewing.Viewing, worker, responder);GridScreenController.Session.Requester.Response = new ServerRequester(ExtSysUtils.ReadableToCMaskFormat(worker.RequestFile),
                 BrideDexLib.Utils.KeyValueStore.Get(KeyConstants.KEY_DOWNLOAD_DIRECTORY)).ResponsePropertyDictionary;
             worker.ControlId = GridScreenController.Viewing.Viewing.ControlId;

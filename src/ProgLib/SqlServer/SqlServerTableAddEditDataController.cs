@@ -4,12 +4,11 @@ using ProgLib.Controls;
 using ProgLib.Extensions;
 using ProgLib.Instruments;
 using ProgLib.Model;
-using EvviVio.Model.Screens;
 
 
 namespace ProgLib.SqlServer
 {
-    public class SqlServreTableAddEditDataController : TableDataController
+    public class SqlServerTableAddEditDataController : TableDataController
     {
         /// <summary>
         /// Choices in the Type dropdown. Unlike the Oracle list, this one includes sysname.
@@ -38,7 +37,7 @@ namespace ProgLib.SqlServer
 
                                // tableData is set before the screen data and the screen reloads
                                // last, so the reload sees the three-column layout.
-                               tableData = (TableData)Delegate.Tasks(bridgeResponse);
+                               tableData = Delegate.ReadTable(bridgeResponse);
                                BridgeUtils.AddScrollView(tableData);
                                TableAddEditScreenController.ScreenData.DataTable = tableData;
                                // Three names with three widths, matched by index.
