@@ -59,7 +59,9 @@ namespace ProgLib.Bridge
 		{
 			// Nothing is sent. The caller is wrapped in a response and the handler runs
 			// synchronously.
-			handler(new BridgeResponse(bridgeCaller));
+			BridgeResponse taskResult = new BridgeResponse(bridgeCaller);
+
+			handler(taskResult);
 		}
 
 		/// <summary>

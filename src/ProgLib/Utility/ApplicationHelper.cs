@@ -9,7 +9,7 @@ namespace ProgLib.Utility
 		{
 			/// <summary>
 			/// The app's text of that number. The numbered texts are the app's own and are not
-			/// written out here (see PLAN.md), so no number has a text: the result is null.
+			/// written out here, so no number has a text: the result is null.
 			/// </summary>
 			public static string GetByIndex(int index)
 			{
