@@ -11,7 +11,6 @@ using ProgLib.Controllers.Data;
 using UIKit;
 using BrideDex.MacrosLib;
 using ProgLib.Enumeration;
-using DB2ScreenController = ProgLib.Controllers.Screen.GridScreenController;
 
 namespace ProgLib.DB2
 {
@@ -22,14 +21,14 @@ namespace ProgLib.DB2
 	public class DB2BridgeDataController : TableDataController
 	{
 		/// <summary>
-		/// The screen must be a DB2ScreenController. It is closed on a worker thread before the
+		/// The screen must be a GridScreenController. It is closed on a worker thread before the
 		/// query starts, and the response is handled on the main thread.
 		/// </summary>
 		public override void ScriptTouched()
 			=> Task.Factory?.StartNew(
 				() =>
 				{
-					((DB2ScreenController)ScreenController).Close();
+					((GridScreenController)ScreenController).Close();
 
 					return ExecuteQueryAsync();
 				})
